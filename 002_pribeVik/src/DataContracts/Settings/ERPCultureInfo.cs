@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace DataContracts.Settings
+{
+    /// <summary>
+    /// Opt-in DataContract: only members marked DataMember are serialized.
+    /// </summary>
+    [DataContract]
+    public class ERPCultureInfo
+    {
+        [DataMember]
+        public int CultureID { get; set; }
+
+        [DataMember]
+        public string CultureDescription { get; set; }
+
+        /// <summary>
+        /// ERPCultureID maps the local CultureID to the ERP's own numbering.
+        /// </summary>
+        [DataMember]
+        public int ERPCultureID { get; set; }
+    }
+}

@@ -1,0 +1,75 @@
+namespace ServiceOrder
+{
+    public partial class AddTasks
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnSearchSeparate;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnQueryString;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnIsSelected;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdntaskaddedSuccess;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnSuccessHdr;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnServiceOrder;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnServiceOrderSegment;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnInterfaceID;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnSerialNo;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnModelCode;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnservicecenter;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnCanIsEdit;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnErrorHeader;
+
+        protected global::System.Web.UI.WebControls.HiddenField HdnErrorMsg;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdnIsSRTImplemented;
+
+        protected global::System.Web.UI.ScriptManager AddTasksSM;
+
+        protected global::System.Web.UI.UpdatePanel upAddTask;
+
+        protected global::System.Web.UI.WebControls.Label lblHeader;
+
+        protected global::System.Web.UI.WebControls.Image imgClose;
+
+        protected global::System.Web.UI.WebControls.Label lblServiceOrderDetails;
+
+        protected global::System.Web.UI.WebControls.Label lblSOSegmentHeader;
+
+        protected global::System.Web.UI.WebControls.Label lblSOSegment;
+
+        protected global::System.Web.UI.WebControls.Label lblCustomerNameHeader;
+
+        protected global::System.Web.UI.WebControls.Label lblCustomerName;
+
+        protected global::System.Web.UI.WebControls.Label lblTaskCode;
+
+        protected global::System.Web.UI.WebControls.TextBox txtTaskCode;
+
+        protected global::System.Web.UI.WebControls.CheckBox chkShowAll;
+
+        protected global::System.Web.UI.WebControls.Label lblDescription;
+
+        protected global::System.Web.UI.WebControls.TextBox txtDescription;
+
+        protected global::System.Web.UI.WebControls.Label lblEstimatedHours;
+
+        protected global::System.Web.UI.WebControls.TextBox txtEstimatedHours;
+
+        protected global::System.Web.UI.WebControls.Button btnSaveNew;
+
+        protected global::System.Web.UI.WebControls.Button btnSaveClose;
+
+        protected global::System.Web.UI.UpdateProgress UpdateProgressAddTask;
+    }
+}
