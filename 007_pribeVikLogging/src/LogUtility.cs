@@ -265,7 +265,7 @@ namespace pribeVik.Logging
                     paramInfo = "Parameters - orgData:" + orgData;
                     AddLogDetails("employee", methodName, LoggingConstants.MSG_METHOD_START, paramInfo);
                 }
-                retVal = EET.KeyVaultDLL.CommonCls.Decrypt(orgData);
+                retVal = MELNELIN.KeyVaultDLL.CommonCls.Decrypt(orgData);
                 if (logData)
                 {
                     AddLogDetails("employee", methodName, LoggingConstants.MSG_METHOD_END);

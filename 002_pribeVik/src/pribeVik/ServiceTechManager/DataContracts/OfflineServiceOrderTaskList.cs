@@ -1,12 +1,4 @@
-using pribeVik.CommonManager.DataContracts;
-using pribeVik.EquipmentInfoManager.DataContracts;
-using pribeVik.GeneralService.DataContracts;
-using pribeVik.GeneralTask.DataContracts;
-using pribeVik.LaborReport.DataContracts;
-using pribeVik.ServiceOrderManager.DataContracts;
-using pribeVik.ServiceTaskManager.DataContracts;
 using pribeVik.ServiceText.DataContracts;
-using pribeVik.WarrantyManager.DataContracts;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

@@ -1,0 +1,61 @@
+#!/bin/bash
+# Starts pribeVik on this machine: MariaDB (db.sh), the services host (part 001) and the site
+# (part 017), each an ASP.NET application under mono-fastcgi-server4, behind nginx on 127.0.0.1.
+# Site: http://127.0.0.1:8080/   Services host: http://127.0.0.1:8081/
+set -e
+ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
+RUN=$ROOT/.run
+mkdir -p "$RUN"
+export MONO_IOMAP=all
+
+dotnet build "$ROOT/pribeVik.sln" -v q -nologo >"$RUN/build.log" 2>&1 || { tail -20 "$RUN/build.log"; exit 1; }
+"$ROOT/db.sh"
+
+# Stop what an earlier start left running.
+[ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
+for app in site services; do
+  [ -f "$RUN/$app.pid" ] && kill "$(cat "$RUN/$app.pid")" 2>/dev/null || true
+done
+sleep 1
+
+start_app() { # name, application root, fastcgi port
+  nohup fastcgi-mono-server4 --applications=/:"$2" --socket=tcp:127.0.0.1:"$3" --loglevels=Standard \
+    >"$RUN/$1.log" 2>&1 &
+  echo $! >"$RUN/$1.pid"
+}
+start_app services "$ROOT/001_pribeVik/src" 9002
+start_app site "$ROOT/017_ServiceOrder/src" 9001
+
+cat >"$RUN/nginx.conf" <<CONF
+worker_processes 1;
+pid $RUN/nginx.pid;
+error_log $RUN/nginx-error.log;
+events { worker_connections 256; }
+http {
+  access_log $RUN/nginx-access.log;
+  client_body_temp_path $RUN/nginx-body;
+  fastcgi_temp_path $RUN/nginx-fastcgi;
+  proxy_temp_path $RUN/nginx-proxy;
+  uwsgi_temp_path $RUN/nginx-uwsgi;
+  scgi_temp_path $RUN/nginx-scgi;
+  client_max_body_size 100m;
+  fastcgi_read_timeout 600s;
+  server {
+    listen 127.0.0.1:8080;
+    root $ROOT/017_ServiceOrder/src;
+    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:9001; }
+  }
+  server {
+    listen 127.0.0.1:8081;
+    root $ROOT/001_pribeVik/src;
+    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:9002; }
+  }
+}
+CONF
+nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log"
+
+for i in $(seq 1 90); do
+  code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/ || true)
+  [ "$code" != "000" ] && [ "$code" != "502" ] && break; sleep 1
+done
+echo "pribeVik site: http://127.0.0.1:8080/LoginForm.aspx  (services host: http://127.0.0.1:8081/)"
