@@ -2154,6 +2154,2322 @@ namespace pribeVik.DataLibrary
             }
         }
 
+        public static string CHECK_TASK_WORKED_BY_TECHNICIAN
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_CheckTaskWorkedByTechnician_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_CheckTaskWorkedByTechnician_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_CheckTaskWorkedByTechnician_" + SPSuffix + "]";
+            }
+        }
+        public static string DELETE_TIME_LOG
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_DeleteTimeLog_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_DeleteTimeLog_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_DeleteTimeLog_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_ALLFILTER_TEMPORARY
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllfilterTemporary_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetAllfilterTemporary_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllfilterTemporary_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_ALLFILTER_TEMPORARY_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllfilterTemporary_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetAllfilterTemporary_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllfilterTemporary_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_ALL_TEMPORARY
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllTemporary_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetAllTemporary_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllTemporary_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_ALL_TEMPORARY_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllTemporary_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetAllTemporary_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetAllTemporary_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGet_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGet_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGet_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_TEMPORARY
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetTemporary_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetTemporary_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetTemporary_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_GET_TEMPORARY_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetTemporary_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGetTemporary_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGetTemporary_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string EMPLOYEE_SHIFT_GET
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeShiftGet_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeShiftGet_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeShiftGet_" + SPSuffix + "]";
+            }
+        }
+        public static string FOREMAN_GETALLFOREMAN_TEMPORARY
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ForemanGetallforemanTemporary_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ForemanGetallforemanTemporary_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ForemanGetallforemanTemporary_" + SPSuffix + "]";
+            }
+        }
+        public static string FOREMAN_GETALLFOREMAN_TEMPORARY_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ForemanGetallforemanTemporary_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ForemanGetallforemanTemporary_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ForemanGetallforemanTemporary_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_CostComponent
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallCostComponent_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallCostComponent_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallCostComponent_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_CostComponent_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallCostComponent_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallCostComponent_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallCostComponent_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_TASK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallTask_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallTask_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallTask_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_TASK_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallTask_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallTask_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallTask_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_TECHNICIAN
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallTechnician_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallTechnician_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallTechnician_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_TravelTASK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallTravelTASK_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallTravelTASK_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallTravelTASK_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_TravelTASK_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallTravelTASK_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallTravelTASK_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallTravelTASK_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_UNIT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallUnit_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallUnit_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallUnit_" + SPSuffix + "]";
+            }
+        }
+        public static string GETALL_UNIT_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetallUnit_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetallUnit_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetallUnit_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETCUSTOMER_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomer_Details_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomer_Details_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomer_Details_" + SPSuffix + "]";
+            }
+        }
+        public static string GETCUSTOMER_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomer_Details_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomer_Details_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomer_Details_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GETEMPLOYEE_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetemployeeDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetemployeeDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetemployeeDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GETEMPLOYEE_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetemployeeDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetemployeeDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetemployeeDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ACTIVE_EMPLOYEE_LIST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetActiveEmployeeList_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetActiveEmployeeList_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetActiveEmployeeList_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ACTIVE_EMPLOYEE_LIST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetActiveEmployeeList_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetActiveEmployeeList_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetActiveEmployeeList_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ACTUAL_MILES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetActualMiles_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetActualMiles_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetActualMiles_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_ADDRESSES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllAddresses_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllAddresses_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllAddresses_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_ADDRESSES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllAddresses_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllAddresses_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllAddresses_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_LINE_OF_BUSINESS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllLineOfBusiness_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllLineOfBusiness_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllLineOfBusiness_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_LINE_OF_BUSINESS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllLineOfBusiness_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllLineOfBusiness_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllLineOfBusiness_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_SO_SEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllSoSegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllSoSegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllSoSegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_SO_SEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllSoSegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllSoSegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllSoSegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_UNACTIONED_DATA
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllUnactionedData_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllUnactionedData_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllUnactionedData_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_WAREHOUSES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllWarehouses_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllWarehouses_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllWarehouses_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ALL_WAREHOUSES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAllWarehouses_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAllWarehouses_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAllWarehouses_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_APPLICATIONCONFIGURATION
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetApplicationconfiguration_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetApplicationconfiguration_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetApplicationconfiguration_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ASSIGNED_ORDER
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAssignedOrder_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAssignedOrder_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAssignedOrder_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ASSIGNED_ORDER_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetAssignedOrder_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetAssignedOrder_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetAssignedOrder_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_BUSINESSPARTNER_ADDRESS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetBusinesspartnerAddress_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetBusinesspartnerAddress_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetBusinesspartnerAddress_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_BUSINESSPARTNER_ADDRESS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetBusinesspartnerAddress_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetBusinesspartnerAddress_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetBusinesspartnerAddress_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CONFIG_SETTINGS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetConfigSettings_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetConfigSettings_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetConfigSettings_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CONFIG_SETTINGS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetConfigSettings_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetConfigSettings_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetConfigSettings_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_COSTCOMPONENT_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCostcomponentForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCostcomponentForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCostcomponentForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_COSTCOMPONENT_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCostcomponentForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCostcomponentForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCostcomponentForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMERCONTACT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomercontact_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomercontact_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomercontact_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMERCONTACT_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomercontact_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomercontact_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomercontact_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMER_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomerDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMER_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomerDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMER_EQUIPMENTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerEquipments_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomerEquipments_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerEquipments_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_CUSTOMER_EQUIPMENTS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerEquipments_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetCustomerEquipments_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetCustomerEquipments_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_DOCUMENT_COUNT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetDocumentCount_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetDocumentCount_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetDocumentCount_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_DOCUMENT_COUNTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetDocumentCounts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetDocumentCounts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetDocumentCounts_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEELIST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeelist_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeelist_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeelist_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEELIST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeelist_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeelist_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeelist_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEENAMES_BY_EMPLOYEECODES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeenamesByEmployeecodes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeenamesByEmployeecodes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeenamesByEmployeecodes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEENAMES_BY_EMPLOYEECODES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeenamesByEmployeecodes_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeenamesByEmployeecodes_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeenamesByEmployeecodes_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployees_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployees_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployees_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_FOR_AUTOMEAL_BREAK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesForAutomealBreak_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_FOR_IMPORT_MANAGE
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForImportManage_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesForImportManage_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForImportManage_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEES_FOR_IMPORT_MANAGE_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForImportManage_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesForImportManage_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForImportManage_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EMPLOYEE_CLOCK_INOUT_TIMES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeClockInoutTimes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeeClockInoutTimes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeClockInoutTimes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipments_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipments_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipments_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENTS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipments_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipments_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipments_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_CONFIGURATION
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentConfiguration_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentConfiguration_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentConfiguration_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_CONFIGURATION_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentConfiguration_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentConfiguration_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentConfiguration_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_LOCATION
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentLocation_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentLocation_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentLocation_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_EQUIPMENT_LOCATION_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentLocation_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEquipmentLocation_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEquipmentLocation_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ERPCULTUREID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetErpcultureid_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetErpcultureid_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetErpcultureid_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_HLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetHlt_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetHlt_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetHlt_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_INVENTORY_BY_WAREHOUSE
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouse_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetInventoryByWarehouse_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouse_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_INVENTORY_BY_WAREHOUSE_LOCATION
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouseLocation_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetInventoryByWarehouseLocation_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouseLocation_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_INVENTORY_BY_WAREHOUSE_LOCATION_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouseLocation_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetInventoryByWarehouseLocation_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouseLocation_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_INVENTORY_BY_WAREHOUSE_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouse_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetInventoryByWarehouse_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetInventoryByWarehouse_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_JOBCODES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetJobcodes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetJobcodes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetJobcodes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_JOBCODES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetJobcodes_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetJobcodes_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetJobcodes_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_JOBGROUPS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetJobgroups_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetJobgroups_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetJobgroups_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_JOBGROUPS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetJobgroups_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetJobgroups_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetJobgroups_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_LABOR_DETAIL_REPORT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLaborDetailReport_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLaborDetailReport_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLaborDetailReport_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_LABOR_DETAIL_REPORT_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLaborDetailReport_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLaborDetailReport_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLaborDetailReport_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_LABOR_SUMMARY_REPORT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLaborSummaryReport_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLaborSummaryReport_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLaborSummaryReport_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_LABOUR_TIMELOG
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLabourTimelog_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLabourTimelog_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLabourTimelog_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_LEGACY_DATA
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLegacyData_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLegacyData_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLegacyData_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MATCHING_LABOR_TIME_RECORD
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_METER_READINGD_ETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetMeterReadingdEtails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetMeterReadingdEtails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetMeterReadingdEtails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MODELS_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetModelsForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetModelsForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetModelsForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MODELS_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetModelsForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetModelsForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetModelsForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MY_TIMES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetMyTimes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetMyTimes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetMyTimes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MY_TIMES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetMyTimes_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetMyTimes_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetMyTimes_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_OEM_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetOemForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetOemForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetOemForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_OEM_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetOemForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetOemForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetOemForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_ORDERS_FOR_SOS_RETRY
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetOrdersForSosRetry_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetOrdersForSosRetry_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetOrdersForSosRetry_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_ALL_SO_SEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAllSoSegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedAllSoSegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAllSoSegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_ALL_SO_SEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAllSoSegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedAllSoSegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAllSoSegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_ASSIGNED_PLUS_ALLORDERS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAssignedPlusAllorders_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedAssignedPlusAllorders_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAssignedPlusAllorders_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_ASSIGNED_PLUS_ALLORDERS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAssignedPlusAllorders_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedAssignedPlusAllorders_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedAssignedPlusAllorders_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_PENDING_SOSEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedPendingSosegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedPendingSosegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedPendingSosegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_PENDING_SOSEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedPendingSosegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedPendingSosegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedPendingSosegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_SO_SEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedSoSegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedSoSegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedSoSegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PAGED_SO_SEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPagedSoSegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPagedSoSegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPagedSoSegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PARTS_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPartsDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPartsDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPartsDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PARTS_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPartsForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPartsForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPartsForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PARTS_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPartsForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPartsForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPartsForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PENDING_SO_SEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPendingSoSegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPendingSoSegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPendingSoSegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PENDING_SO_SEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPendingSoSegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPendingSoSegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPendingSoSegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PERCENTAGE_TASK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPercentageTask_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPercentageTask_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPercentageTask_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PERCENTAGE_TASK_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPercentageTask_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPercentageTask_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPercentageTask_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_PREMIUM_CODE
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetPremiumCode_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetPremiumCode_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetPremiumCode_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_REASON_CODES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetReasonCodes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetReasonCodes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetReasonCodes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_REPLACEMENT_PARTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetReplacementParts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetReplacementParts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetReplacementParts_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_REPLACEMENT_PARTS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetReplacementParts_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetReplacementParts_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetReplacementParts_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SC_Details
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetScDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetScDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetScDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SC_Details_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetScDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetScDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetScDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SEGMENTDETAILS_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentdetailsForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSegmentdetailsForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentdetailsForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SEGMENTDETAILS_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentdetailsForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSegmentdetailsForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentdetailsForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICEORDER_SEGMENTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceorderSegments_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceorderSegments_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceorderSegments_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICETYPES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServicetypes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServicetypes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServicetypes_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICETYPES_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServicetypes_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServicetypes_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServicetypes_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_CENTER_CONFIG_SETTINGS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceCenterConfigSettings_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceCenterConfigSettings_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceCenterConfigSettings_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_CENTER_NAME
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceCenterName_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceCenterName_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceCenterName_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_CONTACTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceContacts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceContacts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceContacts_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_OTHERS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOthers_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderOthers_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOthers_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_OTHERS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOthers_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderOthers_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOthers_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_OTHER_INFO
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOtherInfo_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderOtherInfo_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOtherInfo_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_OTHER_INFO_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOtherInfo_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderOtherInfo_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderOtherInfo_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_PARTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderParts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderParts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderParts_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SERVICE_ORDER_PARTS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderParts_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetServiceOrderParts_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetServiceOrderParts_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SOS_STATUS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSosStatus_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSosStatus_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSosStatus_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SO_SEGMENT_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSoSegmentDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSoSegmentDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSoSegmentDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SO_SEGMENT_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSoSegmentDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSoSegmentDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSoSegmentDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASKS_FOR_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTasksForAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTasksForAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTasksForAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASKS_FOR_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTasksForAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTasksForAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTasksForAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASK_BY_CODE
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTaskByCode_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTaskByCode_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTaskByCode_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASK_BY_CODE_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTaskByCode_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTaskByCode_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTaskByCode_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASK_DETAILS_FOR_SEGMENT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTaskDetailsForSegment_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTaskDetailsForSegment_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTaskDetailsForSegment_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TASK_DETAILS_FOR_SEGMENT_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTaskDetailsForSegment_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTaskDetailsForSegment_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTaskDetailsForSegment_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_CARD_REPORT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeCardReport_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeCardReport_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeCardReport_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_CARD_REPORT_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeCardReport_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeCardReport_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeCardReport_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLog_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLog_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLog_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_BETWEEN_DATES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDates_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogBetweenDates_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDates_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_DETAILS_BY_ID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogDetailsById_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogDetailsById_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogDetailsById_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_DETAILS_BY_ID_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogDetailsById_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogDetailsById_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogDetailsById_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_FOR_APPROVAL
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogForApproval_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogForApproval_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogForApproval_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_FOR_APPROVAL_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogForApproval_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogForApproval_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogForApproval_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLog_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLog_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLog_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_UNASSIGNED_MAIL_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetUnassignedMailDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetUnassignedMailDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetUnassignedMailDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_UNASSIGNED_MAIL_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetUnassignedMailDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetUnassignedMailDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetUnassignedMailDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANTECHNICIAN_AUTHORIZATION_DETAILSFILTER
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVantechnicianAuthorizationDetailsfilter_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVantechnicianAuthorizationDetailsfilter_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVantechnicianAuthorizationDetailsfilter_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANTECHNICIAN_AUTHORIZATION_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVantechnicianAuthorizationDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVantechnicianAuthorizationDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVantechnicianAuthorizationDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANWAREHOUSE_AUTHORIZATION_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVanwarehouseAuthorizationDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetailsfilter_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVanwarehouseAuthorizationDetailsfilter_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetailsfilter_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetailsfilter_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVanwarehouseAuthorizationDetailsfilter_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetailsfilter_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_VANWAREHOUSE_AUTHORIZATION_DETAILS_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetails_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetVanwarehouseAuthorizationDetails_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetVanwarehouseAuthorizationDetails_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_WAREHOUSES_AUTOSUGGEST
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetWarehousesAutosuggest_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetWarehousesAutosuggest_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetWarehousesAutosuggest_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_WARRANTY_INFORMATION
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetWarrantyInformation_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetWarrantyInformation_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetWarrantyInformation_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_WARRANTY_INFORMATION_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetWarrantyInformation_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetWarrantyInformation_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetWarrantyInformation_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_Workorder
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetWorkorder_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetWorkorder_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetWorkorder_" + SPSuffix + "]";
+            }
+        }
+        public static string GetALLTASKFROMSERVICEORDEROFFLINE
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetALLTASKFROMSERVICEORDEROFFLINE_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetALLTASKFROMSERVICEORDEROFFLINE_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetALLTASKFROMSERVICEORDEROFFLINE_" + SPSuffix + "]";
+            }
+        }
+        public static string GetBusinessPartnerContacts
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetBusinessPartnerContacts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetBusinessPartnerContacts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetBusinessPartnerContacts_" + SPSuffix + "]";
+            }
+        }
+        public static string GetLicenseType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLicenseType_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLicenseType_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLicenseType_" + SPSuffix + "]";
+            }
+        }
+        public static string GetLicenseTypeForEmp
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLicenseTypeForEmp_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLicenseTypeForEmp_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLicenseTypeForEmp_" + SPSuffix + "]";
+            }
+        }
+        public static string Get_LABOUR_ENTRY_TASK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLabourEntryTask_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLabourEntryTask_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLabourEntryTask_" + SPSuffix + "]";
+            }
+        }
+        public static string Get_LABOUR_ENTRY_TASK_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetLabourEntryTask_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetLabourEntryTask_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetLabourEntryTask_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string INSERT_TIME_LOG
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_InsertTimeLog_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_InsertTimeLog_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_InsertTimeLog_" + SPSuffix + "]";
+            }
+        }
+        public static string INSERT_UPDATE_SOCREATIONLOG
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_InsertUpdateSocreationlog_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_InsertUpdateSocreationlog_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_InsertUpdateSocreationlog_" + SPSuffix + "]";
+            }
+        }
+        public static string MASTERCONFIGDATA_CUD
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_MasterconfigdataCud_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_MasterconfigdataCud_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_MasterconfigdataCud_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_EMPLOYEE_ACTIONS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeActions_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveEmployeeActions_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeActions_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_EMPLOYEE_ACTIONS_ASSIGNED
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeActionsAssigned_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveEmployeeActionsAssigned_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeActionsAssigned_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_EMPLOYEE_SHIFT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeShift_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveEmployeeShift_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveEmployeeShift_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_ITEMDETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveItemdetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveItemdetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveItemdetails_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_PERCENTAGE_TASK
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SavePercentageTask_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SavePercentageTask_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SavePercentageTask_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_SERVICEQUOTES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveServicequotes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveServicequotes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveServicequotes_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_SERVICE_CENTER_SETTINGS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveServiceCenterSettings_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveServiceCenterSettings_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveServiceCenterSettings_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_SETTINGS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveSettings_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveSettings_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveSettings_" + SPSuffix + "]";
+            }
+        }
+        public static string SAVE_UPDATE_VAN_WAREHOUSE_AUTHORIZATION_DETAILS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SaveUpdateVanWarehouseAuthorizationDetails_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SaveUpdateVanWarehouseAuthorizationDetails_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SaveUpdateVanWarehouseAuthorizationDetails_" + SPSuffix + "]";
+            }
+        }
+        public static string SERVICE_CENTER_GET
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterGet_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ServiceCenterGet_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterGet_" + SPSuffix + "]";
+            }
+        }
+        public static string SERVICE_CENTER_GET_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterGet_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ServiceCenterGet_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterGet_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string SERVICE_CENTER_PARAMETERS_GET
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterParametersGet_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ServiceCenterParametersGet_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterParametersGet_" + SPSuffix + "]";
+            }
+        }
+        public static string SERVICE_CENTER_PARAMETERS_GET_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterParametersGet_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ServiceCenterParametersGet_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ServiceCenterParametersGet_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string SET_SEGMENT_TEXTS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_SetSegmentTexts_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_SetSegmentTexts_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_SetSegmentTexts_" + SPSuffix + "]";
+            }
+        }
+        public static string UPDATE_SEGMENT_STATUS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_UpdateSegmentStatus_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_UpdateSegmentStatus_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_UpdateSegmentStatus_" + SPSuffix + "]";
+            }
+        }
+        public static string Update_SERVICEQUOTES
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_UpdateServicequotes_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_UpdateServicequotes_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_UpdateServicequotes_" + SPSuffix + "]";
+            }
+        }
+        public static string VALIDATE_COMPLETE_SO
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ValidateCompleteSo_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ValidateCompleteSo_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ValidateCompleteSo_" + SPSuffix + "]";
+            }
+        }
+        public static string pribeVik_GetEmployeeNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeNo_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeeNo_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeNo_" + SPSuffix + "]";
+            }
+        }
+        public static string pribeVik_GetEmployeeNo_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeNo_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeeNo_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeeNo_ML_" + SPSuffix + "]";
+            }
+        }
+        public static string pribeVik_GetTomTomMasterData
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTomTomMasterData_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTomTomMasterData_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTomTomMasterData_" + SPSuffix + "]";
+            }
+        }
+        public static string pribeVik_IsTaskExists
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_IsTaskExists_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_IsTaskExists_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_IsTaskExists_" + SPSuffix + "]";
+            }
+        }
         #endregion
 
         #region Parameters
@@ -5592,6 +7908,1542 @@ namespace pribeVik.DataLibrary
             }
         }
 
+        public static string Param_ActualHours
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ActualHours";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ActualHours";
+                else
+                    return "@ActualHours";
+            }
+        }
+        public static string Param_AddedFrom
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AddedFrom";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AddedFrom";
+                else
+                    return "@AddedFrom";
+            }
+        }
+        public static string Param_AllowClockEdit
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AllowClockEdit";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AllowClockEdit";
+                else
+                    return "@AllowClockEdit";
+            }
+        }
+        public static string Param_AllowLunchEdit
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AllowLunchEdit";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AllowLunchEdit";
+                else
+                    return "@AllowLunchEdit";
+            }
+        }
+        public static string Param_AssignedPeriod
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AssignedPeriod";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AssignedPeriod";
+                else
+                    return "@AssignedPeriod";
+            }
+        }
+        public static string Param_BPType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@BPType";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "BPType";
+                else
+                    return "@BPType";
+            }
+        }
+        public static string Param_BusinessPartnerId
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@BusinessPartnerId";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "BusinessPartnerId";
+                else
+                    return "@BusinessPartnerId";
+            }
+        }
+        public static string Param_ByModel
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ByModel";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ByModel";
+                else
+                    return "@ByModel";
+            }
+        }
+        public static string Param_CheckLicense
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@CheckLicense";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "CheckLicense";
+                else
+                    return "@CheckLicense";
+            }
+        }
+        public static string Param_ClockInOutTask
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ClockInOutTask";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ClockInOutTask";
+                else
+                    return "@ClockInOutTask";
+            }
+        }
+        public static string Param_ComponentCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ComponentCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ComponentCode";
+                else
+                    return "@ComponentCode";
+            }
+        }
+        public static string Param_ConfigurationCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ConfigurationCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ConfigurationCode";
+                else
+                    return "@ConfigurationCode";
+            }
+        }
+        public static string Param_ConfigurationId
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ConfigurationId";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ConfigurationId";
+                else
+                    return "@ConfigurationId";
+            }
+        }
+        public static string Param_Count
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Count";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Count";
+                else
+                    return "@Count";
+            }
+        }
+        public static string Param_Createdon
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Createdon";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Createdon";
+                else
+                    return "@Createdon";
+            }
+        }
+        public static string Param_CustomerCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@CustomerCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "CustomerCode";
+                else
+                    return "@CustomerCode";
+            }
+        }
+        public static string Param_CustomerDetails
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@CustomerDetails";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "CustomerDetails";
+                else
+                    return "@CustomerDetails";
+            }
+        }
+        public static string Param_CustomerMachineCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@CustomerMachineCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "CustomerMachineCode";
+                else
+                    return "@CustomerMachineCode";
+            }
+        }
+        public static string Param_DLCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@DLCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "DLCode";
+                else
+                    return "@DLCode";
+            }
+        }
+        public static string Param_DefaultPassword
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@DefaultPassword";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "DefaultPassword";
+                else
+                    return "@DefaultPassword";
+            }
+        }
+        public static string Param_DummyOrder
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@DummyOrder";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "DummyOrder";
+                else
+                    return "@DummyOrder";
+            }
+        }
+        public static string Param_DummyOrderSegment
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@DummyOrderSegment";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "DummyOrderSegment";
+                else
+                    return "@DummyOrderSegment";
+            }
+        }
+        public static string Param_EditedCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EditedCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EditedCode";
+                else
+                    return "@EditedCode";
+            }
+        }
+        public static string Param_EditedReason
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EditedReason";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EditedReason";
+                else
+                    return "@EditedReason";
+            }
+        }
+        public static string Param_EditedReasonCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EditedReasonCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EditedReasonCode";
+                else
+                    return "@EditedReasonCode";
+            }
+        }
+        public static string Param_Email
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Email";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Email";
+                else
+                    return "@Email";
+            }
+        }
+        public static string Param_EmployeeID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EmployeeID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EmployeeID";
+                else
+                    return "@EmployeeID";
+            }
+        }
+        public static string Param_EmployeeNum
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EmployeeNum";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EmployeeNum";
+                else
+                    return "@EmployeeNum";
+            }
+        }
+        public static string Param_EntityType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EntityType";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EntityType";
+                else
+                    return "@EntityType";
+            }
+        }
+        public static string Param_EquipmentDetails
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@EquipmentDetails";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "EquipmentDetails";
+                else
+                    return "@EquipmentDetails";
+            }
+        }
+        public static string Param_ExcludePredefinedTasks
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ExcludePredefinedTasks";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ExcludePredefinedTasks";
+                else
+                    return "@ExcludePredefinedTasks";
+            }
+        }
+        public static string Param_FileID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@FileID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "FileID";
+                else
+                    return "@FileID";
+            }
+        }
+        public static string Param_Flag
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Flag";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Flag";
+                else
+                    return "@Flag";
+            }
+        }
+        public static string Param_FromDate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@FromDate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "FromDate";
+                else
+                    return "@FromDate";
+            }
+        }
+        public static string Param_GeneralTask
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@GeneralTask";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "GeneralTask";
+                else
+                    return "@GeneralTask";
+            }
+        }
+        public static string Param_GeneralText
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@GeneralText";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "GeneralText";
+                else
+                    return "@GeneralText";
+            }
+        }
+        public static string Param_HLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@HLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "HLT";
+                else
+                    return "@HLT";
+            }
+        }
+        public static string Param_HideCompletedOrder
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@HideCompletedOrder";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "HideCompletedOrder";
+                else
+                    return "@HideCompletedOrder";
+            }
+        }
+        public static string Param_ImageExt
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ImageExt";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ImageExt";
+                else
+                    return "@ImageExt";
+            }
+        }
+        public static string Param_IncludeERPImages
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IncludeERPImages";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IncludeERPImages";
+                else
+                    return "@IncludeERPImages";
+            }
+        }
+        public static string Param_InterfaceId
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@InterfaceId";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "InterfaceId";
+                else
+                    return "@InterfaceId";
+            }
+        }
+        public static string Param_IsAddEquipment
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsAddEquipment";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsAddEquipment";
+                else
+                    return "@IsAddEquipment";
+            }
+        }
+        public static string Param_IsApproved
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsApproved";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsApproved";
+                else
+                    return "@IsApproved";
+            }
+        }
+        public static string Param_IsComplete
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsComplete";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsComplete";
+                else
+                    return "@IsComplete";
+            }
+        }
+        public static string Param_IsForImport
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsForImport";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsForImport";
+                else
+                    return "@IsForImport";
+            }
+        }
+        public static string Param_IsLookup
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsLookup";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsLookup";
+                else
+                    return "@IsLookup";
+            }
+        }
+        public static string Param_IsSelectAll
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@IsSelectAll";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "IsSelectAll";
+                else
+                    return "@IsSelectAll";
+            }
+        }
+        public static string Param_ItemDetails
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ItemDetails";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ItemDetails";
+                else
+                    return "@ItemDetails";
+            }
+        }
+        public static string Param_ItemType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ItemType";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ItemType";
+                else
+                    return "@ItemType";
+            }
+        }
+        public static string Param_LaborTimeRecordID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@LaborTimeRecordID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "LaborTimeRecordID";
+                else
+                    return "@LaborTimeRecordID";
+            }
+        }
+        public static string Param_LineNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@LineNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "LineNo";
+                else
+                    return "@LineNo";
+            }
+        }
+        public static string Param_LoadTPOCount
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@LoadTPOCount";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "LoadTPOCount";
+                else
+                    return "@LoadTPOCount";
+            }
+        }
+        public static string Param_MDS_ID1
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MDS_ID1";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MDS_ID1";
+                else
+                    return "@MDS_ID1";
+            }
+        }
+        public static string Param_MDS_ID11
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MDS_ID11";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MDS_ID11";
+                else
+                    return "@MDS_ID11";
+            }
+        }
+        public static string Param_MDS_ID17
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MDS_ID17";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MDS_ID17";
+                else
+                    return "@MDS_ID17";
+            }
+        }
+        public static string Param_MDS_ID2
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MDS_ID2";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MDS_ID2";
+                else
+                    return "@MDS_ID2";
+            }
+        }
+        public static string Param_MandatoryBreaks
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MandatoryBreaks";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MandatoryBreaks";
+                else
+                    return "@MandatoryBreaks";
+            }
+        }
+        public static string Param_Manufacturer
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Manufacturer";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Manufacturer";
+                else
+                    return "@Manufacturer";
+            }
+        }
+        public static string Param_MealBreakTask
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@MealBreakTask";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "MealBreakTask";
+                else
+                    return "@MealBreakTask";
+            }
+        }
+        public static string Param_Mobileno
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Mobileno";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Mobileno";
+                else
+                    return "@Mobileno";
+            }
+        }
+        public static string Param_NormalHLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@NormalHLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "NormalHLT";
+                else
+                    return "@NormalHLT";
+            }
+        }
+        public static string Param_Notes
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Notes";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Notes";
+                else
+                    return "@Notes";
+            }
+        }
+        public static string Param_OrderBy
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OrderBy";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OrderBy";
+                else
+                    return "@OrderBy";
+            }
+        }
+        public static string Param_OrderDate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OrderDate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OrderDate";
+                else
+                    return "@OrderDate";
+            }
+        }
+        public static string Param_OrderEndDate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OrderEndDate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OrderEndDate";
+                else
+                    return "@OrderEndDate";
+            }
+        }
+        public static string Param_OrderForemen
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OrderForemen";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OrderForemen";
+                else
+                    return "@OrderForemen";
+            }
+        }
+        public static string Param_OverTimeHLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OverTimeHLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OverTimeHLT";
+                else
+                    return "@OverTimeHLT";
+            }
+        }
+        public static string Param_OverTimePremiumHLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@OverTimePremiumHLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "OverTimePremiumHLT";
+                else
+                    return "@OverTimePremiumHLT";
+            }
+        }
+        public static string Param_PageIndex
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PageIndex";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PageIndex";
+                else
+                    return "@PageIndex";
+            }
+        }
+        public static string Param_PartCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PartCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PartCode";
+                else
+                    return "@PartCode";
+            }
+        }
+        public static string Param_PartIssueAllowed
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PartIssueAllowed";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PartIssueAllowed";
+                else
+                    return "@PartIssueAllowed";
+            }
+        }
+        public static string Param_PartList
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PartList";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PartList";
+                else
+                    return "@PartList";
+            }
+        }
+        public static string Param_PayBreakTaskCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PayBreakTaskCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PayBreakTaskCode";
+                else
+                    return "@PayBreakTaskCode";
+            }
+        }
+        public static string Param_PercentageComplete
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PercentageComplete";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PercentageComplete";
+                else
+                    return "@PercentageComplete";
+            }
+        }
+        public static string Param_PremiumHLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@PremiumHLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "PremiumHLT";
+                else
+                    return "@PremiumHLT";
+            }
+        }
+        public static string Param_Quantity
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Quantity";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Quantity";
+                else
+                    return "@Quantity";
+            }
+        }
+        public static string Param_ReasonCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ReasonCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ReasonCode";
+                else
+                    return "@ReasonCode";
+            }
+        }
+        public static string Param_ReceiverID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ReceiverID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ReceiverID";
+                else
+                    return "@ReceiverID";
+            }
+        }
+        public static string Param_RecordType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RecordType";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RecordType";
+                else
+                    return "@RecordType";
+            }
+        }
+        public static string Param_RegistrationDate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RegistrationDate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RegistrationDate";
+                else
+                    return "@RegistrationDate";
+            }
+        }
+        public static string Param_Remark
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Remark";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Remark";
+                else
+                    return "@Remark";
+            }
+        }
+        public static string Param_RetryAction
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RetryAction";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RetryAction";
+                else
+                    return "@RetryAction";
+            }
+        }
+        public static string Param_RoundedDuration
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RoundedDuration";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RoundedDuration";
+                else
+                    return "@RoundedDuration";
+            }
+        }
+        public static string Param_RoundedEndTime
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RoundedEndTime";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RoundedEndTime";
+                else
+                    return "@RoundedEndTime";
+            }
+        }
+        public static string Param_RoundedLaborHours
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RoundedLaborHours";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RoundedLaborHours";
+                else
+                    return "@RoundedLaborHours";
+            }
+        }
+        public static string Param_RoundedStartTime
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@RoundedStartTime";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "RoundedStartTime";
+                else
+                    return "@RoundedStartTime";
+            }
+        }
+        public static string Param_SO_SOSNumbers
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SO_SOSNumbers";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SO_SOSNumbers";
+                else
+                    return "@SO_SOSNumbers";
+            }
+        }
+        public static string Param_SQRID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SQRID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SQRID";
+                else
+                    return "@SQRID";
+            }
+        }
+        public static string Param_SearchDesc
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SearchDesc";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SearchDesc";
+                else
+                    return "@SearchDesc";
+            }
+        }
+        public static string Param_SearchKey
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SearchKey";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SearchKey";
+                else
+                    return "@SearchKey";
+            }
+        }
+        public static string Param_SearchSeprate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SearchSeprate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SearchSeprate";
+                else
+                    return "@SearchSeprate";
+            }
+        }
+        public static string Param_SearchSeprateTask
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SearchSeprateTask";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SearchSeprateTask";
+                else
+                    return "@SearchSeprateTask";
+            }
+        }
+        public static string Param_SegmentID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SegmentID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SegmentID";
+                else
+                    return "@SegmentID";
+            }
+        }
+        public static string Param_SegmentLength
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SegmentLength";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SegmentLength";
+                else
+                    return "@SegmentLength";
+            }
+        }
+        public static string Param_SegmentNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SegmentNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SegmentNo";
+                else
+                    return "@SegmentNo";
+            }
+        }
+        public static string Param_Segmentid
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Segmentid";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Segmentid";
+                else
+                    return "@Segmentid";
+            }
+        }
+        public static string Param_SendForApproval
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SendForApproval";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SendForApproval";
+                else
+                    return "@SendForApproval";
+            }
+        }
+        public static string Param_SerialNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SerialNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SerialNo";
+                else
+                    return "@SerialNo";
+            }
+        }
+        public static string Param_ServiceCenterEndTime
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ServiceCenterEndTime";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ServiceCenterEndTime";
+                else
+                    return "@ServiceCenterEndTime";
+            }
+        }
+        public static string Param_ServiceCenterStartTime
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ServiceCenterStartTime";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ServiceCenterStartTime";
+                else
+                    return "@ServiceCenterStartTime";
+            }
+        }
+        public static string Param_ServiceOrderNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ServiceOrderNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ServiceOrderNo";
+                else
+                    return "@ServiceOrderNo";
+            }
+        }
+        public static string Param_Shift
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@Shift";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "Shift";
+                else
+                    return "@Shift";
+            }
+        }
+        public static string Param_ShiftID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ShiftID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ShiftID";
+                else
+                    return "@ShiftID";
+            }
+        }
+        public static string Param_ShowAll
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ShowAll";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ShowAll";
+                else
+                    return "@ShowAll";
+            }
+        }
+        public static string Param_ShowAllOrders
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ShowAllOrders";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ShowAllOrders";
+                else
+                    return "@ShowAllOrders";
+            }
+        }
+        public static string Param_StatusFilter
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@StatusFilter";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "StatusFilter";
+                else
+                    return "@StatusFilter";
+            }
+        }
+        public static string Param_SundayHLT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@SundayHLT";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "SundayHLT";
+                else
+                    return "@SundayHLT";
+            }
+        }
+        public static string Param_TaskCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@TaskCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "TaskCode";
+                else
+                    return "@TaskCode";
+            }
+        }
+        public static string Param_TechnicianaccrossCompany
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@TechnicianaccrossCompany";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "TechnicianaccrossCompany";
+                else
+                    return "@TechnicianaccrossCompany";
+            }
+        }
+        public static string Param_TimeZone
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@TimeZone";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "TimeZone";
+                else
+                    return "@TimeZone";
+            }
+        }
+        public static string Param_ToDate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@ToDate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "ToDate";
+                else
+                    return "@ToDate";
+            }
+        }
+        public static string Param_UnitNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@UnitNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "UnitNo";
+                else
+                    return "@UnitNo";
+            }
+        }
+        public static string Param_WareHouseCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@WareHouseCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "WareHouseCode";
+                else
+                    return "@WareHouseCode";
+            }
+        }
+        public static string Param_WarehouseCode
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@WarehouseCode";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "WarehouseCode";
+                else
+                    return "@WarehouseCode";
+            }
+        }
+        public static string Param_WarrantyCategory
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@WarrantyCategory";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "WarrantyCategory";
+                else
+                    return "@WarrantyCategory";
+            }
+        }
+        public static string Param_WorkProgress
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@WorkProgress";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "WorkProgress";
+                else
+                    return "@WorkProgress";
+            }
+        }
+        public static string Param_currentdate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@currentdate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "currentdate";
+                else
+                    return "@currentdate";
+            }
+        }
+        public static string Param_employeeNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@employeeNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "employeeNo";
+                else
+                    return "@employeeNo";
+            }
+        }
+        public static string Param_enddate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@enddate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "enddate";
+                else
+                    return "@enddate";
+            }
+        }
+        public static string Param_labortimerecordID
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@labortimerecordID";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "labortimerecordID";
+                else
+                    return "@labortimerecordID";
+            }
+        }
+        public static string Param_labortimerecordid
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@labortimerecordid";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "labortimerecordid";
+                else
+                    return "@labortimerecordid";
+            }
+        }
+        public static string Param_parentseq
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@parentseq";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "parentseq";
+                else
+                    return "@parentseq";
+            }
+        }
+        public static string Param_serviceCenter
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@serviceCenter";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "serviceCenter";
+                else
+                    return "@serviceCenter";
+            }
+        }
+        public static string Param_serviceOrder
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@serviceOrder";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "serviceOrder";
+                else
+                    return "@serviceOrder";
+            }
+        }
+        public static string Param_startdate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@startdate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "startdate";
+                else
+                    return "@startdate";
+            }
+        }
+        public static string Param_taskenddate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@taskenddate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "taskenddate";
+                else
+                    return "@taskenddate";
+            }
+        }
+        public static string Param_taskstartdate
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@taskstartdate";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "taskstartdate";
+                else
+                    return "@taskstartdate";
+            }
+        }
+        public static string Param_txtType
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@txtType";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "txtType";
+                else
+                    return "@txtType";
+            }
+        }
         #endregion Parameters
     } 
     #endregion

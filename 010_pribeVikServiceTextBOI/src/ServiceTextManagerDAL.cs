@@ -82,15 +82,15 @@ namespace pribeVik.ServiceTextBOI
 
                 SqlParameter[] parameters = new SqlParameter[]
                         {
-                            new SqlParameter(DBProperties.Param_CompanyName , company),
-                            new SqlParameter(DBProperties.Param_ServiceOrder, serviceOrder),                            
-                            new SqlParameter(DBProperties.Param_SOSegment, SOSegment),
-                            new SqlParameter(DBProperties.Param_txtType, txtType)
+                            new SqlParameter(LocalDBProperties.Param_CompanyName , company),
+                            new SqlParameter(LocalDBProperties.Param_ServiceOrder, serviceOrder),                            
+                            new SqlParameter(LocalDBProperties.Param_SOSegment, SOSegment),
+                            new SqlParameter(LocalDBProperties.Param_txtType, txtType)
                         };
 
                 // This reads the ERP database through the eXtend connection; the local
                 // counterparts use the pribeVik connection.
-                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_SEGMENT_TEXTS, parameters);
+                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_SEGMENT_TEXTS, parameters);
 
                 if (LogEnabled)
                 {
@@ -149,21 +149,21 @@ namespace pribeVik.ServiceTextBOI
 
                 SqlParameter[] parameters = new SqlParameter[]
                         {
-                            new SqlParameter(DBProperties.Param_CompanyName, company),
-                            new SqlParameter(DBProperties.Param_SONumber, SONumber),
-                            new SqlParameter(DBProperties.Param_SOSegment, SOSNumber),
-                            new SqlParameter(DBProperties.Param_ComplaintText, complaintText),
-                            new SqlParameter(DBProperties.Param_CauseText, causeText),
-                            new SqlParameter(DBProperties.Param_CorrectionText, correctionText),
-                            new SqlParameter(DBProperties.Param_CoverageText, coverageText),
-                            new SqlParameter(DBProperties.Param_GeneralText, generalText),
-                            new SqlParameter(DBProperties.Param_Employee, employeeNo),
-                            new SqlParameter(DBProperties.Param_LogOn, logOn),
-                            new SqlParameter(DBProperties.Param_opwd, opwd),
-                            new SqlParameter(DBProperties.Param_txtg, txtg)
+                            new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                            new SqlParameter(LocalDBProperties.Param_SONumber, SONumber),
+                            new SqlParameter(LocalDBProperties.Param_SOSegment, SOSNumber),
+                            new SqlParameter(LocalDBProperties.Param_ComplaintText, complaintText),
+                            new SqlParameter(LocalDBProperties.Param_CauseText, causeText),
+                            new SqlParameter(LocalDBProperties.Param_CorrectionText, correctionText),
+                            new SqlParameter(LocalDBProperties.Param_CoverageText, coverageText),
+                            new SqlParameter(LocalDBProperties.Param_GeneralText, generalText),
+                            new SqlParameter(LocalDBProperties.Param_Employee, employeeNo),
+                            new SqlParameter(LocalDBProperties.Param_LogOn, logOn),
+                            new SqlParameter(LocalDBProperties.Param_opwd, opwd),
+                            new SqlParameter(LocalDBProperties.Param_txtg, txtg)
                         };
 
-                retVal = SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, DBProperties.SET_SEGMENT_TEXTS, parameters);
+                retVal = SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, LocalDBProperties.SET_SEGMENT_TEXTS, parameters);
 
                 if (LogEnabled)
                 {
@@ -271,12 +271,12 @@ namespace pribeVik.ServiceTextBOI
 
                 SqlParameter[] parameters = new SqlParameter[]
                         {
-                            new SqlParameter(DBProperties.Param_User, user)
+                            new SqlParameter(LocalDBProperties.Param_User, user)
                         };
 
                 // Per-user text settings are read from the ERP database here and from the local
                 // database in GetLocalConfigForText.
-                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_CONFIG_FOR_SEGMENT_TEXT, parameters);
+                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_CONFIG_FOR_SEGMENT_TEXT, parameters);
 
                 if (LogEnabled)
                 {

@@ -213,10 +213,10 @@ namespace pribeVik.Common
 
                 string dataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 string strStoreProcName = string.Empty;
-                strStoreProcName = dataLanguage != "en_US" ? DBProperties.SERVICE_CENTER_PARAMETERS_GET_ML : DBProperties.SERVICE_CENTER_PARAMETERS_GET;
+                strStoreProcName = dataLanguage != "en_US" ? LocalDBProperties.SERVICE_CENTER_PARAMETERS_GET_ML : LocalDBProperties.SERVICE_CENTER_PARAMETERS_GET;
                 SqlParameter[] parameters = new SqlParameter[2];
-                parameters[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                parameters[1] = new SqlParameter(DBProperties.Param_DLCode, dataLanguage);
+                parameters[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                parameters[1] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLanguage);
 
                 DataSet ds;
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strStoreProcName, parameters);
@@ -348,10 +348,10 @@ namespace pribeVik.Common
                 strEndDefaulttime = ApplicationParameters.Instance.AppConfigs.ServiceCenterEndTime;
 
                 SqlParameter[] parameters = new SqlParameter[2];
-                parameters[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                parameters[1] = new SqlParameter(DBProperties.Param_DLCode, "");
+                parameters[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                parameters[1] = new SqlParameter(LocalDBProperties.Param_DLCode, "");
                 DataSet ds;
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.SERVICE_CENTER_PARAMETERS_GET, parameters);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.SERVICE_CENTER_PARAMETERS_GET, parameters);
                 foreach (DataRow drServiceCenterParameteres in ds.Tables[0].Rows)
                 {
                     string key = drServiceCenterParameteres["ServiceCenter"].ToString().Trim();
@@ -459,11 +459,11 @@ namespace pribeVik.Common
             try
             {
                 SqlParameter[] parameters = new SqlParameter[2];
-                parameters[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                parameters[1] = new SqlParameter(DBProperties.Param_DLCode, "");
+                parameters[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                parameters[1] = new SqlParameter(LocalDBProperties.Param_DLCode, "");
 
                 DataSet ds;
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.SERVICE_CENTER_PARAMETERS_GET, parameters);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.SERVICE_CENTER_PARAMETERS_GET, parameters);
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     foreach (DataRow drServiceCenterParameteres in ds.Tables[0].Rows)

@@ -389,9 +389,9 @@ namespace pribeVik.Settings
                    LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
                 SqlParameter[] parms = new SqlParameter[]{
-                                                      new SqlParameter(DBProperties.Param_CompanyName,company),
+                                                      new SqlParameter(LocalDBProperties.Param_CompanyName,company),
                                                      };
-                DataSet reasonCode = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_REASON_CODES, parms);
+                DataSet reasonCode = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_REASON_CODES, parms);
                 // If the procedure returns no result set, Tables[0] throws. The catch below logs
                 // it and does not rethrow, so the caller gets whatever codes were added, possibly
                 // none.
@@ -444,10 +444,10 @@ namespace pribeVik.Settings
 
                 }
                 SqlParameter[] parms = new SqlParameter[]{
-                                                      new SqlParameter(DBProperties.Param_CompanyName,company),
+                                                      new SqlParameter(LocalDBProperties.Param_CompanyName,company),
                                                      };
                 // Runs against the eXtend database, keyed by company name.
-                DataSet premiumCode = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_PREMIUM_CODE, parms);
+                DataSet premiumCode = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_PREMIUM_CODE, parms);
                 // With no rows, this method returns null rather than an empty dictionary. A
                 // duplicate Premium_Code makes Add throw.
                 if (premiumCode != null && premiumCode.Tables[0].Rows.Count > 0)
@@ -1124,11 +1124,11 @@ namespace pribeVik.Settings
                 // A null or empty language falls back to "en_US" and selects the non-multilingual
                 // procedure. Only another language code selects GET_CONFIG_SETTINGS_ML.
                 string languageCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string sqlProcedure = languageCode != "en_US" ? DBProperties.GET_CONFIG_SETTINGS_ML : DBProperties.GET_CONFIG_SETTINGS;
+                string sqlProcedure = languageCode != "en_US" ? LocalDBProperties.GET_CONFIG_SETTINGS_ML : LocalDBProperties.GET_CONFIG_SETTINGS;
                 SqlParameter[] sqlParameters = new SqlParameter[]
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, company),
-                    new SqlParameter(DBProperties.Param_DLCode, languageCode)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, languageCode)
                 };
                 objCompanyDetails = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sqlProcedure, sqlParameters);
                 // When no rows come back, every field below keeps its CompanyParameters default,
@@ -1239,10 +1239,10 @@ namespace pribeVik.Settings
 
                 }
                 SqlParameter[] parms = new SqlParameter[]{
-                                                       new SqlParameter(DBProperties.Param_CompanyName,company),
+                                                       new SqlParameter(LocalDBProperties.Param_CompanyName,company),
                                                      };
                 // Runs against the eXtend database.
-                DataSet objHLTDetails = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_HLT, parms);
+                DataSet objHLTDetails = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_HLT, parms);
                 if (objHLTDetails != null && objHLTDetails.Tables != null &&
                     objHLTDetails.Tables.Count > 0 &&
                     objHLTDetails.Tables[0].Rows != null &&

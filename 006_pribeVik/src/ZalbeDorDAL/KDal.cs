@@ -228,15 +228,15 @@ namespace pribeVik.ZalbeDorDAL
             {
                 SqlParameter[] arParms = new SqlParameter[4];
 
-                arParms[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                arParms[1] = new SqlParameter(DBProperties.Param_BusinessPartnerId, businessPartnerId);
-                arParms[2] = new SqlParameter(DBProperties.Param_PartList, partList);
-                arParms[3] = new SqlParameter(DBProperties.Param_SegmentLength, eXtendSegmentLength);
+                arParms[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                arParms[1] = new SqlParameter(LocalDBProperties.Param_BusinessPartnerId, businessPartnerId);
+                arParms[2] = new SqlParameter(LocalDBProperties.Param_PartList, partList);
+                arParms[3] = new SqlParameter(LocalDBProperties.Param_SegmentLength, eXtendSegmentLength);
 
                 // Unlike the other methods, this one reads from the ERP database through
                 // eXtendConnectionString and uses DBProperties names rather than
                 // LocalDBProperties.
-                ds = SqlHelper.ExecuteDataset(pribeVik.Settings.ServiceSettings.eXtendConnectionString, DBProperties.GET_PARTS_DETAILS, arParms);
+                ds = SqlHelper.ExecuteDataset(pribeVik.Settings.ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_PARTS_DETAILS, arParms);
 
             }
             catch (Exception e)

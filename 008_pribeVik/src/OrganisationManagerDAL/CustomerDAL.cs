@@ -51,17 +51,17 @@ namespace pribeVik.OrganisationManagerDAL
                 // A null or empty language falls back to en_US, which selects the single-language
                 // procedure. Any other code selects the multi-language (ML) procedure.
                 string _DataLanguage = (string.IsNullOrEmpty(DataLanguage)) ? "en_US" : DataLanguage;
-                string dbstring = _DataLanguage == "en_US"? DBProperties.GETCUSTOMER_DETAILS: DBProperties.GETCUSTOMER_DETAILS_ML;
+                string dbstring = _DataLanguage == "en_US"? LocalDBProperties.GETCUSTOMER_DETAILS: LocalDBProperties.GETCUSTOMER_DETAILS_ML;
 
                
 
                 SqlParameter[] arrParams = new SqlParameter[4]; 
-                arrParams[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                arrParams[1] = new SqlParameter(DBProperties.Param_SearchText, SearchText);
+                arrParams[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                arrParams[1] = new SqlParameter(LocalDBProperties.Param_SearchText, SearchText);
                 // NoofRecords is passed through as the string it arrives as, and the procedure
                 // receives it unconverted.
-                arrParams[2] = new SqlParameter(DBProperties.Param_NoOfRecords, NoofRecords);
-                arrParams[3] = new SqlParameter(DBProperties.Param_DLCode, _DataLanguage);
+                arrParams[2] = new SqlParameter(LocalDBProperties.Param_NoOfRecords, NoofRecords);
+                arrParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, _DataLanguage);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, dbstring, arrParams);
                 // If the procedure returns no table or no rows, the method returns null, not an
                 // empty array.
@@ -278,12 +278,12 @@ namespace pribeVik.OrganisationManagerDAL
                 // A null or empty language falls back to en_US, which selects the single-language
                 // procedure. Any other code selects the ML procedure.
                 string _DataLanguage = (string.IsNullOrEmpty(DataLanguage)) ? "en_US" : DataLanguage;
-                string dbstring = _DataLanguage == "en_US" ? DBProperties.GET_CUSTOMER_DETAILS : DBProperties.GET_CUSTOMER_DETAILS_ML;
+                string dbstring = _DataLanguage == "en_US" ? LocalDBProperties.GET_CUSTOMER_DETAILS : LocalDBProperties.GET_CUSTOMER_DETAILS_ML;
                 SqlParameter[] arrParams = new SqlParameter[4];
-                arrParams[0] = new SqlParameter(DBProperties.Param_Company, company);
-                arrParams[1] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                arrParams[2] = new SqlParameter(DBProperties.Param_IsLookup, isLookup);
-                arrParams[3] = new SqlParameter(DBProperties.Param_DLCode, _DataLanguage);
+                arrParams[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                arrParams[1] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                arrParams[2] = new SqlParameter(LocalDBProperties.Param_IsLookup, isLookup);
+                arrParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, _DataLanguage);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, dbstring, arrParams);
                 DataTable data = null;
 

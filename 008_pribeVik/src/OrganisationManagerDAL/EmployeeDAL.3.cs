@@ -433,16 +433,16 @@ namespace pribeVik.OrganisationManagerDAL
                 // Based on the value of @DLCode to read the Multi Language column or Others 
                 string instruction =
                 @DLCode != "en_US" ?
-                    DBProperties.EMPLOYEE_GET_TEMPORARY_ML : DBProperties.EMPLOYEE_GET_TEMPORARY;
+                    LocalDBProperties.EMPLOYEE_GET_TEMPORARY_ML : LocalDBProperties.EMPLOYEE_GET_TEMPORARY;
 
                 SqlParameter[] sqlparam = new SqlParameter[5];
-                sqlparam[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlparam[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                sqlparam[2] = new SqlParameter(DBProperties.Param_employeeno, employee.EmployeeNo);
+                sqlparam[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlparam[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                sqlparam[2] = new SqlParameter(LocalDBProperties.Param_employeeno, employee.EmployeeNo);
                 // The current date is sent as local time for this employee, company and service
                 // centre, not as UTC.
-                sqlparam[3] = new SqlParameter(DBProperties.Param_currentdate, CurrentContext.GetLocaltime(DateTime.UtcNow, employee.EmployeeNo, company, servicecenter));
-                sqlparam[4] = new SqlParameter(DBProperties.Param_DLCode, @DLCode);
+                sqlparam[3] = new SqlParameter(LocalDBProperties.Param_currentdate, CurrentContext.GetLocaltime(DateTime.UtcNow, employee.EmployeeNo, company, servicecenter));
+                sqlparam[4] = new SqlParameter(LocalDBProperties.Param_DLCode, @DLCode);
 
                 DataSet dsEmployee = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, instruction, sqlparam);
 
@@ -563,13 +563,13 @@ namespace pribeVik.OrganisationManagerDAL
                 // Based on the value of @DLCode to read the Multi Language column or Others 
                 string instruction =
                 @DLCode != "en_US" ?
-                    DBProperties.EMPLOYEE_GET_ML : DBProperties.EMPLOYEE_GET;
+                    LocalDBProperties.EMPLOYEE_GET_ML : LocalDBProperties.EMPLOYEE_GET;
 
                 SqlParameter[] sqlparam = new SqlParameter[4];
-                sqlparam[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlparam[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                sqlparam[2] = new SqlParameter(DBProperties.Param_employeeno, employee.EmployeeNo);
-                sqlparam[3] = new SqlParameter(DBProperties.Param_DLCode, @DLCode);
+                sqlparam[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlparam[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                sqlparam[2] = new SqlParameter(LocalDBProperties.Param_employeeno, employee.EmployeeNo);
+                sqlparam[3] = new SqlParameter(LocalDBProperties.Param_DLCode, @DLCode);
 
                 // The raw DataSet is returned, possibly null or empty. Callers must check the
                 // table and row counts themselves, as GetEmployeeDetails does.
@@ -654,14 +654,14 @@ namespace pribeVik.OrganisationManagerDAL
 
                 
                 SqlParameter[] sqlparam = new SqlParameter[4];
-                sqlparam[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlparam[1] = new SqlParameter(DBProperties.Param_companyname, companyname);
-                sqlparam[2] = new SqlParameter(DBProperties.Param_employeeno, employeeno);
-                sqlparam[3] = new SqlParameter(DBProperties.Param_currentdate, selectedDate);
+                sqlparam[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlparam[1] = new SqlParameter(LocalDBProperties.Param_companyname, companyname);
+                sqlparam[2] = new SqlParameter(LocalDBProperties.Param_employeeno, employeeno);
+                sqlparam[3] = new SqlParameter(LocalDBProperties.Param_currentdate, selectedDate);
 
                 // Unlike GetEmployeeShift, this reads from the ERP database using the supplied
                 // date as is.
-                employeeShiftDS = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.EMPLOYEE_SHIFT_GET, sqlparam);
+                employeeShiftDS = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.EMPLOYEE_SHIFT_GET, sqlparam);
                 
                 if (isLogEnabled)
                 {

@@ -295,15 +295,15 @@ namespace pribeVik.OrganisationManagerDAL
                     LogUtility.AddLogDetails(employeeid, SPName, LoggingConstants.MSG_METHOD_START, exceptionParam);
                 }
                 SqlParameter[] sqlParams ={
-                        new SqlParameter(DBProperties.Param_EmployeeID, employeeid),
-                        new SqlParameter(DBProperties.Param_ShiftID, shift),
-                        new SqlParameter(DBProperties.Param_companyname, company),
-                        new SqlParameter(DBProperties.Param_serviceCenter, servicecenter)
+                        new SqlParameter(LocalDBProperties.Param_EmployeeID, employeeid),
+                        new SqlParameter(LocalDBProperties.Param_ShiftID, shift),
+                        new SqlParameter(LocalDBProperties.Param_companyname, company),
+                        new SqlParameter(LocalDBProperties.Param_serviceCenter, servicecenter)
                     };
                 // Shifts are written to the eXtend database, not the pribeVik database used by the
                 // import and update methods.
                 string strExtendConn = ApplicationParameters.Instance.eXtendConnectionString;
-                string SPToExecute = DBProperties.SAVE_EMPLOYEE_SHIFT;
+                string SPToExecute = LocalDBProperties.SAVE_EMPLOYEE_SHIFT;
 
                 SqlHelper.ExecuteNonQuery(strExtendConn, SPToExecute, sqlParams);
                 if (isLog)
@@ -346,14 +346,14 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] sqlParams ={
-                        new SqlParameter(DBProperties.Param_employeeNo, employeeNo),
-                        new SqlParameter(DBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employeeNo,company)),
-                        new SqlParameter(DBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employeeNo,company)),
-                        new SqlParameter(DBProperties.Param_CompanyName,company),
+                        new SqlParameter(LocalDBProperties.Param_employeeNo, employeeNo),
+                        new SqlParameter(LocalDBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employeeNo,company)),
+                        new SqlParameter(LocalDBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employeeNo,company)),
+                        new SqlParameter(LocalDBProperties.Param_CompanyName,company),
                     };
                 // No start or end trace entries are written here; only failures are logged.
                 string strExtendConn = ApplicationParameters.Instance.eXtendConnectionString;
-                string SPToExecute = DBProperties.GET_TIME_LOG_BETWEEN_DATES;
+                string SPToExecute = LocalDBProperties.GET_TIME_LOG_BETWEEN_DATES;
                 dsClockTime = SqlHelper.ExecuteDataset(strExtendConn, SPToExecute, sqlParams);
             }
             catch (Exception dbExp)
@@ -567,13 +567,13 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] sqlParams ={
-                        new SqlParameter(DBProperties.Param_EmployeeCode,EmployeeCode),
-                        new SqlParameter(DBProperties.Param_Company,Company),
-                        new SqlParameter(DBProperties.Param_Latitude,Latitude),
-                        new SqlParameter(DBProperties.Param_Longitude,Longitude)
+                        new SqlParameter(LocalDBProperties.Param_EmployeeCode,EmployeeCode),
+                        new SqlParameter(LocalDBProperties.Param_Company,Company),
+                        new SqlParameter(LocalDBProperties.Param_Latitude,Latitude),
+                        new SqlParameter(LocalDBProperties.Param_Longitude,Longitude)
                     };
                 string strExtendConn = ApplicationParameters.Instance.eXtendConnectionString;
-                string SPToExecute = DBProperties.SaveEmployeeLocation;
+                string SPToExecute = LocalDBProperties.SaveEmployeeLocation;
                 SqlHelper.ExecuteNonQuery(strExtendConn, SPToExecute, sqlParams);
             }
             catch (Exception dbExp)
@@ -608,10 +608,10 @@ namespace pribeVik.OrganisationManagerDAL
                 string strDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Any language other than "en_US" uses the multilingual procedure. The comparison
                 // is exact and case-sensitive, so "en_us" also takes the multilingual path.
-                string SPToExecute = strDataLanguage != "en_US" ? DBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML : DBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK;
+                string SPToExecute = strDataLanguage != "en_US" ? LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML : LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK;
                 SqlParameter[] sqlParams ={
-                        new SqlParameter(DBProperties.Param_company, company),
-                        new SqlParameter(DBProperties.Param_DLCode, strDataLanguage)
+                        new SqlParameter(LocalDBProperties.Param_company, company),
+                        new SqlParameter(LocalDBProperties.Param_DLCode, strDataLanguage)
                     };
                 string strExtendConn = ApplicationParameters.Instance.eXtendConnectionString;
                 ds = SqlHelper.ExecuteDataset(strExtendConn, SPToExecute, sqlParams);

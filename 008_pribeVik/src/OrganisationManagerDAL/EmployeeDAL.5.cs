@@ -102,20 +102,20 @@ namespace pribeVik.OrganisationManagerDAL
                 // as "en_us", selects the multi-language procedure.
                 if (dataLanguage != "en_US")
                 {
-                    storedProc = DBProperties.EMPLOYEE_GET_ML;
+                    storedProc = LocalDBProperties.EMPLOYEE_GET_ML;
                 }
                 else
                 {
-                    storedProc = DBProperties.EMPLOYEE_GET;
+                    storedProc = LocalDBProperties.EMPLOYEE_GET;
                 }
 
                 SqlParameter[] objSqlParams = new SqlParameter[4];
                 // The service-centre filter is always sent empty; the lookup is keyed only on
                 // company, employee number and language.
-                objSqlParams[0] = new SqlParameter(DBProperties.Param_servicecenter, "");
-                objSqlParams[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                objSqlParams[2] = new SqlParameter(DBProperties.Param_employeeno, EmployeeNo);
-                objSqlParams[3] = new SqlParameter(DBProperties.Param_DLCode, dataLanguage);
+                objSqlParams[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, "");
+                objSqlParams[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                objSqlParams[2] = new SqlParameter(LocalDBProperties.Param_employeeno, EmployeeNo);
+                objSqlParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLanguage);
 
                 // This read goes to the eXtend database, not the pribeVik one used by most methods
                 // in this class.
@@ -352,16 +352,16 @@ namespace pribeVik.OrganisationManagerDAL
                         strActualParameters, "", "", "");
                 }
                 SqlParameter[] objParams = new SqlParameter[6];
-                objParams[0] = new SqlParameter(DBProperties.Param_companyname, Company);
-                objParams[1] = new SqlParameter(DBProperties.Param_employeeno, EmployeeNo);
-                objParams[2] = new SqlParameter(DBProperties.Param_TechnicianaccrossCompany, TechnicianaccrossCompany);
-                objParams[3] = new SqlParameter(DBProperties.Param_MobileView, MobileView);
+                objParams[0] = new SqlParameter(LocalDBProperties.Param_companyname, Company);
+                objParams[1] = new SqlParameter(LocalDBProperties.Param_employeeno, EmployeeNo);
+                objParams[2] = new SqlParameter(LocalDBProperties.Param_TechnicianaccrossCompany, TechnicianaccrossCompany);
+                objParams[3] = new SqlParameter(LocalDBProperties.Param_MobileView, MobileView);
                 // CheckLicense is true only when the lower-cased licence type is "quicklms" or
                 // "lms"; any other value sends false. A null licenseType fails here, and the
                 // exception is logged and rethrown by the catch below.
-                objParams[4] = new SqlParameter(DBProperties.Param_CheckLicense, (licenseType.ToLower() == "quicklms" || licenseType.ToLower() == "lms") ? true : false);
+                objParams[4] = new SqlParameter(LocalDBProperties.Param_CheckLicense, (licenseType.ToLower() == "quicklms" || licenseType.ToLower() == "lms") ? true : false);
 
-                objParams[5] = new SqlParameter(DBProperties.Param_Output, output);
+                objParams[5] = new SqlParameter(LocalDBProperties.Param_Output, output);
                 // The output parameter must be InputOutput so the procedure's result can be read
                 // back after the call; it is sent in as 0.
                 objParams[5].Direction = ParameterDirection.InputOutput;
@@ -583,16 +583,16 @@ namespace pribeVik.OrganisationManagerDAL
                 // Only an exact "en_US", after defaulting null or empty to it, selects the plain
                 // procedure; any other code uses the multi-language one.
                 string storedProc = dataLanguage != "en_US" ?
-                    DBProperties.GETEMPLOYEE_DETAILS_ML :
-                    DBProperties.GETEMPLOYEE_DETAILS;
+                    LocalDBProperties.GETEMPLOYEE_DETAILS_ML :
+                    LocalDBProperties.GETEMPLOYEE_DETAILS;
 
                 SqlParameter[] objparams = new SqlParameter[4];
-                objparams[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                objparams[1] = new SqlParameter(DBProperties.Param_SearchText, SearchText);
+                objparams[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                objparams[1] = new SqlParameter(LocalDBProperties.Param_SearchText, SearchText);
                 // The record limit is passed through as a string; converting it is left to the
                 // procedure.
-                objparams[2] = new SqlParameter(DBProperties.Param_NoOfRecords, NoofRecords);
-                objparams[3] = new SqlParameter(DBProperties.Param_DLCode, dataLanguage);
+                objparams[2] = new SqlParameter(LocalDBProperties.Param_NoOfRecords, NoofRecords);
+                objparams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLanguage);
 
                 DataSet dsEmpdetail;
                 // Like the default service-centre lookup, this search runs against the eXtend

@@ -136,13 +136,13 @@ namespace pribeVik.OrganisationManagerDAL
                     string DLCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                     // Any language other than en_US uses the multilingual list query, which also
                     // receives DLCode.
-                    string SqlCommand = DLCode != "en_US" ? DBProperties.GET_ACTIVE_EMPLOYEE_LIST_ML: DBProperties.GET_ACTIVE_EMPLOYEE_LIST;
+                    string SqlCommand = DLCode != "en_US" ? LocalDBProperties.GET_ACTIVE_EMPLOYEE_LIST_ML: LocalDBProperties.GET_ACTIVE_EMPLOYEE_LIST;
 
                     sqlParams = new SqlParameter[4];
-                    sqlParams[0] = new SqlParameter(DBProperties.Param_Company, company);
-                    sqlParams[1] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
-                    sqlParams[2] = new SqlParameter(DBProperties.Param_employeeList, strEmployeeList);
-                    sqlParams[3] = new SqlParameter(DBProperties.Param_DLCode, DLCode);
+                    sqlParams[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                    sqlParams[1] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
+                    sqlParams[2] = new SqlParameter(LocalDBProperties.Param_employeeList, strEmployeeList);
+                    sqlParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, DLCode);
 
                     // The second query runs against the other connection string, so names come
                     // from there while directory accounts and photos come from the first result.

@@ -41,8 +41,8 @@ namespace pribeVik.OrganisationManagerDAL
                     parameters = "Parameters - employeeNo:" + empNo + Environment.NewLine;
                     LogUtility.AddLogDetails(empNo, methodName, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
-                SqlParameter[] parameter = { new SqlParameter(DBProperties.Param_EmployeeCode, empNo) };
-                datasetLictype = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.GetLicenseTypeForEmp, parameter);
+                SqlParameter[] parameter = { new SqlParameter(LocalDBProperties.Param_EmployeeCode, empNo) };
+                datasetLictype = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.GetLicenseTypeForEmp, parameter);
                 if (enableListLogForEmployee)
                 {
                     LogUtility.AddLogDetails(empNo, methodName, LoggingConstants.MSG_METHOD_END, "", "", "", "");
@@ -77,8 +77,8 @@ namespace pribeVik.OrganisationManagerDAL
             DataSet datasetLictype = null;
             try
             {
-                SqlParameter[] parameter = { new SqlParameter(DBProperties.Param_LicenseType, licenseType) };
-                datasetLictype = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.GetLicenseType, parameter);
+                SqlParameter[] parameter = { new SqlParameter(LocalDBProperties.Param_LicenseType, licenseType) };
+                datasetLictype = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.GetLicenseType, parameter);
             }
             catch (Exception ex)
             {
@@ -343,12 +343,12 @@ namespace pribeVik.OrganisationManagerDAL
 
                     parameters1 = new SqlParameter[2];
                     parameters1[0] = new SqlParameter(LocalDBProperties.Param_Company, companyName);
-                    parameters1[1] = new SqlParameter(DBProperties.Param_employeeList, strEmpList);
+                    parameters1[1] = new SqlParameter(LocalDBProperties.Param_employeeList, strEmpList);
 
                     // The second query reads the eXtend database, not pribeVik. Only employees
                     // returned here appear in the result, so users missing from eXtend are
                     // dropped.
-                    dsUsers = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_EMPLOYEES, parameters1);
+                    dsUsers = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_EMPLOYEES, parameters1);
 
                     if (dsUsers != null && dsUsers.Tables != null && dsUsers.Tables.Count > 0 && (dsUsers.Tables[0].Rows.Count > 0))
                     {
@@ -432,14 +432,14 @@ namespace pribeVik.OrganisationManagerDAL
                 // A null or empty DataLanguage defaults to en_US. Any other code selects the
                 // multi-language procedure and is passed on as the data-language parameter.
                 string strSPName = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string strSPGetLabel = strSPName == "en_US" ? DBProperties.GET_EMPLOYEES_FOR_IMPORT_MANAGE : DBProperties.GET_EMPLOYEES_FOR_IMPORT_MANAGE_ML;
+                string strSPGetLabel = strSPName == "en_US" ? LocalDBProperties.GET_EMPLOYEES_FOR_IMPORT_MANAGE : LocalDBProperties.GET_EMPLOYEES_FOR_IMPORT_MANAGE_ML;
                 parameters1 = new SqlParameter[6];
-                parameters1[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                parameters1[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                parameters1[2] = new SqlParameter(DBProperties.Param_StatusFilter, activeEmpFilterType);
-                parameters1[3] = new SqlParameter(DBProperties.Param_employeeList, strEmpList);
-                parameters1[4] = new SqlParameter(DBProperties.Param_IsForImport, isForImport);
-                parameters1[5] = new SqlParameter(DBProperties.Param_DLCode, strSPName);
+                parameters1[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                parameters1[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                parameters1[2] = new SqlParameter(LocalDBProperties.Param_StatusFilter, activeEmpFilterType);
+                parameters1[3] = new SqlParameter(LocalDBProperties.Param_employeeList, strEmpList);
+                parameters1[4] = new SqlParameter(LocalDBProperties.Param_IsForImport, isForImport);
+                parameters1[5] = new SqlParameter(LocalDBProperties.Param_DLCode, strSPName);
 
                 DataSet dsAdapt = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strSPGetLabel, parameters1);
                 if (dsAdapt != null && (dsAdapt.Tables.Count > 0 && dsAdapt.Tables[0].Rows.Count > 0))

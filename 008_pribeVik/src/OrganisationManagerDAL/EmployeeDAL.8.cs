@@ -52,14 +52,14 @@ namespace pribeVik.OrganisationManagerDAL
                 dataLanguage = (string.IsNullOrEmpty(DataLanguage)) ? "en_US" : DataLanguage;
                 // The comparison is ordinal and case-sensitive, so "en_us" selects the
                 // multilingual procedure.
-                strLDetail = dataLanguage == "en_US" ? DBProperties.GET_EMPLOYEES_AUTOSUGGEST : DBProperties.GET_EMPLOYEES_AUTOSUGGEST_ML;
+                strLDetail = dataLanguage == "en_US" ? LocalDBProperties.GET_EMPLOYEES_AUTOSUGGEST : LocalDBProperties.GET_EMPLOYEES_AUTOSUGGEST_ML;
 
                 ///Get Employee from Extend
                 SqlParameter[] extendParam = new SqlParameter[3] 
                 {
-                    new SqlParameter(DBProperties.Param_companyname, company),
-                    new SqlParameter(DBProperties.Param_SearchText,searchText),
-                    new SqlParameter(DBProperties.Param_DLCode,dataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_companyname, company),
+                    new SqlParameter(LocalDBProperties.Param_SearchText,searchText),
+                    new SqlParameter(LocalDBProperties.Param_DLCode,dataLanguage)
                 };
                 // The first query runs on the eXtend connection and matches the search text; the
                 // second runs on the pribeVik connection.
@@ -201,17 +201,17 @@ namespace pribeVik.OrganisationManagerDAL
                 // Unlike the autosuggest method, only an empty string falls back to en_US here;
                 // null is passed on as is and selects the multilingual procedure.
                 strDataLanguage = (DataLanguage == "") ? "en_US" : DataLanguage;
-                strEmployee_Get_Allfilter_Temporary = strDataLanguage == "en_US" ? DBProperties.EMPLOYEE_GET_ALLFILTER_TEMPORARY : DBProperties.EMPLOYEE_GET_ALLFILTER_TEMPORARY_ML;
+                strEmployee_Get_Allfilter_Temporary = strDataLanguage == "en_US" ? LocalDBProperties.EMPLOYEE_GET_ALLFILTER_TEMPORARY : LocalDBProperties.EMPLOYEE_GET_ALLFILTER_TEMPORARY_ML;
                 SqlParameter[] param = new SqlParameter[]
                 {
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname,company),
-                    new SqlParameter(DBProperties.Param_StatusFilter,activeEmpFilterType),
-                    new SqlParameter(DBProperties.Param_DLCode,strDataLanguage),
-                    new SqlParameter(DBProperties.Param_EmployeeID, employeeId),
-                    new SqlParameter(DBProperties.Param_EmployeeForemen, employeeForemen),
-                    new SqlParameter(DBProperties.Param_OrderBy, orderBy),
-                    new SqlParameter(DBProperties.Param_employeeList, empList)
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname,company),
+                    new SqlParameter(LocalDBProperties.Param_StatusFilter,activeEmpFilterType),
+                    new SqlParameter(LocalDBProperties.Param_DLCode,strDataLanguage),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeID, employeeId),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeForemen, employeeForemen),
+                    new SqlParameter(LocalDBProperties.Param_OrderBy, orderBy),
+                    new SqlParameter(LocalDBProperties.Param_employeeList, empList)
                 };
 
                 var extendEmpResultSet = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strEmployee_Get_Allfilter_Temporary, param);
@@ -326,12 +326,12 @@ namespace pribeVik.OrganisationManagerDAL
                 // procedure. The original DataLanguage, possibly empty, is what is sent as the
                 // language parameter.
                 string strDataLanguage = DataLanguage == "" ? "en_US" : DataLanguage;
-                string strForemanGetAllForemanTemporary = strDataLanguage == "en_US" ? DBProperties.FOREMAN_GETALLFOREMAN_TEMPORARY : DBProperties.FOREMAN_GETALLFOREMAN_TEMPORARY_ML;
+                string strForemanGetAllForemanTemporary = strDataLanguage == "en_US" ? LocalDBProperties.FOREMAN_GETALLFOREMAN_TEMPORARY : LocalDBProperties.FOREMAN_GETALLFOREMAN_TEMPORARY_ML;
 
                 SqlParameter[] param = new SqlParameter[]
                 {
-                    new SqlParameter(DBProperties.Param_companyname, company),
-                    new SqlParameter(DBProperties.Param_DLCode,DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_companyname, company),
+                    new SqlParameter(LocalDBProperties.Param_DLCode,DataLanguage)
                 };
 
                 var extendEmpResultSet = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strForemanGetAllForemanTemporary, param);

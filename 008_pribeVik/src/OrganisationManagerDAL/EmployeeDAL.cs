@@ -44,12 +44,12 @@ namespace pribeVik.OrganisationManagerDAL
                 string DL_Code = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
                 // The procedure is chosen by comparing against "en_US" exactly, and the comparison
                 // is case-sensitive, so "EN_US" picks the multi-language one.
-                string extEmployee_proc = DL_Code != "en_US" ? DBProperties.EMPLOYEE_GET_ALL_TEMPORARY_ML : DBProperties.EMPLOYEE_GET_ALL_TEMPORARY;
+                string extEmployee_proc = DL_Code != "en_US" ? LocalDBProperties.EMPLOYEE_GET_ALL_TEMPORARY_ML : LocalDBProperties.EMPLOYEE_GET_ALL_TEMPORARY;
                 SqlParameter[] sqlParams = new SqlParameter[4];
-                sqlParams[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlParams[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                sqlParams[2] = new SqlParameter(DBProperties.Param_StatusFilter, activeEmpFilterType);
-                sqlParams[3] = new SqlParameter(DBProperties.Param_DLCode, DL_Code);
+                sqlParams[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlParams[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                sqlParams[2] = new SqlParameter(LocalDBProperties.Param_StatusFilter, activeEmpFilterType);
+                sqlParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, DL_Code);
                 DataSet dsData = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, extEmployee_proc, sqlParams);
                 // Returns null, not an empty array, when no table or no row comes back. Callers
                 // must check for null before reading the result.
@@ -146,11 +146,11 @@ namespace pribeVik.OrganisationManagerDAL
                     LogUtility.AddLogDetails(employeeNo, strMethodName, LoggingConstants.MSG_METHOD_START, strLogMessage, "", "", "");
                 }
                 SqlParameter[] sqlParams = new SqlParameter[4];
-                sqlParams[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlParams[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                sqlParams[2] = new SqlParameter(DBProperties.Param_employeeNo, employeeNo);
-                sqlParams[3] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                DataSet dsData = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GETALL_TECHNICIAN, sqlParams);
+                sqlParams[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlParams[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                sqlParams[2] = new SqlParameter(LocalDBProperties.Param_employeeNo, employeeNo);
+                sqlParams[3] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                DataSet dsData = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GETALL_TECHNICIAN, sqlParams);
                 if ((dsData != null) && (dsData.Tables.Count > 0) && (dsData.Tables[0].Rows.Count > 0))
                 {
                     db = new pribeVik.OrganisationManager.DataContracts.Employee[dsData.Tables[0].Rows.Count];
@@ -245,12 +245,12 @@ namespace pribeVik.OrganisationManagerDAL
                 // Same language fallback as GetEmployeesFromeXtend: a null or empty value means
                 // "en_US", and any other code selects the multi-language list procedure.
                 string DL_Code = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-                string extEmployee_proc = DL_Code != "en_US" ? DBProperties.GET_EMPLOYEELIST_ML : DBProperties.GET_EMPLOYEELIST;
+                string extEmployee_proc = DL_Code != "en_US" ? LocalDBProperties.GET_EMPLOYEELIST_ML : LocalDBProperties.GET_EMPLOYEELIST;
                 SqlParameter[] sqlParams = new SqlParameter[4];
-                sqlParams[0] = new SqlParameter(DBProperties.Param_servicecenter, servicecenter);
-                sqlParams[1] = new SqlParameter(DBProperties.Param_companyname, company);
-                sqlParams[2] = new SqlParameter(DBProperties.Param_employeeList, strEmployee);
-                sqlParams[3] = new SqlParameter(DBProperties.Param_DLCode, DL_Code);
+                sqlParams[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);
+                sqlParams[1] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                sqlParams[2] = new SqlParameter(LocalDBProperties.Param_employeeList, strEmployee);
+                sqlParams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, DL_Code);
                 DataSet dsData = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, extEmployee_proc, sqlParams);
                 if ((dsData != null) && (dsData.Tables.Count > 0) && (dsData.Tables[0].Rows.Count > 0))
                 {

@@ -125,12 +125,12 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[2] {
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, company),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, company),
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.SHIFT_GETALL, parameter);
+                       LocalDBProperties.SHIFT_GETALL, parameter);
                 if (result != null && result.Tables.Count > 0)
                 {
                     if (result.Tables[0].Rows.Count <= 0)
@@ -325,14 +325,14 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[4] {
-                    new SqlParameter(DBProperties.Param_shiftid, shiftid),
-                    new SqlParameter(DBProperties.Param_shiftname, shiftname),
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, companyname)
+                    new SqlParameter(LocalDBProperties.Param_shiftid, shiftid),
+                    new SqlParameter(LocalDBProperties.Param_shiftname, shiftname),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, companyname)
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.SHIFT_GET, parameter);
+                       LocalDBProperties.SHIFT_GET, parameter);
                 if (result != null && result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
                 {
                     shiftlist = new Shift[result.Tables[0].Rows.Count];
@@ -470,15 +470,15 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[5] {
-                    new SqlParameter(DBProperties.Param_shiftname, shiftname.Remove(0,5).Trim()),
-                    new SqlParameter(DBProperties.Param_shiftstart, shiftstart.ToString().Remove(5).Trim().Replace(":","").Trim()),
-                        new SqlParameter(DBProperties.Param_shiftend, shiftend.ToString().Remove(5).Trim().Replace(":","").Trim()),
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, company)
+                    new SqlParameter(LocalDBProperties.Param_shiftname, shiftname.Remove(0,5).Trim()),
+                    new SqlParameter(LocalDBProperties.Param_shiftstart, shiftstart.ToString().Remove(5).Trim().Replace(":","").Trim()),
+                        new SqlParameter(LocalDBProperties.Param_shiftend, shiftend.ToString().Remove(5).Trim().Replace(":","").Trim()),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, company)
                 };
 
                 SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.SHIFT_SAVE, parameter);
+                       LocalDBProperties.SHIFT_SAVE, parameter);
 
             }
             catch (Exception ex)
@@ -572,13 +572,13 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[3] {
-                    new SqlParameter(DBProperties.Param_shiftname, shiftname),
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, companyname)
+                    new SqlParameter(LocalDBProperties.Param_shiftname, shiftname),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, companyname)
                 };
 
                 SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.SHIFT_DELETE, parameter);
+                       LocalDBProperties.SHIFT_DELETE, parameter);
             }
             catch (Exception ex)
             {
@@ -748,13 +748,13 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[3] {
-                    new SqlParameter(DBProperties.Param_shiftid, shiftid),
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, companyname)
+                    new SqlParameter(LocalDBProperties.Param_shiftid, shiftid),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, companyname)
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.BREAK_GET_ALL, parameter);
+                       LocalDBProperties.BREAK_GET_ALL, parameter);
                 if (result != null && result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
                 {
                     blist = new Break[result.Tables[0].Rows.Count];
@@ -900,19 +900,19 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[9] {
-                    new SqlParameter(DBProperties.Param_breakid, breakid),
-                    new SqlParameter(DBProperties.Param_shiftid, shiftid),
-                    new SqlParameter(DBProperties.Param_breakname, breakname),
-                    new SqlParameter(DBProperties.Param_shiftstart, breakstart.ToString().Split(':')[0] + breakstart.ToString().Split(':')[1]),
-                    new SqlParameter(DBProperties.Param_shiftend, breakend.ToString().Split(':')[0] + breakend.ToString().Split(':')[1]),
-                    new SqlParameter(DBProperties.Param_servicecenter, servicecenter),
-                    new SqlParameter(DBProperties.Param_companyname, companyname),
+                    new SqlParameter(LocalDBProperties.Param_breakid, breakid),
+                    new SqlParameter(LocalDBProperties.Param_shiftid, shiftid),
+                    new SqlParameter(LocalDBProperties.Param_breakname, breakname),
+                    new SqlParameter(LocalDBProperties.Param_shiftstart, breakstart.ToString().Split(':')[0] + breakstart.ToString().Split(':')[1]),
+                    new SqlParameter(LocalDBProperties.Param_shiftend, breakend.ToString().Split(':')[0] + breakend.ToString().Split(':')[1]),
+                    new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter),
+                    new SqlParameter(LocalDBProperties.Param_companyname, companyname),
                     new SqlParameter(LocalDBProperties.Param_breaktype, breaktype.ToString()),
                     new SqlParameter(LocalDBProperties.Param_breakduration, duration.ToString())
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.BREAK_SAVE, parameter);
+                       LocalDBProperties.BREAK_SAVE, parameter);
                 if (result != null && result.Tables[0].Rows.Count > 0)
                 {
                     breakidout = Convert.ToInt32(result.Tables[0].Rows[0].ItemArray[0]);
@@ -993,11 +993,11 @@ namespace pribeVik.OrganisationManagerDAL
             try
             {
                 SqlParameter[] parameter = new SqlParameter[2] {
-                    new SqlParameter(DBProperties.Param_breakid, breakid) ,
-                    new SqlParameter(DBProperties.Param_companyname, companyname)
+                    new SqlParameter(LocalDBProperties.Param_breakid, breakid) ,
+                    new SqlParameter(LocalDBProperties.Param_companyname, companyname)
                 };
                 SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString,
-                       DBProperties.BREAK_DELETE, parameter);
+                       LocalDBProperties.BREAK_DELETE, parameter);
             }
             catch (Exception ex)
             {

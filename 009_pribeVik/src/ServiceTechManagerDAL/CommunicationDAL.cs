@@ -370,10 +370,10 @@ namespace pribeVik.ServiceTechManagerDAL
 
                 // "en_US" uses the plain name query. Any other language code, including an unknown
                 // one, uses the multi-language query.
-                string dbQuery = (lang == "en_US") ? DBProperties.GET_EMPLOYEENAMES_BY_EMPLOYEECODES : DBProperties.GET_EMPLOYEENAMES_BY_EMPLOYEECODES_ML;
+                string dbQuery = (lang == "en_US") ? LocalDBProperties.GET_EMPLOYEENAMES_BY_EMPLOYEECODES : LocalDBProperties.GET_EMPLOYEENAMES_BY_EMPLOYEECODES_ML;
                 // employeeNo is bound to the employee list parameter, so it can carry more than
                 // one code in whatever format the query expects.
-                SqlParameter[] sqlParams = { new SqlParameter(DBProperties.Param_companyname, company), new SqlParameter(DBProperties.Param_employeeList, employeeNo), new SqlParameter(DBProperties.Param_DLCode, lang) };
+                SqlParameter[] sqlParams = { new SqlParameter(LocalDBProperties.Param_companyname, company), new SqlParameter(LocalDBProperties.Param_employeeList, employeeNo), new SqlParameter(LocalDBProperties.Param_DLCode, lang) };
                 // Names are resolved against the eXtend database, not the pribeVik database used
                 // for call records.
                 return SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, dbQuery, sqlParams);

@@ -53,14 +53,14 @@ namespace pribeVik.ServiceTechManagerDAL
                // multi-language query, and the chosen code is passed as the DL parameter in both
                // cases.
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_EQUIPMENT_DETAILS_ML : DBProperties.GET_EQUIPMENT_DETAILS); 
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_EQUIPMENT_DETAILS_ML : LocalDBProperties.GET_EQUIPMENT_DETAILS); 
 
                SqlParameter[] sqlParams ={
-                                       new SqlParameter(DBProperties.Param_CompanyName ,company),
-                                       new SqlParameter(DBProperties.Param_UnitNo ,unitnumber),
-                                       new SqlParameter(DBProperties.Param_ServiceOrder ,so),
-                                       new SqlParameter(DBProperties.Param_ServiceSegment ,sos),
-                                       new SqlParameter(DBProperties.Param_DLCode ,DataLang)
+                                       new SqlParameter(LocalDBProperties.Param_CompanyName ,company),
+                                       new SqlParameter(LocalDBProperties.Param_UnitNo ,unitnumber),
+                                       new SqlParameter(LocalDBProperties.Param_ServiceOrder ,so),
+                                       new SqlParameter(LocalDBProperties.Param_ServiceSegment ,sos),
+                                       new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)
                                       };
                dsEquipmentInfo = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);
 
@@ -103,14 +103,14 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_Company,company),
-                                       new SqlParameter( DBProperties.Param_UnitNo,unitnumber),
-                                       new SqlParameter( DBProperties.Param_ServiceOrder, ordernumber),
-                                       new SqlParameter( DBProperties.Param_OrderDate, OrderDate),
-                                       new SqlParameter( DBProperties.Param_OrderEndDate, OrderEnddate)
+                                       new SqlParameter( LocalDBProperties.Param_Company,company),
+                                       new SqlParameter( LocalDBProperties.Param_UnitNo,unitnumber),
+                                       new SqlParameter( LocalDBProperties.Param_ServiceOrder, ordernumber),
+                                       new SqlParameter( LocalDBProperties.Param_OrderDate, OrderDate),
+                                       new SqlParameter( LocalDBProperties.Param_OrderEndDate, OrderEnddate)
                                    };
 
-               dsalllegacyinfo = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_LEGACY_DATA, sqlParams);
+               dsalllegacyinfo = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_LEGACY_DATA, sqlParams);
 
            }
            catch (Exception sqlex)
@@ -142,12 +142,12 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_EQUIPMENT_LOCATION_ML : DBProperties.GET_EQUIPMENT_LOCATION);
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_EQUIPMENT_LOCATION_ML : LocalDBProperties.GET_EQUIPMENT_LOCATION);
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_CompanyName,company),
-                                       new SqlParameter( DBProperties.Param_UnitNo,unitnumber),
-                                      new SqlParameter(DBProperties.Param_DLCode ,DataLang)
+                                       new SqlParameter( LocalDBProperties.Param_CompanyName,company),
+                                       new SqlParameter( LocalDBProperties.Param_UnitNo,unitnumber),
+                                      new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)
                                    };
 
                dsEquipmentLocation = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);
@@ -179,12 +179,12 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_EQUIPMENT_CONFIGURATION_ML : DBProperties.GET_EQUIPMENT_CONFIGURATION);
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_EQUIPMENT_CONFIGURATION_ML : LocalDBProperties.GET_EQUIPMENT_CONFIGURATION);
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_CompanyName,company),
-                                       new SqlParameter( DBProperties.Param_ConfigurationCode,configurationcode),
-                                        new SqlParameter(DBProperties.Param_DLCode ,DataLang)
+                                       new SqlParameter( LocalDBProperties.Param_CompanyName,company),
+                                       new SqlParameter( LocalDBProperties.Param_ConfigurationCode,configurationcode),
+                                        new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)
                                    };
 
                dsEquipmentConfiguration = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);
@@ -216,14 +216,14 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_WARRANTY_INFORMATION_ML : DBProperties.GET_WARRANTY_INFORMATION);
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_WARRANTY_INFORMATION_ML : LocalDBProperties.GET_WARRANTY_INFORMATION);
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_CompanyName,company),
-                                       new SqlParameter( DBProperties.Param_UnitNo,unitnumber), 
-                                       new SqlParameter( DBProperties.Param_ServiceOrder,so),
-                                       new SqlParameter( DBProperties.Param_ServiceOrderNo,sos), 
-                                        new SqlParameter(DBProperties.Param_DLCode ,DataLang)                                     
+                                       new SqlParameter( LocalDBProperties.Param_CompanyName,company),
+                                       new SqlParameter( LocalDBProperties.Param_UnitNo,unitnumber), 
+                                       new SqlParameter( LocalDBProperties.Param_ServiceOrder,so),
+                                       new SqlParameter( LocalDBProperties.Param_ServiceOrderNo,sos), 
+                                        new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)                                     
                                    };
 
                dsWarrantyInfo = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);
@@ -256,12 +256,12 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_CompanyName,company),
-                                       new SqlParameter( DBProperties.Param_ServiceOrder,so),
-                                       new SqlParameter( DBProperties.Param_ServiceSegment,sos)                                       
+                                       new SqlParameter( LocalDBProperties.Param_CompanyName,company),
+                                       new SqlParameter( LocalDBProperties.Param_ServiceOrder,so),
+                                       new SqlParameter( LocalDBProperties.Param_ServiceSegment,sos)                                       
                                    };
 
-               dsMeterReading = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_METER_READINGD_ETAILS, sqlParams);
+               dsMeterReading = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_METER_READINGD_ETAILS, sqlParams);
            }
            catch (Exception sqlex)
            {
@@ -436,13 +436,13 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GETALL_UNIT_ML : DBProperties.GETALL_UNIT);
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GETALL_UNIT_ML : LocalDBProperties.GETALL_UNIT);
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_companyname,company),
-                                       new SqlParameter( DBProperties.Param_SearchText,SearchText),
-                                       new SqlParameter( DBProperties.Param_NoOfRecords,NoofRecords),
-                                       new SqlParameter(DBProperties.Param_DLCode ,DataLang)
+                                       new SqlParameter( LocalDBProperties.Param_companyname,company),
+                                       new SqlParameter( LocalDBProperties.Param_SearchText,SearchText),
+                                       new SqlParameter( LocalDBProperties.Param_NoOfRecords,NoofRecords),
+                                       new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)
                                       
                                    };
 
@@ -973,15 +973,15 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_CUSTOMER_EQUIPMENTS_ML : DBProperties.GET_CUSTOMER_EQUIPMENTS); 
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_CUSTOMER_EQUIPMENTS_ML : LocalDBProperties.GET_CUSTOMER_EQUIPMENTS); 
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter(DBProperties.Param_Company, company),                                       
-                                       new SqlParameter(DBProperties.Param_CustomerCode, customer),
-                                       new SqlParameter(DBProperties.Param_SearchText, searchText),
-                                       new SqlParameter(DBProperties.Param_IsLookup,isLookup),
-                                       new SqlParameter(DBProperties.Param_IsAddEquipment,isAddEquipment),
-                                       new SqlParameter(DBProperties.Param_DLCode, DataLang)
+                                       new SqlParameter(LocalDBProperties.Param_Company, company),                                       
+                                       new SqlParameter(LocalDBProperties.Param_CustomerCode, customer),
+                                       new SqlParameter(LocalDBProperties.Param_SearchText, searchText),
+                                       new SqlParameter(LocalDBProperties.Param_IsLookup,isLookup),
+                                       new SqlParameter(LocalDBProperties.Param_IsAddEquipment,isAddEquipment),
+                                       new SqlParameter(LocalDBProperties.Param_DLCode, DataLang)
                                    };
 
                DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);
@@ -1200,14 +1200,14 @@ namespace pribeVik.ServiceTechManagerDAL
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
                // The multi-language query is used for any data language other than "en_US", the
                // default.
-               string sql = (DataLang != "en_US" ? DBProperties.GET_MODELS_FOR_AUTOSUGGEST_ML : DBProperties.GET_MODELS_FOR_AUTOSUGGEST); 
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_MODELS_FOR_AUTOSUGGEST_ML : LocalDBProperties.GET_MODELS_FOR_AUTOSUGGEST); 
 
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter( DBProperties.Param_CompanyName,companyName),
-                                       new SqlParameter( DBProperties.Param_SearchText,strSearchText),
-                                        new SqlParameter( DBProperties.Param_NoOfRecords,noOfRecords),
-                                       new SqlParameter(DBProperties.Param_DLCode ,DataLang)
+                                       new SqlParameter( LocalDBProperties.Param_CompanyName,companyName),
+                                       new SqlParameter( LocalDBProperties.Param_SearchText,strSearchText),
+                                        new SqlParameter( LocalDBProperties.Param_NoOfRecords,noOfRecords),
+                                       new SqlParameter(LocalDBProperties.Param_DLCode ,DataLang)
                                    };
                dsModelAutoSuggest = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,sql, sqlParams);
 
@@ -1243,20 +1243,20 @@ namespace pribeVik.ServiceTechManagerDAL
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
-               string sql = (DataLang != "en_US" ? DBProperties.GET_EQUIPMENTS_ML : DBProperties.GET_EQUIPMENTS); 
+               string sql = (DataLang != "en_US" ? LocalDBProperties.GET_EQUIPMENTS_ML : LocalDBProperties.GET_EQUIPMENTS); 
 
                SqlParameter[] sqlParams ={               
-                                       new SqlParameter(DBProperties.Param_Company, company),
-                                       new SqlParameter(DBProperties.Param_CustomerCode, customer),
-                                       new SqlParameter(DBProperties.Param_SearchText, searchText),
-                                       new SqlParameter(DBProperties.Param_NoOfRecords, NoOfRecords),
-                                       new SqlParameter(DBProperties.Param_UnitNo, unitNo),
-                                       new SqlParameter(DBProperties.Param_SerialNo, serialNo),
-                                       new SqlParameter(DBProperties.Param_CustomerMachineCode, custMachineCode),
-                                       new SqlParameter(DBProperties.Param_PageIndex, pageIndex),
-                                       new SqlParameter(DBProperties.Param_PageSize, pageSize),
-                                       new SqlParameter(DBProperties.Param_ConfigurationCode, ConfigurationCode),
-                                        new SqlParameter(DBProperties.Param_DLCode, DataLang)
+                                       new SqlParameter(LocalDBProperties.Param_Company, company),
+                                       new SqlParameter(LocalDBProperties.Param_CustomerCode, customer),
+                                       new SqlParameter(LocalDBProperties.Param_SearchText, searchText),
+                                       new SqlParameter(LocalDBProperties.Param_NoOfRecords, NoOfRecords),
+                                       new SqlParameter(LocalDBProperties.Param_UnitNo, unitNo),
+                                       new SqlParameter(LocalDBProperties.Param_SerialNo, serialNo),
+                                       new SqlParameter(LocalDBProperties.Param_CustomerMachineCode, custMachineCode),
+                                       new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex),
+                                       new SqlParameter(LocalDBProperties.Param_PageSize, pageSize),
+                                       new SqlParameter(LocalDBProperties.Param_ConfigurationCode, ConfigurationCode),
+                                        new SqlParameter(LocalDBProperties.Param_DLCode, DataLang)
                                    };
 
                DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sql, sqlParams);

@@ -56,37 +56,37 @@ namespace pribeVik.ServiceTechManagerDAL
                 // All start, end, estimated and rounded times go to UTC through the employee's
                 // time zone. RegistrationDate is sent as the unconverted local StartTime.
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_CompanyName, Convert.ToInt32(company)),
-                                            new SqlParameter(DBProperties.Param_ServiceOrder, record.ServiceOrderNo),
-                                            new SqlParameter(DBProperties.Param_SOSegment, Convert.ToInt32(record.ServiceOrderSegmentNo)),
-                                            new SqlParameter(DBProperties.Param_TaskCode, record.TaskCode),
-                                            new SqlParameter(DBProperties.Param_employeeno, employee.EmployeeNo),
-                                             new SqlParameter(DBProperties.Param_Shift, _shift != null ? _shift.ShiftID : Convert.ToInt32(employee.EmployeeShiftID)),
-                                             new SqlParameter(DBProperties.Param_StartTime, CurrentContext.GetUtctime(record.StartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_EndTime, CurrentContext.GetUtctime(record.EndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_ActualHours, record.Duration),
-                                            new SqlParameter(DBProperties.Param_SegmentID, Convert.ToInt32(record.SegmentID)),
-                                            new SqlParameter(DBProperties.Param_HLT, record.HLT),
-                                            new SqlParameter(DBProperties.Param_EditedReason, record.EditedReason),
-                                            new SqlParameter(DBProperties.Param_RegistrationDate, record.StartTime),
-                                            new SqlParameter(DBProperties.Param_CreatedBy, CreatedBy),
-                                            new SqlParameter(DBProperties.Param_AddedFrom, Addedfrom),
-                                            new SqlParameter(DBProperties.Param_LaborTimeRecordID, record.LaborTimeRecordID),
-                                            new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter),
-                                            new SqlParameter(DBProperties.Param_EditedCode, record.EditedReasonCode),
-                                            new SqlParameter(DBProperties.Param_EstimatedStartTime,  CurrentContext.GetUtctime(record.EstimatedStartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_EstimatedEndTime, CurrentContext.GetUtctime(record.EstimatedEndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_TimeLogID, record.TimeLogID),
-                                            new SqlParameter(DBProperties.Param_ComponentCode, record.LaborComponentCode),
-                                            new SqlParameter(DBProperties.Param_EmployeeForemen, employee.EmployeeForeman),
-                                            new SqlParameter(DBProperties.Param_OrderForemen, record.OrderForeman),
-                                            new SqlParameter(DBProperties.Param_EstimatedHours, record.EstimatedHours),
+                                            new SqlParameter(LocalDBProperties.Param_CompanyName, Convert.ToInt32(company)),
+                                            new SqlParameter(LocalDBProperties.Param_ServiceOrder, record.ServiceOrderNo),
+                                            new SqlParameter(LocalDBProperties.Param_SOSegment, Convert.ToInt32(record.ServiceOrderSegmentNo)),
+                                            new SqlParameter(LocalDBProperties.Param_TaskCode, record.TaskCode),
+                                            new SqlParameter(LocalDBProperties.Param_employeeno, employee.EmployeeNo),
+                                             new SqlParameter(LocalDBProperties.Param_Shift, _shift != null ? _shift.ShiftID : Convert.ToInt32(employee.EmployeeShiftID)),
+                                             new SqlParameter(LocalDBProperties.Param_StartTime, CurrentContext.GetUtctime(record.StartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_EndTime, CurrentContext.GetUtctime(record.EndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_ActualHours, record.Duration),
+                                            new SqlParameter(LocalDBProperties.Param_SegmentID, Convert.ToInt32(record.SegmentID)),
+                                            new SqlParameter(LocalDBProperties.Param_HLT, record.HLT),
+                                            new SqlParameter(LocalDBProperties.Param_EditedReason, record.EditedReason),
+                                            new SqlParameter(LocalDBProperties.Param_RegistrationDate, record.StartTime),
+                                            new SqlParameter(LocalDBProperties.Param_CreatedBy, CreatedBy),
+                                            new SqlParameter(LocalDBProperties.Param_AddedFrom, Addedfrom),
+                                            new SqlParameter(LocalDBProperties.Param_LaborTimeRecordID, record.LaborTimeRecordID),
+                                            new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter),
+                                            new SqlParameter(LocalDBProperties.Param_EditedCode, record.EditedReasonCode),
+                                            new SqlParameter(LocalDBProperties.Param_EstimatedStartTime,  CurrentContext.GetUtctime(record.EstimatedStartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_EstimatedEndTime, CurrentContext.GetUtctime(record.EstimatedEndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_TimeLogID, record.TimeLogID),
+                                            new SqlParameter(LocalDBProperties.Param_ComponentCode, record.LaborComponentCode),
+                                            new SqlParameter(LocalDBProperties.Param_EmployeeForemen, employee.EmployeeForeman),
+                                            new SqlParameter(LocalDBProperties.Param_OrderForemen, record.OrderForeman),
+                                            new SqlParameter(LocalDBProperties.Param_EstimatedHours, record.EstimatedHours),
 
-                                            new SqlParameter(DBProperties.Param_RoundedStartTime,  CurrentContext.GetUtctime(record.RoundedStartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_RoundedEndTime, CurrentContext.GetUtctime(record.RoundedEndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_RoundedDuration, record.RoundedDuration),
-                                             new SqlParameter(DBProperties.Param_TimeZone, employee.EmployeeTimeZone),
-                                          new SqlParameter(DBProperties.Param_parentseq, parentid),
+                                            new SqlParameter(LocalDBProperties.Param_RoundedStartTime,  CurrentContext.GetUtctime(record.RoundedStartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_RoundedEndTime, CurrentContext.GetUtctime(record.RoundedEndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_RoundedDuration, record.RoundedDuration),
+                                             new SqlParameter(LocalDBProperties.Param_TimeZone, employee.EmployeeTimeZone),
+                                          new SqlParameter(LocalDBProperties.Param_parentseq, parentid),
                                           };
                 // The InputOutput slot is picked by position: index 29 is the last entry,
                 // Param_parentseq. Adding, removing or reordering entries above it moves the
@@ -97,7 +97,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 lock (_sync)
                 {
                     SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, CommandType.StoredProcedure,
-                                                                  DBProperties.INSERT_TIME_LOG, _param);
+                                                                  LocalDBProperties.INSERT_TIME_LOG, _param);
 
                 }
 
@@ -136,16 +136,16 @@ namespace pribeVik.ServiceTechManagerDAL
             {
                 // The values go to DELETE_TIME_LOG as an object array. The helper matches them to
                 // the procedure's parameters.
-                SqlParameter[] _param = {new SqlParameter(DBProperties.Param_CompanyName,companyName),
-                                                 new SqlParameter(DBProperties.Param_labortimerecordID, labor.LaborTimeRecordID),
-                                        new SqlParameter(DBProperties.Param_AddedFrom, AddedFrom),
-                                        new SqlParameter(DBProperties.Param_EditedReasonCode, labor.EditedReasonCode),
-                                        new SqlParameter(DBProperties.Param_AddedFrom, labor.EditedReason)
+                SqlParameter[] _param = {new SqlParameter(LocalDBProperties.Param_CompanyName,companyName),
+                                                 new SqlParameter(LocalDBProperties.Param_labortimerecordID, labor.LaborTimeRecordID),
+                                        new SqlParameter(LocalDBProperties.Param_AddedFrom, AddedFrom),
+                                        new SqlParameter(LocalDBProperties.Param_EditedReasonCode, labor.EditedReasonCode),
+                                        new SqlParameter(LocalDBProperties.Param_AddedFrom, labor.EditedReason)
                                    };
                 // The SqlParameter[] is widened to object[] so it can be passed to the params
                 // overload of ExecuteNonQuery.
                 Object[] _paramObj = _param;
-                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.DELETE_TIME_LOG, _paramObj);
+                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.DELETE_TIME_LOG, _paramObj);
             }
             catch (Exception ex)
             {
@@ -190,14 +190,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 string DL_Code = string.IsNullOrEmpty(employee.ERPDataLang) ? "en_US" : employee.ERPDataLang;
                 // The _ML procedure is called only for a non-en_US data language, and both
                 // procedures receive the same DLCode.
-                string strGetTimeLog = ((DL_Code != "en_US") ? DBProperties.GET_TIME_LOG_ML : DBProperties.GET_TIME_LOG);
+                string strGetTimeLog = ((DL_Code != "en_US") ? LocalDBProperties.GET_TIME_LOG_ML : LocalDBProperties.GET_TIME_LOG);
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_employeeNo,employee.EmployeeNo),
-                                            new SqlParameter(DBProperties.Param_startdate, CurrentContext.GetUtctime(startdate, employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_enddate, CurrentContext.GetUtctime(enddate, employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_CompanyName, company),
-                                            new SqlParameter(DBProperties.Param_LaborTimeRecordID, laborID),
-                                            new SqlParameter(DBProperties.Param_DLCode, DL_Code)
+                                            new SqlParameter(LocalDBProperties.Param_employeeNo,employee.EmployeeNo),
+                                            new SqlParameter(LocalDBProperties.Param_startdate, CurrentContext.GetUtctime(startdate, employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_enddate, CurrentContext.GetUtctime(enddate, employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                            new SqlParameter(LocalDBProperties.Param_LaborTimeRecordID, laborID),
+                                            new SqlParameter(LocalDBProperties.Param_DLCode, DL_Code)
                                         };
                 Object[] _paramObj = _param;
                 _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strGetTimeLog, _paramObj);
@@ -236,7 +236,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 string DL_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // The language comes from the caller here, not from an Employee, with the same
                 // en_US fallback and procedure choice.
-                string strGetTimeLog = ((DL_Code != "en_US") ? DBProperties.GET_TIME_LOG_FOR_APPROVAL_ML : DBProperties.GET_TIME_LOG_FOR_APPROVAL);
+                string strGetTimeLog = ((DL_Code != "en_US") ? LocalDBProperties.GET_TIME_LOG_FOR_APPROVAL_ML : LocalDBProperties.GET_TIME_LOG_FOR_APPROVAL);
                 // check for the tracing flag for this employee
                 Boolean tracing = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
                 if (tracing)
@@ -246,16 +246,16 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employeeNo, releaseMethod, LoggingConstants.MSG_METHOD_START, Trace, "", "", "");
                 }
                 SqlParameter[] _param = {
-                                           new SqlParameter(DBProperties.Param_employeeNo,employeeNo),
-                                            new SqlParameter(DBProperties.Param_startdate, CurrentContext.GetUtctime(startdate, employeeNo.Trim(), company,"","")),
-                                            new SqlParameter(DBProperties.Param_enddate, CurrentContext.GetUtctime(enddate, employeeNo.Trim(), company,"","")),
-                                            new SqlParameter(DBProperties.Param_CompanyName, company),
-                                            new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter),
-                                            new SqlParameter(DBProperties.Param_IsApproved, isApprove),
-                                            new SqlParameter(DBProperties.Param_serviceOrder, serviceOrder.Replace("'", "''")),
-                                            new SqlParameter(DBProperties.Param_PageIndex, pageIndex),
-                                            new SqlParameter(DBProperties.Param_PageSize, pageSize),
-                                            new SqlParameter(DBProperties.Param_DLCode, DL_Code)
+                                           new SqlParameter(LocalDBProperties.Param_employeeNo,employeeNo),
+                                            new SqlParameter(LocalDBProperties.Param_startdate, CurrentContext.GetUtctime(startdate, employeeNo.Trim(), company,"","")),
+                                            new SqlParameter(LocalDBProperties.Param_enddate, CurrentContext.GetUtctime(enddate, employeeNo.Trim(), company,"","")),
+                                            new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                            new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter),
+                                            new SqlParameter(LocalDBProperties.Param_IsApproved, isApprove),
+                                            new SqlParameter(LocalDBProperties.Param_serviceOrder, serviceOrder.Replace("'", "''")),
+                                            new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex),
+                                            new SqlParameter(LocalDBProperties.Param_PageSize, pageSize),
+                                            new SqlParameter(LocalDBProperties.Param_DLCode, DL_Code)
                                         };
                 Object[] _paramObj = _param;
                 _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strGetTimeLog, _paramObj);
@@ -302,13 +302,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // No time conversion happens here. The miles are looked up by company, line
                 // number, order and segment only.
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_company,company),
-                                            new SqlParameter(DBProperties.Param_LineNo, OtherLineNo),
-                                            new SqlParameter(DBProperties.Param_serviceorder, ServiceOrder),
-                                            new SqlParameter(DBProperties.Param_SOSegment, SegNumber)
+                                            new SqlParameter(LocalDBProperties.Param_company,company),
+                                            new SqlParameter(LocalDBProperties.Param_LineNo, OtherLineNo),
+                                            new SqlParameter(LocalDBProperties.Param_serviceorder, ServiceOrder),
+                                            new SqlParameter(LocalDBProperties.Param_SOSegment, SegNumber)
                                         };
                 Object[] _paramObj = _param;
-                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_ACTUAL_MILES, _paramObj);
+                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_ACTUAL_MILES, _paramObj);
                 if (tracing)
                 {
                     LogUtility.AddLogDetails(employeeNo, releaseMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
@@ -345,15 +345,15 @@ namespace pribeVik.ServiceTechManagerDAL
             {
 
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_CompanyName, company),
-                                            new SqlParameter(DBProperties.Param_starttime, CurrentContext.GetUtctime(Convert.ToDateTime(starttime), employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_endtime, CurrentContext.GetUtctime(Convert.ToDateTime(endtime), employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_labortimerecordid, labortimerecordid),
-                                            new SqlParameter(DBProperties.Param_employeeno, employee.EmployeeNo),
-                                            new SqlParameter(DBProperties.Param_Segmentid, segmentid)
+                                            new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                            new SqlParameter(LocalDBProperties.Param_starttime, CurrentContext.GetUtctime(Convert.ToDateTime(starttime), employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_endtime, CurrentContext.GetUtctime(Convert.ToDateTime(endtime), employee.EmployeeNo, company,"",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_labortimerecordid, labortimerecordid),
+                                            new SqlParameter(LocalDBProperties.Param_employeeno, employee.EmployeeNo),
+                                            new SqlParameter(LocalDBProperties.Param_Segmentid, segmentid)
                                         };
                 Object[] _paramObj = _param;
-                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_MATCHING_LABOR_TIME_RECORD, _paramObj);
+                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_MATCHING_LABOR_TIME_RECORD, _paramObj);
             }
             catch (Exception ex)
             {
@@ -396,15 +396,15 @@ namespace pribeVik.ServiceTechManagerDAL
                 // companyIds, serviceCenters and EmployeeIds are passed as single strings. The
                 // split into lists is left to the procedure.
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_Company, companyIds),
-                                            new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenters),
-                                            new SqlParameter(DBProperties.Param_EmployeeIDs, EmployeeIds),
-                                            new SqlParameter(DBProperties.Param_FromDate, CurrentContext.GetUtctime(Convert.ToDateTime(fromDate), objEmployee.EmployeeNo, objEmployee.Company, objEmployee.ServiceCenter,objEmployee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_ToDate, CurrentContext.GetUtctime(Convert.ToDateTime(toDate), objEmployee.EmployeeNo, objEmployee.Company, objEmployee.ServiceCenter,objEmployee.EmployeeTimeZone))
+                                            new SqlParameter(LocalDBProperties.Param_Company, companyIds),
+                                            new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenters),
+                                            new SqlParameter(LocalDBProperties.Param_EmployeeIDs, EmployeeIds),
+                                            new SqlParameter(LocalDBProperties.Param_FromDate, CurrentContext.GetUtctime(Convert.ToDateTime(fromDate), objEmployee.EmployeeNo, objEmployee.Company, objEmployee.ServiceCenter,objEmployee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_ToDate, CurrentContext.GetUtctime(Convert.ToDateTime(toDate), objEmployee.EmployeeNo, objEmployee.Company, objEmployee.ServiceCenter,objEmployee.EmployeeTimeZone))
                                        
                                        };
                 Object[] _paramObj = _param;
-                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_LABOR_SUMMARY_REPORT, _paramObj);
+                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_LABOR_SUMMARY_REPORT, _paramObj);
                 if (tracing)
                 {
                     LogUtility.AddLogDetails(objEmployee.EmployeeNo, releaseMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
@@ -450,15 +450,15 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employee.EmployeeNo, releaseMethod, LoggingConstants.MSG_METHOD_START, Trace, "", "", "");
                 }
                 string DL_Code = string.IsNullOrEmpty(employee.ERPDataLang) ? "en_US" : employee.ERPDataLang;
-                string strGetTimeLog = ((DL_Code != "en_US") ? DBProperties.GET_LABOR_DETAIL_REPORT_ML : DBProperties.GET_LABOR_DETAIL_REPORT);
+                string strGetTimeLog = ((DL_Code != "en_US") ? LocalDBProperties.GET_LABOR_DETAIL_REPORT_ML : LocalDBProperties.GET_LABOR_DETAIL_REPORT);
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_Company, companyIds),
-                                            new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenters),
-                                            new SqlParameter(DBProperties.Param_EmployeeID, employee.EmployeeNo),
-                                            new SqlParameter(DBProperties.Param_FromDate, CurrentContext.GetUtctime(Convert.ToDateTime(fromDate), employee.EmployeeNo, "", "",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_ToDate, CurrentContext.GetUtctime(Convert.ToDateTime(toDate), employee.EmployeeNo, "", "",employee.EmployeeTimeZone)),
-                                            new SqlParameter(DBProperties.Param_RecordType, recordType),
-                                            new SqlParameter(DBProperties.Param_DLCode, DL_Code)
+                                            new SqlParameter(LocalDBProperties.Param_Company, companyIds),
+                                            new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenters),
+                                            new SqlParameter(LocalDBProperties.Param_EmployeeID, employee.EmployeeNo),
+                                            new SqlParameter(LocalDBProperties.Param_FromDate, CurrentContext.GetUtctime(Convert.ToDateTime(fromDate), employee.EmployeeNo, "", "",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_ToDate, CurrentContext.GetUtctime(Convert.ToDateTime(toDate), employee.EmployeeNo, "", "",employee.EmployeeTimeZone)),
+                                            new SqlParameter(LocalDBProperties.Param_RecordType, recordType),
+                                            new SqlParameter(LocalDBProperties.Param_DLCode, DL_Code)
                                         };
                 Object[] _paramObj = _param;
                 _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strGetTimeLog, _paramObj);
@@ -498,10 +498,10 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employeeNo, releaseMethod, LoggingConstants.MSG_METHOD_START, Trace, "", "", "");
                 }
                 SqlParameter[] _param = {
-                                            new SqlParameter(DBProperties.Param_employeeNo ,timelogid)
+                                            new SqlParameter(LocalDBProperties.Param_employeeNo ,timelogid)
                                         };
                 Object[] _paramObj = _param;
-                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.GET_LABOUR_TIMELOG, _paramObj);
+                _ret = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.GET_LABOUR_TIMELOG, _paramObj);
                 if (tracing)
                 {
                     LogUtility.AddLogDetails(employeeNo, releaseMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");

@@ -93,11 +93,11 @@ namespace pribeVik.ServiceTechManagerDAL
                             // language switches to the _ML variant of the lookup procedure and
                             // passes the language as the DL code.
                             string language = string.IsNullOrEmpty(employee.ERPDataLang) ? "en_US" : employee.ERPDataLang;
-                            string procName = language == "en_US" ? DBProperties.GET_TIME_LOG_DETAILS_BY_ID : DBProperties.GET_TIME_LOG_DETAILS_BY_ID_ML;
+                            string procName = language == "en_US" ? LocalDBProperties.GET_TIME_LOG_DETAILS_BY_ID : LocalDBProperties.GET_TIME_LOG_DETAILS_BY_ID_ML;
                             // The ids are sent as one comma-separated string, for example
                             // 12,15,20, so the ERP procedure is called once for all of them.
                             string timelogs = string.Join(",", inactivetimelogs);
-                            SqlParameter[] parms = new SqlParameter[] { new SqlParameter(DBProperties.Param_companyname, companyName), new SqlParameter(DBProperties.Param_employeeNo, employee.EmployeeNo), new SqlParameter(DBProperties.Param_TimeLogID, timelogs), new SqlParameter(DBProperties.Param_DLCode, language) };
+                            SqlParameter[] parms = new SqlParameter[] { new SqlParameter(LocalDBProperties.Param_companyname, companyName), new SqlParameter(LocalDBProperties.Param_employeeNo, employee.EmployeeNo), new SqlParameter(LocalDBProperties.Param_TimeLogID, timelogs), new SqlParameter(LocalDBProperties.Param_DLCode, language) };
                             var erptask = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, CommandType.StoredProcedure, procName, parms);
                             // If the ERP returns no rows, every inactive id stays in the list and
                             // is deleted below. A log that the ERP does not know about is
@@ -295,13 +295,13 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employee.EmployeeNo, method, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
                 SqlParameter[] parms1 = new SqlParameter[] { 
-                    new SqlParameter(DBProperties.Param_employeeNo,employee.EmployeeNo),
-                    new SqlParameter(DBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)), 
-                    new SqlParameter(DBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
-                    new SqlParameter(DBProperties.Param_CompanyName,company) };
+                    new SqlParameter(LocalDBProperties.Param_employeeNo,employee.EmployeeNo),
+                    new SqlParameter(LocalDBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)), 
+                    new SqlParameter(LocalDBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
+                    new SqlParameter(LocalDBProperties.Param_CompanyName,company) };
                 // This overload takes no CommandType, unlike the calls in ManageTask. How the
                 // procedure name is executed depends on SqlHelper's default.
-                clockinoutdata = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_EMPLOYEE_CLOCK_INOUT_TIMES, parms1);
+                clockinoutdata = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_EMPLOYEE_CLOCK_INOUT_TIMES, parms1);
                 if (logenabled)
                 {
                     LogUtility.AddLogDetails(employee.EmployeeNo, method, LoggingConstants.MSG_METHOD_END, "", "", "", "");

@@ -43,12 +43,12 @@ namespace pribeVik.ServiceTechManagerDAL
                 // Any code other than the exact, case-sensitive "en_US" selects the multi-language
                 // query, so "en_us" also takes the _ML path. A null or empty language was already
                 // mapped to "en_US" above, which keeps the single-language query as the default.
-                string sqlQuery = DLcode != "en_US" ? DBProperties.GET_UNASSIGNED_MAIL_DETAILS_ML : DBProperties.GET_UNASSIGNED_MAIL_DETAILS;
+                string sqlQuery = DLcode != "en_US" ? LocalDBProperties.GET_UNASSIGNED_MAIL_DETAILS_ML : LocalDBProperties.GET_UNASSIGNED_MAIL_DETAILS;
                 SqlParameter[] sqlParam = {
-                                           new SqlParameter(DBProperties.Param_CompanyName, company),
-                                           new SqlParameter(DBProperties.Param_EmployeeNo, employeeNo),
-                                           new SqlParameter(DBProperties.Param_ServiceOrderNo, serviceOrderNo),
-                                           new SqlParameter(DBProperties.Param_DLCode, DLcode)};
+                                           new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceOrderNo, serviceOrderNo),
+                                           new SqlParameter(LocalDBProperties.Param_DLCode, DLcode)};
                 // The result is null only if an exception occurs, and in that case it is rethrown,
                 // so a normal return carries whatever SqlHelper produced.
                 ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
@@ -100,13 +100,13 @@ namespace pribeVik.ServiceTechManagerDAL
                         LogUtility.AddLogDetails(EmployeeNo, methodName, LoggingConstants.MSG_METHOD_START, parameterLog, "", "", "");
                     }
                     SqlParameter[] sqlParam = {
-                                               new SqlParameter(DBProperties.Param_CompanyName, company),
-                                               new SqlParameter(DBProperties.Param_ServiceOrder, SO),
-                                               new SqlParameter(DBProperties.Param_ServiceSegment, SOS),
-                                               new SqlParameter(DBProperties.Param_IsComplete, isComplete),
-                                               new SqlParameter(DBProperties.Param_EmployeeNo, EmployeeNo)};
+                                               new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                               new SqlParameter(LocalDBProperties.Param_ServiceOrder, SO),
+                                               new SqlParameter(LocalDBProperties.Param_ServiceSegment, SOS),
+                                               new SqlParameter(LocalDBProperties.Param_IsComplete, isComplete),
+                                               new SqlParameter(LocalDBProperties.Param_EmployeeNo, EmployeeNo)};
                 SqlHelper.ExecuteNonQuery(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
-                                                DBProperties.UPDATE_SEGMENT_STATUS, sqlParam);
+                                                LocalDBProperties.UPDATE_SEGMENT_STATUS, sqlParam);
                 if (isLoggingEnabled)
                 {
                     LogUtility.AddLogDetails(EmployeeNo, methodName, LoggingConstants.MSG_METHOD_END);
@@ -210,13 +210,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // Parameter order does not bind by position. SqlParameter values are matched by
                 // name.
                 SqlParameter[] sqlParam = {                                        
-                                        new SqlParameter(DBProperties.Param_CompanyName, company),
-                                           new SqlParameter(DBProperties.Param_ServiceOrder,serviceOrder), 
-                                           new SqlParameter(DBProperties.Param_ServiceSegment,serviceSegment),
-                                           new SqlParameter(DBProperties.Param_task,task), 
-                                           new SqlParameter(DBProperties.Param_EmployeeNo,employeeNo),
-                                           new SqlParameter(DBProperties.Param_Flag,flag),
-                                           new SqlParameter(DBProperties.Param_LineNo,lineNo)};
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceOrder,serviceOrder), 
+                                           new SqlParameter(LocalDBProperties.Param_ServiceSegment,serviceSegment),
+                                           new SqlParameter(LocalDBProperties.Param_task,task), 
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo,employeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_Flag,flag),
+                                           new SqlParameter(LocalDBProperties.Param_LineNo,lineNo)};
                 // The affected-row count is turned into a string and not used further, so the
                 // outcome is not checked here.
                 var stat = SqlHelper.ExecuteNonQuery(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
@@ -264,14 +264,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
 
                 SqlParameter[] sqlParam = {                                        
-                                           new SqlParameter(DBProperties.Param_EmployeeNo,employeeNo), 
-                                           new SqlParameter(DBProperties.Param_CompanyName,company),
-                                           new SqlParameter(DBProperties.Param_ServiceOrder,serviceOrder),
-                                           new SqlParameter(DBProperties.Param_ServiceSegment,serviceSegment),
-                                           new SqlParameter(DBProperties.Param_LineNo,lineNo),
-                                           new SqlParameter(DBProperties.Param_Action,action)};
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo,employeeNo), 
+                                           new SqlParameter(LocalDBProperties.Param_CompanyName,company),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceOrder,serviceOrder),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceSegment,serviceSegment),
+                                           new SqlParameter(LocalDBProperties.Param_LineNo,lineNo),
+                                           new SqlParameter(LocalDBProperties.Param_Action,action)};
               var stat=  SqlHelper.ExecuteNonQuery(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
-                                                    DBProperties.SAVE_EMPLOYEE_ACTIONS, sqlParam).ToString();
+                                                    LocalDBProperties.SAVE_EMPLOYEE_ACTIONS, sqlParam).ToString();
                 if (isLoggingEnabled)
                 {
                     LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_END);
@@ -312,15 +312,15 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
 
                 SqlParameter[] sqlParam = {                                        
-                                           new SqlParameter(DBProperties.Param_EmployeeNo,employeeNo), 
-                                           new SqlParameter(DBProperties.Param_CompanyName,company),
-                                           new SqlParameter(DBProperties.Param_ServiceOrder,serviceOrder),
-                                           new SqlParameter(DBProperties.Param_ServiceSegment,Convert.ToInt32(serviceSegment)),
-                                           new SqlParameter(DBProperties.Param_EstimatedStartTime,Settings.CurrentContext.GetUtctime(estStartTime,employeeNo,company)),
-                                           new SqlParameter(DBProperties.Param_EstimatedEndTime,Settings.CurrentContext.GetUtctime(estEndTime,employeeNo,company)),
-                                           new SqlParameter(DBProperties.Param_Action,action)};
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo,employeeNo), 
+                                           new SqlParameter(LocalDBProperties.Param_CompanyName,company),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceOrder,serviceOrder),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceSegment,Convert.ToInt32(serviceSegment)),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedStartTime,Settings.CurrentContext.GetUtctime(estStartTime,employeeNo,company)),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedEndTime,Settings.CurrentContext.GetUtctime(estEndTime,employeeNo,company)),
+                                           new SqlParameter(LocalDBProperties.Param_Action,action)};
                 var stat = SqlHelper.ExecuteNonQuery(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
-                                                    DBProperties.SAVE_EMPLOYEE_ACTIONS_ASSIGNED, sqlParam).ToString();
+                                                    LocalDBProperties.SAVE_EMPLOYEE_ACTIONS_ASSIGNED, sqlParam).ToString();
                 if (isLoggingEnabled)
                 {
                     LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_END);
@@ -365,16 +365,16 @@ namespace pribeVik.ServiceTechManagerDAL
                         LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_START, parameterLog, "", "", "");
                     }
                     string DLcode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                    string sqlQuery = DLcode != "en_US" ? DBProperties.GET_MY_TIMES_ML : DBProperties.GET_MY_TIMES;
+                    string sqlQuery = DLcode != "en_US" ? LocalDBProperties.GET_MY_TIMES_ML : LocalDBProperties.GET_MY_TIMES;
                     // The employee number appears twice in this parameter list under the same
                     // name.
                     SqlParameter[] sqlParam = {
-                                            new SqlParameter(DBProperties.Param_EmployeeNo, employeeNo),
-                                           new SqlParameter(DBProperties.Param_startdate, Settings.CurrentContext.GetUtctime(startDate,employeeNo,company)),
-                                           new SqlParameter(DBProperties.Param_enddate, Settings.CurrentContext.GetUtctime(endDate,employeeNo,company)),
-                                           new SqlParameter(DBProperties.Param_CompanyName, company),
-                                           new SqlParameter(DBProperties.Param_EmployeeNo, employeeNo),
-                                           new SqlParameter(DBProperties.Param_DLCode, DLcode)};
+                                            new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_startdate, Settings.CurrentContext.GetUtctime(startDate,employeeNo,company)),
+                                           new SqlParameter(LocalDBProperties.Param_enddate, Settings.CurrentContext.GetUtctime(endDate,employeeNo,company)),
+                                           new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_DLCode, DLcode)};
                     ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
                                                     sqlQuery, sqlParam);
 
@@ -426,11 +426,11 @@ namespace pribeVik.ServiceTechManagerDAL
                     }
 
                     SqlParameter[] sqlParam = {                                        
-                                           new SqlParameter(DBProperties.Param_Company, company),
-                                           new SqlParameter(DBProperties.Param_SearchText, Searchtext),
-                                           new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter)};
+                                           new SqlParameter(LocalDBProperties.Param_Company, company),
+                                           new SqlParameter(LocalDBProperties.Param_SearchText, Searchtext),
+                                           new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter)};
                     ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
-                                                    DBProperties.GET_Workorder, sqlParam);
+                                                    LocalDBProperties.GET_Workorder, sqlParam);
 
                     if (isLoggingEnabled)
                     {
@@ -489,15 +489,15 @@ namespace pribeVik.ServiceTechManagerDAL
                     // The language comes from the employee's ERP data language. An empty value
                     // falls back to English and the single-language query.
                     string DLcode = string.IsNullOrEmpty(employee.ERPDataLang) ? "en_US" : employee.ERPDataLang;
-                    string sqlQuery = DLcode != "en_US" ? DBProperties.GET_ASSIGNED_ORDER_ML : DBProperties.GET_ASSIGNED_ORDER;
+                    string sqlQuery = DLcode != "en_US" ? LocalDBProperties.GET_ASSIGNED_ORDER_ML : LocalDBProperties.GET_ASSIGNED_ORDER;
                     SqlParameter[] sqlParam = {
-                                            new SqlParameter(DBProperties.Param_CompanyName, company),
-                                           new SqlParameter(DBProperties.Param_EmployeeNo,employee.EmployeeNo),
-                                           new SqlParameter(DBProperties.Param_SONumber,SO),
-                                           new SqlParameter(DBProperties.Param_SOSegment,SOS),
-                                           new SqlParameter(DBProperties.Param_EstimatedStartTime, Settings.CurrentContext.GetUtctime(eststartDate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
-                                           new SqlParameter(DBProperties.Param_EstimatedEndTime, Settings.CurrentContext.GetUtctime(estendDate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
-                                           new SqlParameter(DBProperties.Param_DLCode, DLcode)                                           
+                                            new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo,employee.EmployeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_SONumber,SO),
+                                           new SqlParameter(LocalDBProperties.Param_SOSegment,SOS),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedStartTime, Settings.CurrentContext.GetUtctime(eststartDate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedEndTime, Settings.CurrentContext.GetUtctime(estendDate,employee.EmployeeNo,company,"",employee.EmployeeTimeZone)),
+                                           new SqlParameter(LocalDBProperties.Param_DLCode, DLcode)                                           
                                            };
                     ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
                                                     sqlQuery, sqlParam);
@@ -561,15 +561,15 @@ namespace pribeVik.ServiceTechManagerDAL
                 string DLcode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Same language rule as GetAssignedorder, except the code comes from the
                 // DataLanguage argument instead of the Employee record.
-                string sqlQuery = DLcode != "en_US" ? DBProperties.GET_ASSIGNED_ORDER_ML : DBProperties.GET_ASSIGNED_ORDER;
+                string sqlQuery = DLcode != "en_US" ? LocalDBProperties.GET_ASSIGNED_ORDER_ML : LocalDBProperties.GET_ASSIGNED_ORDER;
                 SqlParameter[] sqlParam = {
-                                           new SqlParameter(DBProperties.Param_CompanyName, company),
-                                           new SqlParameter(DBProperties.Param_EmployeeNo,employeeNo),
-                                           new SqlParameter(DBProperties.Param_SONumber,SO),
-                                           new SqlParameter(DBProperties.Param_SOSegment,SOS),
-                                           new SqlParameter(DBProperties.Param_EstimatedStartTime,eststartDate),
-                                           new SqlParameter(DBProperties.Param_EstimatedEndTime,estendDate),
-                                           new SqlParameter(DBProperties.Param_DLCode, DLcode)                                           
+                                           new SqlParameter(LocalDBProperties.Param_CompanyName, company),
+                                           new SqlParameter(LocalDBProperties.Param_EmployeeNo,employeeNo),
+                                           new SqlParameter(LocalDBProperties.Param_SONumber,SO),
+                                           new SqlParameter(LocalDBProperties.Param_SOSegment,SOS),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedStartTime,eststartDate),
+                                           new SqlParameter(LocalDBProperties.Param_EstimatedEndTime,estendDate),
+                                           new SqlParameter(LocalDBProperties.Param_DLCode, DLcode)                                           
                                            };
                 ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString,
                                                 sqlQuery, sqlParam);

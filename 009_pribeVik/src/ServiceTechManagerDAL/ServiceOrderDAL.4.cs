@@ -46,14 +46,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 #region Get Data      
                 SqlParameter[] parameters = new SqlParameter[]
                                                {
-                                                    new SqlParameter(DBProperties.Param_CompanyName,Company),
-                                                    new SqlParameter(DBProperties.Param_ServiceCenter,ServiceCenter),
-                                                    new SqlParameter(DBProperties.Param_EmployeeNum, EmployeeNum)
+                                                    new SqlParameter(LocalDBProperties.Param_CompanyName,Company),
+                                                    new SqlParameter(LocalDBProperties.Param_ServiceCenter,ServiceCenter),
+                                                    new SqlParameter(LocalDBProperties.Param_EmployeeNum, EmployeeNum)
                                                };
                 // The first column of the first row is returned as text. A null scalar makes
                 // ToString throw, and that error is logged and rethrown.
                 returnValue = SqlHelper.ExecuteScalar(ApplicationParameters.Instance.eXtendConnectionString,
-                                                                     DBProperties.GET_ALL_UNACTIONED_DATA, parameters).ToString();
+                                                                     LocalDBProperties.GET_ALL_UNACTIONED_DATA, parameters).ToString();
 
                 #endregion
                 if (isLogEnabled)
@@ -112,13 +112,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 #region Get Data      
                 SqlParameter[] parameters = new SqlParameter[]
                                                {
-                                                    new SqlParameter(DBProperties.Param_CompanyName,Company),
-                                                    new SqlParameter(DBProperties.Param_SO_SOSNumbers, ServiceOrderAndSOS)
+                                                    new SqlParameter(LocalDBProperties.Param_CompanyName,Company),
+                                                    new SqlParameter(LocalDBProperties.Param_SO_SOSNumbers, ServiceOrderAndSOS)
                                                };
                 // The whole DataSet is returned as the procedure produced it, with no check on
                 // table count. Callers must handle missing tables.
                 returnValue = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                                                                     DBProperties.GetALLTASKFROMSERVICEORDEROFFLINE, parameters);
+                                                                     LocalDBProperties.GetALLTASKFROMSERVICEORDEROFFLINE, parameters);
 
                 #endregion
                 if (isLogEnabled)

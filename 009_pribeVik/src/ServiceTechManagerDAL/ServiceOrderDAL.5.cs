@@ -104,7 +104,7 @@ namespace pribeVik.ServiceTechManagerDAL
                             new SqlParameter("@SOSegment", SOSNumber)
                         }; 
 
-                DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_SOS_STATUS, _params);
+                DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_SOS_STATUS, _params);
 
                 if (ds != null)
                 {
@@ -169,11 +169,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 SqlParameter[] _params = 
                         { 
-                            new SqlParameter(DBProperties.Param_Company, company), 
-                            new SqlParameter(DBProperties.Param_ServiceOrder, SONumber)
+                            new SqlParameter(LocalDBProperties.Param_Company, company), 
+                            new SqlParameter(LocalDBProperties.Param_ServiceOrder, SONumber)
                         };
 
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_SERVICE_CONTACTS, _params);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_SERVICE_CONTACTS, _params);
 
                 if (_writeTraceLog)
                 {
@@ -290,14 +290,14 @@ namespace pribeVik.ServiceTechManagerDAL
 
                 SqlParameter[] _params = 
                         { 
-                            new SqlParameter(DBProperties.Param_Company, company), 
-                            new SqlParameter(DBProperties.Param_ServiceOrder, SONumber),     
-                            new SqlParameter(DBProperties.Param_ServiceSegment, SOSNumber), 
-                            new SqlParameter(DBProperties.Param_task, TaskId),
-                            new SqlParameter(DBProperties.Param_TaskCode, TaskCode)
+                            new SqlParameter(LocalDBProperties.Param_Company, company), 
+                            new SqlParameter(LocalDBProperties.Param_ServiceOrder, SONumber),     
+                            new SqlParameter(LocalDBProperties.Param_ServiceSegment, SOSNumber), 
+                            new SqlParameter(LocalDBProperties.Param_task, TaskId),
+                            new SqlParameter(LocalDBProperties.Param_TaskCode, TaskCode)
                         };
 
-                object result = SqlHelper.ExecuteScalar(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.pribeVik_IsTaskExists, _params);
+                object result = SqlHelper.ExecuteScalar(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.pribeVik_IsTaskExists, _params);
 
                 if (_writeTraceLog)
                 {
@@ -337,8 +337,8 @@ namespace pribeVik.ServiceTechManagerDAL
                         { 
                             new SqlParameter(LocalDBProperties.Param_ResourceKey, ResourceKey),  
                             new SqlParameter(LocalDBProperties.Param_CultureID, CultureID),  
-                             new SqlParameter(DBProperties.Param_Company, Company),
-                                new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter)
+                             new SqlParameter(LocalDBProperties.Param_Company, Company),
+                                new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter)
                         };
 
                 // The SMS templates come from the eScheduler database. Company and ServiceCenter
@@ -555,13 +555,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // A null or empty DataLanguage falls back to en_US. Any other code selects the
                 // multi-language query, and the code is passed as the DLCode parameter either way.
                 string DLCode = string.IsNullOrEmpty(DataLanguage) == true ? "en_US" : DataLanguage;
-                string strSQL = DLCode != "en_US" ? DBProperties.GET_CUSTOMERCONTACT_ML : DBProperties.GET_CUSTOMERCONTACT;
+                string strSQL = DLCode != "en_US" ? LocalDBProperties.GET_CUSTOMERCONTACT_ML : LocalDBProperties.GET_CUSTOMERCONTACT;
                 SqlParameter[] _params = 
                         { 
-                            new SqlParameter(DBProperties.Param_Company, company), 
-                            new SqlParameter(DBProperties.Param_ServiceOrder, SO),
-                            new SqlParameter(DBProperties.Param_BusinessPartnerId, BPid),
-                            new SqlParameter(DBProperties.Param_DLCode, DLCode)
+                            new SqlParameter(LocalDBProperties.Param_Company, company), 
+                            new SqlParameter(LocalDBProperties.Param_ServiceOrder, SO),
+                            new SqlParameter(LocalDBProperties.Param_BusinessPartnerId, BPid),
+                            new SqlParameter(LocalDBProperties.Param_DLCode, DLCode)
 
                         };
 
@@ -602,10 +602,10 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 SqlParameter[] _params = 
                         { 
-                            new SqlParameter(DBProperties.Param_ResourceKey, resourceKey),  
-                            new SqlParameter(DBProperties.Param_CultureID, cultureID),
-                            new SqlParameter(DBProperties.Param_Company, company),
-                                new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenter)
+                            new SqlParameter(LocalDBProperties.Param_ResourceKey, resourceKey),  
+                            new SqlParameter(LocalDBProperties.Param_CultureID, cultureID),
+                            new SqlParameter(LocalDBProperties.Param_Company, company),
+                                new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter)
                         };
 
                 // E-mail templates are read from the eScheduler database, the same store used for

@@ -31,10 +31,10 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employeeNo, functionName, LoggingConstants.MSG_METHOD_START, parameters, string.Empty, string.Empty, string.Empty);
                 }
                 SqlParameter[] parameterArray = new SqlParameter[4];
-                parameterArray[0] = new SqlParameter(DBProperties.Param_ResourceKey, resourceKey);
-                parameterArray[1] = new SqlParameter(DBProperties.Param_CultureID, cultureID);
-                parameterArray[2] = new SqlParameter(DBProperties.Param_Company, company);
-                parameterArray[3] = new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenter);
+                parameterArray[0] = new SqlParameter(LocalDBProperties.Param_ResourceKey, resourceKey);
+                parameterArray[1] = new SqlParameter(LocalDBProperties.Param_CultureID, cultureID);
+                parameterArray[2] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                parameterArray[3] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter);
                 // Company and service center filter the query but are not written to the trace
                 // text.
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eSchedulerConnectionString, LocalDBProperties.GET_SMSBODY, parameterArray);
@@ -341,14 +341,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 // through.
                 string StrDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Both procedures receive the same six parameters, including the language code.
-                string procName = StrDataLanguage != "en_US" ? DBProperties.GET_BUSINESSPARTNER_ADDRESS_ML : DBProperties.GET_BUSINESSPARTNER_ADDRESS;
+                string procName = StrDataLanguage != "en_US" ? LocalDBProperties.GET_BUSINESSPARTNER_ADDRESS_ML : LocalDBProperties.GET_BUSINESSPARTNER_ADDRESS;
                 SqlParameter[] par = new SqlParameter[6];
-                par[0] = new SqlParameter(DBProperties.Param_Company, company);
-                par[1] = new SqlParameter(DBProperties.Param_BusinessPartnerId, businessPartnerID);
-                par[2] = new SqlParameter(DBProperties.Param_BPType, bpType);
-                par[3] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                par[4] = new SqlParameter(DBProperties.Param_IsLookup, isLookup);
-                par[5] = new SqlParameter(DBProperties.Param_DLCode, StrDataLanguage);
+                par[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                par[1] = new SqlParameter(LocalDBProperties.Param_BusinessPartnerId, businessPartnerID);
+                par[2] = new SqlParameter(LocalDBProperties.Param_BPType, bpType);
+                par[3] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                par[4] = new SqlParameter(LocalDBProperties.Param_IsLookup, isLookup);
+                par[5] = new SqlParameter(LocalDBProperties.Param_DLCode, StrDataLanguage);
 
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, par);
                 // When no rows are found the method returns null, not an empty array, so callers
@@ -429,14 +429,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 // This follows the same language rule as the address lookup: null or empty means
                 // "en_US", and anything else uses the _ML procedure.
                 string StrDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = StrDataLanguage != "en_US" ? DBProperties.GET_JOBGROUPS_ML : DBProperties.GET_JOBGROUPS;
+                string procName = StrDataLanguage != "en_US" ? LocalDBProperties.GET_JOBGROUPS_ML : LocalDBProperties.GET_JOBGROUPS;
                 SqlParameter[] par = new SqlParameter[6];
-                par[0] = new SqlParameter(DBProperties.Param_Company, company);
-                par[1] = new SqlParameter(DBProperties.Param_ByModel, byModel);
-                par[2] = new SqlParameter(DBProperties.Param_Model, model);
-                par[3] = new SqlParameter(DBProperties.Param_Manufacturer, manufacturer);
-                par[4] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                par[5] = new SqlParameter(DBProperties.Param_DLCode, StrDataLanguage);
+                par[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                par[1] = new SqlParameter(LocalDBProperties.Param_ByModel, byModel);
+                par[2] = new SqlParameter(LocalDBProperties.Param_Model, model);
+                par[3] = new SqlParameter(LocalDBProperties.Param_Manufacturer, manufacturer);
+                par[4] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                par[5] = new SqlParameter(LocalDBProperties.Param_DLCode, StrDataLanguage);
 
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, par);
                 // When no rows are found the method returns null, not an empty array.
@@ -496,11 +496,11 @@ namespace pribeVik.ServiceTechManagerDAL
 
                 // This follows the same language rule as the other lookups.
                 string StrDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = StrDataLanguage != "en_US" ? DBProperties.GET_JOBCODES_ML : DBProperties.GET_JOBCODES;
+                string procName = StrDataLanguage != "en_US" ? LocalDBProperties.GET_JOBCODES_ML : LocalDBProperties.GET_JOBCODES;
                 SqlParameter[] par = new SqlParameter[3];
-                par[0] = new SqlParameter(DBProperties.Param_Company, company);
-                par[1] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                par[2] = new SqlParameter(DBProperties.Param_DLCode, StrDataLanguage);
+                par[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                par[1] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                par[2] = new SqlParameter(LocalDBProperties.Param_DLCode, StrDataLanguage);
 
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, par);
                 // When no rows are found the method returns null, not an empty array.
@@ -552,11 +552,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 // This follows the same language rule as the other lookups.
                 string StrDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = StrDataLanguage != "en_US" ? DBProperties.GET_SERVICETYPES_ML : DBProperties.GET_SERVICETYPES;
+                string procName = StrDataLanguage != "en_US" ? LocalDBProperties.GET_SERVICETYPES_ML : LocalDBProperties.GET_SERVICETYPES;
                 SqlParameter[] par = new SqlParameter[3];
-                par[0] = new SqlParameter(DBProperties.Param_Company, company);
-                par[1] = new SqlParameter(DBProperties.Param_SearchText, searchText);
-                par[2] = new SqlParameter(DBProperties.Param_DLCode, StrDataLanguage);
+                par[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                par[1] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
+                par[2] = new SqlParameter(LocalDBProperties.Param_DLCode, StrDataLanguage);
 
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, par);
                 // When no rows are found the method returns null, not an empty array.

@@ -46,12 +46,12 @@ namespace pribeVik.ServiceTechManagerDAL
 
                 // en_US uses the base query; any other language uses the multilingual (_ML)
                 // variant with the language-code parameter.
-                string getLOBQuery = pDataLanguage == "en_US" ? DBProperties.GET_ALL_LINE_OF_BUSINESS : DBProperties.GET_ALL_LINE_OF_BUSINESS_ML;
+                string getLOBQuery = pDataLanguage == "en_US" ? LocalDBProperties.GET_ALL_LINE_OF_BUSINESS : LocalDBProperties.GET_ALL_LINE_OF_BUSINESS_ML;
 
                 System.Data.SqlClient.SqlParameter[] p = {
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_Company, company),
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_SearchText, searchText),
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_DLCode, pDataLanguage)
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_Company, company),
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_SearchText, searchText),
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_DLCode, pDataLanguage)
                 };
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, getLOBQuery, p);
                 if (ds != null && ds.Tables.Count > 0)
@@ -112,13 +112,13 @@ namespace pribeVik.ServiceTechManagerDAL
 
                 // The same language rule applies as for lines of business: en_US or empty uses the
                 // base query, and anything else uses the _ML variant.
-                string getAddressQuery = pDataLanguage == "en_US" ? DBProperties.GET_ALL_ADDRESSES : DBProperties.GET_ALL_ADDRESSES_ML;
+                string getAddressQuery = pDataLanguage == "en_US" ? LocalDBProperties.GET_ALL_ADDRESSES : LocalDBProperties.GET_ALL_ADDRESSES_ML;
 
                 System.Data.SqlClient.SqlParameter[] p = {
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_Company, company),
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_SearchText, searchText),
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_IsLookup, isLookup),
-                                    new System.Data.SqlClient.SqlParameter(DBProperties.Param_DLCode, pDataLanguage)
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_Company, company),
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_SearchText, searchText),
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_IsLookup, isLookup),
+                                    new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_DLCode, pDataLanguage)
                 };
                 ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, getAddressQuery, p);
                 if (ds != null && ds.Tables.Count > 0)

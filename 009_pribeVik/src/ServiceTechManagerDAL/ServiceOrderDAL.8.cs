@@ -152,18 +152,18 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 
                 SqlParameter[] spArgs = new SqlParameter[7];
-                spArgs[0] = new SqlParameter(DBProperties.Param_Company, company);
-                spArgs[1] = new SqlParameter(DBProperties.Param_ServiceOrder, so);
-                spArgs[2] = new SqlParameter(DBProperties.Param_SegmentNo, soNos);
-                spArgs[3] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
-                spArgs[4] = new SqlParameter(DBProperties.Param_EmployeeNo, employeeNo);
-                spArgs[5] = new SqlParameter(DBProperties.Param_RetryAction, action);
-                spArgs[6] = new SqlParameter(DBProperties.Param_Status, status);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrder, so);
+                spArgs[2] = new SqlParameter(LocalDBProperties.Param_SegmentNo, soNos);
+                spArgs[3] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
+                spArgs[4] = new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo);
+                spArgs[5] = new SqlParameter(LocalDBProperties.Param_RetryAction, action);
+                spArgs[6] = new SqlParameter(LocalDBProperties.Param_Status, status);
 
                 // This writes to the pribeVik database. The next two readers use the same
                 // connection, while the detail readers below use other connection strings.
                 SqlHelper.ExecuteNonQuery(Common.Core.ApplicationParameters.Instance.pribeVikConnectionString, 
-                                                                DBProperties.INSERT_UPDATE_SOCREATIONLOG, spArgs);
+                                                                LocalDBProperties.INSERT_UPDATE_SOCREATIONLOG, spArgs);
 
                 if (traceLogFlag)
                 {
@@ -208,11 +208,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 
                 SqlParameter[] spArgs = new SqlParameter[3];
-                spArgs[0] = new SqlParameter(DBProperties.Param_Company, company);
-                spArgs[1] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
-                spArgs[2] = new SqlParameter(DBProperties.Param_EmployeeNo, employeeNo);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_Company, company);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
+                spArgs[2] = new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo);
 
-                ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.GET_ORDERS_FOR_SOS_RETRY, spArgs);
+                ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.GET_ORDERS_FOR_SOS_RETRY, spArgs);
 
                 if (traceLogFlag)
                 {
@@ -255,8 +255,8 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                
                 SqlParameter[] spArgs = new SqlParameter[2];
-                spArgs[0] = new SqlParameter(DBProperties.Param_ResourceKey, resourceKey);
-                spArgs[1] = new SqlParameter(DBProperties.Param_CultureID, CultureID);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_ResourceKey, resourceKey);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_CultureID, CultureID);
 
                 ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.pribeVikConnectionString,
                     LocalDBProperties.GET_SIGNOFFTEMPLATE, spArgs);
@@ -310,13 +310,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // base procedure, and any other code, including a differently cased one, goes to
                 // the multi-language procedure.
                 string dataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string storedProc = dataLanguage == "en_US" ? DBProperties.GET_SC_Details : DBProperties.GET_SC_Details_ML;
+                string storedProc = dataLanguage == "en_US" ? LocalDBProperties.GET_SC_Details : LocalDBProperties.GET_SC_Details_ML;
                                                                     
 
                 SqlParameter[] spArgs = new SqlParameter[3];
-                spArgs[0] = new SqlParameter(DBProperties.Param_ServiceCenter, SC);
-                spArgs[1] = new SqlParameter(DBProperties.Param_Company, Company);
-                spArgs[2] = new SqlParameter(DBProperties.Param_DLCode, dataLanguage);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, SC);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_Company, Company);
+                spArgs[2] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLanguage);
 
                 // The language code is passed even to the en_US procedure, so both procedures
                 // receive the same three parameters.
@@ -363,13 +363,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 string dataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
 
                 // The procedure is chosen by the same en_US rule as the address lookup.
-                string storedProc = dataLanguage == "en_US" ? DBProperties.GET_SERVICE_ORDER_OTHER_INFO : DBProperties.GET_SERVICE_ORDER_OTHER_INFO_ML;
+                string storedProc = dataLanguage == "en_US" ? LocalDBProperties.GET_SERVICE_ORDER_OTHER_INFO : LocalDBProperties.GET_SERVICE_ORDER_OTHER_INFO_ML;
 
                 SqlParameter[] spArgs = new SqlParameter[4];
-                spArgs[0] = new SqlParameter(DBProperties.Param_Company, Company);
-                spArgs[1] = new SqlParameter(DBProperties.Param_SONumber, SO);
-                spArgs[2] = new SqlParameter(DBProperties.Param_SOSegment, SOS);
-                spArgs[3] = new SqlParameter(DBProperties.Param_DLCode, dataLanguage);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_Company, Company);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_SONumber, SO);
+                spArgs[2] = new SqlParameter(LocalDBProperties.Param_SOSegment, SOS);
+                spArgs[3] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLanguage);
 
                 ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString, storedProc, spArgs);
 
@@ -462,7 +462,7 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_START, methodParms);
                 }
                 string dataLang = string.IsNullOrEmpty(dataLanguage) ? "en_US" : dataLanguage;
-                string storedProc = dataLang == "en_US" ? DBProperties.GET_SEGMENTDETAILS_FOR_AUTOSUGGEST : DBProperties.GET_SEGMENTDETAILS_FOR_AUTOSUGGEST_ML;
+                string storedProc = dataLang == "en_US" ? LocalDBProperties.GET_SEGMENTDETAILS_FOR_AUTOSUGGEST : LocalDBProperties.GET_SEGMENTDETAILS_FOR_AUTOSUGGEST_ML;
 
                 // The segment type is compared case-insensitively. A null segmentType throws here
                 // and goes to the handler below, which rethrows it.
@@ -478,17 +478,17 @@ namespace pribeVik.ServiceTechManagerDAL
 
 
                 SqlParameter[] spArgs = new SqlParameter[9];
-                spArgs[0] = new SqlParameter(DBProperties.Param_CompanyName, companyNo);
-                spArgs[1] = new SqlParameter(DBProperties.Param_ServiceOrder, serviceOrderNo);
-                spArgs[2] = new SqlParameter(DBProperties.Param_ServiceSegment, segmentNo);
-                spArgs[3] = new SqlParameter(DBProperties.Param_WarrantyCategory, WarrantyCategory);
-                spArgs[4] = new SqlParameter(DBProperties.Param_UnitNo, unitNo);
-                spArgs[5] = new SqlParameter(DBProperties.Param_SearchText, searchText);
+                spArgs[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyNo);
+                spArgs[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrder, serviceOrderNo);
+                spArgs[2] = new SqlParameter(LocalDBProperties.Param_ServiceSegment, segmentNo);
+                spArgs[3] = new SqlParameter(LocalDBProperties.Param_WarrantyCategory, WarrantyCategory);
+                spArgs[4] = new SqlParameter(LocalDBProperties.Param_UnitNo, unitNo);
+                spArgs[5] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
                 // The record count is passed as a string, so the conversion to a number happens on
                 // the database side.
-                spArgs[6] = new SqlParameter(DBProperties.Param_NoOfRecords, NoofRecords);
-                spArgs[7] = new SqlParameter(DBProperties.Param_ShowAll, showAll);
-                spArgs[8] = new SqlParameter(DBProperties.Param_DLCode, dataLang);
+                spArgs[6] = new SqlParameter(LocalDBProperties.Param_NoOfRecords, NoofRecords);
+                spArgs[7] = new SqlParameter(LocalDBProperties.Param_ShowAll, showAll);
+                spArgs[8] = new SqlParameter(LocalDBProperties.Param_DLCode, dataLang);
 
                 ds = SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString, storedProc, spArgs);
 

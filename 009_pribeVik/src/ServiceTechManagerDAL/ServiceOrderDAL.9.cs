@@ -48,13 +48,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // Null or empty dataLanguage falls back to en_US. Any other code, including a
                 // variant spelling of English, goes to the multilanguage procedure, and that same
                 // value is sent as the DL code.
-                string procName = dataLang != "en_US" ? DBProperties.GET_OEM_FOR_AUTOSUGGEST_ML : DBProperties.GET_OEM_FOR_AUTOSUGGEST;
+                string procName = dataLang != "en_US" ? LocalDBProperties.GET_OEM_FOR_AUTOSUGGEST_ML : LocalDBProperties.GET_OEM_FOR_AUTOSUGGEST;
                 SqlParameter[] oemParams =
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyNo),
-                    new SqlParameter(DBProperties.Param_SearchText,searchText),
-                    new SqlParameter(DBProperties.Param_NoOfRecords,noOfRecords),
-                    new SqlParameter(DBProperties.Param_DLCode,dataLang)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyNo),
+                    new SqlParameter(LocalDBProperties.Param_SearchText,searchText),
+                    new SqlParameter(LocalDBProperties.Param_NoOfRecords,noOfRecords),
+                    new SqlParameter(LocalDBProperties.Param_DLCode,dataLang)
                 };
                 // noOfRecords is passed as a string, so the procedure's parameter type decides how
                 // it is converted. A non-numeric value fails inside SQL and ends up in the catch
@@ -111,10 +111,10 @@ namespace pribeVik.ServiceTechManagerDAL
                 // check below uses Param_ServiceOrderNo, so the two are not interchangeable.
                 SqlParameter[] soSegmentsParams =
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyNo),
-                    new SqlParameter(DBProperties.Param_ServiceOrder,serviceOrder)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyNo),
+                    new SqlParameter(LocalDBProperties.Param_ServiceOrder,serviceOrder)
                 };
-                soSegmentsDataset = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_SERVICEORDER_SEGMENTS, soSegmentsParams);
+                soSegmentsDataset = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_SERVICEORDER_SEGMENTS, soSegmentsParams);
 
                 if (bEnableLog)
                 {
@@ -158,13 +158,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 SqlParameter[] soCompleteParams =
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyNo),
-                    new SqlParameter(DBProperties.Param_ServiceOrderNo,serviceOrder),
-                    new SqlParameter(DBProperties.Param_ServiceSegment,segmentNo),
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyNo),
+                    new SqlParameter(LocalDBProperties.Param_ServiceOrderNo,serviceOrder),
+                    new SqlParameter(LocalDBProperties.Param_ServiceSegment,segmentNo),
                 };
                 // Whether the segment may be completed is decided by the procedure's result rows.
                 // The dataset is returned as is, and callers must interpret it.
-                soCompleteDataset = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.VALIDATE_COMPLETE_SO, soCompleteParams);
+                soCompleteDataset = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.VALIDATE_COMPLETE_SO, soCompleteParams);
 
                 if (bEnableLog)
                 {

@@ -41,14 +41,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 // An empty or null DataLanguage counts as "en_US" and picks the plain procedure.
                 // Any other code, even a different spelling of the same locale, goes to the _ML
                 // variant, because the match is exact and case-sensitive.
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_PENDING_SO_SEGMENT_DETAILS : DBProperties.GET_PENDING_SO_SEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_PENDING_SO_SEGMENT_DETAILS : LocalDBProperties.GET_PENDING_SO_SEGMENT_DETAILS_ML;
                 SqlParameter[] SQLparams = new SqlParameter[4];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_EmployeeNumber, strEmpID);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_EmployeeNumber, strEmpID);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
                 // The language code goes to both procedure variants, so the plain one also gets
                 // "en_US".
-                SQLparams[3] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[3] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
 
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 // The connection string is read on each call, so a change to ApplicationParameters
@@ -111,11 +111,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 string dlCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Same language rule as above: only the exact "en_US" (or an empty value) selects
                 // the non-_ML procedure.
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_ALL_SO_SEGMENT_DETAILS : DBProperties.GET_ALL_SO_SEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_ALL_SO_SEGMENT_DETAILS : LocalDBProperties.GET_ALL_SO_SEGMENT_DETAILS_ML;
                 SqlParameter[] SQLparams = new SqlParameter[3];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsEmployees = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmenSP, SQLparams);
 
@@ -165,21 +165,21 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 /*Log End*/
                 string dlCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string getAssignedSOSSegmentSP = dlCode == "en_US" ? DBProperties.GET_PAGED_ALL_SO_SEGMENT_DETAILS : DBProperties.GET_PAGED_ALL_SO_SEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmentSP = dlCode == "en_US" ? LocalDBProperties.GET_PAGED_ALL_SO_SEGMENT_DETAILS : LocalDBProperties.GET_PAGED_ALL_SO_SEGMENT_DETAILS_ML;
                 // The array length must equal the number of slots filled below. An unfilled slot
                 // would stay null in the array passed to SqlHelper.
                 SqlParameter[] SQLparams = new SqlParameter[9];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_PageIndex, pageIndex);
-                SQLparams[3] = new SqlParameter(DBProperties.Param_PageSize, pageSize);
-                SQLparams[4] = new SqlParameter(DBProperties.Param_OrderBy, orderBy);
-                SQLparams[5] = new SqlParameter(DBProperties.Param_SearchKey, searchKey);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex);
+                SQLparams[3] = new SqlParameter(LocalDBProperties.Param_PageSize, pageSize);
+                SQLparams[4] = new SqlParameter(LocalDBProperties.Param_OrderBy, orderBy);
+                SQLparams[5] = new SqlParameter(LocalDBProperties.Param_SearchKey, searchKey);
                 // loadTPOCount and hideCompletedOrders are sent as bit parameters and only shape
                 // what the procedure returns.
-                SQLparams[6] = new SqlParameter(DBProperties.Param_LoadTPOCount, loadTPOCount);
-                SQLparams[7] = new SqlParameter(DBProperties.Param_HideCompletedOrder, hideCompletedOrders);
-                SQLparams[8] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[6] = new SqlParameter(LocalDBProperties.Param_LoadTPOCount, loadTPOCount);
+                SQLparams[7] = new SqlParameter(LocalDBProperties.Param_HideCompletedOrder, hideCompletedOrders);
+                SQLparams[8] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsEmployees = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmentSP, SQLparams);
 
@@ -230,36 +230,36 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 /*Log End*/
                 string dlCode = string.IsNullOrEmpty(employee.ERPDataLang) ? "en_US" : employee.ERPDataLang;
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_PAGED_PENDING_SOSEGMENT_DETAILS : DBProperties.GET_PAGED_PENDING_SOSEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_PAGED_PENDING_SOSEGMENT_DETAILS : LocalDBProperties.GET_PAGED_PENDING_SOSEGMENT_DETAILS_ML;
                 // Fourteen slots, one for each parameter assigned below. Adding a parameter means
                 // raising this size.
                 SqlParameter[] SQLparams = new SqlParameter[14];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_EmployeeNumber, employee.EmployeeNo);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
-                SQLparams[3] = new SqlParameter(DBProperties.Param_PageIndex, pageIndex);
-                SQLparams[4] = new SqlParameter(DBProperties.Param_PageSize, pageSize);
-                SQLparams[5] = new SqlParameter(DBProperties.Param_OrderBy, orderBy);
-                SQLparams[6] = new SqlParameter(DBProperties.Param_SearchKey, searchKey);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_EmployeeNumber, employee.EmployeeNo);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
+                SQLparams[3] = new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex);
+                SQLparams[4] = new SqlParameter(LocalDBProperties.Param_PageSize, pageSize);
+                SQLparams[5] = new SqlParameter(LocalDBProperties.Param_OrderBy, orderBy);
+                SQLparams[6] = new SqlParameter(LocalDBProperties.Param_SearchKey, searchKey);
                 // Date filters are converted from the employee's time zone to UTC before they are
                 // sent, so the procedure compares them in UTC.
                 if (orderDate.HasValue)
-                    SQLparams[7] = new SqlParameter(DBProperties.Param_OrderDate, CurrentContext.GetUtctime(orderDate.Value, employee.EmployeeNo, companyName, servicecenter, employee.EmployeeTimeZone));
+                    SQLparams[7] = new SqlParameter(LocalDBProperties.Param_OrderDate, CurrentContext.GetUtctime(orderDate.Value, employee.EmployeeNo, companyName, servicecenter, employee.EmployeeTimeZone));
                 else
-                    SQLparams[7] = new SqlParameter(DBProperties.Param_OrderDate, orderDate);
+                    SQLparams[7] = new SqlParameter(LocalDBProperties.Param_OrderDate, orderDate);
                 // The end date goes through the same UTC conversion as the start date, so both
                 // bounds share one time basis.
                 if (orderEndDate.HasValue)
-                    SQLparams[8] = new SqlParameter(DBProperties.Param_OrderEndDate, CurrentContext.GetUtctime(orderEndDate.Value, employee.EmployeeNo, companyName, servicecenter, employee.EmployeeTimeZone));
+                    SQLparams[8] = new SqlParameter(LocalDBProperties.Param_OrderEndDate, CurrentContext.GetUtctime(orderEndDate.Value, employee.EmployeeNo, companyName, servicecenter, employee.EmployeeTimeZone));
                 else
-                    SQLparams[8] = new SqlParameter(DBProperties.Param_OrderEndDate, orderEndDate);
+                    SQLparams[8] = new SqlParameter(LocalDBProperties.Param_OrderEndDate, orderEndDate);
                 // employeeAction and workprogress are passed unchanged, and any filtering on them
                 // happens in the procedure.
-                SQLparams[9] = new SqlParameter(DBProperties.Param_Action, employeeAction);
-                SQLparams[10] = new SqlParameter(DBProperties.Param_WorkProgress, workprogress);
-                SQLparams[11] = new SqlParameter(DBProperties.Param_LoadTPOCount, loadTPOCount);
-                SQLparams[12] = new SqlParameter(DBProperties.Param_HideCompletedOrder, hideCompletedOrders);
-                SQLparams[13] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[9] = new SqlParameter(LocalDBProperties.Param_Action, employeeAction);
+                SQLparams[10] = new SqlParameter(LocalDBProperties.Param_WorkProgress, workprogress);
+                SQLparams[11] = new SqlParameter(LocalDBProperties.Param_LoadTPOCount, loadTPOCount);
+                SQLparams[12] = new SqlParameter(LocalDBProperties.Param_HideCompletedOrder, hideCompletedOrders);
+                SQLparams[13] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
 
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsEmployees = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmenSP, SQLparams);
@@ -315,21 +315,21 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 /*Log End*/
                 string dlCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_PAGED_ASSIGNED_PLUS_ALLORDERS : DBProperties.GET_PAGED_ASSIGNED_PLUS_ALLORDERS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_PAGED_ASSIGNED_PLUS_ALLORDERS : LocalDBProperties.GET_PAGED_ASSIGNED_PLUS_ALLORDERS_ML;
                 SqlParameter[] SQLparams = new SqlParameter[11];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_EmployeeNumber, strEmpID);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_ServiceCenter, servicecenter);
-                SQLparams[3] = new SqlParameter(DBProperties.Param_PageIndex, pageIndex);
-                SQLparams[4] = new SqlParameter(DBProperties.Param_PageSize, pageSize);
-                SQLparams[5] = new SqlParameter(DBProperties.Param_OrderBy, orderBy);
-                SQLparams[6] = new SqlParameter(DBProperties.Param_SearchKey, searchKey);
-                SQLparams[7] = new SqlParameter(DBProperties.Param_LoadTPOCount, loadTPOCount);
-                SQLparams[8] = new SqlParameter(DBProperties.Param_HideCompletedOrder, hideCompletedOrder);
-                SQLparams[9] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_EmployeeNumber, strEmpID);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, servicecenter);
+                SQLparams[3] = new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex);
+                SQLparams[4] = new SqlParameter(LocalDBProperties.Param_PageSize, pageSize);
+                SQLparams[5] = new SqlParameter(LocalDBProperties.Param_OrderBy, orderBy);
+                SQLparams[6] = new SqlParameter(LocalDBProperties.Param_SearchKey, searchKey);
+                SQLparams[7] = new SqlParameter(LocalDBProperties.Param_LoadTPOCount, loadTPOCount);
+                SQLparams[8] = new SqlParameter(LocalDBProperties.Param_HideCompletedOrder, hideCompletedOrder);
+                SQLparams[9] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
                 // showAllOrders is the only parameter that separates this procedure's result from
                 // a plain assigned-orders page.
-                SQLparams[10] = new SqlParameter(DBProperties.Param_ShowAllOrders, showAllOrders);
+                SQLparams[10] = new SqlParameter(LocalDBProperties.Param_ShowAllOrders, showAllOrders);
 
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsSegment = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmenSP, SQLparams);
@@ -383,11 +383,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 /*Log End*/
 
                 string dlCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_SO_SEGMENT_DETAILS : DBProperties.GET_SO_SEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_SO_SEGMENT_DETAILS : LocalDBProperties.GET_SO_SEGMENT_DETAILS_ML;
                 SqlParameter[] SQLparams = new SqlParameter[3];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_SO_SOSNumbers, SO_SOSNumbers);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_SO_SOSNumbers, SO_SOSNumbers);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsEmployees = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmenSP, SQLparams);
 
@@ -441,17 +441,17 @@ namespace pribeVik.ServiceTechManagerDAL
                 /*Log End*/
 
                 string dlCode = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string getAssignedSOSSegmenSP = dlCode == "en_US" ? DBProperties.GET_PAGED_SO_SEGMENT_DETAILS : DBProperties.GET_PAGED_SO_SEGMENT_DETAILS_ML;
+                string getAssignedSOSSegmenSP = dlCode == "en_US" ? LocalDBProperties.GET_PAGED_SO_SEGMENT_DETAILS : LocalDBProperties.GET_PAGED_SO_SEGMENT_DETAILS_ML;
                 // Eight slots to match the eight parameters assigned below.
                 SqlParameter[] SQLparams = new SqlParameter[8];
-                SQLparams[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                SQLparams[1] = new SqlParameter(DBProperties.Param_SO_SOSNumbers, SO_SOSNumbers);
-                SQLparams[2] = new SqlParameter(DBProperties.Param_PageIndex, pageIndex);
-                SQLparams[3] = new SqlParameter(DBProperties.Param_PageSize, pageSize);
-                SQLparams[4] = new SqlParameter(DBProperties.Param_OrderBy, orderBy);
-                SQLparams[5] = new SqlParameter(DBProperties.Param_SearchKey, searchKey);
-                SQLparams[6] = new SqlParameter(DBProperties.Param_LoadTPOCount, loadTPOCount);
-                SQLparams[7] = new SqlParameter(DBProperties.Param_DLCode, dlCode);
+                SQLparams[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                SQLparams[1] = new SqlParameter(LocalDBProperties.Param_SO_SOSNumbers, SO_SOSNumbers);
+                SQLparams[2] = new SqlParameter(LocalDBProperties.Param_PageIndex, pageIndex);
+                SQLparams[3] = new SqlParameter(LocalDBProperties.Param_PageSize, pageSize);
+                SQLparams[4] = new SqlParameter(LocalDBProperties.Param_OrderBy, orderBy);
+                SQLparams[5] = new SqlParameter(LocalDBProperties.Param_SearchKey, searchKey);
+                SQLparams[6] = new SqlParameter(LocalDBProperties.Param_LoadTPOCount, loadTPOCount);
+                SQLparams[7] = new SqlParameter(LocalDBProperties.Param_DLCode, dlCode);
                 string connectionString = pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString;
                 dsEmployees = SqlHelper.ExecuteDataset(connectionString, getAssignedSOSSegmenSP, SQLparams);
 

@@ -41,19 +41,19 @@ namespace pribeVik.ServiceTechManagerDAL
                     pribeVik.Logging.LogUtility.AddLogDetails(employee.EmployeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_START, Inputfieldsval, "", "", "");
                 }
                 SqlParameter[] param = new SqlParameter[9];
-                param[0] = new SqlParameter(DBProperties.Param_Company, employee.Company);
-                param[1] = new SqlParameter(DBProperties.Param_EquipmentDetails, Unitdetails.UnitNo);
+                param[0] = new SqlParameter(LocalDBProperties.Param_Company, employee.Company);
+                param[1] = new SqlParameter(LocalDBProperties.Param_EquipmentDetails, Unitdetails.UnitNo);
                 // The customer goes to the procedure as one "ID-Name" string, e.g. CustomerID 1042
                 // and name Acme give "1042-Acme".
-                param[2] = new SqlParameter(DBProperties.Param_CustomerDetails, Cusdetails.CustomerID + "-" + Cusdetails.CustomerName);
-                param[3] = new SqlParameter(DBProperties.Param_Notes, Notes);
-                param[4] = new SqlParameter(DBProperties.Param_CreatedBy, employee.EmployeeNo);
+                param[2] = new SqlParameter(LocalDBProperties.Param_CustomerDetails, Cusdetails.CustomerID + "-" + Cusdetails.CustomerName);
+                param[3] = new SqlParameter(LocalDBProperties.Param_Notes, Notes);
+                param[4] = new SqlParameter(LocalDBProperties.Param_CreatedBy, employee.EmployeeNo);
                 // The creation time is this server's local clock, not the employee's time zone.
-                param[5] = new SqlParameter(DBProperties.Param_Createdon, DateTime.Now);
-                param[6] = new SqlParameter(DBProperties.Param_Mobileno, Mobileno);
-                param[7] = new SqlParameter(DBProperties.Param_Email, Email);
-                param[8] = new SqlParameter(DBProperties.Param_ServiceCenter, employee.ServiceCenter);
-                DataSet dd = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.SAVE_SERVICEQUOTES, param);
+                param[5] = new SqlParameter(LocalDBProperties.Param_Createdon, DateTime.Now);
+                param[6] = new SqlParameter(LocalDBProperties.Param_Mobileno, Mobileno);
+                param[7] = new SqlParameter(LocalDBProperties.Param_Email, Email);
+                param[8] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, employee.ServiceCenter);
+                DataSet dd = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.SAVE_SERVICEQUOTES, param);
                 if (IsTraceLogEnabled)
                 {
                     pribeVik.Logging.LogUtility.AddLogDetails(employee.EmployeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_END, string.Empty, "", "", "");
@@ -93,14 +93,14 @@ namespace pribeVik.ServiceTechManagerDAL
                     pribeVik.Logging.LogUtility.AddLogDetails(employee.EmployeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_START, Inputfieldsval, "", "", "");
                 }
                 SqlParameter[] param = new SqlParameter[4];
-                param[0] = new SqlParameter(DBProperties.Param_SQRID, SQIRD);
+                param[0] = new SqlParameter(LocalDBProperties.Param_SQRID, SQIRD);
                 // Item code and description are joined as "Code-Description", the same way the
                 // customer is joined in SaveQuoteDetails.
-                param[1] = new SqlParameter(DBProperties.Param_ItemDetails, Itemdetails.ItemCode + "-" + Itemdetails.ItemDescription);
-                param[2] = new SqlParameter(DBProperties.Param_ItemType, Itemdetails.ItemType);
+                param[1] = new SqlParameter(LocalDBProperties.Param_ItemDetails, Itemdetails.ItemCode + "-" + Itemdetails.ItemDescription);
+                param[2] = new SqlParameter(LocalDBProperties.Param_ItemType, Itemdetails.ItemType);
                 // Quantity is sent as text rather than as a number.
-                param[3] = new SqlParameter(DBProperties.Param_Quantity, Itemdetails.Quantity.ToString());
-                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.SAVE_ITEMDETAILS, param);
+                param[3] = new SqlParameter(LocalDBProperties.Param_Quantity, Itemdetails.Quantity.ToString());
+                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.SAVE_ITEMDETAILS, param);
 
             }
             catch (Exception ex)
@@ -130,13 +130,13 @@ namespace pribeVik.ServiceTechManagerDAL
                     Inputfieldsval = "Parameters - ReceiverID:" + ReceiverID + Environment.NewLine + "Status:" + Status + Environment.NewLine + "Remark:" + Remark + Environment.NewLine + "SQRID:" + SQRID.ToString() + Environment.NewLine;
                 }
                 SqlParameter[] param = new SqlParameter[4];
-                param[0] = new SqlParameter(DBProperties.Param_SQRID, SQRID);
-                param[1] = new SqlParameter(DBProperties.Param_ReceiverID, ReceiverID);
-                param[2] = new SqlParameter(DBProperties.Param_Status, Status);
-                param[3] = new SqlParameter(DBProperties.Param_Remark, Remark);
+                param[0] = new SqlParameter(LocalDBProperties.Param_SQRID, SQRID);
+                param[1] = new SqlParameter(LocalDBProperties.Param_ReceiverID, ReceiverID);
+                param[2] = new SqlParameter(LocalDBProperties.Param_Status, Status);
+                param[3] = new SqlParameter(LocalDBProperties.Param_Remark, Remark);
                 // ExecuteNonQuery returns the number of affected rows, so this value is a row
                 // count, not a user id.
-                int userid = SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.pribeVikConnectionString, DBProperties.Update_SERVICEQUOTES, param);
+                int userid = SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.Update_SERVICEQUOTES, param);
                 if (IsTraceLogEnabled)
                 {
                     pribeVik.Logging.LogUtility.AddLogDetails(employeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_END, string.Empty, "", "", "");
@@ -183,8 +183,8 @@ namespace pribeVik.ServiceTechManagerDAL
                 SqlParameter[] param = new SqlParameter[4];
                 param[0] = new SqlParameter(LocalDBProperties.Param_ResourceKey, NotificationCode);
                 param[1] = new SqlParameter(LocalDBProperties.Param_CultureID, CultureID);
-                param[2] = new SqlParameter(DBProperties.Param_Company, Company);
-                param[3] = new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter);
+                param[2] = new SqlParameter(LocalDBProperties.Param_Company, Company);
+                param[3] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter);
 
                 // Templates are read from the scheduler database, not the main service database.
                 DataSet retval = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eSchedulerConnectionString, LocalDBProperties.GET_SMSBODY, param);
@@ -234,10 +234,10 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
 
                 SqlParameter[] param = new SqlParameter[4];
-                param[0] = new SqlParameter(DBProperties.Param_ResourceKey, NotificationCode);
-                param[1] = new SqlParameter(DBProperties.Param_CultureID, CultureID);
-                param[2] = new SqlParameter(DBProperties.Param_Company, Company);
-                param[3] = new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter);
+                param[0] = new SqlParameter(LocalDBProperties.Param_ResourceKey, NotificationCode);
+                param[1] = new SqlParameter(LocalDBProperties.Param_CultureID, CultureID);
+                param[2] = new SqlParameter(LocalDBProperties.Param_Company, Company);
+                param[3] = new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter);
 
                 DataSet retval = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eSchedulerConnectionString, LocalDBProperties.GET_EMAILBODY, param);
                 if (IsTraceLogEnabled)
@@ -375,10 +375,10 @@ namespace pribeVik.ServiceTechManagerDAL
                     pribeVik.Logging.LogUtility.AddLogDetails(EmployeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_START, Inputfieldsval, "", "", "");
                 }
                 SqlParameter[] param = new SqlParameter[2];
-                param[0] = new SqlParameter(DBProperties.Param_CompanyName, company);
-                param[1] = new SqlParameter(DBProperties.Param_BusinessPartnerId, BusinessPartnerId);
+                param[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, company);
+                param[1] = new SqlParameter(LocalDBProperties.Param_BusinessPartnerId, BusinessPartnerId);
 
-                DataSet retparam1 = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GetBusinessPartnerContacts, param);
+                DataSet retparam1 = pribeVik.DataLibrary.SqlHelper.ExecuteDataset(pribeVik.Common.Core.ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GetBusinessPartnerContacts, param);
                 if (IsTraceLogEnabled)
                 {
                     pribeVik.Logging.LogUtility.AddLogDetails(EmployeeNo, methodName, pribeVik.Logging.LoggingConstants.MSG_METHOD_END, string.Empty, "", "", "");

@@ -47,14 +47,14 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
 
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string strStoredProcerd = (Language_Code != "en_US") ? DBProperties.GET_TASK_DETAILS_FOR_SEGMENT_ML : DBProperties.GET_TASK_DETAILS_FOR_SEGMENT;
+                string strStoredProcerd = (Language_Code != "en_US") ? LocalDBProperties.GET_TASK_DETAILS_FOR_SEGMENT_ML : LocalDBProperties.GET_TASK_DETAILS_FOR_SEGMENT;
 
                 SqlParameter[] paramArr = new SqlParameter[5];
-                paramArr[0] = new SqlParameter(DBProperties.Param_CompanyName, company);
-                paramArr[1] = new SqlParameter(DBProperties.Param_ServiceOrder, strSONumber);
-                paramArr[2] = new SqlParameter(DBProperties.Param_ServiceSegment, strSOSegmentNumber);
-                paramArr[3] = new SqlParameter(DBProperties.Param_EmployeeNo, EmployeeNo);
-                paramArr[4] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                paramArr[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, company);
+                paramArr[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrder, strSONumber);
+                paramArr[2] = new SqlParameter(LocalDBProperties.Param_ServiceSegment, strSOSegmentNumber);
+                paramArr[3] = new SqlParameter(LocalDBProperties.Param_EmployeeNo, EmployeeNo);
+                paramArr[4] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
 
                 // The returned DataSet holds whatever tables the chosen procedure yields. No
                 // shaping is done here.
@@ -113,12 +113,12 @@ namespace pribeVik.ServiceTechManagerDAL
                 // A null or empty data language is treated as "en_US" and picks the procedure
                 // without the ML suffix.
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string strStoredProcerd = (Language_Code != "en_US") ? DBProperties.GET_PERCENTAGE_TASK_ML : DBProperties.GET_PERCENTAGE_TASK;
+                string strStoredProcerd = (Language_Code != "en_US") ? LocalDBProperties.GET_PERCENTAGE_TASK_ML : LocalDBProperties.GET_PERCENTAGE_TASK;
                 SqlParameter[] paramArr = new SqlParameter[4];
-                paramArr[0] = new SqlParameter(DBProperties.Param_CompanyName, company);
-                paramArr[1] = new SqlParameter(DBProperties.Param_ServiceOrder, strSONumber);
-                paramArr[2] = new SqlParameter(DBProperties.Param_ServiceSegment, strSOSegmentNumber);
-                paramArr[3] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                paramArr[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, company);
+                paramArr[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrder, strSONumber);
+                paramArr[2] = new SqlParameter(LocalDBProperties.Param_ServiceSegment, strSOSegmentNumber);
+                paramArr[3] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 tasks = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strStoredProcerd, paramArr);
 
                 #region END LOG
@@ -182,21 +182,21 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
 
                 SqlParameter[] paramArr = new SqlParameter[10];
-                paramArr[0] = new SqlParameter(DBProperties.Param_CompanyName, company);
-                paramArr[1] = new SqlParameter(DBProperties.Param_ServiceOrder, strSONumber);
-                paramArr[2] = new SqlParameter(DBProperties.Param_ServiceSegment, strSOSegmentNumber);
-                paramArr[3] = new SqlParameter(DBProperties.Param_SerialNo, serialNo);
+                paramArr[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, company);
+                paramArr[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrder, strSONumber);
+                paramArr[2] = new SqlParameter(LocalDBProperties.Param_ServiceSegment, strSOSegmentNumber);
+                paramArr[3] = new SqlParameter(LocalDBProperties.Param_SerialNo, serialNo);
 
-                paramArr[4] = new SqlParameter(DBProperties.Param_EmployeeNum, employeeNo);
-                paramArr[5] = new SqlParameter(DBProperties.Param_TaskCode, taskcode);
-                paramArr[6] = new SqlParameter(DBProperties.Param_EstimatedStartTime, estimatedStartTime);
-                paramArr[7] = new SqlParameter(DBProperties.Param_EstimatedEndTime, estimatedEndTime);
+                paramArr[4] = new SqlParameter(LocalDBProperties.Param_EmployeeNum, employeeNo);
+                paramArr[5] = new SqlParameter(LocalDBProperties.Param_TaskCode, taskcode);
+                paramArr[6] = new SqlParameter(LocalDBProperties.Param_EstimatedStartTime, estimatedStartTime);
+                paramArr[7] = new SqlParameter(LocalDBProperties.Param_EstimatedEndTime, estimatedEndTime);
                 // The assigned period and percent complete are sent as floats, exactly as given.
-                paramArr[8] = new SqlParameter(DBProperties.Param_AssignedPeriod, assignedPeriod);
-                paramArr[9] = new SqlParameter(DBProperties.Param_PercentageComplete, percentageComplete);
+                paramArr[8] = new SqlParameter(LocalDBProperties.Param_AssignedPeriod, assignedPeriod);
+                paramArr[9] = new SqlParameter(LocalDBProperties.Param_PercentageComplete, percentageComplete);
                 // The affected-row count from the procedure is returned. Its meaning depends on
                 // how the procedure reports it.
-                rowaffected = SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.SAVE_PERCENTAGE_TASK, paramArr);
+                rowaffected = SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.SAVE_PERCENTAGE_TASK, paramArr);
 
                 #region END LOG
                 if (LogTrace)
@@ -410,17 +410,17 @@ namespace pribeVik.ServiceTechManagerDAL
 
 
                 SqlParameter[] prmArr = new SqlParameter[5];
-                prmArr[0] = new SqlParameter(DBProperties.Param_serviceorder, sonumber);
-                prmArr[1] = new SqlParameter(DBProperties.Param_SOSegment, sosnumber);
-                prmArr[2] = new SqlParameter(DBProperties.Param_task, segmentid);
-                prmArr[3] = new SqlParameter(DBProperties.Param_CompanyName, company);
+                prmArr[0] = new SqlParameter(LocalDBProperties.Param_serviceorder, sonumber);
+                prmArr[1] = new SqlParameter(LocalDBProperties.Param_SOSegment, sosnumber);
+                prmArr[2] = new SqlParameter(LocalDBProperties.Param_task, segmentid);
+                prmArr[3] = new SqlParameter(LocalDBProperties.Param_CompanyName, company);
                 // The count parameter is InputOutput. It goes in as zero and is read back after
                 // the procedure runs.
-                prmArr[4] = new SqlParameter(DBProperties.Param_Count, taskcount);
+                prmArr[4] = new SqlParameter(LocalDBProperties.Param_Count, taskcount);
                 prmArr[4].Direction = System.Data.ParameterDirection.InputOutput;
                 // This overload takes an explicit CommandType, while the other calls rely on the
                 // helper's overload without one.
-                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, CommandType.StoredProcedure, DBProperties.CHECK_TASK_WORKED_BY_TECHNICIAN, prmArr);
+                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, CommandType.StoredProcedure, LocalDBProperties.CHECK_TASK_WORKED_BY_TECHNICIAN, prmArr);
                 // The procedure sets the count on the output parameter rather than returning rows,
                 // so the value is read from the parameter after execution.
                 taskcount = Convert.ToInt32(prmArr[4].Value);
@@ -634,13 +634,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
                 // A null or empty data language selects the non-ML procedure with "en_US".
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string sp_name = (Language_Code != "en_US") ? DBProperties.GETALL_TASK_ML : DBProperties.GETALL_TASK;
+                string sp_name = (Language_Code != "en_US") ? LocalDBProperties.GETALL_TASK_ML : LocalDBProperties.GETALL_TASK;
                 SqlParameter[] prmArr = new SqlParameter[4];
-                prmArr[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                prmArr[1] = new SqlParameter(DBProperties.Param_SearchText, SearchText);
+                prmArr[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                prmArr[1] = new SqlParameter(LocalDBProperties.Param_SearchText, SearchText);
                 // The flag goes to the procedure so it can leave out predefined tasks.
-                prmArr[2] = new SqlParameter(DBProperties.Param_ExcludePredefinedTasks, Convert.ToBoolean(excludePredefinedTasks));
-                prmArr[3] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                prmArr[2] = new SqlParameter(LocalDBProperties.Param_ExcludePredefinedTasks, Convert.ToBoolean(excludePredefinedTasks));
+                prmArr[3] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sp_name, prmArr);
 
                 // When the result has no table or no rows, the method returns null, not an empty
@@ -717,7 +717,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // The language is resolved before tracing starts. That keeps the parameter log
                 // unaffected and chooses the procedure early.
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string sp_name = (Language_Code != "en_US") ? DBProperties.GETALL_TravelTASK_ML : DBProperties.GETALL_TravelTASK;
+                string sp_name = (Language_Code != "en_US") ? LocalDBProperties.GETALL_TravelTASK_ML : LocalDBProperties.GETALL_TravelTASK;
                 #region START LOG
                 bool LogTrace = (LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo));
                 if (LogTrace)
@@ -729,9 +729,9 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
 
                 SqlParameter[] prmArr = new SqlParameter[3];
-                prmArr[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                prmArr[1] = new SqlParameter(DBProperties.Param_SearchText, SearchText);
-                prmArr[2] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                prmArr[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                prmArr[1] = new SqlParameter(LocalDBProperties.Param_SearchText, SearchText);
+                prmArr[2] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sp_name, prmArr);
 
                 // When there are no rows the result is null, not an empty array.
@@ -813,11 +813,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
                 // A null or empty data language selects the non-ML procedure with "en_US".
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string sp_name = (Language_Code != "en_US") ? DBProperties.GETALL_CostComponent_ML : DBProperties.GETALL_CostComponent;
+                string sp_name = (Language_Code != "en_US") ? LocalDBProperties.GETALL_CostComponent_ML : LocalDBProperties.GETALL_CostComponent;
                 SqlParameter[] prmArr = new SqlParameter[3];
-                prmArr[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                prmArr[1] = new SqlParameter(DBProperties.Param_SearchText, SearchText);
-                prmArr[2] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                prmArr[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                prmArr[1] = new SqlParameter(LocalDBProperties.Param_SearchText, SearchText);
+                prmArr[2] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sp_name, prmArr);
 
                 // When there are no rows the result is null, not an empty array.
@@ -1298,12 +1298,12 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
                 // A null or empty data language selects the non-ML procedure with "en_US".
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string strStoredProcerd = (Language_Code != "en_US") ? DBProperties.Get_LABOUR_ENTRY_TASK_ML : DBProperties.Get_LABOUR_ENTRY_TASK;
+                string strStoredProcerd = (Language_Code != "en_US") ? LocalDBProperties.Get_LABOUR_ENTRY_TASK_ML : LocalDBProperties.Get_LABOUR_ENTRY_TASK;
                 SqlParameter[] paramArr = new SqlParameter[4];
-                paramArr[0] = new SqlParameter(DBProperties.Param_Company, companyName);
-                paramArr[1] = new SqlParameter(DBProperties.Param_ServiceOrderNo, serviceOrder);
-                paramArr[2] = new SqlParameter(DBProperties.Param_ServiceSegment, sosegmentno);
-                paramArr[3] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                paramArr[0] = new SqlParameter(LocalDBProperties.Param_Company, companyName);
+                paramArr[1] = new SqlParameter(LocalDBProperties.Param_ServiceOrderNo, serviceOrder);
+                paramArr[2] = new SqlParameter(LocalDBProperties.Param_ServiceSegment, sosegmentno);
+                paramArr[3] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 tasks = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, strStoredProcerd, paramArr);
 
                 #region END LOG
@@ -1729,7 +1729,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // procedure without the ML suffix. Any other code selects the multi-language
                 // variant.
                 string Language_Code = string.IsNullOrEmpty(dataLanguage) ? "en_US" : dataLanguage;
-                string strStoredProcerd = (Language_Code != "en_US") ? DBProperties.GET_TASKS_FOR_AUTOSUGGEST_ML : DBProperties.GET_TASKS_FOR_AUTOSUGGEST;
+                string strStoredProcerd = (Language_Code != "en_US") ? LocalDBProperties.GET_TASKS_FOR_AUTOSUGGEST_ML : LocalDBProperties.GET_TASKS_FOR_AUTOSUGGEST;
                 // Only model codes longer than 40 characters are shortened, trimmed and
                 // lowercased. For example, a 45-character code keeps its first 40 characters,
                 // loses any trailing spaces and is lowercased. Codes of 40 or fewer characters are
@@ -1739,19 +1739,19 @@ namespace pribeVik.ServiceTechManagerDAL
                     modelCode = modelCode.Substring(0, 40).Trim().ToLower();
                 }
                 SqlParameter[] paramArr = new SqlParameter[10];
-                paramArr[0] = new SqlParameter(DBProperties.Param_CompanyName, companyName);
-                paramArr[1] = new SqlParameter(DBProperties.Param_SearchText, searchText);
+                paramArr[0] = new SqlParameter(LocalDBProperties.Param_CompanyName, companyName);
+                paramArr[1] = new SqlParameter(LocalDBProperties.Param_SearchText, searchText);
                 // noOfRecords is passed as given; any limit is applied by the procedure.
-                paramArr[2] = new SqlParameter(DBProperties.Param_NoOfRecords, noOfRecords);
-                paramArr[3] = new SqlParameter(DBProperties.Param_Model, modelCode);
-                paramArr[4] = new SqlParameter(DBProperties.Param_InterfaceId, interfaceId);
-                paramArr[5] = new SqlParameter(DBProperties.Param_SerialNo, serialNo);
+                paramArr[2] = new SqlParameter(LocalDBProperties.Param_NoOfRecords, noOfRecords);
+                paramArr[3] = new SqlParameter(LocalDBProperties.Param_Model, modelCode);
+                paramArr[4] = new SqlParameter(LocalDBProperties.Param_InterfaceId, interfaceId);
+                paramArr[5] = new SqlParameter(LocalDBProperties.Param_SerialNo, serialNo);
                 // IsSelectAll, searchDesc and searchSeparate pass straight through to the
                 // procedure, which decides how they filter.
-                paramArr[6] = new SqlParameter(DBProperties.Param_IsSelectAll, IsSelectAll);
-                paramArr[7] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
-                paramArr[8] = new SqlParameter(DBProperties.Param_SearchDesc, searchDesc);
-                paramArr[9] = new SqlParameter(DBProperties.Param_SearchSeprateTask, searchSeparate);
+                paramArr[6] = new SqlParameter(LocalDBProperties.Param_IsSelectAll, IsSelectAll);
+                paramArr[7] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
+                paramArr[8] = new SqlParameter(LocalDBProperties.Param_SearchDesc, searchDesc);
+                paramArr[9] = new SqlParameter(LocalDBProperties.Param_SearchSeprateTask, searchSeparate);
                 task = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
                                     strStoredProcerd,
                                     paramArr);
@@ -1915,11 +1915,11 @@ namespace pribeVik.ServiceTechManagerDAL
                 #endregion
                 // A null or empty data language selects the non-ML procedure with "en_US".
                 string Language_Code = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string sp_name = (Language_Code != "en_US") ? DBProperties.GET_TASK_BY_CODE_ML : DBProperties.GET_TASK_BY_CODE;
+                string sp_name = (Language_Code != "en_US") ? LocalDBProperties.GET_TASK_BY_CODE_ML : LocalDBProperties.GET_TASK_BY_CODE;
                 SqlParameter[] prmArr = new SqlParameter[3];
-                prmArr[0] = new SqlParameter(DBProperties.Param_companyname, company);
-                prmArr[1] = new SqlParameter(DBProperties.Param_TaskCode, taskCode);
-                prmArr[2] = new SqlParameter(DBProperties.Param_DLCode, Language_Code);
+                prmArr[0] = new SqlParameter(LocalDBProperties.Param_companyname, company);
+                prmArr[1] = new SqlParameter(LocalDBProperties.Param_TaskCode, taskCode);
+                prmArr[2] = new SqlParameter(LocalDBProperties.Param_DLCode, Language_Code);
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, sp_name, prmArr);
 
                 // When there are no rows the result is null, not an empty array.

@@ -44,14 +44,14 @@ namespace pribeVik.SettingsDAL
                 #region checking Datalang is it default DL or not
                 // Only en_US uses the base procedure. Every other language code, including casing
                 // variants of en_US, goes to the multi-language (_ML) procedure.
-                string procName = dlcode != "en_US" ? (DBProperties.pribeVik_GetEmployeeNo_ML) : (DBProperties.pribeVik_GetEmployeeNo);
+                string procName = dlcode != "en_US" ? (LocalDBProperties.pribeVik_GetEmployeeNo_ML) : (LocalDBProperties.pribeVik_GetEmployeeNo);
                 #endregion
 
                 SqlParameter[] sqlParams =
                 {
-                    new SqlParameter(DBProperties.Param_Company, Company),
-                    new SqlParameter(DBProperties.Param_EmployeeNum, EmployeeNo),
-                    new SqlParameter(DBProperties.Param_DLCode, dlcode)
+                    new SqlParameter(LocalDBProperties.Param_Company, Company),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNum, EmployeeNo),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, dlcode)
                 };
                 // This runs against pribeVikServerConnectionString, which differs from the
                 // connection strings used by the other lookups in this class.
@@ -187,12 +187,12 @@ namespace pribeVik.SettingsDAL
                 #region checking Datalang is it default DL or not
                 // The exact string comparison is case-sensitive. Any value other than "en_US"
                 // selects the ML procedure.
-                string procName = strDatalang != "en_US" ? (DBProperties.GET_CONFIG_SETTINGS_ML) : (DBProperties.GET_CONFIG_SETTINGS);
+                string procName = strDatalang != "en_US" ? (LocalDBProperties.GET_CONFIG_SETTINGS_ML) : (LocalDBProperties.GET_CONFIG_SETTINGS);
                 #endregion
 
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_DLCode, strDatalang)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_DLCode, strDatalang)
                                      };
                 dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, procName, sqlParams);
             }
@@ -215,10 +215,10 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_ServiceCenter,ServiceCenter)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_ServiceCenter,ServiceCenter)
                                      };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_SERVICE_CENTER_CONFIG_SETTINGS, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_SERVICE_CENTER_CONFIG_SETTINGS, sqlParams);
             }
             catch (Exception ex)
             {
@@ -251,25 +251,25 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_MealBreakTask, MealBreakTask),
-                                        new SqlParameter(DBProperties.Param_ClockInOutTask, ClockInOutTask),
-                                        new SqlParameter(DBProperties.Param_GeneralTask, GeneralTask),
-                                        new SqlParameter(DBProperties.Param_NormalHLT, NormalHLT),
-                                        new SqlParameter(DBProperties.Param_OverTimeHLT, OverTimeHLT),
-                                        new SqlParameter(DBProperties.Param_PremiumHLT, PremiumHLT),
-                                        new SqlParameter(DBProperties.Param_OverTimePremiumHLT, OverTimePremiumHLT),
-                                        new SqlParameter(DBProperties.Param_SundayHLT, SundayHLT),
-                                        new SqlParameter(DBProperties.Param_DefaultPassword, DefaultPassword),
-                                        new SqlParameter(DBProperties.Param_DummyOrder, DummyOrder),
-                                        new SqlParameter(DBProperties.Param_DummyOrderSegment, DummyOrderSegment),
-                                        new SqlParameter(DBProperties.Param_ReasonCode, ReasonCode),
-                                        new SqlParameter(DBProperties.Param_AllowClockEdit, AllowClockEdit),
-                                        new SqlParameter(DBProperties.Param_AllowLunchEdit, AllowLunchEdit),
-                                        new SqlParameter(DBProperties.Param_MandatoryBreaks, MandatoryBreaks),
-                                        new SqlParameter(DBProperties.Param_SendForApproval, SendForApproval)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_MealBreakTask, MealBreakTask),
+                                        new SqlParameter(LocalDBProperties.Param_ClockInOutTask, ClockInOutTask),
+                                        new SqlParameter(LocalDBProperties.Param_GeneralTask, GeneralTask),
+                                        new SqlParameter(LocalDBProperties.Param_NormalHLT, NormalHLT),
+                                        new SqlParameter(LocalDBProperties.Param_OverTimeHLT, OverTimeHLT),
+                                        new SqlParameter(LocalDBProperties.Param_PremiumHLT, PremiumHLT),
+                                        new SqlParameter(LocalDBProperties.Param_OverTimePremiumHLT, OverTimePremiumHLT),
+                                        new SqlParameter(LocalDBProperties.Param_SundayHLT, SundayHLT),
+                                        new SqlParameter(LocalDBProperties.Param_DefaultPassword, DefaultPassword),
+                                        new SqlParameter(LocalDBProperties.Param_DummyOrder, DummyOrder),
+                                        new SqlParameter(LocalDBProperties.Param_DummyOrderSegment, DummyOrderSegment),
+                                        new SqlParameter(LocalDBProperties.Param_ReasonCode, ReasonCode),
+                                        new SqlParameter(LocalDBProperties.Param_AllowClockEdit, AllowClockEdit),
+                                        new SqlParameter(LocalDBProperties.Param_AllowLunchEdit, AllowLunchEdit),
+                                        new SqlParameter(LocalDBProperties.Param_MandatoryBreaks, MandatoryBreaks),
+                                        new SqlParameter(LocalDBProperties.Param_SendForApproval, SendForApproval)
                                      };
-                SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, DBProperties.SAVE_SETTINGS, sqlParams);
+                SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, LocalDBProperties.SAVE_SETTINGS, sqlParams);
             }
             catch (Exception ex)
             {
@@ -288,12 +288,12 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_ServiceCenter, ServiceCenter),
-                                        new SqlParameter(DBProperties.Param_ServiceCenterStartTime, ServiceCenterStartTime),
-                                        new SqlParameter(DBProperties.Param_ServiceCenterEndTime, ServiceCenterEndTime)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_ServiceCenter, ServiceCenter),
+                                        new SqlParameter(LocalDBProperties.Param_ServiceCenterStartTime, ServiceCenterStartTime),
+                                        new SqlParameter(LocalDBProperties.Param_ServiceCenterEndTime, ServiceCenterEndTime)
                                      };
-                SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, DBProperties.SAVE_SERVICE_CENTER_SETTINGS, sqlParams);
+                SqlHelper.ExecuteNonQuery(ServiceSettings.eXtendConnectionString, LocalDBProperties.SAVE_SERVICE_CENTER_SETTINGS, sqlParams);
             }
             catch (Exception ex)
             {
@@ -331,10 +331,10 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_ServiceCenter,ServiceCenter)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_ServiceCenter,ServiceCenter)
                                      };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_SERVICE_CENTER_NAME, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_SERVICE_CENTER_NAME, sqlParams);
             }
             catch (Exception ex)
             {
@@ -357,9 +357,9 @@ namespace pribeVik.SettingsDAL
             {
                 // Only Company is sent. The ServiceCenter argument does not affect the result.
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
                                      };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_HLT, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_HLT, sqlParams);
             }
             catch (Exception ex)
             {
@@ -396,12 +396,12 @@ namespace pribeVik.SettingsDAL
                 #region checking Datalang is it default DL or not
                 // Same rule as the other lookups: anything other than the exact "en_US" uses the
                 // multi-language procedure.
-                string procName = _dsDatalanguage != "en_US" ? (DBProperties.SERVICE_CENTER_GET_ML) : (DBProperties.SERVICE_CENTER_GET);
+                string procName = _dsDatalanguage != "en_US" ? (LocalDBProperties.SERVICE_CENTER_GET_ML) : (LocalDBProperties.SERVICE_CENTER_GET);
                 #endregion
 
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_DLCode, _dsDatalanguage)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_DLCode, _dsDatalanguage)
                                      };
                 dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, procName, sqlParams);
             }
@@ -418,7 +418,7 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = { };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.pribeVikConnectionString, DBProperties.GET_ERPCULTUREID, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.pribeVikConnectionString, LocalDBProperties.GET_ERPCULTUREID, sqlParams);
             }
             catch (Exception ex)
             {
@@ -458,9 +458,9 @@ namespace pribeVik.SettingsDAL
             {
                 // Only Company is sent. ServiceCenter is accepted but unused.
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company)
                                      };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_REASON_CODES, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_REASON_CODES, sqlParams);
             }
             catch (Exception ex)
             {
@@ -502,11 +502,11 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company),
-                                        new SqlParameter(DBProperties.Param_DLCode,"")
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company),
+                                        new SqlParameter(LocalDBProperties.Param_DLCode,"")
                                      };
 
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.SERVICE_CENTER_PARAMETERS_GET, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.SERVICE_CENTER_PARAMETERS_GET, sqlParams);
             }
             catch (Exception ex)
             {
@@ -1255,9 +1255,9 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_CompanyName, Company)
+                                        new SqlParameter(LocalDBProperties.Param_CompanyName, Company)
                                      };
-                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, DBProperties.GET_PREMIUM_CODE, sqlParams);
+                dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_PREMIUM_CODE, sqlParams);
             }
             catch (Exception ex)
             {
@@ -1277,11 +1277,11 @@ namespace pribeVik.SettingsDAL
             try
             {
                 SqlParameter[] sqlParams = {
-                                        new SqlParameter(DBProperties.Param_DLCode, CultureID)
+                                        new SqlParameter(LocalDBProperties.Param_DLCode, CultureID)
                                      };
                 // Uses LocalDBProperties.pribeVikConnectionString, unlike the neighbouring
                 // methods, which use ServiceSettings.
-                ds = SqlHelper.ExecuteDataset(LocalDBProperties.pribeVikConnectionString, DBProperties.pribeVik_GetTomTomMasterData, sqlParams);
+                ds = SqlHelper.ExecuteDataset(LocalDBProperties.pribeVikConnectionString, LocalDBProperties.pribeVik_GetTomTomMasterData, sqlParams);
             }
             catch (Exception ex)
             {
@@ -1305,10 +1305,10 @@ namespace pribeVik.SettingsDAL
             {
                 SqlParameter[] sqlParams =  
                     {
-                        new SqlParameter(DBProperties.Param_SearchText, searchText)
+                        new SqlParameter(LocalDBProperties.Param_SearchText, searchText)
                     };
 
-                string storedProcedure = DBProperties.GET_APPLICATIONCONFIGURATION;
+                string storedProcedure = LocalDBProperties.GET_APPLICATIONCONFIGURATION;
                 ds = SqlHelper.ExecuteDataset(ServiceSettings.pribeVikConnectionString, storedProcedure, sqlParams);
 
                 // Each level is checked in turn. An empty or missing result gives null rather than
@@ -1385,16 +1385,16 @@ namespace pribeVik.SettingsDAL
             try
             {
 
-                string procName = DBProperties.MASTERCONFIGDATA_CUD;
+                string procName = LocalDBProperties.MASTERCONFIGDATA_CUD;
                 // A single create/update/delete procedure handles the record. ConfigurationId and
                 // EntityType decide which operation it performs in the database.
                 SqlParameter[] sqlParams = 
                     {
-                        new SqlParameter(DBProperties.Param_ConfigurationId,ConfigurationId),
-                        new SqlParameter(DBProperties.Param_ResourceKey,masterKey),
-                        new SqlParameter(DBProperties.Param_ResourceValue,masterValue),
-                        new SqlParameter(DBProperties.Param_CreatedBy,CreatedBy),
-                        new SqlParameter(DBProperties.Param_EntityType,EntityType)
+                        new SqlParameter(LocalDBProperties.Param_ConfigurationId,ConfigurationId),
+                        new SqlParameter(LocalDBProperties.Param_ResourceKey,masterKey),
+                        new SqlParameter(LocalDBProperties.Param_ResourceValue,masterValue),
+                        new SqlParameter(LocalDBProperties.Param_CreatedBy,CreatedBy),
+                        new SqlParameter(LocalDBProperties.Param_EntityType,EntityType)
                     };
 
                 result = SqlHelper.ExecuteNonQuery(ServiceSettings.pribeVikConnectionString, procName, sqlParams);

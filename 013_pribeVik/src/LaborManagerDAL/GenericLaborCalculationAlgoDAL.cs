@@ -59,16 +59,16 @@ namespace pribeVik.LaborManagerDAL
                 // UTC ones.
                 var paramValues = new[]
                             {
-                                new SqlParameter(DBProperties.Param_CompanyName,companyName),
-                                new SqlParameter(DBProperties.Param_starttime,CurrentContext.GetUtctime(starttime,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_endtime,CurrentContext.GetUtctime(endtime,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_labortimerecordid,labortimerecordid),
-                                new SqlParameter(DBProperties.Param_employeeno,employee.EmployeeNo.Trim()),
-                                new SqlParameter(DBProperties.Param_Segmentid,segmentid)
+                                new SqlParameter(LocalDBProperties.Param_CompanyName,companyName),
+                                new SqlParameter(LocalDBProperties.Param_starttime,CurrentContext.GetUtctime(starttime,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_endtime,CurrentContext.GetUtctime(endtime,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_labortimerecordid,labortimerecordid),
+                                new SqlParameter(LocalDBProperties.Param_employeeno,employee.EmployeeNo.Trim()),
+                                new SqlParameter(LocalDBProperties.Param_Segmentid,segmentid)
                             };
                 // Overlapping labour records are read from the eXtend database, while the "Local"
                 // variant and the timelog methods use the pribeVik connection.
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_MATCHING_LABOR_TIME_RECORD, paramValues);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_MATCHING_LABOR_TIME_RECORD, paramValues);
 
                 if (isMethodEnabled)
                 {
@@ -142,22 +142,22 @@ namespace pribeVik.LaborManagerDAL
                 // Unlike the overlap lookup, the employee number is passed untrimmed here.
                 var paramValues = new[]
                            {
-                                new SqlParameter(DBProperties.Param_employeeNo,employee.EmployeeNo),
-                                new SqlParameter(DBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_taskstartdate,CurrentContext.GetUtctime(taskstart,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_taskenddate,CurrentContext.GetUtctime(taskend,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
-                                new SqlParameter(DBProperties.Param_NormalHLT,NormalHLT),
-                                new SqlParameter(DBProperties.Param_CompanyName,companyName),
-                                new SqlParameter(DBProperties.Param_RoundedLaborHours, (config!=null && config.Tables[0].Rows.Count>0)? config.Tables[0].Rows[0]["RoundedTimesApproval"].ToString() : "2"),
-                                new SqlParameter(DBProperties.Param_PayBreakTaskCode,PayBreakTaskCode),
-                                new SqlParameter(DBProperties.Param_LaborTimeRecordID,laborTimeRecordID)
+                                new SqlParameter(LocalDBProperties.Param_employeeNo,employee.EmployeeNo),
+                                new SqlParameter(LocalDBProperties.Param_startdate,CurrentContext.GetUtctime(startdate,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_enddate,CurrentContext.GetUtctime(enddate,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_taskstartdate,CurrentContext.GetUtctime(taskstart,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_taskenddate,CurrentContext.GetUtctime(taskend,employee.EmployeeNo, companyName,"", employee.EmployeeTimeZone)),
+                                new SqlParameter(LocalDBProperties.Param_NormalHLT,NormalHLT),
+                                new SqlParameter(LocalDBProperties.Param_CompanyName,companyName),
+                                new SqlParameter(LocalDBProperties.Param_RoundedLaborHours, (config!=null && config.Tables[0].Rows.Count>0)? config.Tables[0].Rows[0]["RoundedTimesApproval"].ToString() : "2"),
+                                new SqlParameter(LocalDBProperties.Param_PayBreakTaskCode,PayBreakTaskCode),
+                                new SqlParameter(LocalDBProperties.Param_LaborTimeRecordID,laborTimeRecordID)
 
                             };
 
                 // Returns clock-in and clock-out rows from the eXtend database for the given
                 // labour time record.
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.GET_TIME_LOG_BETWEEN_DATES, paramValues);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_TIME_LOG_BETWEEN_DATES, paramValues);
                 if (isMethodEnabled)
                 {
                     LogUtility.AddLogDetails(employee.EmployeeNo, methodName,

@@ -418,19 +418,19 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 
                 _paras[0] =
                     new System.Data.SqlClient.SqlParameter( 
-                        DBProperties.Param_Company, company );
+                        LocalDBProperties.Param_Company, company );
 
                 _paras[1] =
                     new System.Data.SqlClient.SqlParameter(
-                        DBProperties.Param_EmployeeID, strEmpID );
+                        LocalDBProperties.Param_EmployeeID, strEmpID );
 
                 _paras[2] =
                     new System.Data.SqlClient.SqlParameter(
-                        DBProperties.Param_PageIndex, PageIndex );
+                        LocalDBProperties.Param_PageIndex, PageIndex );
 
                 _paras[3] =
                     new System.Data.SqlClient.SqlParameter(
-                        DBProperties.Param_PageSize, PageSize );
+                        LocalDBProperties.Param_PageSize, PageSize );
 
                 _dataSet = 
                     SqlHelper.ExecuteDataset(
@@ -493,15 +493,15 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 
 				_paras[0] =
 					new System.Data.SqlClient.SqlParameter(
-						DBProperties.Param_Company, company);
+						LocalDBProperties.Param_Company, company);
 
 				_paras[1] =
 					new System.Data.SqlClient.SqlParameter(
-						DBProperties.Param_EmployeeID, strEmpID);
+						LocalDBProperties.Param_EmployeeID, strEmpID);
 
 				_paras[2] =
 					new System.Data.SqlClient.SqlParameter(
-						DBProperties.Param_FileID, fileID);
+						LocalDBProperties.Param_FileID, fileID);
 
 				SqlHelper.ExecuteNonQuery(
 						ApplicationParameters.Instance.pribeVikConnectionString,
@@ -568,20 +568,20 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 			
 
 				System.Data.SqlClient.SqlParameter[] paras = new System.Data.SqlClient.SqlParameter[7];
-				paras[0] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_Company, company);
-				paras[1] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_EntityType, entityType);
-				paras[2] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_MDS_ID1, serviceOrder);
-				paras[3] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_MDS_ID2, segment);
-				paras[4] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_MDS_ID11, unitNumber);
-				paras[5] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_MDS_ID17, documentType);
-				paras[6] = new System.Data.SqlClient.SqlParameter(DBProperties.Param_ImageExt, imgExt);
+				paras[0] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_Company, company);
+				paras[1] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_EntityType, entityType);
+				paras[2] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_MDS_ID1, serviceOrder);
+				paras[3] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_MDS_ID2, segment);
+				paras[4] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_MDS_ID11, unitNumber);
+				paras[5] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_MDS_ID17, documentType);
+				paras[6] = new System.Data.SqlClient.SqlParameter(LocalDBProperties.Param_ImageExt, imgExt);
 
 				// ExecuteScalar returns the first column of the first row. When the query yields
 				// no rows the result is null, and Convert.ToInt32(null) gives 0. A DBNull value
 				// makes the conversion throw instead.
 				count = Convert.ToInt32(
 					SqlHelper.ExecuteScalar(
-						ApplicationParameters.Instance.XIConnectionString, DBProperties.GET_DOCUMENT_COUNT, paras));
+						ApplicationParameters.Instance.XIConnectionString, LocalDBProperties.GET_DOCUMENT_COUNT, paras));
 
 				if (getEmpForTraceLog)
 				{
@@ -708,16 +708,16 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 				}
 
 				System.Data.SqlClient.SqlParameter[] paras = new System.Data.SqlClient.SqlParameter[7];
-				paras[0] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_Company, company);
-				paras[1] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_EntityType, entityType);
-				paras[2] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_MDS_ID1, serviceOrder);
-				paras[3] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_MDS_ID2, segment);
-				paras[4] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_MDS_ID17, documentType);
-				paras[5] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_ImageExt, imgExt);
-				paras[6] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.DBProperties.Param_IncludeERPImages, includeERPImages);
+				paras[0] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_Company, company);
+				paras[1] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_EntityType, entityType);
+				paras[2] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_MDS_ID1, serviceOrder);
+				paras[3] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_MDS_ID2, segment);
+				paras[4] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_MDS_ID17, documentType);
+				paras[5] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_ImageExt, imgExt);
+				paras[6] = new System.Data.SqlClient.SqlParameter(pribeVik.DataLibrary.LocalDBProperties.Param_IncludeERPImages, includeERPImages);
 
 				_dsDocument = SqlHelper.ExecuteDataset(
-						ApplicationParameters.Instance.XIConnectionString, DBProperties.GET_DOCUMENT_COUNTS, paras);
+						ApplicationParameters.Instance.XIConnectionString, LocalDBProperties.GET_DOCUMENT_COUNTS, paras);
 
 				if(_dsDocument!=null && _dsDocument.Tables !=null && _dsDocument.Tables.Count > 0 &&
 					_dsDocument.Tables[0] != null && _dsDocument.Tables[0].Rows != null && _dsDocument.Tables[0].Rows.Count > 0)

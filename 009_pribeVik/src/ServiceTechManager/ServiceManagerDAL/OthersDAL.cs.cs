@@ -41,17 +41,17 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
             string strDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
 
             if (strDataLanguage == "en_US")
-                ProcedureName = DataLibrary.DBProperties.GET_SERVICE_ORDER_OTHERS;
+                ProcedureName = DataLibrary.LocalDBProperties.GET_SERVICE_ORDER_OTHERS;
             else
-                ProcedureName = DataLibrary.DBProperties.GET_SERVICE_ORDER_OTHERS_ML; 
+                ProcedureName = DataLibrary.LocalDBProperties.GET_SERVICE_ORDER_OTHERS_ML; 
 
             try
             {
                 SqlParameter[] param = new SqlParameter[4];
-                param[0] = new SqlParameter(DataLibrary.DBProperties.Param_CompanyName, companyName);
-                param[1] = new SqlParameter(DataLibrary.DBProperties.Param_ServiceOrder, serviceOrder);
-                param[2] = new SqlParameter(DataLibrary.DBProperties.Param_ServiceSegment, segment);
-                param[3] = new SqlParameter(DataLibrary.DBProperties.Param_DLCode, strDataLanguage);
+                param[0] = new SqlParameter(DataLibrary.LocalDBProperties.Param_CompanyName, companyName);
+                param[1] = new SqlParameter(DataLibrary.LocalDBProperties.Param_ServiceOrder, serviceOrder);
+                param[2] = new SqlParameter(DataLibrary.LocalDBProperties.Param_ServiceSegment, segment);
+                param[3] = new SqlParameter(DataLibrary.LocalDBProperties.Param_DLCode, strDataLanguage);
                 ds = DataLibrary.SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString, ProcedureName, param);
             }
             catch (Exception error)
@@ -84,16 +84,16 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 string strDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Same language rule as GetOthers: an empty code means en_US, and any other code
                 // uses the multilingual procedure.
-                string ProcedureName = strDataLanguage == "en_US" ? DataLibrary.DBProperties.GET_COSTCOMPONENT_FOR_AUTOSUGGEST : DataLibrary.DBProperties.GET_COSTCOMPONENT_FOR_AUTOSUGGEST_ML;
+                string ProcedureName = strDataLanguage == "en_US" ? DataLibrary.LocalDBProperties.GET_COSTCOMPONENT_FOR_AUTOSUGGEST : DataLibrary.LocalDBProperties.GET_COSTCOMPONENT_FOR_AUTOSUGGEST_ML;
 
                 SqlParameter[] param = new SqlParameter[5];
-                param[0] = new SqlParameter(DataLibrary.DBProperties.Param_CompanyName, companyName);
-                param[1] = new SqlParameter(DataLibrary.DBProperties.Param_SearchText, strSearchText);
+                param[0] = new SqlParameter(DataLibrary.LocalDBProperties.Param_CompanyName, companyName);
+                param[1] = new SqlParameter(DataLibrary.LocalDBProperties.Param_SearchText, strSearchText);
                 // noOfRecords is handed to the procedure as it is, and this code applies no bounds
                 // to it.
-                param[2] = new SqlParameter(DataLibrary.DBProperties.Param_NoOfRecords, noOfRecords);
-                param[3] = new SqlParameter(DataLibrary.DBProperties.Param_ServiceCenter, serviceCenter);
-                param[4] = new SqlParameter(DataLibrary.DBProperties.Param_DLCode, strDataLanguage);
+                param[2] = new SqlParameter(DataLibrary.LocalDBProperties.Param_NoOfRecords, noOfRecords);
+                param[3] = new SqlParameter(DataLibrary.LocalDBProperties.Param_ServiceCenter, serviceCenter);
+                param[4] = new SqlParameter(DataLibrary.LocalDBProperties.Param_DLCode, strDataLanguage);
 
                 ds = DataLibrary.SqlHelper.ExecuteDataset(Common.Core.ApplicationParameters.Instance.eXtendConnectionString, ProcedureName, param);
             }

@@ -66,16 +66,16 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 // Null or empty language falls back to "en_US". Any other value, including other
                 // English variants, uses the _ML procedure, which also receives the language code.
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = DataLanguage != "en_US" ? DBProperties.GET_PARTS_FOR_AUTOSUGGEST_ML : DBProperties.GET_PARTS_FOR_AUTOSUGGEST;
+                string procName = DataLanguage != "en_US" ? LocalDBProperties.GET_PARTS_FOR_AUTOSUGGEST_ML : LocalDBProperties.GET_PARTS_FOR_AUTOSUGGEST;
                 SqlParameter[] sqlParams = new SqlParameter[7]
                 {
-                        new SqlParameter(DBProperties.Param_CompanyName, companyName),
-                        new SqlParameter(DBProperties.Param_SearchText, strSearchText),
-                        new SqlParameter(DBProperties.Param_NoOfRecords, noOfRecords),
-                        new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenter),
-                        new SqlParameter(DBProperties.Param_SearchDesc, searchDesc),
-                        new SqlParameter(DBProperties.Param_SearchSeprate, searchSeparate),
-                        new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                        new SqlParameter(LocalDBProperties.Param_CompanyName, companyName),
+                        new SqlParameter(LocalDBProperties.Param_SearchText, strSearchText),
+                        new SqlParameter(LocalDBProperties.Param_NoOfRecords, noOfRecords),
+                        new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter),
+                        new SqlParameter(LocalDBProperties.Param_SearchDesc, searchDesc),
+                        new SqlParameter(LocalDBProperties.Param_SearchSeprate, searchSeparate),
+                        new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 // The search runs against the eXtend database through a stored procedure. The
                 // DataSet comes back as returned, so zero matches give whatever empty tables the
@@ -123,13 +123,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(employeeNo, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = DataLanguage != "en_US" ? DBProperties.GET_REPLACEMENT_PARTS_ML : DBProperties.GET_REPLACEMENT_PARTS;
+                string procName = DataLanguage != "en_US" ? LocalDBProperties.GET_REPLACEMENT_PARTS_ML : LocalDBProperties.GET_REPLACEMENT_PARTS;
                 SqlParameter[] sqlParams = new SqlParameter[4]
                 {
-                        new SqlParameter(DBProperties.Param_CompanyName, companyName),
-                        new SqlParameter(DBProperties.Param_SearchText, strSearchText),
-                        new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenter),
-                        new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                        new SqlParameter(LocalDBProperties.Param_CompanyName, companyName),
+                        new SqlParameter(LocalDBProperties.Param_SearchText, strSearchText),
+                        new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter),
+                        new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 dsReplacementParts = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
 
@@ -170,12 +170,12 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(EmployeeNum, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 string DataLanguage = string.IsNullOrEmpty(dataLanguage) ? "en_US" : dataLanguage;
-                string procName = ((DataLanguage != "en_US")) ? DBProperties.GET_ALL_WAREHOUSES_ML : DBProperties.GET_ALL_WAREHOUSES;
+                string procName = ((DataLanguage != "en_US")) ? LocalDBProperties.GET_ALL_WAREHOUSES_ML : LocalDBProperties.GET_ALL_WAREHOUSES;
                 SqlParameter[] sqlParams = new SqlParameter[3]
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyName),
-                    new SqlParameter(DBProperties.Param_EmployeeNo,EmployeeNum),
-                    new SqlParameter(DBProperties.Param_DLCode,DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyName),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNo,EmployeeNum),
+                    new SqlParameter(LocalDBProperties.Param_DLCode,DataLanguage)
                 };
                 dsAllWarehouse = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)
@@ -220,14 +220,14 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(employeeNo, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_INVENTORY_BY_WAREHOUSE_ML : DBProperties.GET_INVENTORY_BY_WAREHOUSE;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_INVENTORY_BY_WAREHOUSE_ML : LocalDBProperties.GET_INVENTORY_BY_WAREHOUSE;
                 SqlParameter[] sqlParams = new SqlParameter[5]
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyName ),
-                    new SqlParameter(DBProperties.Param_PartCode, partCode),
-                    new SqlParameter(DBProperties.Param_ServiceCenter, serviceCenter),
-                    new SqlParameter(DBProperties.Param_DLCode, DataLanguage),
-                    new SqlParameter(DBProperties.Param_EmployeeNum,employeeNo.Trim())
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyName ),
+                    new SqlParameter(LocalDBProperties.Param_PartCode, partCode),
+                    new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNum,employeeNo.Trim())
                 };
                 dsWarehouse = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)
@@ -268,13 +268,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(employeeNo, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = DataLanguage != "en_US" ? DBProperties.GET_INVENTORY_BY_WAREHOUSE_LOCATION_ML : DBProperties.GET_INVENTORY_BY_WAREHOUSE_LOCATION;
+                string procName = DataLanguage != "en_US" ? LocalDBProperties.GET_INVENTORY_BY_WAREHOUSE_LOCATION_ML : LocalDBProperties.GET_INVENTORY_BY_WAREHOUSE_LOCATION;
                 SqlParameter[] sqlParams = new SqlParameter[4]
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyName ),
-                    new SqlParameter(DBProperties.Param_PartCode, partCode),
-                    new SqlParameter(DBProperties.Param_WarehouseCode, warehouseCode),
-                    new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyName ),
+                    new SqlParameter(LocalDBProperties.Param_PartCode, partCode),
+                    new SqlParameter(LocalDBProperties.Param_WarehouseCode, warehouseCode),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 dsWarehouseLocation = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)
@@ -597,13 +597,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(employeeNo, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_SERVICE_ORDER_PARTS_ML : DBProperties.GET_SERVICE_ORDER_PARTS;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_SERVICE_ORDER_PARTS_ML : LocalDBProperties.GET_SERVICE_ORDER_PARTS;
                 SqlParameter[] partParams = new SqlParameter[4]
                 {
-                    new SqlParameter(DBProperties.Param_CompanyName, companyName ),
-                    new SqlParameter(DBProperties.Param_ServiceOrder, serviceOrder),
-                    new SqlParameter(DBProperties.Param_ServiceSegment, segment),
-                    new SqlParameter (DBProperties.Param_DLCode, DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_CompanyName, companyName ),
+                    new SqlParameter(LocalDBProperties.Param_ServiceOrder, serviceOrder),
+                    new SqlParameter(LocalDBProperties.Param_ServiceSegment, segment),
+                    new SqlParameter (LocalDBProperties.Param_DLCode, DataLanguage)
                 };
 
                 serviceOrderPartsDs = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, partParams);
@@ -902,12 +902,12 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                     LogUtility.AddLogDetails(EmployeeNum, sourceName, LoggingConstants.MSG_METHOD_START, logParams);
                 }
                 DataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILS_ML : DBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILS;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILS_ML : LocalDBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILS;
                 SqlParameter[] sqlParams = new SqlParameter[3]
                 {
-                    new SqlParameter(DBProperties.Param_Company,company),
-                    new SqlParameter(DBProperties.Param_EmployeeNum,EmployeeNum),
-                    new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_Company,company),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNum,EmployeeNum),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 dsPartsAutoSuggest = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)
@@ -952,14 +952,14 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 
                 SqlParameter[] sqlParams = new SqlParameter[4]
                 {
-                    new SqlParameter  (DBProperties.Param_Company,company),
-                    new SqlParameter  (DBProperties.Param_EmployeeNumber,EmployeeNumber),
-                    new SqlParameter  (DBProperties.Param_WareHouseCode,WareHouseCode),
-                    new SqlParameter  (DBProperties.Param_PartIssueAllowed,PartIssueAllowed)
+                    new SqlParameter  (LocalDBProperties.Param_Company,company),
+                    new SqlParameter  (LocalDBProperties.Param_EmployeeNumber,EmployeeNumber),
+                    new SqlParameter  (LocalDBProperties.Param_WareHouseCode,WareHouseCode),
+                    new SqlParameter  (LocalDBProperties.Param_PartIssueAllowed,PartIssueAllowed)
                 };
 
                 // PartIssueAllowed is sent as given, without checking or converting it here.
-                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, DBProperties.SAVE_UPDATE_VAN_WAREHOUSE_AUTHORIZATION_DETAILS, sqlParams);
+                SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.SAVE_UPDATE_VAN_WAREHOUSE_AUTHORIZATION_DETAILS, sqlParams);
                 if (withTraceLog)
                 {
                     LogUtility.AddLogDetails(EmployeeNumber, sourceName, LoggingConstants.MSG_METHOD_END);
@@ -1249,13 +1249,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 // Only "" is mapped to "en_US"; null is left unchanged, so null reaches the _ML
                 // procedure and is sent as the language code.
                 DataLanguage = DataLanguage == "" ? "en_US" : DataLanguage;
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER_ML : DBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER_ML : LocalDBProperties.GET_VANWAREHOUSE_AUTHORIZATION_DETAILSFILTER;
                 SqlParameter[] sqlParams = new SqlParameter[4]
                 {
-                    new SqlParameter(DBProperties.Param_Company,company),
-                    new SqlParameter(DBProperties.Param_EmployeeNum,EmployeeNum),
-                    new SqlParameter(DBProperties.Param_WarehouseCode,WarehouseCode),
-                    new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_Company,company),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNum,EmployeeNum),
+                    new SqlParameter(LocalDBProperties.Param_WarehouseCode,WarehouseCode),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 dsPartsAutoSuggest = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)
@@ -1306,14 +1306,14 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 DataLanguage = DataLanguage == "" ? "en_US" : DataLanguage;
                 // For other languages, the all-warehouses procedure is used rather than an
                 // autosuggest one.
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_ALL_WAREHOUSES_ML : DBProperties.GET_WAREHOUSES_AUTOSUGGEST;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_ALL_WAREHOUSES_ML : LocalDBProperties.GET_WAREHOUSES_AUTOSUGGEST;
                 SqlParameter[] sqlParams = new SqlParameter[5]
                 {
-                    new SqlParameter  (DBProperties.Param_companyname,company),
-                    new SqlParameter  (DBProperties.Param_SearchText,searchText),
-                    new SqlParameter  (DBProperties.Param_DLCode,DataLanguage),
-                    new SqlParameter  (DBProperties.Param_NoOfRecords,noOfRecords.ToString ()),
-                    new SqlParameter  (DBProperties.Param_EmployeeNo,employeeNo)
+                    new SqlParameter  (LocalDBProperties.Param_companyname,company),
+                    new SqlParameter  (LocalDBProperties.Param_SearchText,searchText),
+                    new SqlParameter  (LocalDBProperties.Param_DLCode,DataLanguage),
+                    new SqlParameter  (LocalDBProperties.Param_NoOfRecords,noOfRecords.ToString ()),
+                    new SqlParameter  (LocalDBProperties.Param_EmployeeNo,employeeNo)
                 };
 
                 DataSet ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
@@ -1391,13 +1391,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 DataLanguage = DataLanguage == "" ? "en_US" : DataLanguage;
                 // Non-English requests use the unfiltered _ML authorisation procedure, while
                 // English uses the filter procedure. Both get the same four parameters.
-                string procName = (DataLanguage != "en_US") ? DBProperties.GET_VANTECHNICIAN_AUTHORIZATION_DETAILS_ML : DBProperties.GET_VANTECHNICIAN_AUTHORIZATION_DETAILSFILTER;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_VANTECHNICIAN_AUTHORIZATION_DETAILS_ML : LocalDBProperties.GET_VANTECHNICIAN_AUTHORIZATION_DETAILSFILTER;
                 SqlParameter[] sqlParams = new SqlParameter[4]
                 {
-                    new SqlParameter(DBProperties.Param_Company,company),
-                    new SqlParameter(DBProperties.Param_EmployeeNum,EmployeeNum),
-                    new SqlParameter(DBProperties.Param_WarehouseCode,WarehouseCode),
-                    new SqlParameter(DBProperties.Param_DLCode, DataLanguage)
+                    new SqlParameter(LocalDBProperties.Param_Company,company),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNum,EmployeeNum),
+                    new SqlParameter(LocalDBProperties.Param_WarehouseCode,WarehouseCode),
+                    new SqlParameter(LocalDBProperties.Param_DLCode, DataLanguage)
                 };
                 dsPartsAutoSuggest = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, procName, sqlParams);
                 if (withTraceLog)

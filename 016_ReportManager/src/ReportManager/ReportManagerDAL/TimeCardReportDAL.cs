@@ -24,21 +24,21 @@ namespace ReportManager.ReportManagerDAL
                 string spName = string.Empty;
                 if (strDataLanguage != "en_US")
                 {
-                    spName = DBProperties.GET_TIME_CARD_REPORT_ML;
+                    spName = LocalDBProperties.GET_TIME_CARD_REPORT_ML;
                 }
                 else
                 {
-                    spName = DBProperties.GET_TIME_CARD_REPORT;
+                    spName = LocalDBProperties.GET_TIME_CARD_REPORT;
                 }
 
                 DataSet dsResult = null;
                 SqlParameter[] sqlparams =
                 {
-                        new SqlParameter(DBProperties.Param_CompanyName,company),
-                        new SqlParameter(DBProperties.Param_employeeNo,employeeNo),
-                        new SqlParameter(DBProperties.Param_startdate, CurrentContext.GetUtctime(transDate,employeeNo,company)),
-                        new SqlParameter(DBProperties.Param_enddate, CurrentContext.GetUtctime(transDate.AddDays(1).AddSeconds(-1),employeeNo,company)),
-                        new SqlParameter(DBProperties.Param_DLCode,strDataLanguage)
+                        new SqlParameter(LocalDBProperties.Param_CompanyName,company),
+                        new SqlParameter(LocalDBProperties.Param_employeeNo,employeeNo),
+                        new SqlParameter(LocalDBProperties.Param_startdate, CurrentContext.GetUtctime(transDate,employeeNo,company)),
+                        new SqlParameter(LocalDBProperties.Param_enddate, CurrentContext.GetUtctime(transDate.AddDays(1).AddSeconds(-1),employeeNo,company)),
+                        new SqlParameter(LocalDBProperties.Param_DLCode,strDataLanguage)
                     };
                 dsResult = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, spName, sqlparams);
 
