@@ -1,4 +1,5 @@
 using pribeVik.ServiceTechManager.DataContracts;
+using pribeVik.OrganisationManager.DataContracts;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel.Web;
@@ -23,7 +24,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company"></param>
         /// <returns></returns>
         [OperationContract]
-        EquipmentInfo GetEquipmentDetails(string unitnumber, string company);
+        EquipmentInfo GetEquipmentDetails(string accesstoken, string unitnumber, string company, string so, int sos, string employeeNo, string DataLanguage);
 
         /// <summary>
         /// This method gets the list fo equipments.
@@ -33,7 +34,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="NoofRecords"></param>
         /// <returns></returns>
         [OperationContract]
-        UnitDetails[] GetUnitDetails(string company, string searchText, string NoofRecords);
+        UnitDetails[] GetUnitDetails(string accesstoken, string company, string searchText, string NoofRecords, string DataLanguage, string EmployeeNo);
 
         /// <summary>
         /// This method gets the equipment location.
@@ -42,7 +43,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company"></param>
         /// <returns></returns>
         [OperationContract]
-        EquipmentLocation GetEquipmentLocation(string unitnumber, string company);
+        EquipmentLocation GetEquipmentLocation(string accesstoken, string unitnumber, string company, string employeeNo, string DataLanguage);
 
         /// <summary>
         /// This method gets the warranty information.
@@ -53,7 +54,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="sos"></param>
         /// <returns></returns>
         [OperationContract]
-        List<WarrantyInfo> GetWarrantyInfo(string unitnumber, string company, string so, int sos);
+        WarrantyInfo[] GetWarrantyInfo(string accesstoken, string unitnumber, string company, string so, int sos, string employeeNo, string DataLanguage);
 
         /// <summary>
         /// This method gets the equipment of last meter reading.
@@ -62,7 +63,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="so"></param>
         /// <param name="sos"></param>
         [OperationContract]
-        MeterReading GetMeterReading(string company, string so, int sos);
+        MeterReading GetMeterReading(string accesstoken, string company, string so, int sos, string employeeNo);
 
         /// <summary>
         /// This method updates/insert the equipmet of last meter reading into database
@@ -71,7 +72,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company"></param>
         /// <returns>Warning </returns>        
         [OperationContract]
-        string UpdateMeterReading(MeterReading meterReading, string company,string applicationID,string user);
+        string UpdateMeterReading(string accesstoken, MeterReading meterReading, string company, string applicationID, string user);
 
         /// <summary>
         /// This method gets the service orders linked to the equipment
@@ -88,8 +89,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="companylist"></param>
         /// <returns></returns>
         [OperationContract]
-        List<ServiceOrderHeader> GetEquipmentLinkedServiceOrders(string unitnumber, long pagestart, long rowcount, string sortby, string sortdirection, string customercode, string ordernumber, string orderdate, string status, List<string> companylist);
-
+        ServiceOrderHeader[] GetEquipmentLinkedServiceOrders(string accesstoken, string unitnumber, long pagestart, long rowcount, string sortby, string sortdirection, string customercode, string ordernumber, string orderdate, string status, string[] companylist, string employeeNo, Employee currentEmployee);
 
         /// <summary>
         /// This method gets the paginated details of segment for servicehistory UI
@@ -100,7 +100,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="rowcount"></param>
         /// <returns></returns>
         [OperationContract]
-        ServiceOrderHistorySegment GetServiceOrderHistoryLines(string salesorderno, int segmentNumber, long pagestart, long rowcount, List<string> companylist);
+        ServiceOrderHistorySegment GetServiceOrderHistoryLines(string accesstoken, string salesorderno, int segmentNumber, long pagestart, long rowcount, string[] companylist, string employeeNo, Employee currentEmployee);
 
         /// <summary>
         /// This method gets the searched service orders for servicehistory UI
@@ -114,6 +114,18 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company"></param>
         /// <returns></returns>
         [OperationContract]
-        List<ServiceOrderHeader> SearchEquipmentLinkedServiceOrders(string unitnumber, long pagestart, long rowcount, string ordernumber, DateTime? FromDate, DateTime? ToDate, string company);
+        ServiceOrderHeader[] SearchEquipmentLinkedServiceOrders(string accesstoken, string unitnumber, long pagestart, long rowcount, string ordernumber, DateTime? FromDate, DateTime? ToDate, string company, string employeeNo, Employee currentEmployee);
+
+        [OperationContract]
+        EquipmentInfo[] GetCustomerEquipmentDetails(string accesstoken, string company, string searchText, string customer, string user, int isLookup, int pageSize, int index, int isAddEquipment, string DataLanguage);
+
+        [OperationContract]
+        EquipmentInfo QuickAddEquipment(string accesstoken, string EmployeeNo, EquipmentInfo equipmentInfo, string DataLanguage, string CultureID);
+
+        [OperationContract]
+        Models[] GetModelsForAutoSuggest(string accesstoken, string EmployeeNo, string company, string searchText, int noOfRecords, string DataLanguage);
+
+        [OperationContract]
+        EquipmentInfo[] GetEquipments(string accesstoken, string company, string searchText, string customer, string user, int noOfRecords, string unitNo, string serialNo, string custMachineCode, int pageIndex, int pageSize, string ConfigurationCode, string DataLanguage);
     }
 }

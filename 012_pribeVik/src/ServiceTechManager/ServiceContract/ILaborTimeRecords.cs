@@ -21,7 +21,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// </summary>
         /// <param name="objLaborTimeRecord">LaborTimeRecord object</param>
         [OperationContract]
-        void Insert(Employee employee, string AddedFrom, LaborTimeRecord objLaborTimeRecord, string company, string appServicenter, string computername, string createdBy, KeyValuePair[] laborData);
+        void Insert(string accesstoken, Employee employee, string AddedFrom, LaborTimeRecord objLaborTimeRecord, string company, [MessageParameter(Name = "appServicenter")] string appServicecenter, string computername, string createdBy, KeyValuePair[] laborData);
 
         /// <summary>
         /// Updates an existing record of LaborTimeStamp in the database
@@ -29,9 +29,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objLaborTimeRecord">LaborTimeRecord</param>
         /// <param name="company">Company Name</param>
         [OperationContract]
-        void Update(Employee employee, string addedFrom, LaborTimeRecord objLaborTimeRecord, string company,
-                     string appServicenter, string computername, int timeLogID, string createdBy,
-                     KeyValuePair[] laborData, string prcChanged);
+        void Update(string accesstoken, Employee employee, string addedFrom, LaborTimeRecord objLaborTimeRecord, string company, string appServicenter, string computername, int timeLogID, string createdBy, KeyValuePair[] laborData, string prcChanged, string loggedInEmployeeNo);
 
         /// <summary>
         /// Deletes an existing record of LaborTimeStamp from the database
@@ -39,7 +37,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objLaborTimeRecord">LaborTimeRecord</param>
         /// <param name="company">Company Name</param>
         [OperationContract]
-        void Delete(Employee employee, string AddedFrom, LaborTimeRecord objLaborTimeRecord, string company, string createdBy);
+        void Delete(string accesstoken, Employee employee, string AddedFrom, LaborTimeRecord objLaborTimeRecord, string company, string createdBy, string loggedInEmployeeNo);
 
         /// <summary>
         /// Rebuilds the idle task list after a labor record is removed, from startDate onward. The
@@ -47,14 +45,14 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// the two can differ.
         /// </summary>
         [OperationContract]
-        void GetAndSaveIdelTaskListAfterDelete(LaborTimeRecord LaborTimeRecord, Employee employee, DateTime startDate, string applicationServiceCenter,
-            string AddedFrom, string companyName, string computername, string MealIdleServiceCenter, string createdBy);
+        void GetAndSaveIdelTaskListAfterDelete(string accesstoken, LaborTimeRecord LaborTimeRecord, Employee employee, DateTime startDate, string applicationServiceCenter, string AddedFrom, string companyName, string computername, string MealIdleServiceCenter, string createdBy);
+
         /// <summary>
         /// Returns LaborTime object based on required parameters
         /// </summary>
         /// <returns>LaborTimeRecord objects</returns>
         [OperationContract]
-        LaborTimeRecord[] GetLaborTimeRecords(Employee employee, DateTime date, string company, string applicationServiceCenter);
+        LaborTimeRecord[] GetLaborTimeRecords(string accesstoken, Employee employee, DateTime date, string company, string applicationServiceCenter);
 
         /// <summary>
         /// Returns an int count of labor records whose span matches starttime to endtime for the
@@ -62,7 +60,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// checking an edit can name the record that is being changed.
         /// </summary>
         [OperationContract]
-        int GetMatchingLaborTimeRecords(DateTime starttime, DateTime endtime, int labortimerecordid, Employee employee, string segmentid, string company, int timeLogID);
+        int GetMatchingLaborTimeRecords(string accesstoken, DateTime starttime, DateTime endtime, int labortimerecordid, Employee employee, string segmentid, string company, int timeLogID);
 
         /// <summary>
         /// This method gets Last Logged labor record for employee on a given service order.
@@ -75,8 +73,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="TimeZone"></param>
         /// <returns>LaborTimeRecord found using date>=laborrecord.startime date</returns>
         [OperationContract]
-        LaborTimeRecord GetLaborTimeRecord(ServiceOrder objServiceOrder, Task objTask,
-            string servicecenter, string company, string TimeZone, string employeeNo);
+        LaborTimeRecord GetLaborTimeRecord(string accesstoken, ServiceOrder objServiceOrder, Task objTask, string servicecenter, string company, string TimeZone, Employee employee);
 
         /// <summary>
         /// This method gets Last Logged labor record for employee on a given service order.
@@ -87,50 +84,50 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company"></param>
         /// <returns>LaborTimeRecord found using labortimerecordid</returns>
         [OperationContract]
-        LaborTimeRecord GetMatchingLaborTimeRecord(Employee employee, DateTime date, string company, string applicationServiceCenter, int labortimerecordid);
+        LaborTimeRecord GetMatchingLaborTimeRecord(string accesstoken, Employee employee, DateTime date, string company, string applicationServiceCenter, int labortimerecordid, string loggedInEmployeeNo);
 
         /// <summary>
         /// Same shape as GetLaborTimeRecords, but the name says results are not limited to the
         /// single company passed in.
         /// </summary>
         [OperationContract]
-        LaborTimeRecord[] GetLaborTimeRecordsFromAllCompanies(Employee employee, DateTime date, string company, string applicationServiceCenter);
+        LaborTimeRecord[] GetLaborTimeRecordsFromAllCompanies(string accesstoken, Employee employee, DateTime date, string company, string applicationServiceCenter, string loggedInEmployeeNo);
 
         /// <summary>
         /// EmployeeIds is a single string rather than an array, so several employees must be packed
         /// into one value in whatever format the implementation parses.
         /// </summary>
         [OperationContract]
-        LaborSummary[] GetLaborSummaryRecords(Employee employee, DateTime fromDate, DateTime toDate, string EmployeeIds);
+        LaborSummary[] GetLaborSummaryRecords(string accesstoken, Employee employee, DateTime fromDate, DateTime toDate, string EmployeeIds);
 
         /// <summary>
         /// Takes the same date range and packed EmployeeIds string as the summary call, plus
         /// recordType to choose which kind of detail rows come back.
         /// </summary>
         [OperationContract]
-        LaborDetail[] GetLaborDetailRecords(Employee employee, DateTime fromDate, DateTime toDate, string EmployeeIds, string recordType);
+        LaborDetail[] GetLaborDetailRecords(string accesstoken, Employee employee, DateTime fromDate, DateTime toDate, string EmployeeIds, string recordType);
 
         /// <summary>
         /// Status is free text, so a value the implementation does not recognise is not rejected by
         /// the contract itself.
         /// </summary>
         [OperationContract]
-        Timelog[] GetTimelogData(Employee employee, string status);
+        Timelog[] GetTimelogData(string accesstoken, Employee employee, string status);
 
         /// <summary>
         /// timelogIds is one string holding every ID to delete, not an array. The int result is
         /// returned to the caller and its meaning is set by the implementation.
         /// </summary>
         [OperationContract]
-        int DeleteTimelogData(Employee employee, string timelogIds);
+        int DeleteTimelogData(string accesstoken, Employee employee, [MessageParameter(Name = "timelogIds")] string timelogIDs);
 
         /// <summary>
         /// Paged with pageIndex and pageSize. isApprove is a string, not a bool, so the caller
         /// sends the approval filter as text.
         /// </summary>
         [OperationContract]
-        ApproveLaborDetails[] GetALLLaborTimeRecordsForApproveLabor(string employee, DateTime fromdate, DateTime toDate, string company, string applicationServiceCenter
-                    , string isApprove, string serviceOrder, int pageIndex, int pageSize);
+        ApproveLaborDetails[] GetALLLaborTimeRecordsForApproveLabor(string accesstoken, string employee, DateTime fromdate, DateTime toDate, string company, string applicationServiceCenter, string isApprove, string serviceOrder, int pageIndex, int pageSize, string DataLanguage, string loggedInEmployeeNo);
+
         /// <summary>
         /// This method approves the labor records.
         /// </summary>
@@ -140,7 +137,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="language"></param>
         /// <param name="sequenceNos"></param>
         [OperationContract]
-        bool ApproveLabors(string company, string approver, string origin, string language, int[] sequenceNos);
+        bool ApproveLabors(string accesstoken, string company, string approver, string origin, string language, int[] sequenceNos, string EmployeeNo);
 
         /// <summary>
         /// given the labortimerecord details, we can update the old labor records in the database
@@ -157,9 +154,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="createdBy">Person/entity who is using this method</param>
         /// <param name="laborData">if there are user defined fields (we can make use of generic keyvalue pair to make any no of User Defined Fields</param>
         [OperationContract]
-        void UpdateLaborRecord(Employee employee, string addedFrom, LaborTimeRecord objLaborTimeRecord, string company,
-                     string appServicenter, string computername, int timeLogID, string createdBy,
-                     KeyValuePair[] laborData, string prcChanged);
+        void UpdateLaborRecord(string accesstoken, Employee employee, string addedFrom, LaborTimeRecord objLaborTimeRecord, string company, string appServicenter, string computername, int timeLogID, string createdBy, KeyValuePair[] laborData, string prcChanged, string loggedInEmployeeNo);
 
         #endregion "Public methods"
 

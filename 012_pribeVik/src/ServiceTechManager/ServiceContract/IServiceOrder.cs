@@ -20,50 +20,48 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// ServiceOrder returned here, so the order must exist before the task is made.
         /// </summary>
         [OperationContract]
-        ServiceOrder CreateLunchOrder(string companyName, string ServiceCenter, string TimeZone, string employeeNo);
+        ServiceOrder CreateLunchOrder(string accesstoken, string companyName, string ServiceCenter, string TimeZone, string employeeNo);
 
         /// <summary>
         /// Takes the order built by CreateLunchOrder, so this call comes after it.
         /// </summary>
         [OperationContract]
-        Task CreateLunchTask(string companyName, string ServiceCenter, ServiceOrder objServiceOrder, string TimeZone, string employeeNo);
+        Task CreateLunchTask(string accesstoken, string companyName, string ServiceCenter, ServiceOrder objServiceOrder, string TimeZone, string employeeNo);
 
         /// <summary>
         /// IsNonService is passed through when the clock in/out order is created, and the order is
         /// built for the given service center, company and time zone.
         /// </summary>
         [OperationContract]
-        ServiceOrder CreateClockInOutOrder(string appServicecenter, string company, string TimeZone, bool IsNonService, string employeeNo);
+        ServiceOrder CreateClockInOutOrder(string accesstoken, string appServicecenter, string company, string TimeZone, bool IsNonService, string employeeNo);
 
         /// <summary>
         /// Books a clock in/out span after the fact from explicit start and end times. It does not
         /// use the current time.
         /// </summary>
         [OperationContract]
-        void CreateClockInOutTaskManual(Employee objEmployee, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, string createdBy);
+        void CreateClockInOutTaskManual(string accesstoken, Employee objEmployee, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, string createdBy, string loggedInEmployeeNo);
 
         /// <summary>
         /// Manual counterpart for meal time, taking the same parameters as
         /// CreateClockInOutTaskManual.
         /// </summary>
         [OperationContract]
-        void CreateMealTaskManual(Employee objEmployee, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, string createdBy);
+        void CreateMealTaskManual(string accesstoken, Employee objEmployee, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, string createdBy, string loggedInEmployeeNo);
 
         /// <summary>
         /// Adds manual labor against a given order and task. EstimatedMiles goes with isTravelTask,
         /// and laborData carries the user-defined fields as key/value pairs.
         /// </summary>
         [OperationContract]
-        void AddLaborManual(Employee objEmployee, ServiceOrder objServiceOrder, Task objTask, DateTime startTime, DateTime endTime,
-             string addedFrom, string servicecenter, string companyName, string computerName, bool isTravelTask, decimal EstimatedMiles,
-              string createdBy, KeyValuePair[] laborData, string prcChanged);
+        void AddLaborManual(string accesstoken, Employee objEmployee, ServiceOrder objServiceOrder, Task objTask, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, bool isTravelTask, decimal EstimatedMiles, string createdBy, KeyValuePair[] laborData, string loggedInEmployeeNo, string prcChanged);
 
         /// <summary>
         /// Creates a generic task on an existing ServiceOrder for the given company, service center
         /// and time zone.
         /// </summary>
         [OperationContract]
-        Task CreateGenericTask(ServiceOrder objServiceOrder, string company, string applicationServiceCenter, string TimeZone, string employeeNo);
+        Task CreateGenericTask(string accesstoken, ServiceOrder objServiceOrder, string company, string applicationServiceCenter, string TimeZone, string employeeNo);
 
         /// <summary>
         /// Method to start a segment,the details of all tasks for that particular service code get loaded 
@@ -73,8 +71,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with task details for all tasks</returns>
         [OperationContract]
-        SegmentTask StartSegment(Employee employee, ServiceOrder objServiceOrder, string company, string applicationServiceCenter, bool loadImageCount, bool loadTPOCount,
-            DateTime dtUTCStartTime);
+        SegmentTask StartSegment(string accesstoken, Employee employee, ServiceOrder objServiceOrder, string company, string applicationServiceCenter, bool loadImageCount, bool loadTPOCount, DateTime dtUTCStartTime);
 
         /// <summary>
         /// Method to start a task,the result object is a segment task object with task details for all single
@@ -85,7 +82,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with task details for all tasks but mainly tasks details of the selected task</returns>
         [OperationContract]
-        SegmentTask StartTask(Employee employee, Task starttask, ServiceOrder objServiceOrder, string company, bool loadImageCount, bool loadTPOCount, DateTime dtUTCStartTime);
+        SegmentTask StartTask(string accesstoken, Employee employee, Task starttask, ServiceOrder objServiceOrder, string company, bool loadImageCount, bool loadTPOCount, DateTime dtUTCStartTime);
 
         /// <summary>
         /// Method to start a travel task,travel log timestamp saved additinally
@@ -94,8 +91,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with task details for all tasks but mainly tasks details of the selected task</returns>
         [OperationContract]
-        SegmentTask StartTravel(Employee employee, ServiceOrder objServiceOrder, string company, string applicationServiceCenter,
-                                        Travelinfo Triinfo, FilesUserData map, bool loadImageCount, bool loadTPOCount, DateTime dtUTCStartTime);
+        SegmentTask StartTravel(string accesstoken, Employee employee, ServiceOrder objServiceOrder, string company, string applicationServiceCenter, Travelinfo Triinfo, FilesUserData map, bool loadImageCount, bool loadTPOCount, DateTime dtUTCStartTime);
 
         /// <summary>
         /// Method to end the travel,update the odometer based on the odometer rules configured
@@ -104,8 +100,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder"></param>
         /// <returns></returns>
         [OperationContract]
-        SegmentTask EndTravel(Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom,
-            string computername, bool sendforapproval, decimal EstimateMiles, decimal ActualMiles, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime);
+        SegmentTask EndTravel(string accesstoken, Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername, bool sendforapproval, decimal EstimateMiles, decimal ActualMiles, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime);
 
         /// <summary>
         /// The method ends the started segment if any or if segmentid exists in the labor record than end the task..
@@ -115,8 +110,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder"></param>
         /// <returns></returns>
         [OperationContract]
-        SegmentTask EndSegment(Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername,
-            bool sendforapproval, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime, KeyValuePair[] laborData);
+        SegmentTask EndSegment(string accesstoken, Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername, bool sendforapproval, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime, KeyValuePair[] laborData);
 
         /// <summary>
         /// Method to end a task,the return is a segment tasks object with again task details for all occurrances
@@ -126,8 +120,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with task details for all occurances of tasks and mainly tasks details of the selected task</returns>
         [OperationContract]
-        SegmentTask EndTask(Employee employee, Task endtask, ServiceOrder objServiceOrder, string appServicecenter, string company,
-            string approvedfrom, string computername, bool sendforapproval, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime, KeyValuePair[] laborData);
+        SegmentTask EndTask(string accesstoken, Employee employee, Task endtask, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername, bool sendforapproval, bool loadImageCount, bool loadTPOCount, string createdBy, DateTime dtUTCEndTime, KeyValuePair[] laborData);
 
         /// <summary>
         /// Method to send the segment to approval
@@ -136,8 +129,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with all loaded service order items details for a segment</returns>
         [OperationContract]
-        SegmentTask SendSegmentForApproval(Employee employee, string approvedfrom, ServiceOrder objServiceOrder, string company,
-            string appServicecenter, string computername, string createdBy);
+        SegmentTask SendSegmentForApproval(string accesstoken, Employee employee, string approvedfrom, ServiceOrder objServiceOrder, string company, string appServicecenter, string computername, string createdBy);
 
         /// <summary>
         /// Method to send the task for approval
@@ -147,8 +139,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         /// <returns>SegmentTask object with task details</returns>
         [OperationContract]
-        SegmentTask SendForApproval(Employee employee, Task approvetask, string approvedfrom, ServiceOrder objServiceOrder, string company,
-            string appServicecenter, string computername, string createdBy);
+        SegmentTask SendForApproval(string accesstoken, Employee employee, Task approvetask, string approvedfrom, ServiceOrder objServiceOrder, string company, string appServicecenter, string computername, string createdBy);
 
         /// <summary>
         /// Method to edit the estimated start and endtime of the selected task
@@ -159,7 +150,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="endtime">end time</param>
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         [OperationContract]
-        void EditTask(Employee employee, Task edittask, DateTime starttime, DateTime endtime, ServiceOrder objServiceOrder, string company);
+        void EditTask(string accesstoken, Employee employee, Task edittask, DateTime starttime, DateTime endtime, ServiceOrder objServiceOrder, string company, [MessageParameter(Name = "loggedInEmployeeNp")] string loggedInEmployeeNo);
 
         /// <summary>
         /// Method to delete a task,if occurance is one single task is deleted the else all the tasks are 
@@ -169,7 +160,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="deltask"></param>
         /// <param name="objServiceOrder">Service Order object of the selected order</param>
         [OperationContract]
-        SegmentTask DeleteTask(Employee employee, Task deltask, ServiceOrder objServiceOrder, string company);
+        SegmentTask DeleteTask(string accesstoken, Employee employee, Task deltask, ServiceOrder objServiceOrder, string company);
 
         /// <summary>
         /// Method to get the current clockin time of the employee from the records
@@ -177,7 +168,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="employee">Employee object</param>
         /// <returns>Current employee clock in time object</returns>
         [OperationContract]
-        DateTime GetCurrentClockInTime(Employee employee, string company, string appServicecenter, DateTime dateTime);
+        DateTime GetCurrentClockInTime(string accesstoken, Employee employee, string company, string appServicecenter, DateTime dateTime);
 
         /// <summary>
         /// get the list of records of the clockedin and clockedout labor records
@@ -185,21 +176,21 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="employee"></param>
         /// <returns></returns>
         [OperationContract]
-        List<ClockInOut> GetEmployeeClockInOutTimes(Employee employee, DateTime date, string company);
+        List<ClockInOut> GetEmployeeClockInOutTimes(string accesstoken, Employee employee, DateTime date, string company);
 
         /// <summary>
         /// managelabor changes how the list is built. currentdateTime is the location's current
         /// time and entereddateTime is the time the user typed, and the two can differ.
         /// </summary>
         [OperationContract]
-        List<LaborTimeRecord> GetIdleTaskList(Employee employee, string company, string applicationServiceCenter, DateTime currentdateTime, DateTime entereddateTime, bool managelabor);
+        List<LaborTimeRecord> GetIdleTaskList(string accesstoken, Employee employee, string company, string applicationServiceCenter, DateTime currentdateTime, DateTime entereddateTime, bool managelabor, string loggedInEmployeeNo);
 
         /// <summary>
         /// Saves idle time starting at startTime. It takes no end time, so the end is worked out on
         /// the server.
         /// </summary>
         [OperationContract]
-        void SaveIdleTaskList(Employee employee, string addedfrom, string company, string appServicecenter, string computername, DateTime startTime, string createdBy);
+        void SaveIdleTaskList(string accesstoken, Employee employee, string addedfrom, string company, string appServicecenter, string computername, DateTime startTime, string createdBy);
 
         /// <summary>
         /// This method loads the segment details of started segment either getting the details from saved records or from
@@ -211,14 +202,13 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="loadImageCount"></param>
         /// <returns></returns>
         [OperationContract]
-        SegmentTask GetStartedSegmentTask(Employee employee, string companyName, string applicationServiceCenter, bool loadImageCount, bool loadTPOCount);
+        SegmentTask GetStartedSegmentTask(string accesstoken, Employee employee, string companyName, string applicationServiceCenter, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// SO and SOS are strings here, while some other contracts use int for the segment number.
         /// </summary>
         [OperationContract]
-        ServiceOrder GetServiceOrder(Employee employee, string SO, string SOS, DateTime eststarttime, DateTime estendtime, string company, string ServiceCenter, bool loadImageCount, bool loadTPOCount);
-
+        ServiceOrder GetServiceOrder(string accesstoken, Employee employee, string SO, string SOS, [MessageParameter(Name = "eststarttime")] DateTime estStartTime, [MessageParameter(Name = "estendtime")] DateTime estEndTime, string company, string ServiceCenter, bool loadImageCount, bool loadTPOCount, string loggedInEmployeeNo);
 
         /// <summary>
         /// This method gets network service order object that matcles service order,service code and segment id from the company
@@ -234,59 +224,58 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="ServiceCenter"></param>
         /// <returns></returns>
         [OperationContract]
-        SegmentTask GetSegmentTask(Employee employee, string SO, string SOS, string segmentid, DateTime eststarttime, DateTime estendtime, string company, string ServiceCenter);
-
+        SegmentTask GetSegmentTask(string accesstoken, Employee employee, string SO, string SOS, string segmentid, DateTime eststarttime, DateTime estendtime, string company, string ServiceCenter, string loggedInEmployeeNo);
 
         /// <summary>
         /// The loadImageCount and loadTPOCount flags let a caller skip loading those counts in
         /// order to lighten list responses.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetServiceOrdersByServiceCenter(Employee employee, string companyName, string serviceCenter, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetServiceOrdersByServiceCenter(string accesstoken, Employee employee, string companyName, string serviceCenter, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// Paged variant. orderBy and searchKey are free strings that are read by the
         /// implementation.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetPagedServiceOrdersByServiceCenter(Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetPagedServiceOrdersByServiceCenter(string accesstoken, Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// orderDate is nullable, so a caller can leave the date filter unset.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetAssignedServiceOrders(Employee employee, string companyName, string serviceCenter, DateTime? orderDate, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetAssignedServiceOrders(string accesstoken, Employee employee, string companyName, string serviceCenter, DateTime? orderDate, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// Adds an optional end date and an action string on top of the paged assigned list.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetPagedAssignedServiceOrders(Employee employee, string companyName, string serviceCenter, DateTime? orderDate, DateTime? orderEndDate, string action, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetPagedAssignedServiceOrders(string accesstoken, Employee employee, string companyName, string serviceCenter, DateTime? orderDate, DateTime? orderEndDate, string action, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount, string loggedInEmployeeNo);
 
         /// <summary>
         /// Paged list taking company, service center, paging, sort and search parameters, with no
         /// date or action filter.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetPagedAssignedPlusAllOrderDetails(Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetPagedAssignedPlusAllOrderDetails(string accesstoken, Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount, bool showAllOrders, string loggedInEmployeeNo);
 
         /// <summary>
         /// Returns orders that have tasks which are currently started.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetStartedOrderTasks(Employee employee, string companyName, string serviceCenter, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetStartedOrderTasks(string accesstoken, Employee employee, string companyName, string serviceCenter, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// Paged form of GetStartedOrderTasks.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetPagedStartedOrderTasks(Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetPagedStartedOrderTasks(string accesstoken, Employee employee, string companyName, string serviceCenter, int pageIndex, int pageSize, string orderBy, string searchKey, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// Takes a nullable order date, like GetAssignedServiceOrders.
         /// </summary>
         [OperationContract]
-        ServiceOrder[] GetServiceOrdersWithAssignedOrders(Employee employee, string companyName, string serviceCenter, DateTime? orderDate, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder[] GetServiceOrdersWithAssignedOrders(string accesstoken, Employee employee, string companyName, string serviceCenter, DateTime? orderDate, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// This method gets the set of labor time records that have started tasks in it.
@@ -301,7 +290,8 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">Service Center for which logged in</param>
         /// <returns>array of time records, that has startedTasks contained in it</returns>
         [OperationContract]
-        LaborTimeRecord[] GetLaborTimeRecordsWithCurrentTasks(Employee employee, DateTime currentdateTime, DateTime entereddateTime, string company, string applicationServiceCenter);
+        LaborTimeRecord[] GetLaborTimeRecordsWithCurrentTasks(string accesstoken, Employee employee, DateTime currentdateTime, DateTime entereddateTime, string company, string applicationServiceCenter, string loggedInEmployeeNo);
+
         /// <summary>
         /// This method gets the set of labor time records that have current tasks in it
         /// For a employee he can have no of records of clocked in, and each might have may tasks that are started, for simeno of 5 to 6 hours of time records
@@ -314,44 +304,39 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">Service Center for which logged in</param>
         /// <returns>array of time records, that has currentTasks contained in it</returns>
         [OperationContract]
-        LaborTimeRecord[] GetLaborTimeRecordsWithStartedTasks(Employee employee, DateTime currentdateTime, DateTime entereddateTime, string company, string applicationServiceCenter);
-
+        LaborTimeRecord[] GetLaborTimeRecordsWithStartedTasks(string accesstoken, Employee employee, DateTime currentdateTime, DateTime entereddateTime, string company, string applicationServiceCenter, string loggedInEmployeeNo, string source);
 
         /// <summary>
         /// Loads the clock-in details for the given startTime.
         /// </summary>
         [OperationContract]
-        SegmentTask GetCurrentClockInDetails(Employee employee, string companyName, string applicationServiceCenter, DateTime startTime);
+        SegmentTask GetCurrentClockInDetails(string accesstoken, Employee employee, string companyName, string applicationServiceCenter, DateTime startTime);
 
         /// <summary>
         /// Explicit-time variants like this one take a supplied DateTime instead of the
         /// dtUTCStartTime parameter used by StartTask.
         /// </summary>
         [OperationContract]
-        SegmentTask StartTaskWithTime(Employee employee, Task starttask, ServiceOrder objServiceOrder, string company, DateTime startTime);
+        SegmentTask StartTaskWithTime(string accesstoken, Employee employee, Task starttask, ServiceOrder objServiceOrder, string company, DateTime startTime);
 
         /// <summary>
         /// Explicit-time end of a task. Unlike EndTask, it takes no laborData and no image or TPO
         /// count flags.
         /// </summary>
         [OperationContract]
-        SegmentTask EndTaskWithTime(Employee employee, Task endtask, ServiceOrder objServiceOrder, string appServicecenter, string company,
-            string approvedfrom, string computername, bool sendforapproval, DateTime endTime, string createdBy);
+        SegmentTask EndTaskWithTime(string accesstoken, Employee employee, Task endtask, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername, bool sendforapproval, DateTime endTime, string createdBy);
 
         /// <summary>
         /// Explicit-time end of a segment. Like EndTaskWithTime, it takes no laborData.
         /// </summary>
         [OperationContract]
-        SegmentTask EndSegmentWithTime(Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom,
-            string computername, bool sendforapproval, DateTime endTime, string createdBy);
+        SegmentTask EndSegmentWithTime(string accesstoken, Employee employee, ServiceOrder objServiceOrder, string appServicecenter, string company, string approvedfrom, string computername, bool sendforapproval, DateTime endTime, string createdBy);
 
         /// <summary>
         /// Takes only the employee, so company and service center must be resolved on the server.
         /// </summary>
         [OperationContract]
-        void StartLastActivatedTaskForAutoMealBreak(Employee employee);
-
-
+        void StartLastActivatedTaskForAutoMealBreak(string accesstoken, Employee employee);
 
         /// <summary>
         /// Gets the custom gird column display order for segment detail grid for particular employee
@@ -360,7 +345,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company">The company no.</param>
         /// <returns></returns>
         [OperationContract]
-        List<CustomizeGridColumn> GetSegmentGridColumnOrder(string employeeNo, string company);
+        List<CustomizeGridColumn> GetSegmentGridColumnOrder(string accesstoken, string employeeNo, string company);
 
         /// <summary>
         /// Saves the custom grid column display order for segment detail grid for particular employee
@@ -369,10 +354,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="company">The company no.</param>
         /// <param name="gridColumns"></param>
         [OperationContract]
-        void SaveSegmentGridColumnOrder(string employeeNo, string company
-            , CustomizeGridColumn[] gridColumns);
-
-
+        void SaveSegmentGridColumnOrder(string accesstoken, string employeeNo, string company, CustomizeGridColumn[] gridColumns);
 
         /// <summary>
         /// Updates the SOS status
@@ -386,87 +368,77 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="objSelectedOrder">The object selected order.</param>
         /// <returns></returns>
         [OperationContract]
-        string UpdateSOSStatus(string company, bool isComplete, string EmployeeNo, string ForemanCode
-            , string EmployeeName, int CultureID, ServiceOrder objSelectedOrder);
+        string UpdateSOSStatus(string accesstoken, string company, bool isComplete, string EmployeeNo, string ForemanCode, string EmployeeName, int CultureID, ServiceOrder objSelectedOrder, string DataLanguage, bool IsContinue);
 
         /// <summary>
         /// Returns labor details for one employee between startDate and endDate, and takes no
         /// service center.
         /// </summary>
         [OperationContract]
-        List<LaborSpecificDetails> GetLaborSpecificDetailForSpecificDates(string employeeNo, DateTime startDate, DateTime endDate, string company);
+        List<LaborSpecificDetails> GetLaborSpecificDetailForSpecificDates(string accesstoken, string employeeNo, DateTime startDate, DateTime endDate, string company, string DataLanguage);
 
         /// <summary>
         /// Records an employee action against the given service order.
         /// </summary>
         [OperationContract]
-        void SaveEmployeeAction(Employee employee, ServiceOrder serviceOrder);
+        void SaveEmployeeAction(string accesstoken, Employee employee, ServiceOrder serviceOrder);
 
         /// <summary>
         /// Returns the unactioned data as one string, not a typed result.
         /// </summary>
         [OperationContract]
-        string GetAllUnactionedData(string Company, string ServiceCenter, string EmployeeNum);
+        string GetAllUnactionedData(string accesstoken, string Company, string ServiceCenter, string EmployeeNum);
 
         /// <summary>
         /// Returns an int for a clock-in entry at Starttime in the given service center and
         /// company.
         /// </summary>
         [OperationContract]
-        int CheckClockInEntry(string EmployeeNum, DateTime Starttime, string ClockedinServiceCenter, string ClockedinCompany);
+        int CheckClockInEntry(string accesstoken, Employee employee, DateTime Starttime, string ClockedinServiceCenter, string ClockedinCompany);
 
         /// <summary>
         /// Returns the segment status as a string for the SO and SOS numbers given.
         /// </summary>
         [OperationContract]
-        string GetSOSStatus(string companyName, string SONumber, string SOSNumber);
+        string GetSOSStatus(string accesstoken, string companyName, string SONumber, string SOSNumber, string employeeNo);
 
         /// <summary>
         /// Returns an untyped DataSet, so callers depend on its table and column names rather than
         /// on a data contract.
         /// </summary>
         [OperationContract]
-        DataSet GetWorkOrder(string company, string Searchtext, string ServiceCenter);
+        DataSet GetWorkOrder(string accesstoken, string company, [MessageParameter(Name = "Searchtext")] string SearchText, [MessageParameter(Name = "ServiceCenter")] string Servicecenter, string employeeNo);
 
         /// <summary>
         /// Exists is passed in by the caller rather than looked up here. The result is the list of
         /// notifications to send.
         /// </summary>
         [OperationContract]
-        ServiceQuoteRequestNotification[] SaveServiceQuoteRequest(UnitDetails Unitdetails, CustomerDetails Cusdetails, string Mobileno, string Email, string Notes, Employee employee, bool Exists, ItemDetails[] itemdetails, ServiceOrder ServiceOrder);
+        ServiceQuoteRequestNotification[] SaveServiceQuoteRequest(string accesstoken, UnitDetails Unitdetails, CustomerDetails Cusdetails, string Mobileno, string Email, string Notes, Employee employee, bool Exists, ItemDetails[] itemdetails, ServiceOrder ServiceOrder);
 
         /// <summary>
         /// sendCustomerMsg controls whether the customer is messaged as well.
         /// </summary>
         [OperationContract]
-        void WorkSiteSMS(Employee objEmployee, string SO, string SOS, bool sendCustomerMsg);
+        void WorkSiteSMS(string accesstoken, Employee objEmployee, string SO, string SOS, bool sendCustomerMsg);
 
         /// <summary>
-        /// Takes no parameters and returns the notification settings for service quote requests.
+        /// Returns the notification settings for service quote requests.
         /// </summary>
         [OperationContract]
-        ServiceQuoteRequestNotification[] ServiceQuoteSettings();
+        ServiceQuoteRequestNotification[] ServiceQuoteSettings(string accesstoken, string employeeNo, string Company, string ServiceCenter);
 
         /// <summary>
-        /// Identifies the employee by number instead of an Employee object. The estimated times are
-        /// taken as UTC.
+        /// The estimated times are taken as UTC.
         /// </summary>
         [OperationContract]
-        ServiceOrder GetServiceOrderByUTC(string EmployeeNo, string SO, string SOS, DateTime estStartTime,
-                                      DateTime estEndTime, string company, string ServiceCenter, bool loadImageCount, bool loadTPOCount);
+        ServiceOrder GetServiceOrderByUTC(string accesstoken, Employee employee, string SO, string SOS, DateTime estStartTime, DateTime estEndTime, string company, string ServiceCenter, bool loadImageCount, bool loadTPOCount);
 
         /// <summary>
         /// Customer contacts are looked up by SO and business partner ID within a company.
         /// </summary>
         [OperationContract]
-        CustomerContact[] GetCustomerContactDetails(string SO, string BPid, string company);
-
-        /// <summary>
-        /// Approves a batch of labor data, and unlike ApproveLabors it does not return a bool.
-        /// </summary>
-        [OperationContract]
-        void ApproveLabor(ApproveLaborData[] listAllData, string company);
-
+        CustomerContact[] GetCustomerContactDetails(string accesstoken, string SO, string BPid, string company, string employeeNo, string DataLanguage);
 
         /// <summary>
         /// This method returns the data regarding notifications.
@@ -477,7 +449,144 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="action"></param>
         /// <returns></returns>
         [OperationContract]
-        KeyValuePair[] GetNotificationCount(Employee employee, string companyName, string serviceCenter, string action);
+        KeyValuePair[] GetNotificationCount(string accesstoken, Employee employee, string companyName, string serviceCenter, string action);
+
+        /// <summary>
+        /// Service center, time zone and company are taken from the employee object, not from
+        /// separate arguments. The employee object must therefore be fully filled in for the log
+        /// and the manager.
+        /// </summary>
+        [OperationContract]
+        KeyValuePair[] CreateNewServiceOrder(string accesstoken, Employee employee, ServiceOrder serviceOrder);
+
+        /// <summary>
+        /// The Employee parameter is named employeeNo. Its EmployeeNo field is the one used for
+        /// logging and for the token check.
+        /// </summary>
+        [OperationContract]
+        Address AddNewAddress(string accesstoken, Employee employeeNo, Address address);
+
+        /// <summary>
+        /// Looks up the default values for new orders for a company and service center.
+        /// DataLanguage is passed on but not logged.
+        /// </summary>
+        [OperationContract]
+        SODefaultParameters GetSODefaultParameters(string accesstoken, string employeeNo, string company, string serviceCenter, string DataLanguage);
+
+        /// <summary>
+        /// bpType and isLookup are integers passed through unchanged. Their meaning is decided by
+        /// the manager; they appear in the log as plain numbers.
+        /// </summary>
+        [OperationContract]
+        Address[] GetBusinessPartnerAddress(string accesstoken, string employeeNo, string businessPartnerID, int bpType, string company, string searchText, int isLookup, string DataLanguage);
+
+        /// <summary>
+        /// byModel is an integer flag handed to the manager unchanged. model and manufacturer are
+        /// logged whatever its value.
+        /// </summary>
+        [OperationContract]
+        JobGroup[] GetJobGroups(string accesstoken, string employeeNo, string company, int byModel, string model, string manufacturer, string searchText, string DataLanguage);
+
+        /// <summary>
+        /// Returns job codes that match searchText for the company, in the given data language.
+        /// </summary>
+        [OperationContract]
+        JobCodes[] GetJobCodes(string accesstoken, string employeeNo, string company, string searchText, string DataLanguage);
+
+        /// <summary>
+        /// This method is to Get Service Types
+        /// </summary>
+        [OperationContract]
+        ServiceTypes[] GetServiceTypes(string accesstoken, string employeeNo, string company, string searchText, string DataLanguage);
+
+        /// <summary>
+        /// This method is to  Get LineOfBusinesses
+        /// </summary>
+        [OperationContract]
+        LineOfBusiness[] GetLineOfBusinesses(string accesstoken, string employeeNo, string company, string searchText, string DataLanguage);
+
+        /// <summary>
+        /// This method is to Get Addresses
+        /// </summary>
+        [OperationContract]
+        Address[] GetAllAddresses(string accesstoken, string employeeNo, string businessPartnerID, string company, string searchText, int isLookup, string DataLanguage);
+
+        /// <summary>
+        /// Releases a single segment and returns the updated order as built by the manager.
+        /// cultureID is passed on but not logged.
+        /// </summary>
+        [OperationContract]
+        ServiceOrder ReleaseOrderSegment(string accesstoken, string employeeNo, string company, string cultureID, ServiceOrder serviceOrder);
+
+        /// <summary>
+        /// Assigns a segment and may pass the integration settings on to the manager. Company is
+        /// taken from the employee object.
+        /// </summary>
+        [OperationContract]
+        KeyValuePair[] AssignServiceOrderSegment(string accesstoken, Employee employee, ServiceOrder serviceOrder);
+
+        /// <summary>
+        /// Two employee identities arrive here. The employeeNo string is used for logging and the
+        /// token check, while the Employee object supplies only ERPDataLang. Both must be present.
+        /// </summary>
+        [OperationContract]
+        KeyValuePair[] ReleaseOrderSegments(string accesstoken, string employeeNo, string company, string cultureID, ServiceOrder serviceOrder, Employee employee);
+
+        /// <summary>
+        /// This method is to Get Orders For SOS Retry
+        /// </summary>
+        [OperationContract]
+        ServiceOrder[] GetOrdersForSOSRetry(string accesstoken, Employee employee, string company, string servicecenter);
+
+        /// <summary>
+        /// This method is to Get Alarm Details For SOS
+        /// </summary>
+        [OperationContract]
+        AlarmCode[] GetAlarmDetails(string accesstoken, string company, string SO, string SOS, string employeeNo);
+
+        /// <summary>
+        /// This method is to create the part receipt for a service order segment
+        /// </summary>
+        [OperationContract]
+        KeyValuePair[] CreatePartReceipt(string accesstoken, string companyName, string employeeNo, string serviceOrder, string segment);
+
+        /// <summary>
+        /// This Method is to Change Service Order
+        /// </summary>
+        [OperationContract]
+        bool ChangeServiceOrder(string accesstoken, string employeeNo, string company, string cultureID, string ChangeUnitOnSOHeader, string serviceOrderNo, string serviceOrderSegmentNo, string customerCode, string unitNo, string modelNo, string serialNo, Employee employee);
+
+        /// <summary>
+        /// Get Oems & Segment Type By Unit Number
+        /// </summary>
+        [OperationContract]
+        SegmentDetailsMaster[] GetSegmentDetailsForAutoSuggest(string accesstoken, string searchText, string NoofRecords, bool showAll, string serviceOrderNo, string segmentNo, string unitNo, string segmentType, string companyNo, string employeeNo, string dataLanguage);
+
+        /// <summary>
+        /// Get Oems For All Search
+        /// </summary>
+        [OperationContract]
+        SegmentDetailsMaster[] GetOEMForAutoSuggest(string accesstoken, string searchText, [MessageParameter(Name = "NoofRecords")] string noOfRecords, string companyNo, string employeeNo, string dataLanguage);
+
+        /// <summary>
+        /// This Method is to Update Segment Details
+        /// </summary>
+        [OperationContract]
+        bool UpdateSegmentDetails(string accesstoken, string employeeNo, string company, string orderNo, string segmentNo, string segmentType, string chargeableDepartment, string serviceType, string warrantyCode, string OEM, string EEMSPAPIKey);
+
+        /// <summary>
+        /// Returns the segment numbers of one service order as strings. Communication failures
+        /// reach the caller as a generic error, and other failures are rethrown as they are.
+        /// </summary>
+        [OperationContract]
+        List<string> GetServiceOrderSegments(string accesstoken, string companyNo, string employeeNo, string serviceOrder);
+
+        /// <summary>
+        /// Records one notification line. The nullable times and messageCode are passed to the
+        /// manager unchanged and are not written to the log.
+        /// </summary>
+        [OperationContract]
+        void SaveNotification(string accesstoken, string company, string serviceCenter, string serviceOrder, string seg, DateTime? estStartTime, DateTime? estEndTime, int lineNo, string employeeNo, string employeeForemen, string messageCode);
 
         #endregion "Public methods"
     }

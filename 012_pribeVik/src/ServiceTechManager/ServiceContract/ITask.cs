@@ -19,8 +19,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// </summary>
         /// <returns>Task objects</returns>
         [OperationContract]
-        Task[] GetEstimatedTasksForSegment(Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime, string companyName, string applicationServiceCenter);
-
+        Task[] GetEstimatedTasksForSegment(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime, string companyName, string applicationServiceCenter, string loggedInEmployeeNo);
 
         /// <summary>
         /// Returns collection of tasks with 50% and 75% completion where they have started records in the labor time table
@@ -32,7 +31,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">servicecenter in which working</param>
         /// <returns>TasksCollection</returns>
         [OperationContract]
-        Task[] GetStartedTasks(Employee employee, string companyName, string applicationServiceCenter);
+        Task[] GetStartedTasks(string accesstoken, Employee employee, string companyName, string applicationServiceCenter, string loggedInEmployeeNo);
 
         /// <summary>
         /// Returns last performed task details
@@ -43,7 +42,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">servicecenter in which working</param>
         /// <returns>Task object</returns>
         [OperationContract]
-        Task GetLastPerformedTask(Employee employee, DateTime fordate, string companyName, string applicationServiceCenter);
+        Task GetLastPerformedTask(string accesstoken, Employee employee, DateTime fordate, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Returns task details for a task
@@ -56,25 +55,25 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">Service Center</param>
         /// <returns></returns>
         [OperationContract]
-        Task GetTask(Employee employee, string SONumber, string SOSegmentNo, string SegmentID, string companyName, string applicationServiceCenter);
+        Task GetTask(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, string SegmentID, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Returns the generic task for the SO and segment number given.
         /// </summary>
         [OperationContract]
-        Task GetGenericTask(Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
+        Task GetGenericTask(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Generic task used for clock in/out.
         /// </summary>
         [OperationContract]
-        Task GetClockInOutGenericTask(Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
+        Task GetClockInOutGenericTask(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Generic task used for lunch.
         /// </summary>
         [OperationContract]
-        Task GetLunchGenericTask(Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
+        Task GetLunchGenericTask(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Gets all the tasks that are started in the configured segment(but do not have endrecord in time table)
@@ -88,8 +87,7 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">Service Center</param>
         /// <returns>TasksCollection</returns>
         [OperationContract]
-        Task[] GetSegmentTasks(Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime,
-            string companyName, string applicationServiceCenter);
+        Task[] GetSegmentTasks(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Returns last activated task details
@@ -99,14 +97,14 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">servicecenter in which working</param>
         /// <returns>Task object</returns>
         [OperationContract]
-        Task GetLastActivatedTask(Employee employee, string companyName, string applicationServiceCenter);
+        Task GetLastActivatedTask(string accesstoken, Employee employee, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Save task object
         /// </summary>
         /// <param name="employee">Employee Object</param>  
         [OperationContract]
-        void Save(Employee employee, Task objTask);
+        void Save(string accesstoken, Employee employee, Task objTask);
 
         /// <summary>
         /// Returns 50% and 75% completion tasks where they have started records in the labor time table
@@ -120,21 +118,20 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="applicationServiceCenter">Service Center in which performing</param>
         /// <returns>TasksCollection</returns>
         [OperationContract]
-        Task[] GetPercentageTasks(Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime,
-                                    string companyName, string applicationServiceCenter);
-
+        Task[] GetPercentageTasks(string accesstoken, Employee employee, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime, string companyName, string applicationServiceCenter);
 
         /// <summary>
         /// Saves a percentage completion task and returns an int result.
         /// </summary>
         [OperationContract]
-        int SavePercentageTasks(Employee objEmployee, pribeVik.ServiceTechManager.DataContracts.Task objTask);
+        int SavePercentageTasks(string accesstoken, Employee objEmployee, Task objTask);
 
         /// <summary>
         /// excludePredefinedTasks leaves built-in task codes out of the search results.
         /// </summary>
         [OperationContract]
-        TaskCodesMaster[] GetAllTask(string company, string searchText, bool excludePredefinedTasks);
+        TaskCodesMaster[] GetAllTask(string accesstoken, string company, string searchText, bool excludePredefinedTasks, string employeeNo, string DataLanguage);
+
         /// <summary>
         /// This method gets all the task description that matches with the search string.
         /// </summary>
@@ -142,7 +139,38 @@ namespace pribeVik.ServiceTechManager.ServiceContract
         /// <param name="searchText"></param>
         /// <returns></returns>
         [OperationContract]
-        TaskCodesMaster[] GetCostComponet(string company, string searchText);
+        TaskCodesMaster[] GetCostComponet(string accesstoken, string company, string searchText, string employeeNo, string DataLanguage);
+
+        /// <summary>
+        /// This function will add new task
+        /// </summary>
+        [OperationContract]
+        string AddTask(string accesstoken, string companyNo, string serviceOrder, string segment, decimal estimatedHrs, string taskCode, string employeeNo, string DataLanguage, string CultureID);
+
+        /// <summary>
+        /// This function will update the task
+        /// </summary>
+        [OperationContract]
+        string UpdateTask(string accesstoken, string companyNo, string serviceOrder, string segment, decimal estimatedHrs, string lineNo, string employeeNo, string DataLanguage, string CultureID);
+
+        /// <summary>
+        /// This function will delete the task
+        /// </summary>
+        [OperationContract]
+        string DeleteTask(string accesstoken, string companyNo, string serviceOrder, string segment, string lineNo, string employeeNo, string DataLanguage, string CultureID);
+
+        /// <summary>
+        /// This method get tasks to autosuggest for adding or updating a task
+        /// </summary>
+        [OperationContract]
+        TaskCodesMaster[] GetTasksForAutoSuggest(string accesstoken, string searchText, bool IsShowAll, string interfaceId, string modelCode, string serialNo, int noOfRecords, string companyNo, string employeeNo, string dataLanguage, string searchDesc, string searchSeparate);
+
+        /// <summary>
+        /// This function will fetch estimated hours for a task for a given segment
+        /// </summary>
+        [OperationContract]
+        decimal GetTaskEstimatedHours(string accesstoken, string serviceOrder, string segment, string taskCode, string companyNo, string employeeNo, string dataLanguage, string CultureID);
+
         #endregion
     }
 }

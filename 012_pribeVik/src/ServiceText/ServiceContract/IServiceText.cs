@@ -16,13 +16,13 @@ namespace pribeVik.ServiceText.ServiceContract
         /// Reads the text held for an order in the given company.
         /// </summary>
         [OperationContract]
-        ServiceTextEntity GetText(ServiceOrderEntity order, string companyNo);
+        ServiceTextEntity GetText(string accesstoken, ServiceOrderEntity order, string companyNo, string employeeNo, int serviceTextType);
 
         /// <summary>
         /// Returns a bool to report whether the text was saved.
         /// </summary>
         [OperationContract]
-        bool SetText(ServiceTextEntity text, string companyNo);
+        bool SetText(string accesstoken, ServiceTextEntity text, string companyNo, string employeeNo);
 
         /// <summary>
         /// Takes no arguments, so the text configuration comes from the server side.
@@ -35,7 +35,13 @@ namespace pribeVik.ServiceText.ServiceContract
         /// given.
         /// </summary>
         [OperationContract]
-        string[] GetTextByNumber(string companyName, int[] pointerNumber, string language);
+        string[] GetTextByNumber(string accesstoken, string companyName, int[] pointerNumber, string language, string employeeNo);
+
+        /// <summary>
+        /// To return the all service text entity for referenced Segment Text
+        /// </summary>
+        [OperationContract]
+        ServiceTextEntity GetAllSegmentText(string accesstoken, ServiceOrderEntity order, string companyNo, string employeeNo, string segmentTextTypeList);
 
         #endregion "Public Methods"
     }
