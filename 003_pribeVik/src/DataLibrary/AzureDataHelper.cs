@@ -1,5 +1,6 @@
 using DataContracts.Settings;
 using MELNELIN.KeyVaultDLL;
+using KeyVaultInfo = DataContracts.Settings.KeyVaultInfo;
 using pribeVik.Logging;
 using System;
 using System.Collections.Generic;

@@ -49,6 +49,17 @@ namespace pribeVik.Settings
         /// </summary>
         public static DateTime DefaultDate;
 
+        // The names the DALs read the loaded settings under; ApplicationParameters holds them.
+        public static string pribeVikConnectionString => ApplicationParameters.Instance.pribeVikConnectionString;
+        public static string eXtendConnectionString => ApplicationParameters.Instance.eXtendConnectionString;
+        public static string ePriroRiaConnectionString => ApplicationParameters.Instance.ePriroRiaConnectionString;
+        public static string eSchedulerConnectionString => ApplicationParameters.Instance.eSchedulerConnectionString;
+        public static Dictionary<string, CompanyParameters> CompanySettings { get => ApplicationParameters.Instance.CompanySettings; set => ApplicationParameters.Instance.CompanySettings = value; }
+        public static Dictionary<string, CompanyParameters> AppSettings { get => CompanySettings; set => CompanySettings = value; }
+        public static Dictionary<string, string> cntMapp { get => ApplicationParameters.Instance.CntMapp; set => ApplicationParameters.Instance.CntMapp = value; }
+        public static void AddServiceCenterParameteres(string company, string serviceCenter, ServiceCenterParameters parameters) => ApplicationParameters.Instance.SetServiceCenterParameters(company, serviceCenter, parameters);
+        public static string GetEmpERPDataLangCode(string company, string empNo, bool adEnabled) => Common.ServiceSettingsManager.GetEmpERPDataLangCode(company, empNo, adEnabled.ToString());
+
         /// <summary>
         /// Initializes the <see cref="ServiceSettings" /> class.
         /// </summary>

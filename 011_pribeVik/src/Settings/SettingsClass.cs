@@ -2101,8 +2101,8 @@ namespace pribeVik.Settings
 
                     // These reads sit outside the configsetup null check. An empty configuration
                     // table leaves configsetup null, and these lines then throw.
-                    objSettings.ImgScalingFactor = Convert.ToInt32(configsetup["ImgScalingFactor"]);
-                    objSettings.MinResolutionEdge = Convert.ToInt32(configsetup["MinResolutionEdge"]);
+                    objSettings.ImgScalingFactor = Convert.ToInt32(configsetup["ImgScalingFactor"]).ToString();
+                    objSettings.MinResolutionEdge = Convert.ToInt32(configsetup["MinResolutionEdge"]).ToString();
                     objSettings.SignOffSignDays = Convert.ToInt32(configsetup["SignOffSignDays"]);
                 }
 
@@ -2657,9 +2657,9 @@ namespace pribeVik.Settings
                         {
                             // An empty value means directory login is off. Any other text must be
                             // "True" or "False".
-                            appConfig.ADEnabled = (!string.IsNullOrEmpty(dr["Attrib1"].ToString()))
+                            appConfig.ADEnabled = ((!string.IsNullOrEmpty(dr["Attrib1"].ToString()))
                                                     ? Convert.ToBoolean(dr["Attrib1"].ToString())
-                                                    : false;
+                                                    : false).ToString();
                             isRequiredConfigExtracted = true;
                         }
                         else if (dr["MasterKey"].ToString().ToLower() == "dealercode")

@@ -53,9 +53,8 @@ namespace pribeVik.SettingsDAL
                     new SqlParameter(LocalDBProperties.Param_EmployeeNum, EmployeeNo),
                     new SqlParameter(LocalDBProperties.Param_DLCode, dlcode)
                 };
-                // This runs against pribeVikServerConnectionString, which differs from the
-                // connection strings used by the other lookups in this class.
-                dsExecEmp = SqlHelper.ExecuteDataset(LocalDBProperties.pribeVikServerConnectionString, procName, sqlParams);
+                // This runs against the server (eXtend) connection string.
+                dsExecEmp = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, procName, sqlParams);
                 
             }
             catch (Exception ex)
@@ -87,7 +86,7 @@ namespace pribeVik.SettingsDAL
                 // ExecuteScalar returns null when there are no rows, so the result can be null
                 // despite the empty-string initial value. A non-string scalar makes the cast throw
                 // InvalidCastException.
-                configurations = (string)SqlHelper.ExecuteScalar(LocalDBProperties.pribeVikConnectionString, LocalDBProperties.pribeVik_MasterConfigurations, sqlParams);
+                configurations = (string)SqlHelper.ExecuteScalar(ServiceSettings.pribeVikConnectionString, LocalDBProperties.pribeVik_MasterConfigurations, sqlParams);
             }
             catch (Exception ex)
             {
@@ -108,7 +107,7 @@ namespace pribeVik.SettingsDAL
             {
                 // Null when the procedure selects no rows. The cast throws if the first column is
                 // not a string.
-                configurations = (string)SqlHelper.ExecuteScalar(LocalDBProperties.pribeVikConnectionString, LocalDBProperties.pribeVik_CheckMasterConfiguration);
+                configurations = (string)SqlHelper.ExecuteScalar(ServiceSettings.pribeVikConnectionString, LocalDBProperties.pribeVik_CheckMasterConfiguration);
             }
             catch (Exception ex)
             {
@@ -1279,9 +1278,7 @@ namespace pribeVik.SettingsDAL
                 SqlParameter[] sqlParams = {
                                         new SqlParameter(LocalDBProperties.Param_DLCode, CultureID)
                                      };
-                // Uses LocalDBProperties.pribeVikConnectionString, unlike the neighbouring
-                // methods, which use ServiceSettings.
-                ds = SqlHelper.ExecuteDataset(LocalDBProperties.pribeVikConnectionString, LocalDBProperties.pribeVik_GetTomTomMasterData, sqlParams);
+                ds = SqlHelper.ExecuteDataset(ServiceSettings.pribeVikConnectionString, LocalDBProperties.pribeVik_GetTomTomMasterData, sqlParams);
             }
             catch (Exception ex)
             {

@@ -158,6 +158,8 @@ namespace pribeVik.Settings.DataContracts
                
         [DataMember]
         public string DefaultMainScreen;
+        [DataMember]
+        public string Ixberia;
     }
     
     /// <summary>

@@ -938,6 +938,48 @@ namespace pribeVik.Settings.DataContracts
         [DataMember]
         public String AzMSALConfigAndroid { get; set; }
         #endregion
+
+        // Company rules and lists that SettingsClass (011) copies into the settings it hands out.
+        [DataMember]
+        public String Environment;
+        [DataMember]
+        public String Dealer;
+        [DataMember]
+        public System.Collections.Generic.Dictionary<string, string> Configurations;
+        [DataMember]
+        public String CanActivateSegment;
+        [DataMember]
+        public Boolean SendForApproval;
+        [DataMember]
+        public String DefaultMainScreen;
+        [DataMember]
+        public Boolean MandatoryBreaks;
+        [DataMember]
+        public Boolean AllowClockEdit;
+        [DataMember]
+        public Boolean AllowLunchEdit;
+        [DataMember]
+        public String DefaultPassword;
+        [DataMember]
+        public Boolean ReasonCodeMandatory;
+        [DataMember]
+        public Boolean AllowStartOtherServiceCenterOrder;
+        [DataMember]
+        public String MealIdleServiceCenter;
+        [DataMember]
+        public String WorkDays;
+        [DataMember]
+        public Boolean IsSRTImplemented;
+        [DataMember]
+        public Boolean AllowSOCreation;
+        [DataMember]
+        public System.Collections.Generic.List<string> EditedReasonCode = new System.Collections.Generic.List<string>();
+        [DataMember]
+        public System.Collections.Generic.List<string> HLT = new System.Collections.Generic.List<string>();
+        [DataMember]
+        public System.Collections.Generic.Dictionary<string, string> TimeZones;
+        [DataMember]
+        public System.Collections.Generic.Dictionary<string, string> PremiumCodes;
     }
 
 }
