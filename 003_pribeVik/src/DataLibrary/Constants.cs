@@ -1,0 +1,19 @@
+using System;
+using pribeVik.Common.Core;
+
+namespace pribeVik.DataLibrary
+{
+    /// <summary>
+    /// Values shared by the data-access classes.
+    /// </summary>
+    public static class Constants
+    {
+        /// <summary>
+        /// Timeout in milliseconds of the ERP (BDE) SOAP calls: the BDETimeout master setting.
+        /// </summary>
+        public static int BDETimeout
+        {
+            get { return Convert.ToInt32(ApplicationParameters.Instance.AppConfigs.BDETimeout); }
+        }
+    }
+}
