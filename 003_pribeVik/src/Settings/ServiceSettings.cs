@@ -112,7 +112,7 @@ namespace pribeVik.Settings
                 // The company argument is "0", so the key vault settings are looked up outside any
                 // single company.
                 KeyVaultInfo keyVaultInfo = azureDataHelper.GetKeyVaultConfiguration(strBDESourceApp, "0", strEnvironmentCode,
-                                                                                                    "employee", string.Empty);
+                                                                                                    string.Empty, string.Empty);
                 bool enableKeyVault = keyVaultInfo.EnableKeyVault;
                 if (enableKeyVault)
                 {

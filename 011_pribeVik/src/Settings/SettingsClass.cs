@@ -2917,5 +2917,73 @@ namespace pribeVik.Settings
             }
 
         }
+
+        /// <summary>
+        /// Gets the key-vault setup of the application (company 0, product and environment of the
+        /// BDESourceApp and Environment settings), decrypted; the one settings loading reads.
+        /// </summary>
+        public static TomTom_DataContracts.KeyVaultInfo GetAzureKVSetup(string employeeNo)
+        {
+            string strClassMethod = className + ".GetAzureKVSetup";
+            string strParam = string.Empty;
+            try
+            {
+                bool m_bLogDetails = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
+                if (m_bLogDetails == true)
+                {
+                    strParam = "Parameters - employeeNo:" + employeeNo;
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_START, strParam, "", "", "");
+                }
+                TomTom_DataContracts.KeyVaultInfo keyVaultInfo = new pribeVik.DataLibrary.AzureDataHelper().GetKeyVaultConfiguration(ConfigurationManager.AppSettings["BDESourceApp"], "0", ConfigurationManager.AppSettings["Environment"], string.Empty, employeeNo);
+                if (m_bLogDetails == true)
+                {
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+                return keyVaultInfo;
+            }
+            catch (Exception ex)
+            {
+                if (strParam == string.Empty)
+                {
+                    strParam = "Parameters - employeeNo:" + employeeNo;
+                }
+                LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_EXCEPTION, strParam, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Saves the key-vault setup of the application (see GetAzureKVSetup); the values are
+        /// stored encrypted.
+        /// </summary>
+        public static bool SaveAzureKVSetup(string employeeNo, bool enableKeyVault, string keyValueUrl, string clientId, string clientSecret, string tenantId, string createdBy)
+        {
+            string strClassMethod = className + ".SaveAzureKVSetup";
+            string strParam = string.Empty;
+            try
+            {
+                bool m_bLogDetails = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
+                if (m_bLogDetails == true)
+                {
+                    strParam = "Parameters - employeeNo:" + employeeNo + ", keyValueUrl:" + keyValueUrl + ", clientId:" + clientId + ", clientSecret:****, tenantId:" + tenantId + ", createdBy:" + createdBy + ", enableKeyVault:" + enableKeyVault.ToString();
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_START, strParam, "", "", "");
+                }
+                new pribeVik.DataLibrary.AzureDataHelper().SaveKeyVaultConfiguration(keyValueUrl, clientId, clientSecret, tenantId, ConfigurationManager.AppSettings["BDESourceApp"], ConfigurationManager.AppSettings["Environment"], createdBy, "0", string.Empty, enableKeyVault.ToString(), employeeNo);
+                if (m_bLogDetails == true)
+                {
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                if (strParam == string.Empty)
+                {
+                    strParam = "Parameters - employeeNo:" + employeeNo + ", keyValueUrl:" + keyValueUrl + ", clientId:" + clientId + ", clientSecret:****, tenantId:" + tenantId + ", createdBy:" + createdBy + ", enableKeyVault:" + enableKeyVault.ToString();
+                }
+                LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_EXCEPTION, strParam, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+        }
     }
 }
