@@ -1,6 +1,8 @@
 // Stand-in for MELNELIN.KeyVaultDLL.CommonCls of the maker's key-vault library (not available):
-// encrypts and decrypts configuration values (AES-256, random IV stored in front of the cipher
-// text, Base64). Written from its callers; only the members they call.
+// encrypts and decrypts configuration values. Written from its callers; only the members they
+// call. LogUtility decrypts with it the same NLogConnectionString entry that the program's own
+// pribeVik.Common.Security decrypts at settings loading, so it uses the program's scheme (AES with
+// a key and IV derived from the program's key text, UTF-16 text, Base64).
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -10,51 +12,37 @@ namespace MELNELIN.KeyVaultDLL
 {
     public static class CommonCls
     {
-        private const string PassPhrase = "pribeVik-KeyVaultDLL-stand-in";
-
-        private static byte[] Key()
+        private static ICryptoTransform Transform(bool encrypt)
         {
-            using (SHA256 sha = SHA256.Create())
+            using (Aes aes = Aes.Create())
             {
-                return sha.ComputeHash(Encoding.UTF8.GetBytes(PassPhrase));
+                Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes("ENCRYPTION_KEY_PLACEHOLDER", new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
+                aes.Key = pdb.GetBytes(32);
+                aes.IV = pdb.GetBytes(16);
+                return encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor();
+            }
+        }
+
+        private static byte[] Run(byte[] data, bool encrypt)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (CryptoStream cs = new CryptoStream(ms, Transform(encrypt), CryptoStreamMode.Write))
+                {
+                    cs.Write(data, 0, data.Length);
+                }
+                return ms.ToArray();
             }
         }
 
         public static string Encrypt(string clearText)
         {
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = Key();
-                aes.GenerateIV();
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    ms.Write(aes.IV, 0, aes.IV.Length);
-                    using (CryptoStream cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                    {
-                        byte[] clearBytes = Encoding.UTF8.GetBytes(clearText);
-                        cs.Write(clearBytes, 0, clearBytes.Length);
-                    }
-                    return Convert.ToBase64String(ms.ToArray());
-                }
-            }
+            return Convert.ToBase64String(Run(Encoding.Unicode.GetBytes(clearText ?? ""), true));
         }
 
         public static string Decrypt(string cipherText)
         {
-            byte[] cipherBytes = Convert.FromBase64String(cipherText);
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = Key();
-                byte[] iv = new byte[aes.BlockSize / 8];
-                Array.Copy(cipherBytes, iv, iv.Length);
-                aes.IV = iv;
-                using (MemoryStream ms = new MemoryStream(cipherBytes, iv.Length, cipherBytes.Length - iv.Length))
-                using (CryptoStream cs = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Read))
-                using (StreamReader reader = new StreamReader(cs, Encoding.UTF8))
-                {
-                    return reader.ReadToEnd();
-                }
-            }
+            return Encoding.Unicode.GetString(Run(Convert.FromBase64String(cipherText ?? ""), false));
         }
     }
 }
