@@ -24,6 +24,7 @@ using Azure.Identity;
 using Azure.Core;
 using Microsoft.Graph.Models;
 using Group = Microsoft.Graph.Models.Group;
+using User = Microsoft.Graph.Models.User;
 using Microsoft.IdentityModel.Logging;
 
 namespace pribeVik.OrganisationManager

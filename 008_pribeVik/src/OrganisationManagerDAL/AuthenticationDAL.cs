@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using pribeVik.Common.Core;
 using pribeVik.DataLibrary;
-using pribeVik.DataContracts;
 using pribeVik.Logging;
 
 namespace pribeVik.OrganisationManagerDAL

@@ -8,6 +8,7 @@ using pribeVik.DataLibrary;
 using pribeVik.Common.Core;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.OrganisationManager.ManageCustomerService;
+using ManageCustomerService = pribeVik.OrganisationManager.ManageCustomerService;
 
 namespace pribeVik.OrganisationManagerDAL
 {

@@ -291,7 +291,10 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             Standard = 4,
             [EnumMember]
-            Lite = 5
+            Lite = 5,
+            None = Inactive,
+            [EnumMember]
+            LimitedOutage = 6
         }
         [DataMember]
         public bool IsNonService { get; set; }
