@@ -7,7 +7,6 @@ using pribeVik.ServiceTechManager.DataContracts;
 using System;
 using pribeVik.Settings;
 using pribeVik.Common.Core;
-using pribeVik.DataLibrary.Sql;
 using pribeVik.OrganisationManager;
 namespace pribeVik.LaborManager
 {

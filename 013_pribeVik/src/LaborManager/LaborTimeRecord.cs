@@ -21,7 +21,9 @@ namespace pribeVik.LaborManager
     public enum RoundDateType
     {
         StartTime = 1,
-        EndTime = 2
+        EndTime = 2,
+        // The names 009 (ServiceOrderManager) rounds a start and an end time under.
+        Normal = StartTime, Plus = EndTime
     }
 
 
