@@ -281,7 +281,7 @@ namespace pribeVik.OrganisationManager.DataContracts
         public enum licenseType
         {
             [EnumMember]
-            Inactive = 0,
+            None = 0,
             [EnumMember]
             Web = 1,
             [EnumMember]
@@ -292,7 +292,6 @@ namespace pribeVik.OrganisationManager.DataContracts
             Standard = 4,
             [EnumMember]
             Lite = 5,
-            None = Inactive,
             [EnumMember]
             LimitedOutage = 6
         }
