@@ -281,7 +281,7 @@ namespace pribeVik.OrganisationManager.DataContracts
         public enum licenseType
         {
             [EnumMember]
-            Inactive = 0,
+            None = 0,
             [EnumMember]
             Web = 1,
             [EnumMember]
@@ -291,7 +291,9 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             Standard = 4,
             [EnumMember]
-            Lite = 5
+            Lite = 5,
+            [EnumMember]
+            LimitedOutage = 6
         }
         [DataMember]
         public bool IsNonService { get; set; }
