@@ -1,6 +1,3 @@
-using Com.Mid.I18nUtility;
-using eFMCommonLibrary;
-using pribeVik.AuditManagement.DataContracts.DataContracts;
 using pribeVik.UserAuthentication;
 using pribeVik.OrganisationManager.DataContracts;
 using ServiceOrder.UserControls;
@@ -10,7 +7,6 @@ using System.Data;
 using ServiceOrder.SettingsService;
 using ServiceOrder.ShiftService;
 using ServiceOrder.BreakService;
-using ServiceOrder.ServiceRatesService;
 using ServiceOrder.EmployeeService;
 using System.Web.UI.WebControls;
 using System.Linq;

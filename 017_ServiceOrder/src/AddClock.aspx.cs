@@ -1,7 +1,5 @@
 using ExtensionTypeExtensionMethods;
-using AjaxControlToolkit.HTMLEditor.ToolbarButton;
 using pribeVik;
-using pribeVik.AuthenticationService.CommonContract.DataContracts;
 using pribeVik.OrganisationManager;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
@@ -21,7 +19,6 @@ using System.Web.Security;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using ServiceOrder.DataContracts;
 
 namespace ServiceOrder
 {

@@ -1,11 +1,9 @@
-using pribeVik.DataAccess;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.Settings.DataContracts;
 using pribeVik.UserAuthentication;
 using Newtonsoft.Json;
 using ServiceOrder.EquipmentService;
-using pribeVik.Reports.ReportContracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,6 +3,7 @@
 using System;
 using ServiceOrder.SettingsService;
 using pribeVik.OrganisationManager.DataContracts;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 using pribeVik.UserAuthentication;
 using System.Collections.Generic;

@@ -118,7 +118,7 @@ namespace ServiceOrder
                 bool isSegCreation = Convert.ToBoolean(Authentication.CurrentSettings.AddBreakInConsolidatedTime);
                 pribeVik.ServiceTechManager.DataContracts.ServiceOrder objOrderhdr = new pribeVik.ServiceTechManager.DataContracts.ServiceOrder();
                 pribeVik.ServiceTechManager.DataContracts.ServiceOrder objSegmentDetails = new pribeVik.ServiceTechManager.DataContracts.ServiceOrder();
-                objOrderhdr.OrderCreationAction = OrderCreationAction.CreateServiceOrder;
+                objOrderhdr.OrderCreationAction = OrderCreationAction.CreateHeader;
                 objOrderhdr.ServiceCenter = serviceCenter;
                 objOrderhdr.ServiceOrderNo = string.Empty;
                 objOrderhdr.ModelNo = hdnModelCodeValue.Value;

@@ -72,7 +72,7 @@ namespace ServiceOrder
         {
             try
             {
-                string culture = pribeVik.UserAuthentication.Authentication.CurrentUser.CultureID;
+                string culture = pribeVik.UserAuthentication.Authentication.CurrentUser.CultureID.ToString();
                 if (!IsPostBack)
                 {
                     ApplyCultureSpecificNames();

@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Web.UI;
-using CommonFunctions = pribeVik.Proxy.CommonFunctions.BDE;
 using System.ServiceModel;
 using System.Web.Security;
 

@@ -2,7 +2,6 @@ using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.Settings.DataContracts;
 using pribeVik.UserAuthentication;
-using pribeVik.Utilities;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -10,8 +9,6 @@ using System.Data;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EmPortalMessages = pribeVik.Resources.EmPortalMessage.EmPortalMessage;
-using PartResources = pribeVik.Resources.Resources.Parts;
 
 namespace ServiceOrder
 {

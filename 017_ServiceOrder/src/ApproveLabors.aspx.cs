@@ -9,11 +9,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.ServiceModel;
 using pribeVik.UserAuthentication;
-using pribeVik.ServiceOrderManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.Settings.DataContracts;
-using pribeVik.Log;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

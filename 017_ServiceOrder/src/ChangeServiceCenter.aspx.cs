@@ -1,6 +1,4 @@
-using pribeVik.Log;
 using pribeVik.Settings.DataContracts;
-using pribeVik.Settings.Utilities;
 using Microsoft.Web.Administration;
 using System;
 using System.ServiceModel;

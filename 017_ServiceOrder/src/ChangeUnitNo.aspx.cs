@@ -1,10 +1,7 @@
-using eServicePortal.DataAccess;
-using eServicePortal.DataAccess.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.UserAuthentication;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -446,7 +446,7 @@ namespace ServiceOrder
         /// </summary>        
         private void ApplyEquipmentInfoGridHeaders(GridViewRowEventArgs e)
         {
-            String CultureID = Authentication.CurrentUser.CultureID;
+            String CultureID = Authentication.CurrentUser.CultureID.ToString();
             ((Label)e.Row.FindControl("lblUnitNoHdr")).Text = I18NResources.GetContMappByKey("_UnitNum_");
             ((Label)e.Row.FindControl("lblEquipmentTypeHdr")).Text = I18NResources.GetContMappByKey("_EquipmentType_");
             ((Label)e.Row.FindControl("lblModelCodeHdr")).Text = I18NResources.GetContMappByKey("_Model_");

@@ -7,10 +7,8 @@ using System.Reflection;
 using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using pribeVik.BLL.PageCaching;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.UserAuthentication;
-using pribeVik.UserAuthentication.Roles;
 using ImageProcessor;
 
 namespace ServiceOrder

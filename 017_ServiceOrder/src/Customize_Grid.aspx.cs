@@ -1,17 +1,13 @@
 #region Using Directives
 using System;
-using I18NGlobalResource;
 using System.Web.UI;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI.WebControls;
-using Utilities.Company;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.UserAuthentication;
 using System.ServiceModel;
 using System.Data;
-using pribeVik.ServiceOrderManager.ServiceOrder;
-using pribeVik.ServiceTechManager.Utility;
 using Newtonsoft.Json;
 using System.Linq;
 

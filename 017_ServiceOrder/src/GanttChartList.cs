@@ -5,9 +5,7 @@ using System.Web;
 using System.ServiceModel;
 using pribeVik.UserAuthentication;
 using ServiceOrder.SettingsService;
-using ServiceOrder.TechService;
 using ServiceOrder.TaskService;
-using ServiceOrder.ItemService;
 using ServiceOrder.LaborTimeRecordsService;
 using ServiceOrder.ServiceOrderService;
 

@@ -9,8 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.ServiceModel;
 using ServiceOrder.LaborTimeRecordsService;
 using DataContracts.ServiceManager;
-using pribeVik.CommonConst;
-using pribeVik.Utilites;
 using Microsoft.Reporting.WebForms;
 
 namespace ServiceOrder

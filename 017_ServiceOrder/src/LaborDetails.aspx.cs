@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using pribeVik.UserAuthentication;
-using pribeVik.UserControls;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.CommonComponents;
 using pribeVik.Settings;

@@ -1,4 +1,5 @@
 using pribeVik;
+using UserAuthentication = pribeVik.UserAuthentication;
 using ServiceOrder.EmployeeService;
 using ServiceOrder.LaborTimeRecordsService;
 using System;

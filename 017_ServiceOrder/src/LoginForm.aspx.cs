@@ -16,8 +16,8 @@ using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.Settings;
 using pribeVik.Settings.DataContracts;
+using Settings = pribeVik.Settings.Settings;
 using pribeVik.UserAuthentication;
-using pribeVik.Utilities;
 using Microsoft.Owin.Security;
 using Microsoft.Owin.Security.OpenIdConnect;
 using ServiceOrder.IxberiaService;
@@ -640,7 +640,7 @@ namespace ServiceOrder
                     Authentication.AccessRights = proxyEmployee.GetAccessRightsByRole(authEmployee.AccessToken, authEmployee.RoleName, authEmployee.EmployeeNo).ToList();
                     if (Authentication.CurrentSettings.LicenseType.ToLower() == "lms" || Authentication.CurrentSettings.LicenseType == "quicklms")
                     {
-                        if (authEmployee.LicenseType == Employee.licenseType.None || authEmployee.LicenseType == Employee.licenseType.Unknown)
+                        if (authEmployee.LicenseType == Employee.licenseType.Inactive || authEmployee.LicenseType == Employee.licenseType.Unknown)
                         {
                             throw new Exception(I18NResources.GetContMappByKey("_NotAuthForLicense_"));
                         }

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using ServiceOrder.ServiceAdapterService;
 using pribeVik.UserAuthentication;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;

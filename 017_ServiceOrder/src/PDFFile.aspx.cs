@@ -9,7 +9,6 @@ namespace ServiceOrder
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using DataContracts;
-    using DataContracts.Reports;
     using System.ServiceModel;
     using System.Net;
     using pribeVik.UserAuthentication;

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls;
 using pribeVik.ReportManager.DataContracts;
 using pribeVik.UserAuthentication;
 using System.ServiceModel;
-using pribeVik.ServiceManager.DataContracts;
-using pribeVik.ExceptionManager;
 using System.Collections.Generic;
 using System.Text;
 namespace ServiceOrder

@@ -1,7 +1,5 @@
-using pribeVik.Log;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.Settings.DataContracts;
-using pribeVik.Settings.Utilities;
 using Microsoft.Reporting.WebForms;
 using Microsoft.Web.Administration;
 using System;

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Drawing;
-using ServiceOrder.LoggerService;
 using ServiceOrder.PartService;
 using System.ServiceModel;
 using pribeVik.UserAuthentication;

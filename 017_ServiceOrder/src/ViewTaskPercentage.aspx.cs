@@ -1,4 +1,3 @@
-using syraRia.App.Web;
 using pribeVik.ServiceTechManager.DataContracts;
 using Newtonsoft.Json;
 using System;
@@ -7,7 +6,6 @@ using System.Text;
 using System.Web;
 using System.Web.Profile;
 using System.Web.UI;
-using pribeVik.WorkOrder.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;

@@ -10,13 +10,9 @@ using System.Web.UI.WebControls.WebParts;
 using pribeVik.ServiceTechManager.DataContracts;
 using ServiceOrder.UserControls;
 using pribeVik.UserAuthentication;
-using CommonData.Data;
-using pribeVik.ServiceTechManager.BusinessService.Exceptions;
 using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
-using CommonData.Core.Logging;
-using pribeVik.ServiceTechManager.BusinessService.Core;
 namespace ServiceOrder
 {
     public partial class WorkOrders : ParentPage
@@ -547,7 +543,7 @@ namespace ServiceOrder
                             if (pressedbutton == "todayorders")
                             {
                                 DisplayActionButtons(true);
-                                if (order.Action == pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Accept)
+                                if (order.Action == pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Accepted)
                                 {
                                     ActivateDeactivateActionWorkflow(true, false);
                                 }
@@ -559,13 +555,13 @@ namespace ServiceOrder
                                 {
                                     ActivateDeactivateActionWorkflow(false, true);
                                 }
-                                else if (order.Action == pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Reject)
+                                else if (order.Action == pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Rejected)
                                 {
                                     ActivateDeactivateActionWorkflow(false, false);
                                 }
-                                if (order.ServiceOrderStatus == OrderStatus.Canceled)
+                                if (order.ServiceOrderStatus == OrderStatus.Cancelled)
                                 {
-                                    UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Reject);
+                                    UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Rejected);
                                 }
                                 else
                                 {

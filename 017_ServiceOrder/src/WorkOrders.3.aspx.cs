@@ -15,9 +15,7 @@ using ServiceOrder.UserControls;
 using ServiceOrder.AuthenticationService;
 using ServiceOrder.TaskService;
 using ServiceOrder.SettingsService;
-using pribeVik.Common;
 using pribeVik.UserAuthentication;
-using pribeVik.Services;
 using pribeVik.ServiceTechManager.DataContracts;
 
 namespace ServiceOrder
@@ -330,7 +328,7 @@ namespace ServiceOrder
                         }
                         if (so.IsTravelStarted)
                         {
-                            so.Action = EmployeeAction.Travel;
+                            so.Action = pribeVik.ServiceTechManager.DataContracts.EmployeeAction.TravelStarted;
                         }
                     }
 

@@ -12,9 +12,7 @@ using System.Web.UI;
 
 using System.Web.UI.WebControls;
 
-using pribeVik.ServiceTechManager.BusinessEntities;
 using pribeVik.ServiceTechManager.DataContracts;
-using I18N.Common;
 using pribeVik.UserAuthentication;
 using System.Data;
 using System.Web.Security;
@@ -24,15 +22,10 @@ using System.Drawing;
 using CheckBox = System.Web.UI.WebControls.CheckBox;
 using TextBox = System.Web.UI.WebControls.TextBox;
 using System.Data.SqlClient;
-using pribeVik.ServiceTechManager.DataContracts.Enums;
-using Stage = pribeVik.ServiceTechManager.DataContracts.Stage;
 using System.Threading.Tasks;
 using System.Runtime.Remoting.Messaging;
-using StateTax = pribeVik.ServiceTechManager.DataContracts.StateTax;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
-using pribeVik.ServiceTechManager.IntegrationManager;
 using ImageProcessor;
-using pribeVik.ServiceTechManager.ServiceProvider;
 
 namespace ServiceOrder
 {
@@ -182,7 +175,7 @@ namespace ServiceOrder
                     {
                         DisplayActionButtons(true);
                         ActivateDeactivateActionWorkflow(false, false);
-                        UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, EmployeeAction.StartTask);
+                        UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Started);
                     }
                 }
             }
@@ -303,7 +296,7 @@ namespace ServiceOrder
                     {
                         DisplayActionButtons(true);
                         ActivateDeactivateActionWorkflow(false, false);
-                        UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, EmployeeAction.StartTask);
+                        UpdateSegmentRowStatusTooltip(SegmentGrid.SelectedIndex, pribeVik.ServiceTechManager.DataContracts.EmployeeAction.Started);
                     }
                 }
             }

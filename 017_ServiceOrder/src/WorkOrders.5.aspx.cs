@@ -1,32 +1,12 @@
 #region Using Directives
 
-using eDC.ControlLibrary;
-using eDC.DataBackup;
-using eDC.ImageCapture;
-using eDC.SignatureCaptureNETControl;
-using eDC.VideoCapture;
-using eDocuments.GenericArchiving;
-using eInfoProvider;
-using eInfoProvider.DataContracts;
-using eInfoProvider.DataStructures;
-using eNotification;
-using eNotification.DataContracts;
-using eNotification.DataStructures;
-using pribeVik.DataContracts;
-using pribeVik.DataStructures;
-using pribeVik.FieldManager.ServiceFslManager;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager;
 using pribeVik.ServiceTechManager.DataContracts;
-using pribeVik.UserAuthentication.DataContracts;
-using pribeVik.WorkflowManager.DataContracts;
-using pribeVik.WorkflowManager.DataStructures;
 using ImageProcessor;
-using ImageProcessor.Imaging.Colors;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using ServiceOrder.ServiceOrderService;
-using ServiceOrder.StreamOnDemandService;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -39,8 +19,6 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
-using VideoCapture;
-using static eDC.UIWebControls.DynamicDataControl;
 using Img = System.Drawing;
 using ListItem = System.Web.UI.WebControls.ListItem;
 
@@ -392,7 +370,7 @@ namespace ServiceOrder
                         ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + ToScriptString(result) + "' , '" + ToScriptString(Hdr_Succ) + "');</script>", false);
                         if (order != null)
                         {
-                            order.ServiceOrderStatus = isComplete ? OrderStatus.Completed : OrderStatus.Released;
+                            order.ServiceOrderStatus = isComplete ? OrderStatus.Complete : OrderStatus.Realesed;
 
                             UpdateOrders(order);
 
@@ -444,7 +422,7 @@ namespace ServiceOrder
                         ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + ToScriptString(result) + "' , '" + ToScriptString(Hdr_Succ) + "');</script>", false);
                         if (order != null)
                         {
-                            order.ServiceOrderStatus = isComplete ? OrderStatus.Completed : OrderStatus.Released;
+                            order.ServiceOrderStatus = isComplete ? OrderStatus.Complete : OrderStatus.Realesed;
 
                             UpdateOrders(order);
 
@@ -653,7 +631,7 @@ namespace ServiceOrder
                     ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + ToScriptString(result) + "' , '" + ToScriptString(Hdr_Succ) + "');</script>", false);
                     if (order != null)
                     {
-                        order.ServiceOrderStatus = isComplete ? OrderStatus.Completed : OrderStatus.Released;
+                        order.ServiceOrderStatus = isComplete ? OrderStatus.Complete : OrderStatus.Realesed;
 
                         UpdateOrders(order);
                         if (pressedbutton == "todayorders")

@@ -7,10 +7,10 @@ using System.Xml.XPath;
 using pribeVik.ServiceTechManager.DataContracts;
 using PageIndexChangingEventArgs = System.Web.UI.WebControls.GridViewPageEventArgs;
 using Encryption = System.Text.Encoding;
-using DataContracts = pribeVik.ServiceTechManager.DataContracts;
 using UserAuthentication = pribeVik.UserAuthentication;
 namespace ServiceOrder
 {
+    using DataContracts = pribeVik.ServiceTechManager.DataContracts;
     /// <summary>
     /// Operations on Work Order Page
     /// </summary>
@@ -57,7 +57,7 @@ namespace ServiceOrder
                     this.ActivateDeactivateActionWorkflow(false, true);
 
                     // Enable/Disable Segment Workflow
-                    if (order.ServiceOrderStatus == OrderStatus.O)
+                    if (order.ServiceOrderStatus == OrderStatus.Open)
                     {
                         this.ActivateDeactivateSegmentWorkflow(false, false, false, false, false); //Not enabled when status is Open
                         // Enable/Disable Travel Workflow.
@@ -121,7 +121,7 @@ namespace ServiceOrder
                         // This check must come after the image and Enabled settings above. For an
                         // Open order it overrides them with the open-orders image and a disabled
                         // button.
-                        if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.O)
+                        if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.Open)
                         {
                             imgSOStatus.ImageUrl = "~/Images/OpenOrders.png";
                             imgSOStatus.Enabled = false;
@@ -173,7 +173,7 @@ namespace ServiceOrder
                             imgSOStatus.Enabled = true;
                         }
 
-                        if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.O)
+                        if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.Open)
                         {
                             imgSOStatus.ImageUrl = "~/Images/OpenOrders.png";
                             imgSOStatus.Enabled = false;

@@ -6,11 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using ServiceOrder.SettingsService;
 using pribeVik;
-using ServiceOrder.WebServices;
 using ServiceOrder.TaskService;
 using ServiceOrder.ServiceOrderService;
 using ServiceOrder.IxberiaService;
-using ServiceOrder.LocationProfileCaptureService;
 using Newtonsoft.Json;
 
 namespace ServiceOrder

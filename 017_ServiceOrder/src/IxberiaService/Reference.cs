@@ -21,7 +21,6 @@ namespace ServiceOrder.IxberiaService {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string ErrorMessageField;
         
-        [global::System.Runtime.Serialization.ExtensionDataObjectAttribute()]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
                 return this.extensionDataField;

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using pribeVik.DataAccess;
 using ServiceOrder;
 namespace ServiceOrder.UserControls
 {

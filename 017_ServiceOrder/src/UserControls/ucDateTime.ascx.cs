@@ -28,7 +28,7 @@ namespace ServiceOrder.UserControls
                 dateFormat = HttpContext.Current.Session["SavedDateFormat"].ToString();
             else
             {
-                dateFormat = UserControls.CommonFunctions.getDateFormat();
+                dateFormat = CommonFunctions.getDateFormat();
                 HttpContext.Current.Session["SavedDateFormat"] = dateFormat;
             }
         }
@@ -86,7 +86,7 @@ namespace ServiceOrder.UserControls
             {
                 if (value.HasValue)
                 {
-                    txtDate.Text = CommonFunctions.convertDateToString(value.Value);
+                    txtDate.Text = CommonFunctions.convertDateToString(value.Value, dateFormat);
                 }
                 else
                 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using pribeVik.Settings.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
-using pribeVik.StatusHandler.DataContracts;
 
 namespace pribeVik.UserAuthentication
 {

@@ -291,7 +291,9 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             Standard = 4,
             [EnumMember]
-            Lite = 5
+            Lite = 5,
+            [EnumMember]
+            Unknown = 6
         }
         [DataMember]
         public bool IsNonService { get; set; }

@@ -26,5 +26,15 @@ namespace pribeVik.ServiceTechManager.DataContracts
         TravelStarted = 70,
         [EnumMember]
         TravelStopped = 80,
+        [EnumMember]
+        Assign = 90,
+        [EnumMember]
+        Busy = 100,
+        [EnumMember]
+        InProgress = 110,
+        [EnumMember]
+        SAP_PENDING_ACCEPTED = 120,
+        [EnumMember]
+        SAP_PENDING_REJECTED = 130,
     }
 }

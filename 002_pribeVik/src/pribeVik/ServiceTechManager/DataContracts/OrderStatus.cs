@@ -20,6 +20,8 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [EnumMember]
         Unknown             =   25,
         [EnumMember]
-        Planned             =   10
+        Planned             =   10,
+        [EnumMember]
+        OUTBOUND            =   30
     }
 }
