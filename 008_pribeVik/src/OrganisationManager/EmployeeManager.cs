@@ -946,7 +946,7 @@ namespace pribeVik.OrganisationManager
                 }
                 else if (licenseType.ToLower() != "lms")
                 {
-                    importemployee.LicenseType = Employee.licenseType.None;
+                    importemployee.LicenseType = Employee.licenseType.Inactive;
                 }
                 if (licenseAvailability)
                 {
@@ -1015,7 +1015,7 @@ namespace pribeVik.OrganisationManager
                 }
                 else if (licenseType.ToLower() != "lms")
                 {
-                    employee.LicenseType = Employee.licenseType.None;
+                    employee.LicenseType = Employee.licenseType.Inactive;
                 }
                 if (licenseAvailability)
                 {

@@ -281,7 +281,7 @@ namespace pribeVik.OrganisationManager.DataContracts
         public enum licenseType
         {
             [EnumMember]
-            None = 0,
+            Inactive = 0,
             [EnumMember]
             Web = 1,
             [EnumMember]
@@ -293,7 +293,9 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             Lite = 5,
             [EnumMember]
-            LimitedOutage = 6
+LimitedOutage = 6,
+            [EnumMember]
+            Unknown = 7
         }
         [DataMember]
         public bool IsNonService { get; set; }
