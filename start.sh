@@ -2,10 +2,13 @@
 # Starts pribeVik on this machine: MariaDB (db.sh), the services host (part 001) and the site
 # (part 017), each an ASP.NET application under mono-fastcgi-server4, behind nginx on 127.0.0.1.
 # Site: http://127.0.0.1:8080/   Services host: http://127.0.0.1:8081/
+# (PRIBEVIK_SITE_PORT / PRIBEVIK_SERVICES_PORT move them; FastCGI listens 1000 above each.)
 set -e
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 RUN=$ROOT/.run
 mkdir -p "$RUN"
+SITE_PORT=${PRIBEVIK_SITE_PORT:-8080}
+SERVICES_PORT=${PRIBEVIK_SERVICES_PORT:-8081}
 export MONO_IOMAP=all
 
 dotnet build "$ROOT/pribeVik.sln" -v q -nologo >"$RUN/build.log" 2>&1 || { tail -20 "$RUN/build.log"; exit 1; }
@@ -23,8 +26,8 @@ start_app() { # name, application root, fastcgi port
     >"$RUN/$1.log" 2>&1 &
   echo $! >"$RUN/$1.pid"
 }
-start_app services "$ROOT/001_pribeVik/src" 9002
-start_app site "$ROOT/017_ServiceOrder/src" 9001
+start_app services "$ROOT/001_pribeVik/src" $((SERVICES_PORT + 1000))
+start_app site "$ROOT/017_ServiceOrder/src" $((SITE_PORT + 1000))
 
 cat >"$RUN/nginx.conf" <<CONF
 worker_processes 1;
@@ -41,21 +44,21 @@ http {
   client_max_body_size 100m;
   fastcgi_read_timeout 600s;
   server {
-    listen 127.0.0.1:8080;
+    listen 127.0.0.1:$SITE_PORT;
     root $ROOT/017_ServiceOrder/src;
-    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:9001; }
+    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$((SITE_PORT + 1000)); }
   }
   server {
-    listen 127.0.0.1:8081;
+    listen 127.0.0.1:$SERVICES_PORT;
     root $ROOT/001_pribeVik/src;
-    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:9002; }
+    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$((SERVICES_PORT + 1000)); }
   }
 }
 CONF
 nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log"
 
 for i in $(seq 1 90); do
-  code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/ || true)
+  code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:$SITE_PORT/ || true)
   [ "$code" != "000" ] && [ "$code" != "502" ] && break; sleep 1
 done
-echo "pribeVik site: http://127.0.0.1:8080/LoginForm.aspx  (services host: http://127.0.0.1:8081/)"
+echo "pribeVik site: http://127.0.0.1:$SITE_PORT/LoginForm.aspx  (services host: http://127.0.0.1:$SERVICES_PORT/)"
