@@ -293,7 +293,7 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             Lite = 5,
             [EnumMember]
-LimitedOutage = 6,
+            LimitedOutage = 6,
             [EnumMember]
             Unknown = 7
         }
