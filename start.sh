@@ -21,12 +21,12 @@ for app in site services; do
 done
 sleep 1
 
-start_app() { # name, application root, fastcgi port
-  nohup fastcgi-mono-server4 --applications=/:"$2" --socket=tcp:127.0.0.1:"$3" --loglevels=Standard \
+start_app() { # name, application root, fastcgi port[, further ",/vpath:root" applications]
+  nohup fastcgi-mono-server4 --applications=/:"$2$4" --socket=tcp:127.0.0.1:"$3" --loglevels=Standard \
     >"$RUN/$1.log" 2>&1 &
   echo $! >"$RUN/$1.pid"
 }
-start_app services "$ROOT/001_pribeVik/src" $((SERVICES_PORT + 1000))
+start_app services "$ROOT/001_pribeVik/src" $((SERVICES_PORT + 1000)) ",/c4ws:$ROOT/stubs/ERP" # with the ERP stand-in
 start_app site "$ROOT/017_ServiceOrder/src" $((SITE_PORT + 1000))
 
 cat >"$RUN/nginx.conf" <<CONF
