@@ -259,7 +259,8 @@ namespace pribeVik.ZalbeDor
                                                                     string ixberiaSession, 
                                                                     string userSession, 
                                                                     string userId, 
-                                                                    int segmentLength)
+                                                                    int segmentLength,
+                                                                    string DataLanguage)
         {
             ServiceOrderParts[] serviceOrderPartDetails = null;
             try

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EET.eInfra.DiagnosticsSetup;
+using static MELNELIN.eInfra.DiagnosticsSetup;
 using pribeVik.Common;
 using pribeVik.DataLibrary;
 using pribeVik.Settings;

@@ -144,7 +144,7 @@ namespace ReportManager.ReportManager
                 table.Width = (float)100.0;
                 table.Border = 1;
                 table.Padding = 0;
-                table.SpaceInsideCell = 2;
+                table.Cellpadding = 2;
                 table.Spacing = 0;
 
                 // The relative widths add up to 100, so each number is about a percent of the
@@ -314,14 +314,14 @@ namespace ReportManager.ReportManager
         }
     }
 
-    class MyHandler : iTextSharp.text.xml.ITextmyHandler
+    class MyHandler : iTextSharp.text.xml.TextmyHandler
     {
         /**
-         * Constructs a handler with a Document and a Hashtable.
+         * Constructs a handler with a Document and a TagMap.
          * @param document    The Document that has to be built
-         * @param tagmap    A Hashtable with the mappings from tags to XmlPeer objects.
+         * @param tagmap    A TagMap with the mappings from tags to XmlPeer objects.
          */
-        public MyHandler(Document document, Hashtable tagmap) : base(document, tagmap)
+        public MyHandler(Document document, iTextSharp.text.xml.TagMap tagmap) : base(document, tagmap)
         {
         }
 
@@ -332,9 +332,9 @@ namespace ReportManager.ReportManager
         /// </summary>
         public override void EndElement(string uri, string lname, string name)
         {
-            if (myTags.ContainsKey(name))
+            if (MyTags.ContainsKey(name))
             {
-                iTextSharp.text.xml.XmlPeer peer = (iTextSharp.text.xml.XmlPeer)myTags[name];
+                iTextSharp.text.xml.XmlPeer peer = (iTextSharp.text.xml.XmlPeer)MyTags[name];
                 // The end of the document root tag is ignored.
                 if (IsDocumentRoot(peer.Tag))
                     return;
@@ -346,9 +346,9 @@ namespace ReportManager.ReportManager
                         // When the top of the stack is not an ITextElementArray, "as" gives null.
                         // The Add then throws, and the empty catch leaves the popped element off
                         // the stack.
-                        iTextSharp.text.ITextElementArray current = stack.Pop() as iTextSharp.text.ITextElementArray;
+                        iTextSharp.text.ITextElementArray current = Stack.Pop() as iTextSharp.text.ITextElementArray;
                         current.Add(new Paragraph(16));
-                        stack.Push(current);
+                        Stack.Push(current);
                     }
                     catch { }
                 }

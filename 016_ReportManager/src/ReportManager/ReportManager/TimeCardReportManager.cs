@@ -50,6 +50,12 @@ namespace ReportManager.ReportManager
         private PdfWriter writer;
 
         /// <summary>
+        /// The writer's file: iTextSharp.LGPLv2.Core leaves it open on Close (iTextSharp 4.1 closed
+        /// it), so it is closed before the file is read back.
+        /// </summary>
+        private FileStream reportStream;
+
+        /// <summary>
         /// Returns time card report as byte array for provided employee number and ticket date
         /// </summary>
         /// <param name="companyName">ERP Company DB</param>
@@ -145,7 +151,7 @@ namespace ReportManager.ReportManager
                 {
                     // The writer and its page events are attached before any content is added, so
                     // the header text, header image and culture reach every page.
-                    writer = PdfWriter.GetInstance(document, new FileStream(reportPath, FileMode.Create));
+                    writer = PdfWriter.GetInstance(document, reportStream = new FileStream(reportPath, FileMode.Create));
                     MyPageEvents objPageEvents = new MyPageEvents();
                     objPageEvents.REPORT_HEADER = objTimeCardDetails.Header;
                     objPageEvents.REPORTHEADER_IMAGE = reportHeaderImageFile;
@@ -172,7 +178,7 @@ namespace ReportManager.ReportManager
                     t.Width = 100;
                     t.Border = 1;
                     t.Padding = 0;
-                    t.SpaceInsideCell = 2;
+                    t.Cellpadding = 2;
                     t.Spacing = 0;
                     // These relative widths add up to 100. Each column's share of the table width
                     // is its value divided by that sum.
@@ -746,6 +752,7 @@ namespace ReportManager.ReportManager
                 document.Close();
                 {
                     writer.Close();
+                    reportStream.Close();
                 }
                 //Converting to byte array to return
                 byte[] fileContent = null;

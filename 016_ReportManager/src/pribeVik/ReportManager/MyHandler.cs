@@ -9,15 +9,15 @@ namespace pribeVik.ReportManager
     /// Receives XML parse events through its base class and turns mapped tags into iTextSharp
     /// elements; the only change from the base is the extra spacing after SPEAKER elements.
     /// </summary>
-    class MyHandler : ITextmyHandler
+    class MyHandler : TextmyHandler
     {
-        public MyHandler(Document document, Hashtable tagmap) : base(document, tagmap) { }
+        public MyHandler(Document document, TagMap tagmap) : base(document, tagmap) { }
 
         public override void EndElement(string uri, string lname, string name)
         {
-            if (myTags.ContainsKey(name))
+            if (MyTags.ContainsKey(name))
             {
-                XmlPeer peer = (XmlPeer)myTags[name];
+                XmlPeer peer = (XmlPeer)MyTags[name];
                 if (IsDocumentRoot(peer.Tag))
                     return;
 
@@ -32,9 +32,9 @@ namespace pribeVik.ReportManager
                         // The element on top of the stack is the one just closed by
                         // HandleEndingTags. It gets a 16-point empty paragraph, then is pushed
                         // back so later elements still nest under it.
-                        ITextElementArray paragraph = (ITextElementArray)stack.Pop();
+                        ITextElementArray paragraph = (ITextElementArray)Stack.Pop();
                         paragraph.Add(new Paragraph(16));
-                        stack.Push(paragraph);
+                        Stack.Push(paragraph);
                     }
                     catch (Exception) {
                     }

@@ -22,6 +22,7 @@ using pribeVik.Logging;
 using pribeVik.SettingsDAL;
 using pribeVik.ServiceTechManagerDAL;
 using pribeVik.IDMManager;
+using IdmManager = pribeVik.IDMManager.IdmManager;
 
 using Font = iTextSharp.text.Font;
 using Image = iTextSharp.text.Image;
@@ -45,6 +46,9 @@ namespace pribeVik.ReportManager
         bool showOtherDetails = true;
         string segmentTextSetup = string.Empty;
         PdfWriter writer;
+        // iTextSharp.LGPLv2.Core leaves the writer's stream open on Close (iTextSharp 4.1 closed
+        // it), so the report closes it before reading the file back.
+        FileStream reportStream;
         string dealer = "";
         StringBuilder sb = new StringBuilder();
         public byte[] getSignOffReport(string companyName, string serviceOrder, string segNo, string empNo, string technicianName, string cultureName, string language, string tagFilePath, string configFilePath, string reportFileName, string reportHeaderImageFile, string DataLanguage)
@@ -795,7 +799,7 @@ namespace pribeVik.ReportManager
 
                 // The same writer is kept in a field because addSignatureDetailsToPDFReport needs
                 // the current vertical position.
-                writer = PdfWriter.GetInstance(document, new FileStream(reportFileName, FileMode.Create));
+                writer = PdfWriter.GetInstance(document, reportStream = new FileStream(reportFileName, FileMode.Create));
                 MyPageEvents myPageEvents = new MyPageEvents();
                 myPageEvents.REPORT_HEADER = objSignOffDetails.HEADER;
                 myPageEvents.culture = cultureName;
@@ -856,6 +860,7 @@ namespace pribeVik.ReportManager
                 // flushes the file on close.
                 document.Close();
                 writer.Close();
+                reportStream.Close();
 
                 byte[] contents = null;
                 using (FileStream fs = File.Open(reportFileName, FileMode.Open, FileAccess.Read))
@@ -917,7 +922,7 @@ namespace pribeVik.ReportManager
                     Directory.CreateDirectory(System.IO.Path.GetDirectoryName(reportFileName));
                 }
 
-                writer = PdfWriter.GetInstance(document, new FileStream(reportFileName, FileMode.Create));
+                writer = PdfWriter.GetInstance(document, reportStream = new FileStream(reportFileName, FileMode.Create));
                 int i = 1;
                 int itemcnt = objSignOff.Length;
 
@@ -1032,6 +1037,7 @@ namespace pribeVik.ReportManager
 
                 document.Close();
                 writer.Close();
+                reportStream.Close();
 
                 byte[] contents = null;
                 using (FileStream fs = File.Open(reportFileName, FileMode.Open, FileAccess.Read))
@@ -1106,7 +1112,7 @@ namespace pribeVik.ReportManager
                     Directory.CreateDirectory(System.IO.Path.GetDirectoryName(reportFileName));
                 }
 
-                writer = PdfWriter.GetInstance(document, new FileStream(reportFileName, FileMode.Create));
+                writer = PdfWriter.GetInstance(document, reportStream = new FileStream(reportFileName, FileMode.Create));
                 int i = 1;
                 int itemcnt = objSignOff.Length;
 
@@ -1211,6 +1217,7 @@ namespace pribeVik.ReportManager
 
                 document.Close();
                 writer.Close();
+                reportStream.Close();
                
 
                 #region Method End Log

@@ -33,6 +33,8 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [EnumMember]
         NtfTravelStarted = 10,
         [EnumMember]
-        NtfTravelDelaye = 11
+        NtfTravelDelaye = 11,
+        [EnumMember]
+        DocumentComplete = 12
     }
 }
