@@ -368,9 +368,12 @@ CREATE TABLE IxberiaSetup (
   LastModifiedDate     DATETIME     NULL
 );
 
+-- A punch-out session hands the employee back to the sign-in with SessionKey in place of the
+-- password (the program takes UserID and PassKey from the session).
 CREATE TABLE IxberiaUserSession (
   UserSessionID VARCHAR(200) NOT NULL PRIMARY KEY,
-  EmployeeID    VARCHAR(50)  NOT NULL,
+  EmployeeID    INT          NOT NULL,
+  SessionKey    VARCHAR(100) NOT NULL,
   CreatedOn     DATETIME     NOT NULL
 );
 
@@ -394,4 +397,207 @@ CREATE TABLE AlarmCode (
   IsGreenAlarm  TINYINT(1)  NOT NULL DEFAULT 0,
   IsGrayAlarm   TINYINT(1)  NOT NULL DEFAULT 0,
   PRIMARY KEY (Company, SONum, SOSNum)
+);
+
+-- Last local change of a segment (UPDATE_SOS).
+CREATE TABLE SegmentLocalStatus (
+  Company        VARCHAR(20) NOT NULL,
+  ServiceOrder   VARCHAR(20) NOT NULL,
+  ServiceSegment VARCHAR(10) NOT NULL,
+  UpdatedDate    DATETIME    NOT NULL,
+  PRIMARY KEY (Company, ServiceOrder, ServiceSegment)
+);
+
+-- Local copy of segment tasks (TASK_SAVE / TASK_GET).
+CREATE TABLE SegmentTaskLocal (
+  ID                       INT AUTO_INCREMENT PRIMARY KEY,
+  SONum                    VARCHAR(20)   NOT NULL,
+  SOSNum                   VARCHAR(10)   NOT NULL,
+  TCode                    VARCHAR(20)   NOT NULL,
+  TDesc                    VARCHAR(200)  NOT NULL DEFAULT '',
+  EstTime                  DECIMAL(10,2) NOT NULL DEFAULT 0,
+  ActualTime               BIGINT        NULL,
+  LabType                  VARCHAR(20)   NOT NULL DEFAULT '',
+  LabRat                   VARCHAR(20)   NOT NULL DEFAULT '',
+  RateDesc                 VARCHAR(200)  NOT NULL DEFAULT '',
+  Texts                    TEXT          NULL,
+  TaskComponentCode        VARCHAR(20)   NOT NULL DEFAULT '',
+  TaskComponentDescription VARCHAR(200)  NOT NULL DEFAULT ''
+);
+
+-- Files attached to segments (file system or IDM), with their annotations.
+CREATE TABLE FileDetail (
+  FileId                  INT AUTO_INCREMENT PRIMARY KEY,
+  Company                 VARCHAR(20)  NOT NULL,
+  EmployeeNo              VARCHAR(50)  NOT NULL DEFAULT '',
+  EmployeeName            VARCHAR(200) NOT NULL DEFAULT '',
+  ServiceOrder            VARCHAR(20)  NOT NULL DEFAULT '',
+  SegmentNo               VARCHAR(10)  NOT NULL DEFAULT '',
+  FileName                VARCHAR(400) NOT NULL,
+  AnnotationsFileData     LONGBLOB     NULL,
+  FileType                VARCHAR(20)  NOT NULL DEFAULT '',
+  DateUploaded            DATETIME     NOT NULL,
+  Title                   VARCHAR(400) NOT NULL DEFAULT '',
+  IsFileUploadedToStaging TINYINT(1)   NOT NULL DEFAULT 0,
+  IsIDMUpload             TINYINT(1)   NOT NULL DEFAULT 0,
+  IDMUploaded             TINYINT(1)   NOT NULL DEFAULT 0,
+  StagingFileID           INT          NULL,
+  IDM_PID                 VARCHAR(200) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Annotation (
+  AnnotationsDetailId INT AUTO_INCREMENT PRIMARY KEY,
+  FileId              INT      NOT NULL,
+  Points              LONGBLOB NULL,
+  Comments            TEXT     NULL
+);
+
+-- Files an employee has pushed to IDM (uploaded-files page).
+CREATE TABLE IDMUploadCounter (
+  Company    VARCHAR(20) NOT NULL,
+  EmployeeID VARCHAR(50) NOT NULL,
+  FileID     INT         NOT NULL,
+  UploadedOn DATETIME    NOT NULL,
+  PRIMARY KEY (Company, EmployeeID, FileID)
+);
+
+-- Document index of the document archive (XI connection): documents per order, segment, unit.
+CREATE TABLE XIDocument (
+  DocumentID INT AUTO_INCREMENT PRIMARY KEY,
+  Company    VARCHAR(20)  NOT NULL,
+  EntityType VARCHAR(100) NOT NULL,
+  MDS_ID1    VARCHAR(50)  NOT NULL DEFAULT '',
+  MDS_ID2    VARCHAR(50)  NOT NULL DEFAULT '',
+  MDS_ID11   VARCHAR(50)  NOT NULL DEFAULT '',
+  MDS_ID17   VARCHAR(50)  NOT NULL DEFAULT '',
+  FileName   VARCHAR(400) NOT NULL,
+  IsERPImage TINYINT(1)   NOT NULL DEFAULT 0
+);
+
+-- Segment texts kept locally until they reach the ERP, and the ERP text settings per user.
+CREATE TABLE SegmentTextLocal (
+  ID             INT AUTO_INCREMENT PRIMARY KEY,
+  CompanyName    VARCHAR(20)  NOT NULL,
+  SONumber       VARCHAR(20)  NOT NULL,
+  SOSegment      VARCHAR(10)  NOT NULL,
+  ComplaintText  TEXT         NULL,
+  CauseText      TEXT         NULL,
+  CorrectionText TEXT         NULL,
+  CoverageText   TEXT         NULL,
+  Employee       VARCHAR(50)  NOT NULL DEFAULT '',
+  LogOn          VARCHAR(50)  NOT NULL DEFAULT '',
+  opwd           VARCHAR(100) NOT NULL DEFAULT '',
+  txtg           VARCHAR(100) NOT NULL DEFAULT '',
+  Processed      TINYINT(1)   NOT NULL DEFAULT 0,
+  SavedOn        DATETIME     NOT NULL
+);
+
+CREATE TABLE SegmentTextConfig (
+  `User` VARCHAR(50)  NOT NULL PRIMARY KEY,
+  opwd   VARCHAR(100) NOT NULL DEFAULT '',
+  txtg   VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- Video calls between technicians, foremen and dispatchers.
+CREATE TABLE CallHistory (
+  CommunicationID    INT AUTO_INCREMENT PRIMARY KEY,
+  Caller             VARCHAR(50)  NOT NULL,
+  Receiver           VARCHAR(50)  NOT NULL,
+  CommunicationType  VARCHAR(50)  NOT NULL DEFAULT '',
+  CallerDeviceInfo   VARCHAR(400) NOT NULL DEFAULT '',
+  ReceiverDeviceInfo VARCHAR(400) NOT NULL DEFAULT '',
+  Status             VARCHAR(50)  NOT NULL DEFAULT '',
+  ActionPerformed    VARCHAR(50)  NOT NULL DEFAULT '',
+  Company            VARCHAR(20)  NOT NULL DEFAULT '',
+  ServiceOrder       VARCHAR(20)  NOT NULL DEFAULT '',
+  ServiceSegment     VARCHAR(10)  NOT NULL DEFAULT '',
+  StartTime          DATETIME     NOT NULL,
+  EndTime            DATETIME     NULL
+);
+
+-- Dispatchers (scheduler users) who can be called from a segment.
+CREATE TABLE Dispatcher (
+  EmployeeCode  VARCHAR(50)  NOT NULL,
+  Company       VARCHAR(20)  NOT NULL,
+  ServiceCenter VARCHAR(20)  NOT NULL DEFAULT '',
+  Name          VARCHAR(200) NOT NULL DEFAULT '',
+  PRIMARY KEY (EmployeeCode, Company)
+);
+
+-- Service quote requests and their items.
+CREATE TABLE ServiceQuote (
+  SQRID            INT AUTO_INCREMENT PRIMARY KEY,
+  Company          VARCHAR(20)   NOT NULL,
+  EquipmentDetails TEXT          NULL,
+  CustomerDetails  TEXT          NULL,
+  Notes            TEXT          NULL,
+  CreatedBy        VARCHAR(50)   NOT NULL DEFAULT '',
+  Createdon        DATETIME      NOT NULL,
+  Mobileno         VARCHAR(50)   NOT NULL DEFAULT '',
+  Email            VARCHAR(200)  NOT NULL DEFAULT '',
+  ServiceCenter    VARCHAR(20)   NOT NULL DEFAULT '',
+  ReceiverID       VARCHAR(50)   NOT NULL DEFAULT '',
+  Status           VARCHAR(50)   NOT NULL DEFAULT 'New',
+  Remark           VARCHAR(2000) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE ServiceQuoteItem (
+  ItemID      INT AUTO_INCREMENT PRIMARY KEY,
+  SQRID       INT          NOT NULL,
+  ItemDetails VARCHAR(400) NOT NULL DEFAULT '',
+  ItemType    VARCHAR(50)  NOT NULL DEFAULT '',
+  Quantity    VARCHAR(20)  NOT NULL DEFAULT ''
+);
+
+-- Scheduler side (eScheduler / ePriroRia connections): quote templates, SMS and e-mail
+-- templates, SMTP settings and the notifications sent to dispatchers.
+CREATE TABLE ServiceQuoteSetting (
+  Company       VARCHAR(20)  NOT NULL DEFAULT '',
+  ServiceCenter VARCHAR(20)  NOT NULL DEFAULT '',
+  TemplateType  VARCHAR(50)  NOT NULL,
+  TemplateName  VARCHAR(200) NOT NULL,
+  Flag          TINYINT(1)   NOT NULL DEFAULT 1
+);
+
+CREATE TABLE NotificationTemplate (
+  ResourceKey   VARCHAR(100)  NOT NULL,
+  CultureID     INT           NOT NULL DEFAULT 1,
+  Company       VARCHAR(20)   NOT NULL DEFAULT '',
+  ServiceCenter VARCHAR(20)   NOT NULL DEFAULT '',
+  SendMail      TINYINT(1)    NOT NULL DEFAULT 0,
+  Subject       VARCHAR(400)  NOT NULL DEFAULT '',
+  Body          TEXT          NOT NULL,
+  RecipientTo   VARCHAR(400)  NOT NULL DEFAULT '',
+  RecipientCC   VARCHAR(400)  NOT NULL DEFAULT '',
+  FunctionalPointCode VARCHAR(100) NOT NULL DEFAULT '',
+  ModuleName    VARCHAR(100)  NOT NULL DEFAULT ''
+);
+
+CREATE TABLE SmtpSetting (
+  `Key`  VARCHAR(100) NOT NULL PRIMARY KEY,
+  Value  VARCHAR(400) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Notification (
+  NotificationID     INT AUTO_INCREMENT PRIMARY KEY,
+  Company            VARCHAR(20)  NOT NULL,
+  ServiceCenter      VARCHAR(20)  NOT NULL DEFAULT '',
+  ServiceOrder       VARCHAR(20)  NOT NULL DEFAULT '',
+  ServiceSegment     VARCHAR(10)  NOT NULL DEFAULT '',
+  EstimatedStartTime DATETIME     NULL,
+  EstimatedEndTime   DATETIME     NULL,
+  OtherLineNo        INT          NULL,
+  EmployeeNo         VARCHAR(50)  NOT NULL DEFAULT '',
+  EmployeeForemen    VARCHAR(50)  NOT NULL DEFAULT '',
+  MessageCode        VARCHAR(100) NOT NULL DEFAULT '',
+  IsRead             VARCHAR(10)  NOT NULL DEFAULT '0',
+  CreatedOn          DATETIME     NOT NULL
+);
+
+-- Sign-off report templates per culture.
+CREATE TABLE SignOffTemplate (
+  ResourceKey VARCHAR(100)  NOT NULL,
+  CultureID   INT           NOT NULL,
+  Attrib1     TEXT          NOT NULL,
+  PRIMARY KEY (ResourceKey, CultureID)
 );

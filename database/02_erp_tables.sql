@@ -172,7 +172,7 @@ CREATE TABLE erp_Model (
   ModelNo          VARCHAR(50)  NOT NULL,
   Description      VARCHAR(200) NOT NULL,
   ManufacturerCode VARCHAR(20)  NOT NULL DEFAULT '',
-  ModelYear        VARCHAR(10)  NOT NULL DEFAULT '',
+  ModelYear        INT          NOT NULL DEFAULT 0,
   EquipmentType    VARCHAR(50)  NOT NULL DEFAULT '',
   ProductCategory  VARCHAR(50)  NOT NULL DEFAULT '',
   PRIMARY KEY (Company, ModelNo)
@@ -339,4 +339,176 @@ CREATE TABLE erp_SOOther (
   EstimatedQty DECIMAL(18,2) NOT NULL DEFAULT 0,
   ActualQty    DECIMAL(18,2) NOT NULL DEFAULT 0,
   PRIMARY KEY (Company, ServiceOrder, Segment, LineNo)
+);
+
+CREATE TABLE erp_LineOfBusiness (
+  Company        VARCHAR(20)  NOT NULL,
+  LineOfBusiness VARCHAR(20)  NOT NULL,
+  Description    VARCHAR(200) NOT NULL,
+  PRIMARY KEY (Company, LineOfBusiness)
+);
+
+CREATE TABLE erp_JobGroup (
+  Company          VARCHAR(20)  NOT NULL,
+  JobGroup         VARCHAR(20)  NOT NULL,
+  Description      VARCHAR(200) NOT NULL,
+  ManufacturerCode VARCHAR(20)  NOT NULL DEFAULT '',
+  ModelNo          VARCHAR(50)  NOT NULL DEFAULT '',
+  PRIMARY KEY (Company, JobGroup)
+);
+
+CREATE TABLE erp_CostComponent (
+  Company       VARCHAR(20)  NOT NULL,
+  CostComponent VARCHAR(20)  NOT NULL,
+  Description   VARCHAR(200) NOT NULL,
+  PRIMARY KEY (Company, CostComponent)
+);
+
+-- Progress of the tasks of percentage-based segments.
+CREATE TABLE erp_PercentageTask (
+  Company            VARCHAR(20)   NOT NULL,
+  ServiceOrder       VARCHAR(20)   NOT NULL,
+  Segment            INT           NOT NULL,
+  SerialNo           VARCHAR(50)   NOT NULL DEFAULT '',
+  TaskCode           VARCHAR(20)   NOT NULL,
+  EmployeeNo         VARCHAR(50)   NOT NULL DEFAULT '',
+  EstimatedStartTime DATETIME      NULL,
+  EstimatedEndTime   DATETIME      NULL,
+  AssignedPeriod     DECIMAL(10,2) NOT NULL DEFAULT 0,
+  PercentageComplete DECIMAL(5,2)  NOT NULL DEFAULT 0,
+  PRIMARY KEY (Company, ServiceOrder, Segment, TaskCode, SerialNo)
+);
+
+-- Labour time records (the ERP's time sheet lines), one per booked time log.
+CREATE TABLE erp_LaborTimeRecord (
+  LaborTimeRecordID  INT AUTO_INCREMENT PRIMARY KEY,
+  Company            VARCHAR(20)   NOT NULL,
+  ServiceOrder       VARCHAR(20)   NOT NULL DEFAULT '',
+  SOSegment          INT           NOT NULL DEFAULT 0,
+  TaskCode           VARCHAR(20)   NOT NULL DEFAULT '',
+  EmployeeNo         VARCHAR(50)   NOT NULL,
+  Shift              INT           NULL,
+  StartTime          DATETIME      NOT NULL,
+  EndTime            DATETIME      NOT NULL,
+  ActualHours        DECIMAL(10,2) NOT NULL DEFAULT 0,
+  SegmentID          INT           NOT NULL DEFAULT 0,
+  HLT                VARCHAR(20)   NOT NULL DEFAULT '',
+  EditedReason       VARCHAR(400)  NOT NULL DEFAULT '',
+  EditedCode         VARCHAR(20)   NOT NULL DEFAULT '',
+  RegistrationDate   DATETIME      NULL,
+  CreatedBy          VARCHAR(200)  NOT NULL DEFAULT '',
+  AddedFrom          VARCHAR(50)   NOT NULL DEFAULT '',
+  ServiceCenter      VARCHAR(20)   NOT NULL DEFAULT '',
+  EstimatedStartTime DATETIME      NULL,
+  EstimatedEndTime   DATETIME      NULL,
+  TimeLogID          INT           NOT NULL DEFAULT 0,
+  ComponentCode      VARCHAR(20)   NOT NULL DEFAULT '',
+  EmployeeForemen    VARCHAR(50)   NOT NULL DEFAULT '',
+  OrderForemen       VARCHAR(50)   NOT NULL DEFAULT '',
+  EstimatedHours     DECIMAL(10,2) NOT NULL DEFAULT 0,
+  RoundedStartTime   DATETIME      NULL,
+  RoundedEndTime     DATETIME      NULL,
+  RoundedDuration    DECIMAL(10,2) NOT NULL DEFAULT 0,
+  TimeZone           VARCHAR(100)  NOT NULL DEFAULT '',
+  ParentSeq          INT           NOT NULL DEFAULT 0,
+  Miles              DECIMAL(10,2) NOT NULL DEFAULT 0,
+  IsApproved         TINYINT(1)    NOT NULL DEFAULT 0,
+  ApprovedBy         VARCHAR(50)   NOT NULL DEFAULT '',
+  ApprovedOn         DATETIME      NULL,
+  IsActive           TINYINT(1)    NOT NULL DEFAULT 1,
+  KEY IX_Labor_Emp (EmployeeNo, StartTime)
+);
+
+-- Parts, warehouses, stock and the warehouses (vans) technicians may issue from.
+CREATE TABLE erp_Part (
+  Company          VARCHAR(20)   NOT NULL,
+  PartCode         VARCHAR(50)   NOT NULL,
+  Description      VARCHAR(200)  NOT NULL,
+  Unit             VARCHAR(10)   NOT NULL DEFAULT 'EA',
+  ManufacturerCode VARCHAR(20)   NOT NULL DEFAULT '',
+  ReplacedBy       VARCHAR(50)   NOT NULL DEFAULT '',
+  SalesPrice       DECIMAL(18,2) NOT NULL DEFAULT 0,
+  PRIMARY KEY (Company, PartCode)
+);
+
+CREATE TABLE erp_Warehouse (
+  Company       VARCHAR(20)  NOT NULL,
+  WarehouseCode VARCHAR(20)  NOT NULL,
+  Description   VARCHAR(200) NOT NULL,
+  ServiceCenter VARCHAR(20)  NOT NULL DEFAULT '',
+  WarehouseType VARCHAR(20)  NOT NULL DEFAULT 'Main',
+  PRIMARY KEY (Company, WarehouseCode)
+);
+
+CREATE TABLE erp_Inventory (
+  Company       VARCHAR(20)   NOT NULL,
+  WarehouseCode VARCHAR(20)   NOT NULL,
+  PartCode      VARCHAR(50)   NOT NULL,
+  BinLocation   VARCHAR(20)   NOT NULL DEFAULT '',
+  OnHand        DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Allocated     DECIMAL(18,2) NOT NULL DEFAULT 0,
+  OnOrder       DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Reserved      DECIMAL(18,2) NOT NULL DEFAULT 0,
+  OnHold        DECIMAL(18,2) NOT NULL DEFAULT 0,
+  PRIMARY KEY (Company, WarehouseCode, PartCode, BinLocation)
+);
+
+CREATE TABLE erp_VanWarehouseAuth (
+  Company          VARCHAR(20) NOT NULL,
+  EmployeeNo       VARCHAR(50) NOT NULL,
+  WarehouseCode    VARCHAR(20) NOT NULL,
+  PartIssueAllowed INT         NOT NULL DEFAULT 0,
+  PRIMARY KEY (Company, EmployeeNo, WarehouseCode)
+);
+
+-- Segment texts as the ERP keeps them (one row per text type), and the users' text settings.
+CREATE TABLE erp_SegmentText (
+  Company      VARCHAR(20)  NOT NULL,
+  ServiceOrder VARCHAR(20)  NOT NULL,
+  Segment      INT          NOT NULL,
+  TextType     VARCHAR(20)  NOT NULL,
+  t_text       MEDIUMBLOB   NOT NULL,
+  ModifiedBy   VARCHAR(50)  NOT NULL DEFAULT '',
+  ModifiedOn   DATETIME     NOT NULL,
+  PRIMARY KEY (Company, ServiceOrder, Segment, TextType)
+);
+
+CREATE TABLE erp_TextConfig (
+  `User` VARCHAR(50)  NOT NULL PRIMARY KEY,
+  t_opwd VARCHAR(100) NOT NULL DEFAULT '',
+  t_txtg VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- Warranties of units and meter readings taken on segments.
+CREATE TABLE erp_UnitWarranty (
+  Company        VARCHAR(20)   NOT NULL,
+  UnitNo         VARCHAR(50)   NOT NULL,
+  WarrantyCode   VARCHAR(20)   NOT NULL,
+  WarrantyCertNo VARCHAR(50)   NOT NULL DEFAULT '',
+  StartDate      DATETIME      NOT NULL,
+  EndDate        DATETIME      NOT NULL,
+  Status         VARCHAR(20)   NOT NULL DEFAULT 'Active',
+  StartReading   DECIMAL(18,2) NOT NULL DEFAULT 0,
+  EndReading     DECIMAL(18,2) NOT NULL DEFAULT 0,
+  PRIMARY KEY (Company, UnitNo, WarrantyCode)
+);
+
+CREATE TABLE erp_SegmentMeterReading (
+  Company       VARCHAR(20)   NOT NULL,
+  ServiceOrder  VARCHAR(20)   NOT NULL,
+  Segment       INT           NOT NULL,
+  MeterReading1 DECIMAL(18,2) NOT NULL DEFAULT 0,
+  MeterReading2 DECIMAL(18,2) NOT NULL DEFAULT 0,
+  ReadOn        DATETIME      NOT NULL,
+  PRIMARY KEY (Company, ServiceOrder, Segment)
+);
+
+-- Contacts of business partners.
+CREATE TABLE erp_Contact (
+  Company      VARCHAR(20)  NOT NULL,
+  CustomerCode VARCHAR(20)  NOT NULL,
+  ContactName  VARCHAR(200) NOT NULL,
+  Telephone    VARCHAR(50)  NOT NULL DEFAULT '',
+  Email        VARCHAR(200) NOT NULL DEFAULT '',
+  PRIMARY KEY (Company, CustomerCode, ContactName)
 );
