@@ -99,8 +99,8 @@ BEGIN
           OR v.ServiceOrderDescription LIKE CONCAT('%', p_Search, '%') OR v.UnitNo LIKE CONCAT('%', p_Search, '%'));
 END //
 
--- All open segments of a company's service centre; the technician's own action is worked out by
--- the program (EstimatedStartTime 1900-01-01).
+-- All open segments of a company's service centre (not the internal time orders); the
+-- technician's own action is worked out by the program (EstimatedStartTime 1900-01-01).
 CREATE PROCEDURE sp_CenterSegments(IN p_Company VARCHAR(20), IN p_ServiceCenter VARCHAR(20), IN p_Search VARCHAR(200),
   IN p_HideCompleted TINYINT(1), IN p_ExceptEmployee VARCHAR(50))
 BEGIN
@@ -109,7 +109,7 @@ BEGIN
          '10' AS EmployeeAction, 0 AS LineNo, 0 AS IsAssignedOrder
     FROM erp_vSegment v
    WHERE v.Company = p_Company AND (LOWER(IFNULL(p_ServiceCenter, '')) IN ('', 'all') OR v.ServiceCenter = p_ServiceCenter)
-     AND v.StatusCode NOT IN (35) AND (IFNULL(p_HideCompleted, 0) = 0 OR v.StatusCode NOT IN (20, 23))
+     AND v.StatusCode NOT IN (35) AND v.SegmentType <> 'Internal' AND (IFNULL(p_HideCompleted, 0) = 0 OR v.StatusCode NOT IN (20, 23))
      AND (IFNULL(p_Search, '') = '' OR v.ServiceOrderNo LIKE CONCAT('%', p_Search, '%') OR v.Customer LIKE CONCAT('%', p_Search, '%')
           OR v.ServiceOrderDescription LIKE CONCAT('%', p_Search, '%') OR v.UnitNo LIKE CONCAT('%', p_Search, '%'))
      AND (IFNULL(p_ExceptEmployee, '') = '' OR NOT EXISTS (
@@ -274,14 +274,15 @@ BEGIN
 END //
 
 -- Last state of a technician on a segment, as an EmployeeAction name: TravelStarted, Started
--- (running), TravelStopped, Completed, Stopped (finished) or Unactioned.
+-- (running), TravelStopped, Completed (segment complete), Stopped (finished) or Unactioned.
 CREATE PROCEDURE pribeVik_GetSOSAction_v1(IN Company VARCHAR(20), IN EmployeeNo VARCHAR(50), IN ServiceOrder VARCHAR(20), IN ServiceSegment VARCHAR(10))
 BEGIN
   SELECT CASE WHEN t.TimeLogID IS NULL THEN 'Unactioned'
               WHEN t.EndTime IS NULL AND t.Task = '-5' THEN 'TravelStarted'
               WHEN t.EndTime IS NULL THEN 'Started'
               WHEN t.Task = '-5' THEN 'TravelStopped'
-              WHEN t.TaskStatus = 'Completed' THEN 'Completed'
+              WHEN EXISTS (SELECT 1 FROM erp_ServiceOrderSegment s WHERE s.Company = Company AND s.ServiceOrder = ServiceOrder
+                             AND CAST(s.Segment AS CHAR) = ServiceSegment AND s.Status IN (20, 23)) THEN 'Completed'
               ELSE 'Stopped' END AS TaskStatus
     FROM (SELECT 1 AS x) d
     LEFT JOIN TimeLog t ON t.TimeLogID = (SELECT MAX(l.TimeLogID) FROM TimeLog l
