@@ -150,6 +150,7 @@ CREATE TABLE Employee (
   LicenseTypeID        INT          NOT NULL DEFAULT 0,
   LicenseActiveStatus  TINYINT(1)   NOT NULL DEFAULT 1,
   KioskName            VARCHAR(200) NOT NULL DEFAULT '',
+  KioskSince           DATETIME     NULL,
   CreatedDate          DATETIME     NOT NULL,
   CreatedBy            VARCHAR(50)  NULL,
   ModifiedDate         DATETIME     NULL,

@@ -20,7 +20,8 @@ RETURN (SELECT e.EmployeeID FROM Employee e
 -- The six result sets of a sign-in (EMPLOYEE_VALIDATE, ADVALIDATE): 0 EmployeeId, KioskName,
 -- ServiceCetner; 1 mapped Company/ServiceCenter; 2 role; 3 TracingModule; 4 licence; 5 access
 -- token. A blank EmployeeId tells the caller that the sign-in failed. KioskName is the computer
--- of a session still open on another computer; the session is then recorded on this one.
+-- of a session still open on another computer (signed in less than the company's SessionTimeOut
+-- minutes ago and not signed out); otherwise the session is recorded on this computer.
 CREATE PROCEDURE sp_SignInResult(IN p_EmployeeID INT, IN p_computername VARCHAR(200))
 BEGIN
   DECLARE v_Kiosk VARCHAR(200) DEFAULT '';
@@ -35,11 +36,14 @@ BEGIN
     SELECT 0 AS LicenseTypeID, '' AS LicenseActiveStatus FROM DUAL WHERE 1 = 0;
     SELECT '' AS AccessToken FROM DUAL WHERE 1 = 0;
   ELSE
-    SELECT e.EmployeeNo, e.Company, IF(e.KioskName <> IFNULL(p_computername, ''), e.KioskName, '')
+    SELECT e.EmployeeNo, e.Company,
+           IF(e.KioskName <> IFNULL(p_computername, '')
+              AND e.KioskSince > UTC_TIMESTAMP() - INTERVAL IFNULL(c.SessionTimeOut, 30) MINUTE, e.KioskName, '')
       INTO v_EmployeeNo, v_Company, v_Kiosk
-      FROM Employee e WHERE e.EmployeeID = p_EmployeeID;
+      FROM Employee e LEFT JOIN Company c ON c.Company = e.Company WHERE e.EmployeeID = p_EmployeeID;
     IF v_Kiosk = '' THEN
-      UPDATE Employee e SET e.KioskName = IFNULL(p_computername, '') WHERE e.EmployeeID = p_EmployeeID;
+      UPDATE Employee e SET e.KioskName = IFNULL(p_computername, ''), e.KioskSince = UTC_TIMESTAMP()
+       WHERE e.EmployeeID = p_EmployeeID;
       SET v_Token = SHA2(CONCAT(UUID(), RAND(), UTC_TIMESTAMP(6)), 256);
       INSERT INTO AccessToken (EmployeeNo, Company, AccessToken, CreatedOn)
       VALUES (v_EmployeeNo, v_Company, v_Token, UTC_TIMESTAMP())
@@ -85,7 +89,7 @@ END //
 
 CREATE PROCEDURE pribeVik_Employee_Logout_v1(IN employeeno VARCHAR(50), IN servicecentername VARCHAR(20), IN Company VARCHAR(20))
 BEGIN
-  UPDATE Employee e SET e.KioskName = ''
+  UPDATE Employee e SET e.KioskName = '', e.KioskSince = NULL
    WHERE e.EmployeeNo = employeeno AND (IFNULL(Company, '') = '' OR e.Company = Company
          OR EXISTS (SELECT 1 FROM EmployeeCompanyServiceCenter m WHERE m.EmployeeID = e.EmployeeID AND m.Company = Company));
 END //
