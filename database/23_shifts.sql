@@ -43,6 +43,16 @@ BEGIN
   SELECT v_Id AS ShiftId;
 END //
 
+-- SHIFT_UPDATE resolves to pribeVik_Shift_Save_v1 too but sends five values (no isdeleted); its
+-- shape stands here.
+CREATE PROCEDURE pribeVik_Shift_Update_v1(IN shiftid VARCHAR(20), IN shiftname VARCHAR(100), IN shiftstart VARCHAR(30), IN shiftend VARCHAR(30),
+  IN servicecenter VARCHAR(20))
+BEGIN
+  UPDATE Shift s SET s.ShiftName = shiftname, s.StartTime = fn_TimeOfDay(shiftstart), s.EndTime = fn_TimeOfDay(shiftend),
+         s.ServiceCenter = servicecenter
+   WHERE CAST(s.ShiftId AS CHAR) = shiftid;
+END //
+
 CREATE PROCEDURE pribeVik_Shift_Delete_v1(IN shiftid INT)
 BEGIN
   UPDATE Shift s SET s.IsDeleted = 1 WHERE s.ShiftId = shiftid;
@@ -199,6 +209,12 @@ CREATE PROCEDURE pribeVik_SaveEmployeeShift_v1(IN EmployeeID VARCHAR(50), IN Shi
 BEGIN
   UPDATE erp_Employee e SET e.ShiftId = CAST(NULLIF(ShiftID, '') AS SIGNED)
    WHERE e.Company = companyname AND e.EmployeeNo = EmployeeID;
+END //
+
+-- The ERP shape of GET_EMPLOYEES_FOR_AUTOMEAL_BREAK under a name of its own.
+CREATE PROCEDURE pribeVik_GetEmployeesForAutomealBreakExtend_v1(IN company VARCHAR(20), IN DLCode VARCHAR(20))
+BEGIN
+  CALL pribeVik_GetEmployeesForAutomealBreak_ML_v1(company, DLCode);
 END //
 
 -- ERP employees with automatic meal breaks and their shift times. Procedure names are not

@@ -220,6 +220,15 @@ BEGIN
      AND v.SegmentID <> -3 AND (v.SegmentID <> -2 OR v.TaskCode = IFNULL(PayBreakTaskCode, ''));
 END //
 
+-- The four-value shape of GET_TIME_LOG_BETWEEN_DATES (EmployeeDAL.GetClockTimeBetweenDates):
+-- clock in/out hours (Column1) of a technician in a period.
+CREATE PROCEDURE pribeVik_GetTimeLogBetweenDatesExtend_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20))
+BEGIN
+  SELECT v.ActualHours AS Column1, v.LaborTimeRecordID, v.StartTime, v.EndTime FROM erp_vLaborTimeRecord v
+   WHERE v.Company = CompanyName AND v.EmployeeNo = employeeNo AND v.IsActive = 1 AND v.SegmentID = -3
+     AND v.StartTime >= startdate AND v.StartTime < enddate;
+END //
+
 -- Labour records to approve: table 0 one page, table 1 RecordCount. IsApproved '0', '1' or ''.
 CREATE PROCEDURE pribeVik_GetTimeLogForApproval_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20),
   IN ServiceCenter VARCHAR(20), IN IsApproved VARCHAR(10), IN serviceOrder VARCHAR(20), IN PageIndex INT, IN PageSize INT, IN DLCode VARCHAR(20))

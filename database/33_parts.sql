@@ -27,6 +27,14 @@ BEGIN
    ORDER BY w.WarehouseCode;
 END //
 
+-- The multi-language twin of GET_WAREHOUSES_AUTOSUGGEST (the code picks GET_ALL_WAREHOUSES_ML,
+-- which has three parameters, for it).
+CREATE PROCEDURE pribeVik_GetWarehousesAutosuggest_ML_v1(IN companyname VARCHAR(20), IN SearchText VARCHAR(200), IN DLCode VARCHAR(20),
+  IN NoOfRecords VARCHAR(10), IN EmployeeNo VARCHAR(50))
+BEGIN
+  CALL pribeVik_GetWarehousesAutosuggest_v1(companyname, SearchText, DLCode, NoOfRecords, EmployeeNo);
+END //
+
 -- Stock of a part per warehouse (all warehouses of the company).
 CREATE PROCEDURE pribeVik_GetInventoryByWarehouse_v1(IN CompanyName VARCHAR(20), IN PartCode VARCHAR(50), IN ServiceCenter VARCHAR(20),
   IN DLCode VARCHAR(20), IN EmployeeNum VARCHAR(50))
