@@ -122,7 +122,7 @@ CREATE TABLE `Break` (
   Duration       INT          NOT NULL DEFAULT 0
 );
 
--- Employees of the application; PassKey holds a SHA-256 hash made by fn_PasswordHash.
+-- Employees of the application; PassKey holds the password as the program hands it over.
 CREATE TABLE Employee (
   EmployeeID           INT AUTO_INCREMENT PRIMARY KEY,
   EmployeeNo           VARCHAR(50)  NOT NULL,
@@ -369,12 +369,10 @@ CREATE TABLE IxberiaSetup (
   LastModifiedDate     DATETIME     NULL
 );
 
--- A punch-out session hands the employee back to the sign-in with SessionKey in place of the
--- password (the program takes UserID and PassKey from the session).
+-- A punch-out session of an employee (the program signs the employee in again from it).
 CREATE TABLE IxberiaUserSession (
   UserSessionID VARCHAR(200) NOT NULL PRIMARY KEY,
   EmployeeID    INT          NOT NULL,
-  SessionKey    VARCHAR(100) NOT NULL,
   CreatedOn     DATETIME     NOT NULL
 );
 

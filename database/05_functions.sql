@@ -1,12 +1,6 @@
 -- Helper functions used by the procedures.
 DELIMITER //
 
--- The program hands the password to the procedures as typed; it is kept as a SHA-256 hash of
--- the employee number and the password, never in clear.
-CREATE FUNCTION fn_PasswordHash(p_EmployeeNo VARCHAR(50), p_Password VARCHAR(200))
-RETURNS VARCHAR(128) DETERMINISTIC
-RETURN SHA2(CONCAT(LOWER(TRIM(p_EmployeeNo)), ':', IFNULL(p_Password, '')), 256) //
-
 -- True when p_Value is one of the items of a list that the code sends as "a,b,c" or
 -- "'a','b','c'" (quotes and blanks around the items are ignored, case-insensitive).
 CREATE FUNCTION fn_InList(p_Value VARCHAR(200), p_List TEXT)

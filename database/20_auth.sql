@@ -63,18 +63,14 @@ BEGIN
   END IF;
 END //
 
--- Sign-in with the password kept in the application (ADCheck localdb). The key of a recent
--- Ixberia punch-out session of the employee stands for the password (the catalogue's return
--- signs the employee in again with it).
+-- Sign-in with the password kept in the application (ADCheck localdb).
 CREATE PROCEDURE pribeVik_Employee_Validate_v1(IN employeeno VARCHAR(50), IN password VARCHAR(200),
   IN servicecentername VARCHAR(20), IN computername VARCHAR(200), IN Company VARCHAR(20))
 BEGIN
   DECLARE v_Id INT;
   SET v_Id = fn_EmployeeIdBySignIn(employeeno, Company, 'localdb');
   IF v_Id IS NOT NULL AND NOT EXISTS (SELECT 1 FROM Employee e WHERE e.EmployeeID = v_Id
-                                         AND e.PassKey = fn_PasswordHash(e.EmployeeNo, password))
-     AND NOT EXISTS (SELECT 1 FROM IxberiaUserSession s WHERE s.EmployeeID = v_Id AND s.SessionKey = password
-                        AND s.CreatedOn >= UTC_TIMESTAMP() - INTERVAL 1 DAY) THEN
+                                         AND e.PassKey = password) THEN
     SET v_Id = NULL;
   END IF;
   CALL sp_SignInResult(v_Id, computername);
@@ -97,7 +93,7 @@ END //
 CREATE PROCEDURE pribeVik_UpdatePassword_v1(IN employeeno VARCHAR(50), IN password VARCHAR(200),
   IN servicecentername VARCHAR(20), IN Company VARCHAR(20))
 BEGIN
-  UPDATE Employee e SET e.PassKey = fn_PasswordHash(e.EmployeeNo, password), e.ModifiedDate = UTC_TIMESTAMP()
+  UPDATE Employee e SET e.PassKey = password, e.ModifiedDate = UTC_TIMESTAMP()
    WHERE e.EmployeeNo = employeeno AND (IFNULL(Company, '') = '' OR e.Company = Company
          OR EXISTS (SELECT 1 FROM EmployeeCompanyServiceCenter m WHERE m.EmployeeID = e.EmployeeID AND m.Company = Company));
 END //

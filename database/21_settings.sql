@@ -55,7 +55,7 @@ BEGIN
     INSERT INTO Employee (EmployeeNo, EmployeeName, Company, ServiceCenter, OrderServiceCenter, PassKey, IsAdministrator,
                           IsActive, EmployeeTimeZone, CultureID, RoleName, LicenseTypeID, CreatedDate, CreatedBy)
     VALUES (EmployeeNumber, IFNULL(EmployeeName, ''), Company, ServiceCenter, ServiceCenter,
-            fn_PasswordHash(EmployeeNumber, password), 1, 1, 'UTC', 1, 'Administrator', 3, UTC_TIMESTAMP(),
+            password, 1, 1, 'UTC', 1, 'Administrator', 3, UTC_TIMESTAMP(),
             IFNULL(E_Employeenumber, EmployeeNumber));
     SET v_Id = LAST_INSERT_ID();
   END IF;

@@ -104,7 +104,7 @@ BEGIN
                           IsActive, Shift, Image, SelectedTheme, EmployeeTimeZone, CultureID, MobileView, RoleName, ADUser,
                           AzureADUser, ERPDataLang, IxberiaDistributerId, LicenseTypeID, CreatedDate, CreatedBy)
     VALUES (employeeno, IFNULL(employeename, ''), Company, IFNULL(servicecenter, ''), IFNULL(OrderServiceCenter, ''),
-            IF(IFNULL(passkey, '') = '', NULL, fn_PasswordHash(employeeno, passkey)), IFNULL(isforeman, 0), IFNULL(isadministrator, 0),
+            IF(IFNULL(passkey, '') = '', NULL, passkey), IFNULL(isforeman, 0), IFNULL(isadministrator, 0),
             IFNULL(isactive, 1), NULLIF(shift, 0), employeeimage, selectedtheme, employeeTimeZone, CultureID, MobileView, RoleName,
             ADUser, AzureADUser, ERPDataLang, IxberiadistributerId, IFNULL(LicenseTypeID, 0), IFNULL(CreatedDate, UTC_TIMESTAMP()), CreatedBy);
     SET v_Id = LAST_INSERT_ID();

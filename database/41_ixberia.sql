@@ -38,19 +38,18 @@ BEGIN
   DELETE s FROM IxberiaSetup s WHERE CAST(s.IxberiaDistributerId AS CHAR) = Distributerid OR s.DistributerId = Distributerid;
 END //
 
--- A punch-out session of an employee, with a key the sign-in takes in place of the password.
+-- A punch-out session of an employee.
 CREATE PROCEDURE pribeVik_Ixberia_SaveUserSession_v1(IN UserSessionID VARCHAR(200), IN employeeid INT)
 BEGIN
-  DELETE s FROM IxberiaUserSession s WHERE s.CreatedOn < UTC_TIMESTAMP() - INTERVAL 1 DAY;
-  INSERT INTO IxberiaUserSession (UserSessionID, EmployeeID, SessionKey, CreatedOn)
-  VALUES (UserSessionID, employeeid, SHA2(CONCAT(UUID(), RAND(), UserSessionID), 256), UTC_TIMESTAMP())
-  ON DUPLICATE KEY UPDATE EmployeeID = VALUES(EmployeeID), SessionKey = VALUES(SessionKey), CreatedOn = VALUES(CreatedOn);
+  INSERT INTO IxberiaUserSession (UserSessionID, EmployeeID, CreatedOn)
+  VALUES (UserSessionID, employeeid, UTC_TIMESTAMP())
+  ON DUPLICATE KEY UPDATE EmployeeID = VALUES(EmployeeID), CreatedOn = VALUES(CreatedOn);
 END //
 
 CREATE PROCEDURE pribeVik_Ixberia_UserSessionDetails_v1(IN UserSessionID VARCHAR(200))
 BEGIN
-  SELECT e.EmployeeNo AS UserID, s.SessionKey AS PassKey FROM IxberiaUserSession s JOIN Employee e ON e.EmployeeID = s.EmployeeID
-   WHERE s.UserSessionID = UserSessionID AND s.CreatedOn >= UTC_TIMESTAMP() - INTERVAL 1 DAY;
+  SELECT e.EmployeeNo AS UserID, e.PassKey FROM IxberiaUserSession s JOIN Employee e ON e.EmployeeID = s.EmployeeID
+   WHERE s.UserSessionID = UserSessionID;
 END //
 
 DELIMITER ;
