@@ -247,9 +247,8 @@ BEGIN
   CALL pribeVik_EmployeeGetAllfilterTemporary_v1(servicecenter, companyname, StatusFilter, DLCode, EmployeeID, EmployeeForemen, OrderBy, employeeList);
 END //
 
--- One ERP employee in a company (ExtendServiceCenter and meal-break times). The code calls this
--- shape under EMPLOYEE_GET (pribeVik_Employee_Get_v1, which has the one-parameter shape of the
--- application's employee read) and EMPLOYEE_GET_ML.
+-- One ERP employee in a company (ExtendServiceCenter and meal-break times): EMPLOYEE_GET_EXTEND
+-- and EMPLOYEE_GET_ML.
 CREATE PROCEDURE pribeVik_EmployeeGet_v1(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN employeeno VARCHAR(50), IN DLCode VARCHAR(20))
 BEGIN
   SELECT v.* FROM erp_vEmployee v WHERE v.Company = companyname AND v.EmployeeNo = employeeno;

@@ -1,8 +1,6 @@
 -- Shifts and breaks: the application's own (MaintainExtendShift off) and the ERP's.
--- Where a name is shared by an application call and an ERP call with another number of
--- parameters (SHIFT_GETALL, SHIFT_GET, SHIFT_DELETE, SHIFT_SAVE, BREAK_GET_ALL, BREAK_SAVE), the
--- name keeps the application's shape and the ERP shape stands under its own name
--- (pribeVik_ShiftGetall_v1, ...), as the ERP's DBProperties names read.
+-- The ERP's procedures are named by the LocalDBProperties names ending in _EXTEND
+-- (SHIFT_GETALL_EXTEND: pribeVik_ShiftGetall_v1, ...).
 DELIMITER //
 
 -- Shift times come as "HH:mm[:ss]" text and are kept as times of day on 1900-01-01.
@@ -43,8 +41,7 @@ BEGIN
   SELECT v_Id AS ShiftId;
 END //
 
--- SHIFT_UPDATE resolves to pribeVik_Shift_Save_v1 too but sends five values (no isdeleted); its
--- shape stands here.
+-- SHIFT_UPDATE: the five values of an update (no isdeleted).
 CREATE PROCEDURE pribeVik_Shift_Update_v1(IN shiftid VARCHAR(20), IN shiftname VARCHAR(100), IN shiftstart VARCHAR(30), IN shiftend VARCHAR(30),
   IN servicecenter VARCHAR(20))
 BEGIN

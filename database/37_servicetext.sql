@@ -19,17 +19,15 @@ BEGIN
   ON DUPLICATE KEY UPDATE opwd = VALUES(opwd), txtg = VALUES(txtg);
 END //
 
--- The ERP's text of one type of a segment (t_text, bytes). GET_SEGMENT_TEXTS also names the
--- application's three-parameter read of unprocessed local texts, which stands as
--- pribeVik_GetSegmentTextsLocal_v1; the ERP read is the one that runs when AsynchronousSetSegmentText
--- is off.
-CREATE PROCEDURE pribeVik_GetSegmentTexts_v1(IN CompanyName VARCHAR(20), IN ServiceOrder VARCHAR(20), IN SOSegment VARCHAR(10), IN txtType VARCHAR(20))
+-- The ERP's text of one type of a segment (t_text, bytes): GET_SEGMENT_TEXTS_EXTEND.
+CREATE PROCEDURE pribeVik_GetSegmentTextsExtend_v1(IN CompanyName VARCHAR(20), IN ServiceOrder VARCHAR(20), IN SOSegment VARCHAR(10), IN txtType VARCHAR(20))
 BEGIN
   SELECT t.t_text, t.TextType, t.ModifiedBy, t.ModifiedOn FROM erp_SegmentText t
    WHERE t.Company = CompanyName AND t.ServiceOrder = ServiceOrder AND CAST(t.Segment AS CHAR) = SOSegment AND t.TextType = LOWER(txtType);
 END //
 
-CREATE PROCEDURE pribeVik_GetSegmentTextsLocal_v1(IN CompanyName VARCHAR(20), IN ServiceOrder VARCHAR(20), IN SOSegment VARCHAR(10))
+-- The application's unprocessed local texts of a segment: GET_SEGMENT_TEXTS.
+CREATE PROCEDURE pribeVik_GetSegmentTexts_v1(IN CompanyName VARCHAR(20), IN ServiceOrder VARCHAR(20), IN SOSegment VARCHAR(10))
 BEGIN
   SELECT l.ComplaintText, l.CauseText, l.CorrectionText, l.CoverageText, l.Employee, l.SavedOn FROM SegmentTextLocal l
    WHERE l.CompanyName = CompanyName AND l.SONumber = ServiceOrder AND l.SOSegment = SOSegment AND l.Processed = 0

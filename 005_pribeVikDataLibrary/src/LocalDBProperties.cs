@@ -589,6 +589,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_Employee_Get_" + SPSuffix + "]";
             }
         }
+        public static string EMPLOYEE_GET_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGet_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_EmployeeGet_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_EmployeeGet_" + SPSuffix + "]";
+            }
+        }
         public static string AutoClockOutEmployee_GET
         {
             get
@@ -687,6 +699,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_Shift_GetAll_" + SPSuffix + "]";
             }
         }
+        public static string SHIFT_GETALL_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ShiftGetall_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ShiftGetall_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ShiftGetall_" + SPSuffix + "]";
+            }
+        }
         public static string SHIFT_GET
         {
             get
@@ -697,6 +721,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_Shift_Get_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_Shift_Get_" + SPSuffix + "]";
+            }
+        }
+        public static string SHIFT_GET_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ShiftGet_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ShiftGet_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ShiftGet_" + SPSuffix + "]";
             }
         }
         public static string SHIFT_SAVE
@@ -711,6 +747,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_Shift_Save_" + SPSuffix + "]";
             }
         }
+        public static string SHIFT_SAVE_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ShiftSave_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ShiftSave_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ShiftSave_" + SPSuffix + "]";
+            }
+        }
         /// <summary>
         /// This resolves to the same Shift_Save procedure as SHIFT_SAVE. Insert and update go
         /// through one procedure.
@@ -720,11 +768,11 @@ namespace pribeVik.DataLibrary
             get
             {
                 if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_Shift_Save_" + SPSuffix + "]";
+                    return "[" + DBOwner + "].[pribeVik_Shift_Update_" + SPSuffix + "]";
                 else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_Shift_Save_" + SPSuffix).ToUpper();
+                    return (DBOwner + "pribeVik_Shift_Update_" + SPSuffix).ToUpper();
                 else
-                    return "[" + DBOwner + "].[pribeVik_Shift_Save_" + SPSuffix + "]";
+                    return "[" + DBOwner + "].[pribeVik_Shift_Update_" + SPSuffix + "]";
             }
         }
         public static string SHIFT_DELETE
@@ -739,6 +787,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_Shift_Delete_" + SPSuffix + "]";
             }
         }
+        public static string SHIFT_DELETE_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_ShiftDelete_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_ShiftDelete_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_ShiftDelete_" + SPSuffix + "]";
+            }
+        }
         public static string BREAK_GET_ALL
         {
             get
@@ -749,6 +809,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_Break_GetAll_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_Break_GetAll_" + SPSuffix + "]";
+            }
+        }
+        public static string BREAK_GET_ALL_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_BreakGetAll_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_BreakGetAll_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_BreakGetAll_" + SPSuffix + "]";
             }
         }
         public static string BREAKBYSHIFT_GET_ALL
@@ -773,6 +845,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_Break_Save_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_Break_Save_" + SPSuffix + "]";
+            }
+        }
+        public static string BREAK_SAVE_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_BreakSave_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_BreakSave_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_BreakSave_" + SPSuffix + "]";
             }
         }
         public static string BREAK_DELETE
@@ -1306,6 +1390,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_GetSegmentTexts_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_GetSegmentTexts_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_SEGMENT_TEXTS_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentTextsExtend_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetSegmentTextsExtend_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetSegmentTextsExtend_" + SPSuffix + "]";
             }
         }
 
@@ -2946,6 +3042,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix + "]";
             }
         }
+        public static string GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreakExtend_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetEmployeesForAutomealBreakExtend_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreakExtend_" + SPSuffix + "]";
+            }
+        }
         public static string GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML
         {
             get
@@ -3280,6 +3388,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_MATCHING_LABOR_TIME_RECORD_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix + "]";
             }
         }
         public static string GET_METER_READINGD_ETAILS
@@ -3952,6 +4072,18 @@ namespace pribeVik.DataLibrary
                     return (DBOwner + "pribeVik_GetTimeLogBetweenDates_" + SPSuffix).ToUpper();
                 else
                     return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDates_" + SPSuffix + "]";
+            }
+        }
+        public static string GET_TIME_LOG_BETWEEN_DATES_EXTEND
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDatesExtend_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetTimeLogBetweenDatesExtend_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDatesExtend_" + SPSuffix + "]";
             }
         }
         public static string GET_TIME_LOG_DETAILS_BY_ID

@@ -90,7 +90,7 @@ namespace pribeVik.ServiceTextBOI
 
                 // This reads the ERP database through the eXtend connection; the local
                 // counterparts use the pribeVik connection.
-                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_SEGMENT_TEXTS, parameters);
+                retDataSet = SqlHelper.ExecuteDataset(ServiceSettings.eXtendConnectionString, LocalDBProperties.GET_SEGMENT_TEXTS_EXTEND, parameters);
 
                 if (LogEnabled)
                 {

@@ -563,7 +563,7 @@ namespace pribeVik.OrganisationManagerDAL
                 // Based on the value of @DLCode to read the Multi Language column or Others 
                 string instruction =
                 @DLCode != "en_US" ?
-                    LocalDBProperties.EMPLOYEE_GET_ML : LocalDBProperties.EMPLOYEE_GET;
+                    LocalDBProperties.EMPLOYEE_GET_ML : LocalDBProperties.EMPLOYEE_GET_EXTEND;
 
                 SqlParameter[] sqlparam = new SqlParameter[4];
                 sqlparam[0] = new SqlParameter(LocalDBProperties.Param_servicecenter, servicecenter);

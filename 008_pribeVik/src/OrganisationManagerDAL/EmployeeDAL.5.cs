@@ -106,7 +106,7 @@ namespace pribeVik.OrganisationManagerDAL
                 }
                 else
                 {
-                    storedProc = LocalDBProperties.EMPLOYEE_GET;
+                    storedProc = LocalDBProperties.EMPLOYEE_GET_EXTEND;
                 }
 
                 SqlParameter[] objSqlParams = new SqlParameter[4];

@@ -130,7 +130,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.SHIFT_GETALL, parameter);
+                       LocalDBProperties.SHIFT_GETALL_EXTEND, parameter);
                 if (result != null && result.Tables.Count > 0)
                 {
                     if (result.Tables[0].Rows.Count <= 0)
@@ -332,7 +332,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.SHIFT_GET, parameter);
+                       LocalDBProperties.SHIFT_GET_EXTEND, parameter);
                 if (result != null && result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
                 {
                     shiftlist = new Shift[result.Tables[0].Rows.Count];
@@ -478,7 +478,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.SHIFT_SAVE, parameter);
+                       LocalDBProperties.SHIFT_SAVE_EXTEND, parameter);
 
             }
             catch (Exception ex)
@@ -578,7 +578,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.SHIFT_DELETE, parameter);
+                       LocalDBProperties.SHIFT_DELETE_EXTEND, parameter);
             }
             catch (Exception ex)
             {
@@ -754,7 +754,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.BREAK_GET_ALL, parameter);
+                       LocalDBProperties.BREAK_GET_ALL_EXTEND, parameter);
                 if (result != null && result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
                 {
                     blist = new Break[result.Tables[0].Rows.Count];
@@ -912,7 +912,7 @@ namespace pribeVik.OrganisationManagerDAL
                 };
 
                 DataSet result = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString,
-                       LocalDBProperties.BREAK_SAVE, parameter);
+                       LocalDBProperties.BREAK_SAVE_EXTEND, parameter);
                 if (result != null && result.Tables[0].Rows.Count > 0)
                 {
                     breakidout = Convert.ToInt32(result.Tables[0].Rows[0].ItemArray[0]);
