@@ -3035,18 +3035,6 @@ namespace pribeVik.DataLibrary
             get
             {
                 if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix + "]";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix).ToUpper();
-                else
-                    return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreak_" + SPSuffix + "]";
-            }
-        }
-        public static string GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_EXTEND
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
                     return "[" + DBOwner + "].[pribeVik_GetEmployeesForAutomealBreakExtend_" + SPSuffix + "]";
                 else if (dbProvider.Equals("IBM.Data.DB2"))
                     return (DBOwner + "pribeVik_GetEmployeesForAutomealBreakExtend_" + SPSuffix).ToUpper();
@@ -3379,18 +3367,6 @@ namespace pribeVik.DataLibrary
             }
         }
         public static string GET_MATCHING_LABOR_TIME_RECORD
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix).ToUpper();
-                else
-                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
-            }
-        }
-        public static string GET_MATCHING_LABOR_TIME_RECORD_EXTEND
         {
             get
             {
@@ -4063,18 +4039,6 @@ namespace pribeVik.DataLibrary
             }
         }
         public static string GET_TIME_LOG_BETWEEN_DATES
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDates_" + SPSuffix + "]";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_GetTimeLogBetweenDates_" + SPSuffix).ToUpper();
-                else
-                    return "[" + DBOwner + "].[pribeVik_GetTimeLogBetweenDates_" + SPSuffix + "]";
-            }
-        }
-        public static string GET_TIME_LOG_BETWEEN_DATES_EXTEND
         {
             get
             {

@@ -353,7 +353,7 @@ namespace pribeVik.OrganisationManagerDAL
                     };
                 // No start or end trace entries are written here; only failures are logged.
                 string strExtendConn = ApplicationParameters.Instance.eXtendConnectionString;
-                string SPToExecute = LocalDBProperties.GET_TIME_LOG_BETWEEN_DATES_EXTEND;
+                string SPToExecute = LocalDBProperties.GET_TIME_LOG_BETWEEN_DATES;
                 dsClockTime = SqlHelper.ExecuteDataset(strExtendConn, SPToExecute, sqlParams);
             }
             catch (Exception dbExp)
@@ -608,7 +608,7 @@ namespace pribeVik.OrganisationManagerDAL
                 string strDataLanguage = string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage;
                 // Any language other than "en_US" uses the multilingual procedure. The comparison
                 // is exact and case-sensitive, so "en_us" also takes the multilingual path.
-                string SPToExecute = strDataLanguage != "en_US" ? LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML : LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_EXTEND;
+                string SPToExecute = strDataLanguage != "en_US" ? LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK_ML : LocalDBProperties.GET_EMPLOYEES_FOR_AUTOMEAL_BREAK;
                 SqlParameter[] sqlParams ={
                         new SqlParameter(LocalDBProperties.Param_company, company),
                         new SqlParameter(LocalDBProperties.Param_DLCode, strDataLanguage)

@@ -68,7 +68,7 @@ namespace pribeVik.LaborManagerDAL
                             };
                 // Overlapping labour records are read from the eXtend database, while the "Local"
                 // variant and the timelog methods use the pribeVik connection.
-                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_MATCHING_LABOR_TIME_RECORD_EXTEND, paramValues);
+                ds = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eXtendConnectionString, LocalDBProperties.GET_MATCHING_LABOR_TIME_RECORD, paramValues);
 
                 if (isMethodEnabled)
                 {
