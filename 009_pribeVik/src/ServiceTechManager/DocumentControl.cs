@@ -21,7 +21,7 @@ using System.Security.Principal;
 using System.ServiceModel;
 using System.Threading;
 using System.Web.Hosting;
-using static pribeVik.ServiceTechManager.ServiceManager;
+using pribeVik.ServiceTechManager.ServiceManager;
 #endregion
 namespace pribeVik.ServiceTechManager
 {

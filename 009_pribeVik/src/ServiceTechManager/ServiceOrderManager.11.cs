@@ -6,23 +6,13 @@ using System.Linq;
 using pribeVik.Logging;
 using pribeVik.Common.Core;
 using pribeVik.Notification;
-using OfflinePackageService.DataContracts;
 using pribeVik.ServiceTextBOI;
-using pribeVik.ServiceTextBOI.DataContracts;
-using pribeVik.IDMManagerDAL;
-using EmailMessageBOI.DataContracts;
-using pribeVik.IDMManager.Services;
 using pribeVik.LaborManager;
 using pribeVik.OrganisationManager;
 using pribeVik.ServiceTechManagerDAL;
 using pribeVik.ServiceTechManager.DataContracts;
-using pribeVik.Common.Security;
 using pribeVik.LaborManager.DataContracts;
-using pribeVik.Common.Json;
 using Org = pribeVik.OrganisationManager.DataContracts;
-using pribeVik.Common.FormsServer;
-using FormsServer.DataContracts;
-using static pribeVik.Common.Enums.EnumUtility;
 
 
 namespace pribeVik.ServiceTechManager

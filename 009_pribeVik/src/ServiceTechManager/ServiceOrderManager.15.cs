@@ -11,12 +11,9 @@ using System.Collections.Generic;
 using pribeVik.IDMManager.Helper;
 using System.Data.SqlClient;
 using pribeVik.LaborManager.DataContracts;
-using pribeVik.ServiceTechManager.DataContracts.IoT;
 using System.Linq;
 
 using DataContracts.ServiceManager;
-using Notification.DataContracts;
-using DataContracts.General;
 using Newtonsoft.Json;
 using pribeVik.Common;
 using Newtonsoft.Json.Linq;

@@ -1,6 +1,4 @@
 using pribeVik.DataLibrary;
-using pribeVik.DataLibrary.Common.DataStructures;
-using pribeVik.DataLibrary.Common.Interfaces;
 using pribeVik.Logging;
 using pribeVik.NotificationManager;
 using pribeVik.OrganisationManager.DataContracts;

@@ -11,9 +11,7 @@ using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManagerDAL;
 using System.Linq;
 using pribeVik.Settings;
-using static pribeVik.CommonComponents.DataContracts.CommonEnums;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
-using pribeVik.ServiceTechManagerDAL.Constants;
 
 namespace pribeVik.ServiceTechManager
 {

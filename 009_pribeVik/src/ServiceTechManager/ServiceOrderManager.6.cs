@@ -1,16 +1,12 @@
-using pribeVik.BOI;
 using pribeVik.Common;
 using pribeVik.Common.Core;
 using pribeVik.DataLibrary;
-using pribeVik.DataLibrary.DataContracts;
 using pribeVik.IDMManager;
-using pribeVik.KahunaMergeService.KahunaMergeManager;
 using pribeVik.LaborManager;
 using pribeVik.Logging;
 using pribeVik.OrganisationManager;
 using pribeVik.OrganisationManagerDAL;
 using pribeVik.ServiceTechManagerDAL;
-using pribeVik.ServiceText.ServiceTextBOI;
 using pribeVik.Settings;
 using System;
 using System.Collections.Generic;
@@ -18,14 +14,11 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Transactions;
-using SR = pribeVik.ServiceTech.Resources;
-using DataContracts = pribeVik.ServiceTechManager.DataContracts;
+using STDataContracts = pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using System.Drawing.Imaging;
 using pribeVik.NotificationManager;
-using pribeVik.NotificationManager.DataContracts;
 using AForge.Imaging;
-using AForge.Imaging.Formats;
 using AForge.Imaging.Filters;
 
 namespace pribeVik.ServiceTechManager
@@ -46,7 +39,7 @@ namespace pribeVik.ServiceTechManager
             string failureType = string.Empty;
 
             ServiceOrder soMeal = null;
-            DataContracts.Task soMealTask = null;
+            STDataContracts.Task soMealTask = null;
             try
             {
                 bool logFlag = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(objEmployee.EmployeeNo) ? true : false;

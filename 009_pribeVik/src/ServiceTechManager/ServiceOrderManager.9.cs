@@ -9,12 +9,10 @@ using pribeVik.DataLibrary;
 using pribeVik.Logging;
 using pribeVik.LaborManager.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
-using pribeVik.ServiceTechManager.ServiceOrderSyncService;
 using pribeVik.ServiceTechManager.DataContracts;
 using dataContracts = pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManagerDAL;
 using pribeVik.ServiceTechManager.ServiceManagerDAL;
-using pribeVik.ServiceTechManager.UnitRuleListService;
 
 namespace pribeVik.ServiceTechManager
 {

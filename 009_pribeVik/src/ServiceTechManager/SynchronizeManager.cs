@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using DataContracts = pribeVik.ServiceTechManager.DataContracts;
+using STDataContracts = pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.IDMManager;
@@ -13,7 +13,6 @@ using System.ServiceModel.Web;
 using Newtonsoft.Json;
 using Settings = pribeVik.Settings;
 using System.Reflection;
-using pribeVik.Common.Exceptions;
 using pribeVik.NotificationManager;
 using pribeVik.ServiceTechManagerDAL;
 using System.Web.Services;
@@ -23,13 +22,10 @@ using pribeVik.Common.Core;
 using DataLibrary = pribeVik.DataLibrary;
 using Logging = pribeVik.Logging;
 using pribeVik.Logging;
-using pribeVik.ServiceTechManager.ServiceManager.FormManagers;
 using System.Security.Cryptography;
 using NReco.VideoConverter;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
-using pribeVik.DocumentManager.DataContracts;
-using pribeVik.DocumentManager;
 using pribeVik.ServiceTechManager.ServiceManager;
 using pribeVik.ServiceTextBOI;
 using pribeVik.ServiceText.DataContracts;
@@ -62,7 +58,7 @@ namespace pribeVik.ServiceTechManager
             employee = ObjEmp;
             // Travel settings are read once for the whole batch. Ending travel needs them to
             // choose between the travel order and the job order.
-            DataContracts.TravelDetails travelDetails = ServiceOrderManager.GetTravelDetails(employee.Company, employee.ERPDataLang);
+            STDataContracts.TravelDetails travelDetails = ServiceOrderManager.GetTravelDetails(employee.Company, employee.ERPDataLang);
             Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
 
             // Order matters here. A clock-out can close a WIP task belonging to a later entry and
@@ -81,8 +77,8 @@ namespace pribeVik.ServiceTechManager
                 // the same task end would be recorded twice.
                 if (ObjOffline_SyncTimeLog[i].alreadyProcessed)
                     continue;
-                    DataContracts.ServiceOrder NewSchedule = null;
-                    DataContracts.Task[] TaskCollection = null;
+                    STDataContracts.ServiceOrder NewSchedule = null;
+                    STDataContracts.Task[] TaskCollection = null;
                     string sc = ObjOffline_SyncTimeLog[i].StartedServiceCenter;
                     string co = ObjOffline_SyncTimeLog[i].StartedCompany;
 
@@ -160,9 +156,9 @@ namespace pribeVik.ServiceTechManager
                             // The started task is captured before the clock-in/out order is
                             // created. It is used below to end the task that is still WIP at
                             // clock-out time.
-                            DataContracts.SegmentTask task3 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
+                            STDataContracts.SegmentTask task3 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                             ServiceOrderManager.CreateClockInOutOrder(sc, co, ActualEndTime, ObjEmp.IsNonService, employee.EmployeeNo);
-                            DataContracts.SegmentTask segtask = new DataContracts.SegmentTask();
+                            STDataContracts.SegmentTask segtask = new STDataContracts.SegmentTask();
                             // If a clock-in exists, the code ends the open task and then clocks
                             // out. Otherwise the whole clock in/out span is written as one manual
                             // entry.
@@ -223,7 +219,7 @@ namespace pribeVik.ServiceTechManager
                                             {
                                                 NewSchedule = ServiceOrderManager.GetServiceOrder(employee, task3.Task.SONumber, task3.Task.SOSNumber, task3.Task.EstimatedStartTime, task3.Task.EstimatedEndTime, co, sc, false, false);                                               
                                             }
-                                            DataContracts.SegmentTask task11 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
+                                            STDataContracts.SegmentTask task11 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                                             if (task11 != null)
                                             {
                                                 // The stored start is truncated to the minute before
@@ -267,7 +263,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         employee.ClockInServiceCenter = sc;
-                        DataContracts.SegmentTask task2 = null;
+                        STDataContracts.SegmentTask task2 = null;
                         task2 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         // A lunch that is already running with the same start and service center
                         // counts as already synced and reports "0". A lunch with a different start
@@ -292,8 +288,8 @@ namespace pribeVik.ServiceTechManager
                             }
                             else
                             {
-                                DataContracts.ServiceOrder SchLunch = ServiceOrderManager.CreateLunchOrder(co, sc, LSTARTTIMEDATE, employee.EmployeeNo);
-                                DataContracts.Task LunchTask = SOManager.CreateLunchTask(co, sc, SchLunch, employee.EmployeeNo);
+                                STDataContracts.ServiceOrder SchLunch = ServiceOrderManager.CreateLunchOrder(co, sc, LSTARTTIMEDATE, employee.EmployeeNo);
+                                STDataContracts.Task LunchTask = SOManager.CreateLunchTask(co, sc, SchLunch, employee.EmployeeNo);
                                 SOManager.StartTask(employee, LunchTask, LSTARTTIMEDATE, ActualEndTime, SchLunch, co, 0, false, false);
                                 result[i] = "0";
                             }
@@ -308,7 +304,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         employee.ClockInServiceCenter = sc;
-                        DataContracts.SegmentTask task7 = null;
+                        STDataContracts.SegmentTask task7 = null;
                         task7 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         // If a task is running but it isn't this lunch, nothing happens and the
                         // slot stays null. If no task is running, the meal is recorded as a
@@ -340,7 +336,7 @@ namespace pribeVik.ServiceTechManager
 
                         NewSchedule = ServiceOrderManager.GetServiceOrder(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc, false, false);
                         TaskCollection = TaskManager.GetSegmentEstimatedlines(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc);
-                        DataContracts.SegmentTask task2 = null;
+                        STDataContracts.SegmentTask task2 = null;
                         task2 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task2 != null)
                         {
@@ -355,7 +351,7 @@ namespace pribeVik.ServiceTechManager
                         }
                         else
                         {
-                            DataContracts.Task GeneralTask = SOManager.CreateGenericTask(NewSchedule, co, sc, employee.EmployeeNo);
+                            STDataContracts.Task GeneralTask = SOManager.CreateGenericTask(NewSchedule, co, sc, employee.EmployeeNo);
                             ServiceOrderManager.AddLaborManual(employee, NewSchedule, GeneralTask, LSTARTTIMEDATE, ActualEndTime, "", sc, co, "", false, 0, createdBy, ObjOffline_SyncTimeLog[i].LaborData, "0");
 
                             result[i] = "1";
@@ -386,7 +382,7 @@ namespace pribeVik.ServiceTechManager
                             NewSchedule = ServiceOrderManager.GetServiceOrder(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc, false, false);
                         }
                         TaskCollection = TaskManager.GetSegmentEstimatedlines(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc);
-                        DataContracts.SegmentTask task8 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
+                        STDataContracts.SegmentTask task8 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task8 != null)
                         {
                             task8.Task.TaskStart = task8.Task.TaskStart.AddSeconds(-task8.Task.TaskStart.Second);
@@ -398,8 +394,8 @@ namespace pribeVik.ServiceTechManager
                         }
                         else
                         {
-                            DataContracts.TravelDetails travelDetail = ServiceOrderManager.GetTravelDetails(co, employee.ERPDataLang);
-                            DataContracts.Task TravelTask = SOManager.CreateTravelTask(NewSchedule, co, sc, travelDetail.TravelTaskCode, TravelMilesEnd, employee.EmployeeNo);
+                            STDataContracts.TravelDetails travelDetail = ServiceOrderManager.GetTravelDetails(co, employee.ERPDataLang);
+                            STDataContracts.Task TravelTask = SOManager.CreateTravelTask(NewSchedule, co, sc, travelDetail.TravelTaskCode, TravelMilesEnd, employee.EmployeeNo);
                             // The device's trip info is attached so the manual travel labor
                             // carries the travel order details.
                             TravelTask.travelinfo = ObjOffline_SyncTimeLog[i].Triinfo;
@@ -415,7 +411,7 @@ namespace pribeVik.ServiceTechManager
                     if (ObjOffline_SyncTimeLog[i].Task == "-1" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
-                        DataContracts.SegmentTask task8 = null;
+                        STDataContracts.SegmentTask task8 = null;
                         task8 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task8 != null && task8.Task.SegmentID.Trim() == Settings.ServiceSettings.GeneralSegmentID)
                         {
@@ -448,7 +444,7 @@ namespace pribeVik.ServiceTechManager
                     if (ObjOffline_SyncTimeLog[i].Task == "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
-                        DataContracts.SegmentTask task8 = null;
+                        STDataContracts.SegmentTask task8 = null;
                         task8 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task8 != null && task8.Task.SegmentID.Trim() == Settings.ServiceSettings.TravelSegmentID)
                         {
@@ -489,7 +485,7 @@ namespace pribeVik.ServiceTechManager
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         NewSchedule = ServiceOrderManager.GetServiceOrder(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc, false, false);
                         TaskCollection = TaskManager.GetSegmentEstimatedlines(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc);
-                        DataContracts.SegmentTask task21 = null;
+                        STDataContracts.SegmentTask task21 = null;
                         task21 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task21 != null)
                         {
@@ -502,7 +498,7 @@ namespace pribeVik.ServiceTechManager
                         }
                         else
                         {
-                            DataContracts.Task GeneralTask = null;
+                            STDataContracts.Task GeneralTask = null;
                             // The last estimated line whose segment matches wins. If none match, a
                             // null task is passed on.
                             for (int z = 0; z < TaskCollection.Count(); z++)
@@ -521,7 +517,7 @@ namespace pribeVik.ServiceTechManager
                     if (ObjOffline_SyncTimeLog[i].Task != "-1" && ObjOffline_SyncTimeLog[i].Task != "-2" && ObjOffline_SyncTimeLog[i].Task != "-3" && ObjOffline_SyncTimeLog[i].Task != "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
-                        DataContracts.SegmentTask task22 = null;
+                        STDataContracts.SegmentTask task22 = null;
                         task22 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
                         if (task22 != null && task22.Task.SegmentID.Trim() != "-1" && task22.Task.SegmentID.Trim() != "-2" && task22.Task.SegmentID.Trim() != "-3")
                         {
@@ -541,8 +537,8 @@ namespace pribeVik.ServiceTechManager
                             // created. It becomes the only candidate, so index 0 is used.
                             if (!SOrderDAL.GetIsTaskExists(co, NewSchedule.ServiceOrderNo, NewSchedule.ServiceOrderSegmentNo, ObjOffline_SyncTimeLog[i].Task, "", employee.EmployeeNo))
                             {
-                                DataContracts.Task GeneralTask = SOManager.CreateGenericTask(NewSchedule, co, sc, employee.EmployeeNo);
-                                TaskCollection = new DataContracts.Task[1];
+                                STDataContracts.Task GeneralTask = SOManager.CreateGenericTask(NewSchedule, co, sc, employee.EmployeeNo);
+                                TaskCollection = new STDataContracts.Task[1];
                                 TaskCollection[0] = GeneralTask;
                             }
 
@@ -601,16 +597,16 @@ namespace pribeVik.ServiceTechManager
                             switch (ObjOffline_SyncTimeLog[i].TaskStatus)
                             {
                                 case "Accepted":
-                                    NewSchedule.Action = DataContracts.EmployeeAction.Accepted;
+                                    NewSchedule.Action = STDataContracts.EmployeeAction.Accepted;
                                     break;
                                 case "Rejected":
-                                    NewSchedule.Action = DataContracts.EmployeeAction.Rejected;
+                                    NewSchedule.Action = STDataContracts.EmployeeAction.Rejected;
                                     break;
                                 case "Started":
-                                    NewSchedule.Action = DataContracts.EmployeeAction.Started;
+                                    NewSchedule.Action = STDataContracts.EmployeeAction.Started;
                                     break;
                                 case "Stopped":
-                                    NewSchedule.Action = DataContracts.EmployeeAction.Stopped;
+                                    NewSchedule.Action = STDataContracts.EmployeeAction.Stopped;
                                     break;
                             }
                             ServiceOrderManager.SaveEmployeeAction(employee, NewSchedule);
@@ -671,7 +667,7 @@ namespace pribeVik.ServiceTechManager
             OfflineServiceOrderTaskList Data = new OfflineServiceOrderTaskList();
             EquipmentManager EquipmentManager = new EquipmentManager();
             MeterReading meterdata = null;
-            DataContracts.Task[] TaskCollection = null;
+            STDataContracts.Task[] TaskCollection = null;
             LaborTask[] Labortask = null;
             ServiceOrderParts[] Parts = null;
             Others[] Others = null;
@@ -682,7 +678,7 @@ namespace pribeVik.ServiceTechManager
             ServiceOrderHistorySegment SoHisInfoSegments = new ServiceOrderHistorySegment();
             List<ServiceOrderHeader> SoHistoryHeader = new List<ServiceOrderHeader>();
             ServiceTextEntity ServiceText = new ServiceTextEntity();
-            DataContracts.ServiceOrder[] segments;
+            STDataContracts.ServiceOrder[] segments;
             // These defaults apply only when SyncAll isn't 0. In that case they are never read,
             // because the order section is skipped.
             bool offlinedownloadsegmentOtherLines = true;
@@ -736,7 +732,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         LogUtility.AddLogDetails(ObjEmp.EmployeeNo, methodName, LoggingConstants.MSG_METHOD_OTHERINFO, "", "Settings -- End", "", "");
                     }
-                    DataContracts.ServiceOrder[] ServiceOrders = null;
+                    STDataContracts.ServiceOrder[] ServiceOrders = null;
                     // A given SOS string limits the download to that segment. Otherwise assigned
                     // orders come from a date window when one is configured, or are fetched
                     // unfiltered.
@@ -791,7 +787,7 @@ namespace pribeVik.ServiceTechManager
                     // With no orders returned, all the detail lists stay null rather than empty.
                     if (Data.ServiceOrders != null)
                     {
-                        Data.Tasks = new List<DataContracts.Task>();
+                        Data.Tasks = new List<STDataContracts.Task>();
                         Data.Parts = new List<ServiceOrderParts>();
                         Data.EquipmentInfoData = new List<EquipmentInfo>();
                         Data.PartsLocation = new List<InventoryByWarehouse>();
@@ -1066,7 +1062,7 @@ namespace pribeVik.ServiceTechManager
                 }
 
                 string travelTaskCode = string.Empty;
-                DataContracts.TravelDetails travelDetails = ServiceOrderManager.GetTravelDetails(Company, ObjEmp.ERPDataLang);
+                STDataContracts.TravelDetails travelDetails = ServiceOrderManager.GetTravelDetails(Company, ObjEmp.ERPDataLang);
                 if (travelDetails != null)
                 {
                     travelTaskCode = travelDetails.TravelTaskCode;
@@ -1087,7 +1083,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         // When the code lookup returns several rows, the exact case-sensitive code
                         // match is used.
-                        DataContracts.TaskCodesMaster genTaskCodeDetails = tskmastercode.Where(tsk => tsk.TaskCode.Equals(generalTaskCode)).FirstOrDefault();
+                        STDataContracts.TaskCodesMaster genTaskCodeDetails = tskmastercode.Where(tsk => tsk.TaskCode.Equals(generalTaskCode)).FirstOrDefault();
                         if (genTaskCodeDetails != null)
                         {
                             genTaskCodeDetails.SegmentID = -1;
@@ -1114,7 +1110,7 @@ namespace pribeVik.ServiceTechManager
                     }
                     else if (tskmastercode != null && tskmastercode.Count() > 1)
                     {
-                        DataContracts.TaskCodesMaster travelTaskCodeDetails = tskmastercode.Where(tsk => tsk.TaskCode.Equals(travelTaskCode)).FirstOrDefault();
+                        STDataContracts.TaskCodesMaster travelTaskCodeDetails = tskmastercode.Where(tsk => tsk.TaskCode.Equals(travelTaskCode)).FirstOrDefault();
                         if (travelTaskCodeDetails != null)
                         {
                             travelTaskCodeDetails.SegmentID = -5;
@@ -1191,7 +1187,7 @@ namespace pribeVik.ServiceTechManager
 
 
                     // The notification is sent whether or not the attach succeeded.
-                    sm.SaveNotification(company, ObjEmployee.ServiceCenter, signoffreport.ServiceOrderNumber.Trim(), signoffreport.ServiceOrderSegment, null, null, 0, ObjEmployee.EmployeeNo, "", Convert.ToString(DataContracts.NotificationType.SignedOffReport));
+                    sm.SaveNotification(company, ObjEmployee.ServiceCenter, signoffreport.ServiceOrderNumber.Trim(), signoffreport.ServiceOrderSegment, null, null, 0, ObjEmployee.EmployeeNo, "", Convert.ToString(STDataContracts.NotificationType.SignedOffReport));
 
                     if (actresult > 0)
                     {

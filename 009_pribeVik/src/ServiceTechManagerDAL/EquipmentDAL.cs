@@ -8,7 +8,7 @@ using pribeVik.DataLibrary;
 using pribeVik.Settings;
 using SF = pribeVik.Logging;
 using System.Linq;
-using DataContracts = pribeVik.ServiceTechManager.DataContracts;
+using STDataContracts = pribeVik.ServiceTechManager.DataContracts;
 using ServiceOrderHeaderService = pribeVik.ServiceTechManager.ServiceOrderHeaderService;
 using ServiceOrderHistorySegmentService = pribeVik.ServiceTechManager.ServiceOrderHistorySegmentService;
 using QuickAddEquipmentService = pribeVik.ServiceTechManager.QuickAddEquipmentService;
@@ -283,7 +283,7 @@ namespace pribeVik.ServiceTechManagerDAL
        /// <param name="applicationID">Appication ID</param>
        /// <param name="company">Company</param>
        /// <returns>Success if done else Error Message</returns>
-       public string UpdateMeterReading(DataContracts.MeterReading objMR, string company, string applicationID, string user)
+       public string UpdateMeterReading(STDataContracts.MeterReading objMR, string company, string applicationID, string user)
        {
            string exceptionMessage = "";
            ServiceTechManager.UpdateMeterReading.ESTUpdateMeterDataService obj = new ServiceTechManager.UpdateMeterReading.ESTUpdateMeterDataService();
@@ -430,9 +430,9 @@ namespace pribeVik.ServiceTechManagerDAL
            return exceptionMessage = exceptionMessage == "" ? "Success" : exceptionMessage;
        }
 
-        public DataContracts.UnitDetails[] Searchdunit(string company, string SearchText, string NoofRecords, string DataLanguage)
+        public STDataContracts.UnitDetails[] Searchdunit(string company, string SearchText, string NoofRecords, string DataLanguage)
        {
-           DataContracts.UnitDetails[] objUnitDetails = null;
+           STDataContracts.UnitDetails[] objUnitDetails = null;
            try
            {
                string DataLang = (string.IsNullOrEmpty(DataLanguage) ? "en_US" : DataLanguage);
@@ -458,11 +458,11 @@ namespace pribeVik.ServiceTechManagerDAL
                        {
                            // Returns null, not an empty array, when no table or no row comes back.
                            // The array is sized to exactly the row count.
-                           objUnitDetails = new DataContracts.UnitDetails[dsUnitdetails.Tables[0].Rows.Count];
+                           objUnitDetails = new STDataContracts.UnitDetails[dsUnitdetails.Tables[0].Rows.Count];
                            int count = 0;
                            foreach (DataRow dr in dsUnitdetails.Tables[0].Rows)
                            {
-                               objUnitDetails[count] = new DataContracts.UnitDetails();
+                               objUnitDetails[count] = new STDataContracts.UnitDetails();
                                // Every column read by name must exist in the result. A missing
                                // column makes the indexer throw an ArgumentException, not an
                                // IndexOutOfRangeException, so it is rethrown by the general catch.
@@ -963,9 +963,9 @@ namespace pribeVik.ServiceTechManagerDAL
        /// </summary>
        /// <param name="searchText"></param>
        /// <returns></returns>
-       public DataContracts.EquipmentInfo[] SearchEquipments(string company, string searchText, string customer, string user, int isLookup, int pageSize, int index, int isAddEquipment, string DataLanguage)
+       public STDataContracts.EquipmentInfo[] SearchEquipments(string company, string searchText, string customer, string user, int isLookup, int pageSize, int index, int isAddEquipment, string DataLanguage)
        {
-           DataContracts.EquipmentInfo[] equipmentInfos = null;
+           STDataContracts.EquipmentInfo[] equipmentInfos = null;
            const string methodName = "EquipmentDAL.SearchEquipments";
            int totalCount = 0;
            string arguments = string.Empty;
@@ -1003,7 +1003,7 @@ namespace pribeVik.ServiceTechManagerDAL
                    else dtPaginatedItems = ds.Tables[0];
 
                    equipmentInfos = (from row in dtPaginatedItems.AsEnumerable()
-                                     select new DataContracts.EquipmentInfo
+                                     select new STDataContracts.EquipmentInfo
                                      {
                                          Description = row["Description"].ToString(),
                                          EquipmentType = row["EquipmentType"].ToString(),
@@ -1042,7 +1042,7 @@ namespace pribeVik.ServiceTechManagerDAL
        /// <param name="EmployeeNo"></param>
        /// <param name="equipmentInfo"></param>
        /// <returns></returns>
-       public DataContracts.EquipmentInfo AddEquipment(string EmployeeNo, pribeVik.ServiceTechManager.DataContracts.EquipmentInfo equipmentInfo, string DataLanguage, string CultureID)
+       public STDataContracts.EquipmentInfo AddEquipment(string EmployeeNo, pribeVik.ServiceTechManager.DataContracts.EquipmentInfo equipmentInfo, string DataLanguage, string CultureID)
        {
            string exceptionMessage = "";
            // This string is built before the try block, so a null equipmentInfo throws here,
@@ -1053,7 +1053,7 @@ namespace pribeVik.ServiceTechManagerDAL
                "LineOfBusiness:" + equipmentInfo.LineOfBusinessCode;
            QuickAddEquipmentService.QuickAddEquipmentService quickAddEquipmentService = new QuickAddEquipmentService.QuickAddEquipmentService();
            quickAddEquipmentService.Url = ApplicationParameters.Instance.AppConfigs.QuickAddEquipment;
-           DataContracts.EquipmentInfo equipmentInfoReturn = null;
+           STDataContracts.EquipmentInfo equipmentInfoReturn = null;
            try
            {
                QuickAddEquipmentService.ActivationType ActivationType = new QuickAddEquipmentService.ActivationType();
@@ -1123,7 +1123,7 @@ namespace pribeVik.ServiceTechManagerDAL
                }
                else if (quickAddEquipmentResponseType != null && quickAddEquipmentResponseType.DataArea.Length > 0)
                {
-                   equipmentInfoReturn = new DataContracts.EquipmentInfo();
+                   equipmentInfoReturn = new STDataContracts.EquipmentInfo();
                    responseDataArea[0] = new QuickAddEquipmentService.quickAddEquipmentResponseTypeQuickAddEquipment();
                    responseDataArea = quickAddEquipmentResponseType.DataArea;
                    // The search text is four fields joined by "|", each "%%" except the unit
@@ -1233,9 +1233,9 @@ namespace pribeVik.ServiceTechManagerDAL
        /// </summary>
        /// <param name="searchText"></param>
        /// <returns></returns>
-       public DataContracts.EquipmentInfo[] GetEquipments(string company, string searchText, string customer, int NoOfRecords, string unitNo, string serialNo, string custMachineCode, int pageIndex, int pageSize, string ConfigurationCode, string DataLanguage)
+       public STDataContracts.EquipmentInfo[] GetEquipments(string company, string searchText, string customer, int NoOfRecords, string unitNo, string serialNo, string custMachineCode, int pageIndex, int pageSize, string ConfigurationCode, string DataLanguage)
        {
-           DataContracts.EquipmentInfo[] equipmentInfos = null;
+           STDataContracts.EquipmentInfo[] equipmentInfos = null;
            int totalCount = 0;
            string arguments = string.Empty;
            string methodName = className + ".GetEquipments";
@@ -1267,7 +1267,7 @@ namespace pribeVik.ServiceTechManagerDAL
                    // CopyToDataTable throws on an empty sequence, which the row-count check above
                    // prevents.
                    equipmentInfos = (from row in ds.Tables[0].AsEnumerable().CopyToDataTable().AsEnumerable()
-                                     select new DataContracts.EquipmentInfo
+                                     select new STDataContracts.EquipmentInfo
                                      {
                                          UnitNumber = row["UnitNo"].ToString(),
                                          ModelCode = row["ModelCode"].ToString(),

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using pribeVik.Common;
 using pribeVik.Common.Core;
-using pribeVik.DataContracts;
 using pribeVik.DataLibrary;
 using pribeVik.Logging;
 using pribeVik.Settings;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using pribeVik.ServiceTechManager.DataContracts;
-using DataContracts = pribeVik.ServiceTechManager.DataContracts;
+using STDataContracts = pribeVik.ServiceTechManager.DataContracts;
 using EPSAddressesService = pribeVik.ServiceTechManager.EPSAddressesService;
 using pribeVik.DataLibrary;
 using pribeVik.Logging;
@@ -199,10 +199,10 @@ namespace pribeVik.ServiceTechManagerDAL
         /// <param name="employeeNo"></param>
         /// <param name="address"></param>
         /// <returns></returns>
-        public DataContracts.Address AddNewAddress(string employeeNo, DataContracts.Address address)
+        public STDataContracts.Address AddNewAddress(string employeeNo, STDataContracts.Address address)
         {
             string exceptionMessage = "";
-            DataContracts.Address result = null;
+            STDataContracts.Address result = null;
             string functionname = className + ".AddNewAddress";
             string parameters = string.Empty;
             // The proxy is created outside the try block, so a failure in its constructor is not
@@ -259,7 +259,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 else if (res != null && res.DataArea.Length > 0)
                 {
-                    result = new DataContracts.Address();
+                    result = new STDataContracts.Address();
                     // The address code comes back from the service. The request sends no code, and
                     // no business partner ID either.
                     rslt[0] = new EPSAddressesService.CreateEditDeleteAddressResponseTypeEPSAddresses();
@@ -315,13 +315,13 @@ namespace pribeVik.ServiceTechManagerDAL
         /// <param name="company"></param>
         /// <param name="searchText"></param>
         /// <returns></returns>
-        public DataContracts.Address[] GetBusinessPartnerAddress(string employeeNo, string businessPartnerID,
+        public STDataContracts.Address[] GetBusinessPartnerAddress(string employeeNo, string businessPartnerID,
             int bpType, string company, string searchText, int isLookup, string DataLanguage)
         {
             string functionname = className + ".GetBusinessPartnerAddress";
             string parameters = string.Empty;
             DataSet ds = null;
-            DataContracts.Address[] result = null;
+            STDataContracts.Address[] result = null;
             try
             {
                 bool tracelog = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
@@ -355,7 +355,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // must check for null.
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    result = ds.Tables[0].AsEnumerable().Select(row => new DataContracts.Address
+                    result = ds.Tables[0].AsEnumerable().Select(row => new STDataContracts.Address
                     {
                         AddressCode = row["AddressCode"].ToString(),
                         AddressLine = row["AddressLine"].ToString(),
@@ -401,13 +401,13 @@ namespace pribeVik.ServiceTechManagerDAL
         /// <param name="manufacturer"></param>
         /// <param name="searchText"></param>
         /// <returns></returns>
-        public DataContracts.JobGroup[] GetJobGroups(string employeeNo, string company,
+        public STDataContracts.JobGroup[] GetJobGroups(string employeeNo, string company,
          int byModel, string model, string manufacturer, string searchText, string DataLanguage)
         {
             string functionname = className + ".GetJobGroups";
             string parameters = string.Empty;
             DataSet ds = null;
-            DataContracts.JobGroup[] result = null;
+            STDataContracts.JobGroup[] result = null;
             try
             {
                 // This method writes only the start entry. There is no end-of-method trace, unlike
@@ -442,7 +442,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // When no rows are found the method returns null, not an empty array.
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    result = ds.Tables[0].AsEnumerable().Select(row => new DataContracts.JobGroup
+                    result = ds.Tables[0].AsEnumerable().Select(row => new STDataContracts.JobGroup
                     {
                         JobGroupCode = row["JobGroup"].ToString(),
                         JobGroupDescription = row["Description"].ToString(),
@@ -474,14 +474,14 @@ namespace pribeVik.ServiceTechManagerDAL
         /// <param name="company"></param>
         /// <param name="searchText"></param>
         /// <returns></returns>
-        public DataContracts.JobCodes[] GetJobCodes(string employeeNo, string company,
+        public STDataContracts.JobCodes[] GetJobCodes(string employeeNo, string company,
            string searchText, string DataLanguage)
         {
             // Unlike the other methods, this log name has no class prefix.
             string functionname = "GetJobCodes";
             string parameters = string.Empty;
             DataSet ds = null;
-            DataContracts.JobCodes[] result = null;
+            STDataContracts.JobCodes[] result = null;
 
             try
             {
@@ -506,7 +506,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // When no rows are found the method returns null, not an empty array.
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    result = ds.Tables[0].AsEnumerable().Select(row => new DataContracts.JobCodes
+                    result = ds.Tables[0].AsEnumerable().Select(row => new STDataContracts.JobCodes
                     {
                         JobCode = row["JobCode"].ToString(),
                         Description = row["Description"].ToString(),
@@ -533,12 +533,12 @@ namespace pribeVik.ServiceTechManagerDAL
             }
             return result;
         }
-        public DataContracts.ServiceTypes[] GetServiceTypes(string employeeNo, string company, string searchText, string DataLanguage)
+        public STDataContracts.ServiceTypes[] GetServiceTypes(string employeeNo, string company, string searchText, string DataLanguage)
         {
             string functionname = className + ".GetServiceTypes";
             string parameters = string.Empty;
             DataSet ds = null;
-            DataContracts.ServiceTypes[] result = null;
+            STDataContracts.ServiceTypes[] result = null;
 
             try
             {
@@ -562,7 +562,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // When no rows are found the method returns null, not an empty array.
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    result = ds.Tables[0].AsEnumerable().Select(row => new DataContracts.ServiceTypes
+                    result = ds.Tables[0].AsEnumerable().Select(row => new STDataContracts.ServiceTypes
                     {
                         ServiceType = row["ServiceType"].ToString(),
                         Description = row["Description"].ToString()

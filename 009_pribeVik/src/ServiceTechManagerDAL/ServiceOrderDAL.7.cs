@@ -9,8 +9,6 @@ using pribeVik.DataLibrary;
 using pribeVik.IDMManager.Helper;
 using pribeVik.Logging;
 using pribeVik.ServiceTechManager.DataContracts;
-using pribeVik.Common.ServiceTech.OrganisationManager.DataContracts;
-using pribeVik.ServiceTechManager.DataContracts.Labor;
 using Address = pribeVik.ServiceTechManager.DataContracts.Address;
 using pribeVik.ServiceTechManager.eSchedulerAssignment;
 using Newtonsoft.Json;

@@ -1,7 +1,6 @@
 using pribeVik.CommonComponents.DataContracts;
 using pribeVik.DataLibrary;
 using pribeVik.Logging;
-using pribeVik.ServiceTechManager.eOwMessage;
 using pribeVik.ServiceTechManager.eSchedulerAssignment;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Reflection;
 using PS = pribeVik.ServiceTechManager.PricingService;
 using SO = pribeVik.ServiceTechManager.ServiceOrderService;
 using PNC = pribeVik.ServiceTechManager.PickNConfirm;
-using pribeVik.ServiceTechManager.ProductService;
 using pribeVik.ServiceTechManager.ServiceManagerDAL;
 
 using pribeVik.CommonComponents.DataContracts;
@@ -15,9 +14,7 @@ using pribeVik.Common.Core;
 using pribeVik.DataLibrary;
 using pribeVik.Logging;
 using EstConstants = pribeVik.DataLibrary.Constants;
-using EstCoreSerialize = pribeVik.Common.Core.Serialize;
 using pribeVik.ServiceTechManager.DataContracts;
-using pribeVik.ServiceTechManager.PartBinService;
 
 namespace pribeVik.ServiceTechManager.ServiceManagerDAL
 {
