@@ -2342,8 +2342,8 @@ namespace pribeVik.ServiceTechManager
                         }
                         else
                         {
-                            FilesUserData objFileUserData = GetUserData(strEmpID, EmployeeTimeZone, tempStrIDMResponse, tempserviceOrder, tempserviceOrdersegment, tempDateUploaded, FileType);
-                            lstFiles.Add(objFileUserData);
+                            FilesUserData objPendingFileUserData = GetUserData(strEmpID, EmployeeTimeZone, tempStrIDMResponse, tempserviceOrder, tempserviceOrdersegment, tempDateUploaded, FileType);
+                            lstFiles.Add(objPendingFileUserData);
                         }
                     }
                     

@@ -9,6 +9,7 @@ using System.ServiceModel;
 using System.Drawing.Imaging;
 using System.Web;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Xml.Serialization;
 using pribeVik.IDMManager.IdmManager;
 using pribeVik.DataLibrary;

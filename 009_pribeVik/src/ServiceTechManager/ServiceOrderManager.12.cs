@@ -63,6 +63,9 @@ namespace pribeVik.ServiceTechManager
             ServiceOrderCreationReleaseResponseInformationArea[] serviceOrderInfoResponse = null;
             try
             {
+                // The site asks for CreateHeader or CreateSegment; the ERP's names are HeaderAdd and SegmentAdd.
+                if (serviceOrder.OrderCreationAction == OrderCreationAction.CreateHeader) serviceOrder.OrderCreationAction = OrderCreationAction.HeaderAdd;
+                else if (serviceOrder.OrderCreationAction == OrderCreationAction.CreateSegment) serviceOrder.OrderCreationAction = OrderCreationAction.SegmentAdd;
                 bool blnEnableLog = (LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employee.EmployeeNo));
                 if (blnEnableLog)
                 {

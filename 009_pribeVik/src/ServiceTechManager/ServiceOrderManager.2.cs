@@ -154,7 +154,7 @@ namespace pribeVik.ServiceTechManager
                             objServiceOrderDal.SaveEmployeeAction(companyName, employee.EmployeeNo,
                                 objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo,
                                 objServiceOrder.LineNo.ToString(),
-                                (int)EmployeeAction.ServiceStart);
+                                (int)EmployeeAction.Started);
                     }
 
                     if (starttask.SegmentID != "-2" || starttask.SegmentID != "-3")
@@ -546,14 +546,14 @@ namespace pribeVik.ServiceTechManager
                     if (objOrder.IsAssignedOrder)
                         objservicedal.SaveEmployeeActionAssigned(companyName, employee.EmployeeNo,
                                     objOrder.ServiceOrderNo, objOrder.ServiceOrderSegmentNo, objOrder.EstimatedStartTime, objOrder.EstimatedEndTime,
-                                    (int)EmployeeAction.TravelStart);
+                                    (int)EmployeeAction.TravelStarted);
                 }
                 else
                 {
                     if (objServiceOrder.IsAssignedOrder)
                         objservicedal.SaveEmployeeActionAssigned(companyName, employee.EmployeeNo,
                                     objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.EstimatedStartTime, objServiceOrder.EstimatedEndTime,
-                                    (int)EmployeeAction.TravelStart);
+                                    (int)EmployeeAction.TravelStarted);
                 }
 
 
@@ -569,7 +569,7 @@ namespace pribeVik.ServiceTechManager
 
                 startSegTask.Task.travelinfo = Triinfo;
 
-                objServiceOrder.Action = EmployeeAction.TravelStart;
+                objServiceOrder.Action = EmployeeAction.TravelStarted;
 
                 if (isLog)
                 {

@@ -587,7 +587,7 @@ namespace pribeVik.ServiceTechManager
                     generictask = TaskManager.GetGenericTask(employee, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, ServiceSettings.GeneralSegmentID, companyName, applicationCenterName);
 
                 //Call the SendForApproval method.
-                SendForApproval(employee, generictask, approvedfrom, objServiceOrder, companyName, applicationCenterName, computerName, employee.ClockInServiceCenter,"1", createdBy);
+                SendForApproval(employee, generictask, approvedfrom, objServiceOrder, companyName, applicationCenterName, computerName, employee.ClockInServiceCenter,"1", createdBy, null);
 
                 //Set the objServiceOrder object attribute values.
                 objServiceOrder.IsPending = false;

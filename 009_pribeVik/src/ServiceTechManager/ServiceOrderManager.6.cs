@@ -109,11 +109,11 @@ namespace pribeVik.ServiceTechManager
                 soMealTask = som.CreateLunchTask(companyName, servicecenter, soMeal, objEmployee.EmployeeNo);
                 // The order is fixed: the task must start before it can end. failureType is set
                 // before each later step so the catch block can label which step failed.
-                som.StartTask(objEmployee, soMealTask, startTime, endTime, soMeal, companyName, rowsAffected);
+                som.StartTask(objEmployee, soMealTask, startTime, endTime, soMeal, companyName, rowsAffected, false, false);
                 failureType = "Meal_End";
                 // EndTask receives both the chosen service center and the raw clocking service
                 // center.
-                som.EndTask(objEmployee, soMealTask, endTime, soMeal, companyName, servicecenter, computerName, rawCurrentServiceCenter, createdBy);
+                som.EndTask(objEmployee, soMealTask, endTime, soMeal, companyName, servicecenter, computerName, rawCurrentServiceCenter, createdBy, null);
                 // Idle gap filling runs only for service employees, and it uses
                 // currentServiceCenter rather than the servicecenter parameter.
                 if (!objEmployee.IsNonService)
@@ -141,7 +141,7 @@ namespace pribeVik.ServiceTechManager
                 if (ex.Message == "GenericBDEError")
                 {
                     ServiceOrderDAL serviceOrderDAL = new ServiceOrderDAL();
-                    serviceOrderDAL.ManageTask(objEmployee, soMeal != null ? soMeal.ServiceOrderNo : "", soMeal != null ? soMeal.ServiceOrderSegmentNo : "", soMealTask != null ? soMealTask.SegmentID : "", 1, soMealTask != null ? soMealTask.TaskStart : new DateTime(1970, 01, 01), endTime, "delete_bdefailed", "BDEFailed_" + failureType, soMeal.EstimatedStartTime, soMeal.EstimatedEndTime, soMealTask != null ? soMealTask.TaskStartedServiceCenter : "", soMealTask != null ? soMealTask.TimeLogID : 0, companyName);
+                    serviceOrderDAL.ManageTask(objEmployee, soMeal != null ? soMeal.ServiceOrderNo : "", soMeal != null ? soMeal.ServiceOrderSegmentNo : "", soMealTask != null ? soMealTask.SegmentID : "", 1, soMealTask != null ? soMealTask.TaskStart : new DateTime(1970, 01, 01), endTime, "delete_bdefailed", "BDEFailed_" + failureType, soMeal.EstimatedStartTime, soMeal.EstimatedEndTime, soMealTask != null ? soMealTask.TaskStartedServiceCenter : "", soMealTask != null ? soMealTask.TimeLogID : 0, companyName, 0);
                 }
 
                 // Any message containing "cancelled", in any case, triggers the same cleanup,
@@ -149,7 +149,7 @@ namespace pribeVik.ServiceTechManager
                 if (ex.Message == "CancelledStatusError" || ex.Message.ToLower().Contains("cancelled"))
                 {
                     ServiceOrderDAL serviceOrderDAL = new ServiceOrderDAL();
-                    serviceOrderDAL.ManageTask(objEmployee, soMeal != null ? soMeal.ServiceOrderNo : "", soMeal != null ? soMeal.ServiceOrderSegmentNo : "", soMealTask != null ? soMealTask.SegmentID : "", 1, soMealTask != null ? soMealTask.TaskStart : new DateTime(1970, 01, 01), endTime, "delete", "CancelledStatusError", soMeal.EstimatedStartTime, soMeal.EstimatedEndTime, soMealTask != null ? soMealTask.TaskStartedServiceCenter : "", soMealTask != null ? soMealTask.TimeLogID : 0, companyName);
+                    serviceOrderDAL.ManageTask(objEmployee, soMeal != null ? soMeal.ServiceOrderNo : "", soMeal != null ? soMeal.ServiceOrderSegmentNo : "", soMealTask != null ? soMealTask.SegmentID : "", 1, soMealTask != null ? soMealTask.TaskStart : new DateTime(1970, 01, 01), endTime, "delete", "CancelledStatusError", soMeal.EstimatedStartTime, soMeal.EstimatedEndTime, soMealTask != null ? soMealTask.TaskStartedServiceCenter : "", soMealTask != null ? soMealTask.TimeLogID : 0, companyName, 0);
                 }
 
                 // The exception is always rethrown after cleanup, so callers still see the

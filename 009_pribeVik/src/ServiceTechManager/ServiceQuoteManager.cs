@@ -207,7 +207,7 @@ namespace pribeVik.ServiceTechManager
                 DataSet objDS;
                 // The template source depends on the integration setting. Each path decides on its
                 // own whether the technician SMS is sent.
-                if (ApplicationParameters.Instance.AppConfigs.IntegrateWithfentaZoPlus)
+                if (ApplicationParameters.Instance.AppConfigs.IntegrateWithePriroRia)
                 {
                     string emailGenKeys = "";
                     if (Exists == true)
@@ -218,7 +218,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         emailGenKeys = "ServiceQuoteRequestNewEquip";
                     }
-                    incomingRequestsValidationDs = objQuotation.GetFentazoPlusEMAILSMSSubjectBody(emailGenKeys, employee.CultureID, employee.Company, employee.ServiceCenter, employee.EmployeeNo);
+                    incomingRequestsValidationDs = objQuotation.GetEpriroRiaEMAILSMSSubjectBody(emailGenKeys, employee.CultureID, employee.Company, employee.ServiceCenter, employee.EmployeeNo);
                     // The integration path needs two result tables. Table 0 holds the
                     // per-recipient send settings and table 1 holds the SMS and email templates.
                     // Reading Tables[1] when only one table came back raises the index error that
@@ -786,7 +786,7 @@ namespace pribeVik.ServiceTechManager
                 string Genemailsmsto = "";
                 string Genemailsmscc = "";
                 bool incomingIntegration = false;
-                if (ApplicationParameters.Instance.AppConfigs.IntegrateWithfentaZoPlus)
+                if (ApplicationParameters.Instance.AppConfigs.IntegrateWithePriroRia)
                 {
                     string emailGenKeys = "";
                     incomingIntegration = true;
@@ -800,7 +800,7 @@ namespace pribeVik.ServiceTechManager
                     }
                     // The same template lookup as in SendSMS. Here the technician row must have
                     // Email set to "immediate", and the templates are read with Type "email".
-                    templateDS = objQuotation.GetFentazoPlusEMAILSMSSubjectBody(emailGenKeys, employee.CultureID, employee.Company, employee.ServiceCenter, employee.EmployeeNo);
+                    templateDS = objQuotation.GetEpriroRiaEMAILSMSSubjectBody(emailGenKeys, employee.CultureID, employee.Company, employee.ServiceCenter, employee.EmployeeNo);
                     if (templateDS != null && templateDS.Tables.Count > 0 && templateDS.Tables[0].Rows.Count > 0 && templateDS.Tables[1].Rows.Count > 0)
                     {
                         DataTable dt = null;

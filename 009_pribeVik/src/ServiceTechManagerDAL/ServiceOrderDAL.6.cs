@@ -72,7 +72,7 @@ namespace pribeVik.ServiceTechManagerDAL
         public Dictionary<string, string> GetSMTPDetails(bool integrateWitheSevicePlus, string EmployeeNo)
         {
             string parameters = "";
-            string functionname = this.className + ".GetSMTPDetails";
+            string functionname = className + ".GetSMTPDetails";
             Dictionary<string, string> smtpDetails = new Dictionary<string, string>();
 
             try

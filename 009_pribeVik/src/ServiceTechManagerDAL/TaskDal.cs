@@ -951,7 +951,7 @@ namespace pribeVik.ServiceTechManagerDAL
                     // newline, so two errors give "msg1\nmsg2\n".
                     foreach (InformationMessage IM in objInsertOtherDetailsResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1053,7 +1053,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     foreach (InformationMessage IM in objDeleteOthersLinesResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1154,7 +1154,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     foreach (InformationMessage IM in objUpdateOthersQuantityResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1239,7 +1239,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     foreach (InformationMessage IM in objDeletePartsLinesResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1418,7 +1418,7 @@ namespace pribeVik.ServiceTechManagerDAL
 
                     foreach (InformationMessage IM in objInsertLaborDetailsResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1544,7 +1544,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     foreach (InformationMessage IM in objUpdateLaborQuantityResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1662,7 +1662,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     foreach (InformationMessage IM in objDeleteLaborLinesResponseType.InformationArea)
                     {
-                        if (IM.messageType == informationMessageMessageType.E)
+                        if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
                             error = error + IM.messageText + Environment.NewLine;
                         }
@@ -1845,7 +1845,7 @@ namespace pribeVik.ServiceTechManagerDAL
                     {
                         foreach (InformationMessage IM in objFetchTaskEstimatedHoursResponseType.InformationArea)
                         {
-                            if (IM.messageType == informationMessageMessageType.E)
+                            if (IM.messageType == InformationMessageMessageType.ERROR)
                             {
                                 error = error + IM.messageText + Environment.NewLine;
                             }

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using pribeVik.IDMManager.DataContracts;
 
 namespace pribeVik.IDMManager.Helper
 {
@@ -40,6 +43,33 @@ namespace pribeVik.IDMManager.Helper
         public static string DictionaryToJson(Dictionary<string, string> data)
         {
             return "{" + string.Join(",", data.Select(entry => "\"" + entry.Key + "\":\"" + entry.Value + "\"")) + "}";
+        }
+
+        public static string JsonSerializer<T>(T value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public static T JsonDeserialize<T>(string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+
+        /// <summary>
+        /// The number of documents of a search result (Items.searchCount); 0 when it has none.
+        /// </summary>
+        public static int JsonDeserializeCount(string json)
+        {
+            Items items = string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<Items>(json);
+            return items != null && int.TryParse(items.searchCount, out int count) ? count : 0;
+        }
+
+        /// <summary>
+        /// The pid of the document in an upload response ({"item":{"pid":…}}); empty when it has none.
+        /// </summary>
+        public static string getPIDFromJsonResponse(string json)
+        {
+            return (string)JObject.Parse(json).SelectToken("item.pid") ?? string.Empty;
         }
     }
 }

@@ -175,7 +175,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 {
                     foreach (InformationMessage msg in oResponse.InformationArea)
                     {
-                        if (msg.messageType == InformationMessageMessageType.Error)
+                        if (msg.messageType == InformationMessageMessageType.ERROR)
                             result = result + msg.messageText + Environment.NewLine;
                     }
                     // Error messages are joined with a newline after each one. A response whose
@@ -248,7 +248,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 {
                     foreach (InformationMessage msg in oResponse.InformationArea)
                     {
-                        if (msg.messageType == InformationMessageMessageType.Error)
+                        if (msg.messageType == InformationMessageMessageType.ERROR)
                             result = result + msg.messageText + Environment.NewLine;
                     }
                     if (!result.Equals(string.Empty))
@@ -330,7 +330,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 {
                     foreach (InformationMessage msg in oResponse.InformationArea)
                     {
-                        if (msg.messageType == InformationMessageMessageType.Error)
+                        if (msg.messageType == InformationMessageMessageType.ERROR)
                             result = result + msg.messageText + Environment.NewLine;
                     }
                     if (!result.Equals(string.Empty))

@@ -36,5 +36,7 @@ namespace pribeVik.ServiceTechManager.DataContracts
         SAP_PENDING_ACCEPTED = 120,
         [EnumMember]
         SAP_PENDING_REJECTED = 130,
+        [EnumMember]
+        ASSIGNEDORDERSEGSTART = 140,
     }
 }

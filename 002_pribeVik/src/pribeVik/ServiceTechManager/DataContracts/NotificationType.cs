@@ -33,6 +33,17 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [EnumMember]
         NtfTravelStarted = 10,
         [EnumMember]
-        NtfTravelDelaye = 11
+        NtfTravelDelaye = 11,
+        // The names stored with a notification (ToString), so each has its own value.
+        [EnumMember]
+        TravelStarted = 12,
+        [EnumMember]
+        PerformTask = 13,
+        [EnumMember]
+        MonthlyWO = 14,
+        [EnumMember]
+        SignedOffReport = 15,
+        [EnumMember]
+        PartUpdated = 16
     }
 }

@@ -22,6 +22,8 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [EnumMember]
         Planned             =   10,
         [EnumMember]
-        OUTBOUND            =   30
+        OUTBOUND            =   30,
+        [EnumMember]
+        Estimated           =   1
     }
 }
