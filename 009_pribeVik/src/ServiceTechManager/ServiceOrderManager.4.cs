@@ -373,7 +373,7 @@ namespace pribeVik.ServiceTechManager
                                     // fallback branch.
                                     if ((previousTask != null) && previousTask.SegmentID == ServiceSettings.TravelSegmentID)
                                     {
-                                        travelDetails = this.GetTravelDetails(company, employee.ERPDataLang);
+                                        travelDetails = GetTravelDetails(company, employee.ERPDataLang);
                                         if (travelDetails.IsTravelinMiles)
                                         {
                                             if (travelDetails.IsHoursMOS && travelDetails.IsMilesMOS)
@@ -398,7 +398,7 @@ namespace pribeVik.ServiceTechManager
                                     {
                                         // The break piece is charged to the previous task's
                                         // service order, while the task keeps the lunch segment.
-                                        objServiceOrder = this.GetServiceOrder(employee, previousTask.SONumber, previousTask.SOSNumber, previousTask.EstimatedStartTime, previousTask.EstimatedEndTime, company, applicationServiceCenter, false, false);
+                                        objServiceOrder = GetServiceOrder(employee, previousTask.SONumber, previousTask.SOSNumber, previousTask.EstimatedStartTime, previousTask.EstimatedEndTime, company, applicationServiceCenter, false, false);
                                         task.SegmentID = ServiceSettings.LunchSegmentID;
                                     }
                                     else if (previousTask == null)
