@@ -34,16 +34,18 @@ namespace pribeVik.ServiceTechManager.DataContracts
         NtfTravelStarted = 10,
         [EnumMember]
         NtfTravelDelaye = 11,
+        [EnumMember]
+        DocumentComplete = 12,
         // The names stored with a notification (ToString), so each has its own value.
         [EnumMember]
-        TravelStarted = 12,
+        TravelStarted = 13,
         [EnumMember]
-        PerformTask = 13,
+        PerformTask = 14,
         [EnumMember]
-        MonthlyWO = 14,
+        MonthlyWO = 15,
         [EnumMember]
-        SignedOffReport = 15,
+        SignedOffReport = 16,
         [EnumMember]
-        PartUpdated = 16
+        PartUpdated = 17
     }
 }
