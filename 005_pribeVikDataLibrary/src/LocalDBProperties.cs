@@ -2059,6 +2059,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[eScheduler_SaveNotification_" + eScheduler_SPSuffix + "]";
             }
         }
+        public static string GET_NOTIFICATION_COUNT
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[eScheduler_GetNotificationCount_" + eScheduler_SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "eScheduler_GetNotificationCount_" + eScheduler_SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[eScheduler_GetNotificationCount_" + eScheduler_SPSuffix + "]";
+            }
+        }
         public static string GET_EmployeeForTraceLog
         {
             get

@@ -182,5 +182,48 @@ namespace pribeVik.ServiceTechManagerDAL
             }
             return soCompleteDataset;
         }
+
+        /// <summary>
+        /// Unread notifications (the ones SaveNotification stores with IsRead "0") for an employee,
+        /// counted per message code: table 0 with the columns MessageCode and NotificationCount.
+        /// An empty messageCode counts every code.
+        /// </summary>
+        public DataSet GetNotificationCount(string company, string serviceCenter, string employeeNo, string messageCode)
+        {
+            string methodName = className + ".GetNotificationCount";
+            string strParams = string.Empty;
+            DataSet notificationCounts = null;
+            try
+            {
+                bool bEnableLog = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
+                if (bEnableLog)
+                {
+                    strParams = "Parameters - employeeNo:" + employeeNo + ", company:" + company + ", serviceCenter:" + serviceCenter + ", messageCode:" + messageCode;
+                    LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_START, strParams, "", "", "");
+                }
+                SqlParameter[] notificationParams =
+                {
+                    new SqlParameter(LocalDBProperties.Param_Company, company),
+                    new SqlParameter(LocalDBProperties.Param_ServiceCenter, serviceCenter),
+                    new SqlParameter(LocalDBProperties.Param_EmployeeNo, employeeNo),
+                    new SqlParameter(LocalDBProperties.Param_MessageCode, messageCode)
+                };
+                notificationCounts = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.eSchedulerConnectionString, LocalDBProperties.GET_NOTIFICATION_COUNT, notificationParams);
+                if (bEnableLog)
+                {
+                    LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+            }
+            catch (Exception ex)
+            {
+                if (strParams == string.Empty)
+                {
+                    strParams = "Parameters - employeeNo:" + employeeNo + ", company:" + company + ", serviceCenter:" + serviceCenter + ", messageCode:" + messageCode;
+                }
+                LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_EXCEPTION, strParams, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+            return notificationCounts;
+        }
     }
 }
