@@ -1056,7 +1056,6 @@ namespace pribeVik.ServiceTechManager
                     {
                         serviceOrder.Errormessage = "CostedorCancelled";
                     }
-                    started.TimeSpent = new ServiceOrderManager().CalculateDuration(started, employee);
                     segmentTask = new SegmentTask { ServiceOrder = serviceOrder, Task = started };
                 }
                 if (bReadLog)
@@ -1310,7 +1309,8 @@ namespace pribeVik.ServiceTechManager
         }
 
         /// <summary>
-        /// Splits a lunch task at the planned breaks of the employee's shift that day. The keys are
+        /// Splits a lunch task at the planned breaks of the employee's shift that day (the breaks
+        /// BreakManager holds for the shift EmployeeManager finds for that day). The keys are
         /// the boundaries in time order: the task start and end and the start and end of each
         /// planned break inside the task, so N keys give N-1 pieces. A piece whose start key has
         /// value 1 (also kept in TempDictionary) lies in a planned break; BreakDictionary holds
@@ -1339,9 +1339,10 @@ namespace pribeVik.ServiceTechManager
                     split[task.TaskEnd] = 0;
                     string serviceCenter = string.IsNullOrEmpty(task.TaskStartedServiceCenter) ? employee.ClockInServiceCenter : task.TaskStartedServiceCenter;
                     Shift shift = EmployeeManager.GetEmployeeShift(task.TaskStart.Date, employee, serviceCenter, companyName);
-                    if (shift != null && shift.EmployeeBreaks != null)
+                    Break[] plannedBreaks = shift == null ? null : BreakManager.GetAllBreaks(shift.ShiftID, employee);
+                    if (plannedBreaks != null)
                     {
-                        foreach (Break plannedBreak in shift.EmployeeBreaks)
+                        foreach (Break plannedBreak in plannedBreaks)
                         {
                             // Breaks are placed on the task's start date, as the labour calculation
                             // places them; a break past midnight ends the next day.
