@@ -100,7 +100,6 @@ namespace pribeVik.ServiceTechManager
             record.EditedReasonCode = string.Empty;
             record.isapproved = objTask.IsApproved;
             record.Shift = employee.EmployeeShiftID.ToString();
-            record.HLT = ApplicationParameters.Instance.CompanySettings[company].NormalHLT;
             record.PremiumCode1 = employee.PremiumCode1;
             record.PremiumCode2 = employee.PremiumCode2;
             record.PremiumCode3 = employee.PremiumCode3;
