@@ -3239,11 +3239,11 @@ namespace pribeVik.DataLibrary
             get
             {
                 if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix + "]";
                 else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix).ToUpper();
+                    return (DBOwner + "pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix).ToUpper();
                 else
-                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecord_" + SPSuffix + "]";
+                    return "[" + DBOwner + "].[pribeVik_GetMatchingLaborTimeRecordExtend_" + SPSuffix + "]";
             }
         }
         public static string GET_METER_READINGD_ETAILS

@@ -186,15 +186,16 @@ namespace pribeVik.ServiceTechManager
 
         /// <summary>
         /// Maps one labor record row of the ERP. Times are UTC there and are shown in the
-        /// employee's local time; the columns are named as the record's properties (Approved gives
-        /// isapproved), and the optional ones are read only when the procedure returns them.
+        /// employee's local time; the columns are named as the record's properties or as the ERP's
+        /// labor record names them (Sequence, ServiceOrder, Approved), and the optional ones are
+        /// read only when the procedure returns them.
         /// </summary>
         private static LaborTimeRecord GetLaborTimeRecord(DataRow dr, Employee employee, string company)
         {
             LaborTimeRecord record = new LaborTimeRecord();
-            record.LaborTimeRecordID = Convert.ToInt32(dr["LaborTimeRecordID"]);
-            record.ServiceOrderNo = dr["ServiceOrderNo"].ToString();
-            record.ServiceOrderSegmentNo = dr["ServiceOrderSegmentNo"].ToString();
+            record.LaborTimeRecordID = ReadInt(dr, "LaborTimeRecordID", "Sequence");
+            record.ServiceOrderNo = ReadString(dr, "ServiceOrderNo", "ServiceOrder");
+            record.ServiceOrderSegmentNo = ReadString(dr, "ServiceOrderSegmentNo", "SOSegment");
             record.SONumber = record.ServiceOrderNo;
             record.SOSNumber = record.ServiceOrderSegmentNo;
             record.SegmentID = dr["SegmentID"].ToString().Trim();
@@ -205,12 +206,12 @@ namespace pribeVik.ServiceTechManager
             record.TaskEnd = record.EndTime;
             record.DisplayDuration = record.Duration;
             record.HLT = dr["HLT"].ToString();
-            record.isapproved = ReadBool(dr, "Approved");
-            record.Description = ReadString(dr, "Description");
+            record.isapproved = ReadBool(dr, "Approved", "IsApproved");
+            record.Description = ReadString(dr, "Description", "TaskDescription");
             record.TimeLogID = ReadInt(dr, "TimeLogID");
             record.Shift = ReadString(dr, "Shift");
             record.EditedReason = ReadString(dr, "EditedReason");
-            record.EditedReasonCode = ReadString(dr, "EditedReasonCode");
+            record.EditedReasonCode = ReadString(dr, "EditedReasonCode", "EditedCode");
             record.RoundedStartTime = ToLocal(ReadDate(dr, "RoundedStartTime"), employee);
             record.RoundedEndTime = ToLocal(ReadDate(dr, "RoundedEndTime"), employee);
             record.RoundedDuration = ReadDouble(dr, "RoundedDuration");
@@ -222,7 +223,7 @@ namespace pribeVik.ServiceTechManager
             record.ComponentDescription = ReadString(dr, "ComponentDescription");
             record.TaskComponentCode = ReadString(dr, "TaskComponentCode");
             record.TaskComponentDescription = ReadString(dr, "TaskComponentDescription");
-            record.OrderForeman = ReadString(dr, "OrderForeman");
+            record.OrderForeman = ReadString(dr, "OrderForeman", "OrderForemen");
             record.ServiceCenter = ReadString(dr, "ServiceCenter");
             record.ServiceCenterName = ReadString(dr, "ServiceCenterName");
             record.Company = dr.Table.Columns.Contains("Company") ? ReadString(dr, "Company") : company;
@@ -241,7 +242,7 @@ namespace pribeVik.ServiceTechManager
             record.ModelNo = ReadString(dr, "ModelNo");
             record.ModelDescription = ReadString(dr, "ModelDescription");
             record.SegmentType = ReadString(dr, "SegmentType");
-            record.EstimatedMiles = Convert.ToDecimal(ReadDouble(dr, "EstimatedMiles"));
+            record.EstimatedMiles = Convert.ToDecimal(ReadDouble(dr, "EstimatedMiles", "Miles"));
             record.OtherLineNO = ReadInt(dr, "OtherLineNO");
             record.Days = ReadString(dr, "Days");
             record.Field = ReadBool(dr, "Field");
@@ -417,16 +418,16 @@ namespace pribeVik.ServiceTechManager
         /// </summary>
         private static ApproveLaborDetails GetApproveLaborDetails(DataRow dr, string employeeNo, string company, int recordCount)
         {
-            Func<string, DateTime> localTime = column => dr.Table.Columns.Contains(column) && dr[column] != DBNull.Value
-                                                          ? CurrentContext.GetLocaltime(Convert.ToDateTime(dr[column]), employeeNo.Trim(), company, "", "") : Convert.ToDateTime("1/1/1900");
+            Func<string[], DateTime> localTime = columns => ReadString(dr, columns) == string.Empty ? Convert.ToDateTime("1/1/1900")
+                                                            : CurrentContext.GetLocaltime(ReadDate(dr, columns), employeeNo.Trim(), company, "", "");
             ApproveLaborDetails details = new ApproveLaborDetails();
-            details.LaborTimeRecordID = Convert.ToInt32(dr["LaborTimeRecordID"]);
-            details.EmployeeNo = dr["EmployeeNo"].ToString();
-            details.Employee = ReadString(dr, "Employee");
+            details.LaborTimeRecordID = ReadInt(dr, "LaborTimeRecordID", "Sequence");
+            details.EmployeeNo = ReadString(dr, "EmployeeNo");
+            details.Employee = ReadString(dr, "Employee", "EmployeeName");
             details.Approved = ReadBool(dr, "Approved");
-            details.SONum = dr["SONum"].ToString();
-            details.SOSNum = dr["SOSNum"].ToString();
-            details.Task = ReadString(dr, "Task");
+            details.SONum = ReadString(dr, "SONum", "ServiceOrder");
+            details.SOSNum = ReadString(dr, "SOSNum", "ServiceOrderSegmentNo");
+            details.Task = ReadString(dr, "Task", "TaskDescription");
             details.TaskCode = ReadString(dr, "TaskCode");
             details.SegmentID = ReadString(dr, "SegmentID");
             details.SegmentDescription = ReadString(dr, "SegmentDescription");
@@ -436,35 +437,35 @@ namespace pribeVik.ServiceTechManager
             details.SerialNo = ReadString(dr, "SerialNo");
             details.ComponentCode = ReadString(dr, "ComponentCode");
             details.ComponentDescription = ReadString(dr, "ComponentDescription");
-            details.ServiceDescription = ReadString(dr, "ServiceDescription");
+            details.ServiceDescription = ReadString(dr, "ServiceDescription", "ServiceOrderDescription");
             details.BatchNumber = ReadString(dr, "BatchNumber");
             details.Batchsequence = ReadString(dr, "Batchsequence");
             details.CreatedBy = ReadString(dr, "CreatedBy");
-            details.StartTime = localTime("StartTime");
-            details.EndTime = localTime("EndTime");
-            details.EstStartTime = localTime("EstStartTime");
-            details.EstEndTime = localTime("EstEndTime");
-            details.RoundedStartTime = localTime("RoundedStartTime");
-            details.RoundedEndTime = localTime("RoundedEndTime");
+            details.StartTime = localTime(new[] { "StartTime" });
+            details.EndTime = localTime(new[] { "EndTime" });
+            details.EstStartTime = localTime(new[] { "EstStartTime", "EstimatedStartTime" });
+            details.EstEndTime = localTime(new[] { "EstEndTime", "EstimatedEndTime" });
+            details.RoundedStartTime = localTime(new[] { "RoundedStartTime" });
+            details.RoundedEndTime = localTime(new[] { "RoundedEndTime" });
             details.RoundedDuration = ReadDouble(dr, "RoundedDuration");
             details.RoundedDurationMins = ReadInt(dr, "RoundedDurationMins");
-            details.Duration = ReadDouble(dr, "Duration");
+            details.Duration = ReadDouble(dr, "Duration", "ActualHours");
             details.Workdate = ReadDate(dr, "Workdate");
             details.RegistrationDate = dr.Table.Columns.Contains("RegistrationDate") ? ReadDate(dr, "RegistrationDate") : details.StartTime;
             details.TimeLogID = ReadInt(dr, "TimeLogID");
             details.HLT = ReadString(dr, "HLT");
             details.Shift = ReadString(dr, "Shift");
-            details.EditedReasonCode = ReadString(dr, "EditedReasonCode");
+            details.EditedReasonCode = ReadString(dr, "EditedReasonCode", "EditedCode");
             details.EditedReason = ReadString(dr, "EditedReason");
             details.ServiceCenter = ReadString(dr, "ServiceCenter");
             details.ServiceCenterCode = ReadString(dr, "ServiceCenterCode");
-            details.Customer = ReadString(dr, "Customer");
+            details.Customer = ReadString(dr, "Customer", "CustomerName");
             details.Company = dr.Table.Columns.Contains("Company") ? ReadString(dr, "Company") : company;
             details.ErrorDescription = ReadString(dr, "ErrorDescription");
-            details.Source = ReadString(dr, "Source");
+            details.Source = ReadString(dr, "Source", "AddedFrom");
             details.LaborLine = ReadString(dr, "LaborLine");
             details.ApprovedBy = ReadString(dr, "ApprovedBy");
-            details.ApprovedDate = localTime("ApprovedDate");
+            details.ApprovedDate = localTime(new[] { "ApprovedDate", "ApprovedOn" });
             details.ApprovedOrigin = ReadString(dr, "ApprovedOrigin");
             details.PremiumCode1 = ReadString(dr, "PremiumCode1");
             details.PremiumCode2 = ReadString(dr, "PremiumCode2");
@@ -592,10 +593,10 @@ namespace pribeVik.ServiceTechManager
                         EmployeeNo = dr["EmployeeNo"].ToString(),
                         EmployeeName = ReadString(dr, "EmployeeName"),
                         Approved = ReadBool(dr, "Approved"),
-                        SONum = dr["SONum"].ToString(),
-                        SOSNum = dr["SOSNum"].ToString(),
+                        SONum = ReadString(dr, "SONum", "ServiceOrder"),
+                        SOSNum = ReadString(dr, "SOSNum", "ServiceOrderSegmentNo"),
                         TaskCode = ReadString(dr, "TaskCode"),
-                        TaskDescription = ReadString(dr, "TaskDescription"),
+                        TaskDescription = ReadString(dr, "TaskDescription", "Description"),
                         UnitNo = ReadString(dr, "UnitNo"),
                         ModelNo = ReadString(dr, "ModelNo"),
                         ModelDescription = ReadString(dr, "ModelDescription"),
@@ -605,7 +606,7 @@ namespace pribeVik.ServiceTechManager
                         ServiceDescription = ReadString(dr, "ServiceDescription"),
                         StartTime = ToLocal(ReadDate(dr, "StartTime"), employee),
                         EndTime = ToLocal(ReadDate(dr, "EndTime"), employee),
-                        Duration = Convert.ToDecimal(ReadDouble(dr, "Duration")),
+                        Duration = Convert.ToDecimal(ReadDouble(dr, "Duration", "ActualHours")),
                         ServiceCenter = ReadString(dr, "ServiceCenter"),
                         ServiceCenterName = ReadString(dr, "ServiceCenterName"),
                         Company = ReadString(dr, "Company")
@@ -706,41 +707,45 @@ namespace pribeVik.ServiceTechManager
         }
 
         /// <summary>
-        /// The text of a column, empty when the row has no such column or it is null.
+        /// The text of the first of the columns the row has (a column can go by more than one
+        /// name), empty when it has none of them or the value is null.
         /// </summary>
-        internal static string ReadString(DataRow dr, string column)
+        internal static string ReadString(DataRow dr, params string[] columns)
         {
-            return dr.Table.Columns.Contains(column) && dr[column] != DBNull.Value ? dr[column].ToString() : string.Empty;
+            string column = columns.FirstOrDefault(name => dr.Table.Columns.Contains(name));
+            return column != null && dr[column] != DBNull.Value ? dr[column].ToString() : string.Empty;
         }
 
         /// <summary>
-        /// The number in a column, 0 when the row has no such column or it is null or empty.
+        /// The number in the first of the columns the row has, 0 when it is missing, null or empty.
         /// </summary>
-        internal static double ReadDouble(DataRow dr, string column)
+        internal static double ReadDouble(DataRow dr, params string[] columns)
         {
-            return ReadString(dr, column).Trim() == string.Empty ? 0 : Convert.ToDouble(dr[column]);
+            string value = ReadString(dr, columns);
+            return value.Trim() == string.Empty ? 0 : Convert.ToDouble(value);
         }
 
-        internal static int ReadInt(DataRow dr, string column)
+        internal static int ReadInt(DataRow dr, params string[] columns)
         {
-            return Convert.ToInt32(ReadDouble(dr, column));
+            return Convert.ToInt32(ReadDouble(dr, columns));
         }
 
         /// <summary>
         /// A flag column: true for 1, "1", "true" or "Y", false otherwise.
         /// </summary>
-        internal static bool ReadBool(DataRow dr, string column)
+        internal static bool ReadBool(DataRow dr, params string[] columns)
         {
-            string value = ReadString(dr, column).Trim().ToLower();
+            string value = ReadString(dr, columns).Trim().ToLower();
             return value == "1" || value == "true" || value == "y";
         }
 
         /// <summary>
-        /// The date in a column, 1/1/1900 when the row has no such column or it is null.
+        /// The date in the first of the columns the row has, 1/1/1900 when it is missing or null.
         /// </summary>
-        internal static DateTime ReadDate(DataRow dr, string column)
+        internal static DateTime ReadDate(DataRow dr, params string[] columns)
         {
-            return dr.Table.Columns.Contains(column) && dr[column] != DBNull.Value && dr[column].ToString() != string.Empty
+            string column = columns.FirstOrDefault(name => dr.Table.Columns.Contains(name));
+            return column != null && dr[column] != DBNull.Value && dr[column].ToString() != string.Empty
                    ? Convert.ToDateTime(dr[column]) : Convert.ToDateTime("1/1/1900");
         }
 

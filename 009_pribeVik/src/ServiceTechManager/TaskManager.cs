@@ -310,26 +310,27 @@ namespace pribeVik.ServiceTechManager
         }
 
         /// <summary>
-        /// Maps one ERP labor line: SegmentID (the line), TaskCode, Description, EstimatedHours,
-        /// ActualHours and LaborType, and where the procedure returns them the component, the
-        /// labor rate and the completion percentage.
+        /// Maps one ERP labor line: SegmentID (the line; SerialNo for a percentage task), TaskCode,
+        /// Description, and where the procedure returns them the hours (ActualHours or the
+        /// AssignedPeriod of a percentage task), labor type, component, labor rate and completion
+        /// percentage.
         /// </summary>
         private static Task GetSegmentLine(DataRow dr, string SONumber, string SOSegmentNo, DateTime eststarttime, DateTime estendtime, string applicationServiceCenter)
         {
             Task task = new Task(applicationServiceCenter);
             task.SONumber = SONumber;
             task.SOSNumber = SOSegmentNo;
-            task.SegmentID = dr["SegmentID"].ToString();
+            task.SegmentID = LaborTimeRecordManager.ReadString(dr, "SegmentID", "SerialNo");
             task.TaskCode = dr["TaskCode"].ToString();
             task.Description = dr["Description"].ToString();
             task.EstimatedHours = LaborTimeRecordManager.ReadDouble(dr, "EstimatedHours");
-            task.ActualHours = LaborTimeRecordManager.ReadDouble(dr, "ActualHours");
+            task.ActualHours = LaborTimeRecordManager.ReadDouble(dr, "ActualHours", "AssignedPeriod");
             task.LaborType = LaborTimeRecordManager.ReadString(dr, "LaborType");
             task.LaborRate = LaborTimeRecordManager.ReadString(dr, "LaborRate");
             task.RateDescription = LaborTimeRecordManager.ReadString(dr, "RateDescription");
             task.TaskComponentCode = LaborTimeRecordManager.ReadString(dr, "TaskComponentCode");
             task.TaskComponentDescription = LaborTimeRecordManager.ReadString(dr, "TaskComponentDescription");
-            task.CompletionPercentage = (float)LaborTimeRecordManager.ReadDouble(dr, "CompletionPercentage");
+            task.CompletionPercentage = (float)LaborTimeRecordManager.ReadDouble(dr, "CompletionPercentage", "PercentageComplete");
             task.EstimatedStartTime = eststarttime;
             task.EstimatedEndTime = estendtime;
             return task;
@@ -401,15 +402,15 @@ namespace pribeVik.ServiceTechManager
                 {
                     laborTasks = dsTasks.Tables[0].Rows.Cast<DataRow>().Select(dr => new LaborTask
                     {
-                        SequenceNo = dr["SequenceNo"].ToString(),
+                        SequenceNo = LaborTimeRecordManager.ReadString(dr, "SequenceNo", "Sequence"),
                         WorkDate = LaborTimeRecordManager.ReadDate(dr, "WorkDate"),
-                        EmployeeNo = dr["EmployeeNo"].ToString(),
-                        ServiceOrder = dr["ServiceOrder"].ToString(),
-                        SOSegment = dr["SOSegment"].ToString(),
+                        EmployeeNo = LaborTimeRecordManager.ReadString(dr, "EmployeeNo"),
+                        ServiceOrder = serviceOrder,
+                        SOSegment = sosegmentno,
                         SegmentID = dr["SegmentID"].ToString(),
                         TaskCode = dr["TaskCode"].ToString(),
-                        TaskDescription = dr["TaskDescription"].ToString(),
-                        DisplayDuration = Convert.ToDecimal(LaborTimeRecordManager.ReadDouble(dr, "DisplayDuration"))
+                        TaskDescription = LaborTimeRecordManager.ReadString(dr, "TaskDescription", "Description"),
+                        DisplayDuration = Convert.ToDecimal(LaborTimeRecordManager.ReadDouble(dr, "DisplayDuration", "ActualHours"))
                     }).ToArray();
                 }
                 if (isTraced)
