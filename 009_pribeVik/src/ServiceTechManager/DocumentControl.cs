@@ -21,7 +21,7 @@ using System.Security.Principal;
 using System.ServiceModel;
 using System.Threading;
 using System.Web.Hosting;
-using static pribeVik.ServiceTechManager.ServiceManager;
+using pribeVik.ServiceTechManager.ServiceManager;
 #endregion
 namespace pribeVik.ServiceTechManager
 {
@@ -2342,8 +2342,8 @@ namespace pribeVik.ServiceTechManager
                         }
                         else
                         {
-                            FilesUserData objFileUserData = GetUserData(strEmpID, EmployeeTimeZone, tempStrIDMResponse, tempserviceOrder, tempserviceOrdersegment, tempDateUploaded, FileType);
-                            lstFiles.Add(objFileUserData);
+                            FilesUserData objPendingFileUserData = GetUserData(strEmpID, EmployeeTimeZone, tempStrIDMResponse, tempserviceOrder, tempserviceOrdersegment, tempDateUploaded, FileType);
+                            lstFiles.Add(objPendingFileUserData);
                         }
                     }
                     

@@ -7,28 +7,20 @@ using System.Net;
 using System.Web;
 using pribeVik.CommonComponents;
 using pribeVik.CommonComponents.DataContracts;
-using pribeVik.CommonComponents.Utilities;
-using pribeVik.CommonComponents.Utilities.Helper;
 using pribeVik.Common.Core;
 using pribeVik.IDMManager;
 using pribeVik.IDMManager.Helper;
 using pribeVik.LaborManager;
 using pribeVik.OrganisationManager;
 using pribeVik.OrganisationManager.DataContracts;
-using pribeVik.PushNotificationManager;
 using pribeVik.ServiceTechManager.DataContracts;
-using pribeVik.ServiceTextManager;
 using pribeVik.Settings;
 using pribeVik.Settings.DataContracts;
-using pribeVik.UnitManager;
-using pushNotificationEventRequest;
 using pribeVik.Logging;
 using System.Security.Policy;
 using NReco.VideoConverter;
-using pribeVik.NotificationsManager;
 using System.Xml.XPath;
 using System.Linq.Expressions;
-using pribeVik.ServiceTextBOI.Helpers;
 using System.Drawing.Imaging;
 
 namespace pribeVik.ServiceTechManager
@@ -71,6 +63,9 @@ namespace pribeVik.ServiceTechManager
             ServiceOrderCreationReleaseResponseInformationArea[] serviceOrderInfoResponse = null;
             try
             {
+                // The site asks for CreateHeader or CreateSegment; the ERP's names are HeaderAdd and SegmentAdd.
+                if (serviceOrder.OrderCreationAction == OrderCreationAction.CreateHeader) serviceOrder.OrderCreationAction = OrderCreationAction.HeaderAdd;
+                else if (serviceOrder.OrderCreationAction == OrderCreationAction.CreateSegment) serviceOrder.OrderCreationAction = OrderCreationAction.SegmentAdd;
                 bool blnEnableLog = (LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employee.EmployeeNo));
                 if (blnEnableLog)
                 {

@@ -11,9 +11,7 @@ using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManagerDAL;
 using System.Linq;
 using pribeVik.Settings;
-using static pribeVik.CommonComponents.DataContracts.CommonEnums;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
-using pribeVik.ServiceTechManagerDAL.Constants;
 
 namespace pribeVik.ServiceTechManager
 {
@@ -589,7 +587,7 @@ namespace pribeVik.ServiceTechManager
                     generictask = TaskManager.GetGenericTask(employee, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, ServiceSettings.GeneralSegmentID, companyName, applicationCenterName);
 
                 //Call the SendForApproval method.
-                SendForApproval(employee, generictask, approvedfrom, objServiceOrder, companyName, applicationCenterName, computerName, employee.ClockInServiceCenter,"1", createdBy);
+                SendForApproval(employee, generictask, approvedfrom, objServiceOrder, companyName, applicationCenterName, computerName, employee.ClockInServiceCenter,"1", createdBy, null);
 
                 //Set the objServiceOrder object attribute values.
                 objServiceOrder.IsPending = false;

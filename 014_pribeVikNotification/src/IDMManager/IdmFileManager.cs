@@ -68,5 +68,92 @@ namespace pribeVik.IDMManager.IdmManager
                 : new uploadUpdatedDocumentRequest { item = new uploadUpdatedDocumentItem { pid = pid, attrs = attrs, resrs = resrs } };
             return new RestClient(ApplicationParameters.Instance.AppConfigs.IdmDocumentManagemetService + "/uploadFileToIdmDirect", HttpVerb.POST, JsonConvert.SerializeObject(request), "", true).MakeRequest();
         }
+
+        /// <summary>
+        /// The attribute mapping of the document service as JSON: a list of DataList, AttributeType
+        /// the kind of value (UnitNo, ServiceOrder, Segment, Company), AttributeValue the name of the
+        /// document attribute that holds it; a kind the mapping leaves out keeps its own name, the
+        /// name uploadFileToIdmDirect writes.
+        /// </summary>
+        public string getQueryMapping(string employeeNo)
+        {
+            return new RestClient(ApplicationParameters.Instance.AppConfigs.IdmTokenAttributeService + "/getQueryMapping", HttpVerb.GET, "", "?employeeNo=" + Uri.EscapeDataString(employeeNo ?? ""), true).MakeRequest();
+        }
+
+        /// <summary>
+        /// The order segment's items of the file type, as the JSON of Items.
+        /// </summary>
+        public string searchFileIntoIdm(string unitNo, string serviceOrder, string segment, string company, string fileType, string attributes, string employeeNo)
+        {
+            return Search(unitNo, serviceOrder, segment, company, fileType, attributes);
+        }
+
+        /// <summary>
+        /// Like searchFileIntoIdm; the caller reads only the count (Items.searchCount).
+        /// </summary>
+        public string getFileCountFromIdm(string unitNo, string serviceOrder, string segment, string company, string fileType, string attributes, string employeeNo)
+        {
+            return Search(unitNo, serviceOrder, segment, company, fileType, attributes);
+        }
+
+        /// <summary>
+        /// The item as the JSON of Item; "DocumentDeleted" when the service does not know the pid,
+        /// "IDMDown" when it can't be reached or fails.
+        /// </summary>
+        public string searchFilebyPID(string pid, string employeeNo)
+        {
+            try
+            {
+                string response = new RestClient(ApplicationParameters.Instance.AppConfigs.IdmDocumentManagemetService + "/items/" + Uri.EscapeDataString(pid), HttpVerb.GET, "", "", true).MakeRequest();
+                Item item = JsonConvert.DeserializeObject<searchDocumentResponseItem>(response)?.item;
+                return item == null ? "DocumentDeleted" : JsonConvert.SerializeObject(item);
+            }
+            catch (System.Net.WebException ex) when ((ex.Response as System.Net.HttpWebResponse)?.StatusCode == System.Net.HttpStatusCode.NotFound)
+            {
+                return "DocumentDeleted";
+            }
+            catch (System.Net.WebException)
+            {
+                return "IDMDown";
+            }
+        }
+
+        /// <summary>
+        /// Searches the items of the file type whose attributes equal the given values (all of them).
+        /// </summary>
+        private static string Search(string unitNo, string serviceOrder, string segment, string company, string fileType, string attributes)
+        {
+            Dictionary<string, string> mapping = (JsonConvert.DeserializeObject<List<DataList>>(string.IsNullOrEmpty(attributes) ? "[]" : attributes) ?? new List<DataList>())
+                .ToDictionary(map => map.AttributeType, map => map.AttributeValue);
+            var values = new Dictionary<string, string> { { "UnitNo", unitNo }, { "ServiceOrder", serviceOrder }, { "Segment", segment }, { "Company", company } };
+            var request = new searchDocumentRequest
+            {
+                queries = new searchDocumentQueries
+                {
+                    query = new List<searchDocumentQuery>
+                    {
+                        new searchDocumentQuery
+                        {
+                            entities = fileType,
+                            useTextSearch = false,
+                            arguments = new searchDocumentArguments
+                            {
+                                argument = values.Where(value => !string.IsNullOrEmpty(value.Value))
+                                    .Select(value => new searchDocumentArgument { key = mapping.ContainsKey(value.Key) ? mapping[value.Key] : value.Key, value = value.Value, @operator = "=", LogicalType = "AND" })
+                                    .ToList()
+                            }
+                        }
+                    }
+                }
+            };
+            string response = new RestClient(ApplicationParameters.Instance.AppConfigs.IdmDocumentManagemetService + "/items/search", HttpVerb.POST, JsonConvert.SerializeObject(request), "", true).MakeRequest();
+            return JsonConvert.SerializeObject(JsonConvert.DeserializeObject<searchDocumentResponse>(response).items);
+        }
+
+        /// <summary>The answer of GET items/{pid}.</summary>
+        private class searchDocumentResponseItem
+        {
+            public Item item { get; set; }
+        }
     }
 }

@@ -35,6 +35,17 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [EnumMember]
         NtfTravelDelaye = 11,
         [EnumMember]
-        DocumentComplete = 12
+        DocumentComplete = 12,
+        // The names stored with a notification (ToString), so each has its own value.
+        [EnumMember]
+        TravelStarted = 13,
+        [EnumMember]
+        PerformTask = 14,
+        [EnumMember]
+        MonthlyWO = 15,
+        [EnumMember]
+        SignedOffReport = 16,
+        [EnumMember]
+        PartUpdated = 17
     }
 }
