@@ -4230,6 +4230,18 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_GetWarehousesAutosuggest_" + SPSuffix + "]";
             }
         }
+        public static string GET_WAREHOUSES_AUTOSUGGEST_ML
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetWarehousesAutosuggest_ML_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetWarehousesAutosuggest_ML_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetWarehousesAutosuggest_ML_" + SPSuffix + "]";
+            }
+        }
         public static string GET_WARRANTY_INFORMATION
         {
             get

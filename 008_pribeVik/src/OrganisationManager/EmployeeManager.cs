@@ -2139,7 +2139,7 @@ namespace pribeVik.OrganisationManager
                             task.TaskCode = ServiceSettingsManager.GetServiceCenterParameteres(companyName, applicationServiceCenter).IdleTaskCode;
                             task.Description = "Idle";
                         }
-                        if (dr["endtime"] != null)
+                        if (dr["endtime"] != DBNull.Value)
                         {
                             task.TaskEnd = pribeVik.Settings.CurrentContext.GetLocaltime(Convert.ToDateTime(dr["endtime"]), employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         }

@@ -1301,9 +1301,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
                 // Only an empty string is mapped to "en_US". A null language is passed through
                 // and, being different from "en_US", selects the _ML procedure.
                 DataLanguage = DataLanguage == "" ? "en_US" : DataLanguage;
-                // For other languages, the all-warehouses procedure is used rather than an
-                // autosuggest one.
-                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_ALL_WAREHOUSES_ML : LocalDBProperties.GET_WAREHOUSES_AUTOSUGGEST;
+                string procName = (DataLanguage != "en_US") ? LocalDBProperties.GET_WAREHOUSES_AUTOSUGGEST_ML : LocalDBProperties.GET_WAREHOUSES_AUTOSUGGEST;
                 SqlParameter[] sqlParams = new SqlParameter[5]
                 {
                     new SqlParameter  (LocalDBProperties.Param_companyname,company),
