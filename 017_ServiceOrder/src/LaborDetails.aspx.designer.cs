@@ -10,7 +10,7 @@ namespace ServiceOrder
         protected global::System.Web.UI.WebControls.HiddenField hdnEndTime;
         protected global::System.Web.UI.ScriptManager AddLaborSM;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl maindiv;
-        protected global::System.Web.UI.HtmlControls.HtmlIframe divCommonMod;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl divCommonMod;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divFaderMod;
         protected global::System.Web.UI.WebControls.Label lblHeader;
         protected global::System.Web.UI.WebControls.Image imgClose;

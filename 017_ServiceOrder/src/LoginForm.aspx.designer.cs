@@ -208,7 +208,7 @@ namespace ServiceOrder {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected global::System.Web.UI.HtmlControls.HtmlIframe divCommonMod;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl divCommonMod;
         
         /// <summary>
         /// divFaderMod control.

@@ -25,7 +25,7 @@ namespace ServiceOrder
         /// <summary>
         /// pdfFrame control.
         /// </summary>
-        protected global::System.Web.UI.HtmlControls.HtmlIframe pdfFrame;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pdfFrame;
 
         /// <summary>
         /// UpdateProgressProformaInvoice control.

@@ -10,6 +10,6 @@ namespace ServiceOrder
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl pdfmessage;
 
-        protected global::System.Web.UI.HtmlControls.HtmlIframe pdfFrame;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pdfFrame;
     }
 }

@@ -1,0 +1,315 @@
+// The site's client script: the functions that the pages' code calls through
+// ScriptManager.RegisterStartupScript / ClientScript and through control attributes, in their
+// plainest working form. A popup page is shown in an iframe dialog of its host page
+// (iframe#divCommonMod over div#divFaderMod; a page that does not declare them gets them here);
+// the popup talks to its host through parent.xxx().
+
+// ---- messages -------------------------------------------------------------------------------
+// jAlert(message, title[, callback]): a message box; the callback runs when it is closed.
+function jAlert(message, title, callback) {
+    var text = String(message == null ? '' : message).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]*>/g, '');
+    alert((title ? title + '\n\n' : '') + text);
+    if (typeof callback === 'function') callback(true);
+}
+
+// jConfirm(message, title, callback): a yes/no question; the callback gets true or false.
+function jConfirm(message, title, callback) {
+    var text = String(message == null ? '' : message).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]*>/g, '');
+    var answer = confirm((title ? title + '\n\n' : '') + text);
+    if (typeof callback === 'function') callback(answer);
+    return answer;
+}
+
+// A small selector for the few page scripts that call $('#id').focus() / .val(v).
+if (typeof window.$ === 'undefined') {
+    window.$ = function (selector) {
+        var el = document.querySelector(selector);
+        return {
+            focus: function () { if (el) el.focus(); return this; },
+            val: function (v) { if (v === undefined) return el ? el.value : undefined; if (el) el.value = v; return this; }
+        };
+    };
+}
+
+// ---- the popup dialog (host side) -----------------------------------------------------------
+function dialogParts() {
+    var frame = document.getElementById('divCommonMod');
+    var fader = document.getElementById('divFaderMod');
+    if (!fader) {
+        fader = document.createElement('div');
+        fader.id = 'divFaderMod';
+        fader.className = 'dialogFader';
+        fader.style.display = 'none';
+        document.body.appendChild(fader);
+    }
+    if (!frame) {
+        frame = document.createElement('iframe');
+        frame.id = 'divCommonMod';
+        frame.className = 'dialogFrame';
+        frame.style.display = 'none';
+        document.body.appendChild(frame);
+    }
+    return { frame: frame, fader: fader };
+}
+
+// showDialog(url): opens the page at url in the dialog.
+function showDialog(url) {
+    var d = dialogParts();
+    d.frame.src = url;
+    d.fader.style.display = 'block';
+    d.frame.style.display = 'block';
+    return false;
+}
+
+function isDialogOpen() {
+    var frame = document.getElementById('divCommonMod');
+    return !!frame && frame.style.display !== 'none';
+}
+
+function hideDialog() {
+    var frame = document.getElementById('divCommonMod');
+    var fader = document.getElementById('divFaderMod');
+    if (frame) { frame.style.display = 'none'; frame.src = 'about:blank'; }
+    if (fader) fader.style.display = 'none';
+    return false;
+}
+
+// Reloads the host page with a plain GET (a postback would be posted again).
+function reloadPage() {
+    window.location.href = window.location.href.split('#')[0];
+}
+
+// The popup is closed; the host stays as it is.
+function closePopWithoutReload() { return hideDialog(); }
+
+// The popup is closed and the host page reloaded.
+function closePopAndReload() { hideDialog(); reloadPage(); return false; }
+
+// Host pages that are not ParentPages (ParentPage defines closeLoad itself, to the same end).
+function closeLoad() { return closePopAndReload(); }
+
+// closeLoadPath(...): the popups AddBreak/AddShift (service centre, company) and
+// AddClock/LaborDetails (index, date, employee) are done: close and reload the host.
+function closeLoadPath() { return closePopAndReload(); }
+
+// closeandReload(): called by a popup (parent.closeandReload()) when it is done or finds no
+// signed-in user, and by a page on itself when there is no signed-in user. Inside a popup it
+// hands over to the host; on the host it closes the popup and reloads, and with no popup open
+// (the host itself has no user) it goes to the login page.
+function closeandReload() {
+    if (window.parent && window.parent !== window && typeof window.parent.closeandReload === 'function') {
+        return window.parent.closeandReload();
+    }
+    if (isDialogOpen()) return closePopAndReload();
+    window.location.href = 'LoginForm.aspx';
+    return false;
+}
+
+// closeWindow(): a popup that is done closes itself and its host reloads.
+function closeWindow() {
+    if (window.parent && window.parent !== window && typeof window.parent.closePopAndReload === 'function') {
+        return window.parent.closePopAndReload();
+    }
+    return false;
+}
+
+// closeWindowNew(): a popup saved with "save and new" stays open for the next entry.
+function closeWindowNew() { return false; }
+
+// imgcloseWindow(): the popup's close image: close without reloading the host.
+function imgcloseWindow() {
+    if (window.parent && window.parent !== window && typeof window.parent.closePopWithoutReload === 'function') {
+        return window.parent.closePopWithoutReload();
+    }
+    return false;
+}
+
+// ---- LoginForm --------------------------------------------------------------------------------
+// Opens the company / service-centre chooser, which writes the ServiceCenterInfo cookie.
+function ChangeCompanyOrServiceCenter() {
+    return showDialog('ChangeCompanyServiceCenter.aspx');
+}
+
+// The chooser has written the cookie: LoginForm binds the employees of the chosen service centre.
+function ChangeServiceReload() {
+    hideDialog();
+    __doPostBack('', 'ChangeServiceReload');
+}
+
+// Hides the panel of a ModalPopupExtender (its close button).
+function hidePopup(id) {
+    var panel = document.getElementById(id);
+    if (panel) panel.style.display = 'none';
+    return false;
+}
+
+// ---- date picker ----------------------------------------------------------------------------
+// The calendar button of ucDateTime: asks for the date in the text box's format; a text box
+// with AutoPostBack posts the change back.
+function pickDate(textBoxId) {
+    var box = document.getElementById(textBoxId);
+    if (!box) return false;
+    var value = prompt('Date', box.value);
+    if (value !== null && value !== box.value) {
+        box.value = value;
+        if (typeof box.onchange === 'function') box.onchange();
+    }
+    return false;
+}
+
+// ---- master page clock ------------------------------------------------------------------------
+// Shows the browser's time in the label each second.
+function startClock(labelId) {
+    var label = document.getElementById(labelId);
+    if (!label) return;
+    var tick = function () { label.innerHTML = new Date().toLocaleString(); };
+    tick();
+    setInterval(tick, 1000);
+}
+
+// Keeps the browser's local time in the hidden fields that the pages parse with DateTime.Parse
+// (hdnLocalTime, hdnMstLocalTimeVal, hdnMilesLocalTime).
+function setLocalTimeFields() {
+    var now = new Date();
+    var pad = function (n) { return (n < 10 ? '0' : '') + n; };
+    var text = now.getFullYear() + '-' + pad(now.getMonth() + 1) + '-' + pad(now.getDate()) + 'T' +
+        pad(now.getHours()) + ':' + pad(now.getMinutes()) + ':' + pad(now.getSeconds());
+    var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime]');
+    for (var i = 0; i < inputs.length; i++) inputs[i].value = text;
+}
+if (window.addEventListener) {
+    window.addEventListener('load', function () { setLocalTimeFields(); setInterval(setLocalTimeFields, 1000); });
+}
+
+// ---- WorkOrders -------------------------------------------------------------------------------
+// The selected row of the segment grid carries the order's values in hidden fields.
+function segmentValue(row, name) {
+    var field = row ? row.querySelector('input[id$=' + name + ']') : null;
+    return field ? field.value : '';
+}
+
+function selectedSegmentRow() {
+    return document.querySelector('table[id$=SegmentGrid] tr.selected');
+}
+
+// The query string that the segment popups read (each takes the keys it needs).
+function segmentQuery(row) {
+    var v = function (n) { return encodeURIComponent(segmentValue(row, n)); };
+    return 'so=' + v('hdnSO') + '&sos=' + v('hdnSeg') + '&company=' + v('hdnCompany') +
+        '&servicecenter=' + v('hdnServiceCenter') + '&customer=' + v('hdnCustomer') +
+        '&customercode=' + v('hdnCustomerCode') + '&customercurrency=' + v('hdnCustomerCurrency') +
+        '&status=' + v('hdnStatus') + '&unitnumber=' + v('hdnUnitNo') + '&unitno=' + v('hdnUnitNo') +
+        '&modelCode=' + v('hdnModelNo') + '&serialNo=' + v('hdnSerialNo') + '&interfaceID=' + v('hdnInterfaceID') +
+        '&allowunitsmulconfigurations=' + v('hdnAllowUnitsMulConfigurations') + '&workaddress=' + v('hdnWorkAddress') +
+        '&eststrtime=' + v('hdnEstStart') + '&estendtime=' + v('hdnEstEnd') +
+        '&estStartTime=' + v('hdnEstStart') + '&estEndTime=' + v('hdnEstEnd') + '&Page=WorkOrders';
+}
+
+// Opens a popup page for the selected segment.
+function SegmentPopup(page) {
+    var row = selectedSegmentRow();
+    if (!row || !segmentValue(row, 'hdnSO')) return false;
+    return showDialog(page + '?' + segmentQuery(row));
+}
+
+// The documents of a segment row (its link in the documents column).
+function DocumentsPopup(link) {
+    var row = link.parentNode;
+    while (row && row.tagName !== 'TR') row = row.parentNode;
+    var callFor = document.querySelector('input[id$=hdnDocumentManagementCallFor]');
+    var v = function (n) { return encodeURIComponent(segmentValue(row, n)); };
+    return showDialog('DocumentManagement.aspx?ServiceOrder=' + v('hdnSO') + '&ServiceOrderSegment=' + v('hdnSeg') +
+        '&UnitNo=' + v('hdnUnitNo') + '&modelNo=' + v('hdnModelNo') + '&status=' + v('hdnStatus') +
+        '&callFor=' + encodeURIComponent(callFor ? callFor.value : ''));
+}
+
+// Add order (action=order) or add segment to the selected order (action=segment).
+function AddOrderPopup(action) {
+    var row = selectedSegmentRow();
+    var query = 'action=' + action;
+    if (action === 'segment' && row) query += '&' + segmentQuery(row) + '&custCode=' + encodeURIComponent(segmentValue(row, 'hdnCustomerCode'));
+    return showDialog('AddSegment.aspx?' + query);
+}
+
+// A workflow command that the page's Page_Load reads from __EVENTARGUMENT.
+function WorkOrderCommand(command, confirmFirst) {
+    if (confirmFirst && !confirm(command + '?')) return false;
+    __doPostBack('', command);
+    return false;
+}
+
+function AcceptReject(action) {
+    var row = selectedSegmentRow();
+    if (!row) return false;
+    var text = document.querySelector('input[id$=' + (action === 'Accept' ? 'hdnAcceptConfm' : 'hdnRejectConfm') + ']');
+    if (text && text.value && !confirm(text.value)) return false;
+    __doPostBack('', action + '|' + (row.rowIndex - 1));
+    return false;
+}
+
+// The status image of a segment row: release (an outbound order) or complete the segment.
+var pendingStatus = null;
+function SegmentStatus(image) {
+    var row = image.parentNode;
+    while (row && row.tagName !== 'TR') row = row.parentNode;
+    var action = /release/i.test(image.src) ? 'Release' : 'Complete';
+    var question = document.querySelector('input[id$=' + (action === 'Release' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
+    if (question && question.value && !confirm(question.value)) return false;
+    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), action, row.rowIndex - 1];
+    __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|false');
+    return false;
+}
+
+// The checks before completing a segment failed: errors only are shown; with warnings only
+// (warningAvailable "True") the user may go on.
+function ValidateSOComplete(message, title, warningAvailable) {
+    if (String(warningAvailable).toLowerCase() === 'true' && pendingStatus) {
+        jConfirm(message, title, function (yes) {
+            if (yes) __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|true');
+        });
+    } else {
+        jAlert(message, title);
+    }
+}
+
+function orderSuccessAlert(message, title) { jAlert(message, title); reloadPage(); }
+function orderFailureAlert(message, title) { jAlert(message, title); }
+
+function OpenCustomiseGridPage() {
+    var id = /[?&]id=([^&]*)/.exec(window.location.search);
+    return showDialog('Customize_Grid.aspx?page=' + (id ? id[1] : ''));
+}
+
+function CloseCustomiseGridAndRefreshPage(page) { hideDialog(); reloadPage(); }
+
+// Sign-off report: choose the segments to include.
+function DisplaySignOffConfirmMessageBox(message, title) {
+    var row = selectedSegmentRow();
+    if (!row) return false;
+    if (confirm((title ? title + '\n\n' : '') + message)) {
+        __doPostBack('', 'ReportFilter|' + segmentValue(row, 'hdnSO') + '|' + segmentValue(row, 'hdnSeg') + '|' + segmentValue(row, 'hdnUnitNo'));
+    }
+    return false;
+}
+
+function SetGridPagerWidth() { }
+
+function TaskPercentagePopup(link) {
+    var row = selectedSegmentRow();
+    var taskRow = link.parentNode;
+    while (taskRow && taskRow.tagName !== 'TR') taskRow = taskRow.parentNode;
+    if (!row || !taskRow) return false;
+    var cells = taskRow.cells;
+    var text = function (i) { return encodeURIComponent((cells[i].textContent || '').trim()); };
+    return showDialog('ViewTaskPercentage.aspx?ServiceOrder=' + text(1) + '&SOS=' + text(2) + '&TaskCode=' + text(3) +
+        '&TaskCompletionPer=' + encodeURIComponent((link.textContent || '').trim()) + '&Page=WorkOrders' +
+        '&EstimatedStartTime=' + encodeURIComponent(segmentValue(row, 'hdnEstStart')) +
+        '&EstimatedEndTime=' + encodeURIComponent(segmentValue(row, 'hdnEstEnd')));
+}
+
+// Popups that the page's code opens.
+function AddPartPopup() { return SegmentPopup('IxberiaInterface.aspx'); }
+function LaborDetailsPopup() { return showDialog('LaborDetails.aspx?indx=0'); }
+function Travelmap() { return SegmentPopup('Travel.aspx'); }
+function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
+function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
