@@ -284,6 +284,7 @@ function CloseCustomiseGridAndRefreshPage(page) { hideDialog(); reloadPage(); }
 
 // Sign-off report: choose the segments to include.
 function DisplaySignOffConfirmMessageBox(message, title) {
+    if (window.event) window.event.preventDefault();
     var row = selectedSegmentRow();
     if (!row) return false;
     if (confirm((title ? title + '\n\n' : '') + message)) {
