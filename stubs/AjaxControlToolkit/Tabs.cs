@@ -11,6 +11,8 @@ using System.Web.UI.WebControls;
 
 namespace AjaxControlToolkit
 {
+    [ParseChildren(false)]
+    [PersistChildren(true)]
     public class TabContainer : WebControl, IPostBackEventHandler
     {
         public TabContainer() : base(HtmlTextWriterTag.Div) { }
