@@ -67,8 +67,8 @@
                                         <asp:HiddenField ID="hdnInterfaceID" runat="server" Value='<%# Eval("InterfaceID") %>' />
                                         <asp:HiddenField ID="hdnAllowUnitsMulConfigurations" runat="server" Value='<%# Eval("AllowUnitsMulConfigurations") %>' />
                                         <asp:HiddenField ID="hdnWorkAddress" runat="server" Value='<%# Eval("DisplayWorksiteAddress") %>' />
-                                        <asp:HiddenField ID="hdnEstStart" runat="server" Value='<%# Eval("EstimatedStartTime", "{0:yyyy-MM-dd HH:mm:ss}") %>' />
-                                        <asp:HiddenField ID="hdnEstEnd" runat="server" Value='<%# Eval("EstimatedEndTime", "{0:yyyy-MM-dd HH:mm:ss}") %>' />
+                                        <asp:HiddenField ID="hdnEstStart" runat="server" Value='<%# Eval("EstimatedStartTime", "{0:yyyy/MM/dd HH:mm:ss}") %>' />
+                                        <asp:HiddenField ID="hdnEstEnd" runat="server" Value='<%# Eval("EstimatedEndTime", "{0:yyyy/MM/dd HH:mm:ss}") %>' />
                                     </ItemTemplate>
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Documents">

@@ -172,7 +172,7 @@ function startClock(labelId) {
 function setLocalTimeFields() {
     var now = new Date();
     var pad = function (n) { return (n < 10 ? '0' : '') + n; };
-    var text = now.getFullYear() + '-' + pad(now.getMonth() + 1) + '-' + pad(now.getDate()) + 'T' +
+    var text = now.getFullYear() + '/' + pad(now.getMonth() + 1) + '/' + pad(now.getDate()) + ' ' +
         pad(now.getHours()) + ':' + pad(now.getMinutes()) + ':' + pad(now.getSeconds());
     var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime]');
     for (var i = 0; i < inputs.length; i++) inputs[i].value = text;
@@ -202,7 +202,7 @@ function segmentQuery(row) {
         '&modelCode=' + v('hdnModelNo') + '&serialNo=' + v('hdnSerialNo') + '&interfaceID=' + v('hdnInterfaceID') +
         '&allowunitsmulconfigurations=' + v('hdnAllowUnitsMulConfigurations') + '&workaddress=' + v('hdnWorkAddress') +
         '&eststrtime=' + v('hdnEstStart') + '&estendtime=' + v('hdnEstEnd') +
-        '&estStartTime=' + v('hdnEstStart') + '&estEndTime=' + v('hdnEstEnd') + '&Page=WorkOrders';
+        '&estStartTime=' + v('hdnEstStart') + '&Page=WorkOrders';
 }
 
 // Opens a popup page for the selected segment.
@@ -282,13 +282,14 @@ function OpenCustomiseGridPage() {
 
 function CloseCustomiseGridAndRefreshPage(page) { hideDialog(); reloadPage(); }
 
-// Sign-off report: choose the segments to include.
+// Sign-off report: choose the segments to include (ReportFilter), then the report opens.
 function DisplaySignOffConfirmMessageBox(message, title) {
     if (window.event) window.event.preventDefault();
     var row = selectedSegmentRow();
     if (!row) return false;
     if (confirm((title ? title + '\n\n' : '') + message)) {
-        __doPostBack('', 'ReportFilter|' + segmentValue(row, 'hdnSO') + '|' + segmentValue(row, 'hdnSeg') + '|' + segmentValue(row, 'hdnUnitNo'));
+        showDialog('ReportFilter.aspx?SO=' + encodeURIComponent(segmentValue(row, 'hdnSO')) + '&SOS=' + encodeURIComponent(segmentValue(row, 'hdnSeg')) +
+            '&UnitNo=' + encodeURIComponent(segmentValue(row, 'hdnUnitNo')));
     }
     return false;
 }
@@ -314,3 +315,55 @@ function LaborDetailsPopup() { return showDialog('LaborDetails.aspx?indx=0'); }
 function Travelmap() { return SegmentPopup('Travel.aspx'); }
 function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
+
+// ---- popup pages ------------------------------------------------------------------------------
+// SegmentTasks: confirm the deletion of the task in row rowIndex.
+function Confirm(title, message, rowIndex) {
+    if (confirm((title ? title + '\n\n' : '') + message)) __doPostBack('', 'DeleteTask|' + rowIndex);
+    return false;
+}
+
+// A number of hours (or any positive number) in a text box.
+function validate(box) {
+    var el = typeof box === 'string' ? document.getElementById(box) : box;
+    if (el && el.value !== '' && (isNaN(Number(el.value)) || Number(el.value) < 0)) {
+        jAlert('Please enter a valid number.', '');
+        el.value = '';
+        return false;
+    }
+    return true;
+}
+
+// Host callbacks of the popups on the WorkOrders page: each one closes the popup and lets the
+// page's Page_Load carry on with the named step (__EVENTARGUMENT).
+function hostCommand(command) { hideDialog(); __doPostBack('', command); return false; }
+function LaborData() { return hostCommand('LaborData'); }
+function LaborTravelStart() { return hostCommand('LaborTravelStart'); }
+function TravelData() { return hostCommand('TravelData'); }
+function TravelDataMaster() { return hostCommand('TravelData'); }
+function EndTravelDetails() { return hostCommand('EndTravelDetails'); }
+function ShowTravelButons() { return hostCommand('Showbutton'); }
+function BindTaskGridWorkOrder() { return hostCommand('TaskBind'); }
+function LastTravelReload() { return closePopAndReload(); }
+function LaborMealBreak() { return closePopAndReload(); }
+function LaborClockOut() { return closePopAndReload(); }
+function MealBreak() { return closePopAndReload(); }
+function TravelClockOut() { return closePopAndReload(); }
+function setLocalTimeFromRemote(time) { }
+function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
+function SignoffreportReload() { var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload(); }
+
+// SegmentText: a text was edited; on leaving its tab the page asks whether to save it.
+function markEdited(hiddenId) { var h = document.getElementById(hiddenId); if (h) h.value = 'true'; }
+function refreshTab(messageId, buttonId) {
+    var msg = document.getElementById(messageId);
+    if (confirm(msg && msg.value ? msg.value : 'Save the changes?')) { var b = document.getElementById(buttonId); if (b) b.click(); }
+}
+function RefreshComplaintTab() { refreshTab('hdnMsgComplaint', 'BtnComplaint'); }
+function RefreshCauseTab() { refreshTab('hdnMsgCause', 'BtnCause'); }
+function RefreshCorrectionTab() { refreshTab('hdnMsgCorrection', 'BtnCorrection'); }
+function RefreshCoverageTab() { refreshTab('hdnMsgCoverage', 'BtnCoverage'); }
+function RefreshGeneralTab() { refreshTab('hdnMsgGeneral', 'BtnGeneralText'); }
+function SetFocus() { var t = document.querySelectorAll('textarea'); for (var i = 0; i < t.length; i++) { if (t[i].offsetParent) { t[i].focus(); break; } } }
+// The service-assistance (eVA) plugin is an outside product that is not part of this site.
+function initevaplugin() { jAlert('The service assistance plugin is not available here.', ''); return false; }

@@ -1,0 +1,52 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddTasks.aspx.cs" Inherits="ServiceOrder.AddTasks" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/DefaultStyle.css" />
+    <script type="text/javascript" src="Scripts/site.js"></script>
+</head>
+<body>
+    <form id="form1" runat="server" class="popup">
+            <asp:HiddenField ID="hdnSearchSeparate" runat="server" />
+            <asp:HiddenField ID="hdnQueryString" runat="server" />
+            <asp:HiddenField ID="hdnIsSelected" runat="server" />
+            <asp:HiddenField ID="hdntaskaddedSuccess" runat="server" />
+            <asp:HiddenField ID="hdnSuccessHdr" runat="server" />
+            <asp:HiddenField ID="hdnServiceOrder" runat="server" />
+            <asp:HiddenField ID="hdnServiceOrderSegment" runat="server" />
+            <asp:HiddenField ID="hdnInterfaceID" runat="server" />
+            <asp:HiddenField ID="hdnSerialNo" runat="server" />
+            <asp:HiddenField ID="hdnModelCode" runat="server" />
+            <asp:HiddenField ID="hdnservicecenter" runat="server" />
+            <asp:HiddenField ID="hdnCanIsEdit" runat="server" />
+            <asp:HiddenField ID="hdnErrorHeader" runat="server" />
+            <asp:HiddenField ID="HdnErrorMsg" runat="server" />
+            <asp:HiddenField ID="hdnIsSRTImplemented" runat="server" />
+            <asp:ScriptManager ID="AddTasksSM" runat="server" EnablePageMethods="true" />
+            <asp:UpdatePanel ID="upAddTask" runat="server"><ContentTemplate>
+            <br />
+            <asp:Label ID="lblHeader" runat="server" />
+            <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" onclick="return imgcloseWindow();" />
+            <br />
+            <asp:Label ID="lblServiceOrderDetails" runat="server" />
+            <br />
+            <asp:Label ID="lblSOSegmentHeader" runat="server" />
+            <asp:Label ID="lblSOSegment" runat="server" />
+            <br />
+            <asp:Label ID="lblCustomerNameHeader" runat="server" />
+            <asp:Label ID="lblCustomerName" runat="server" />
+            <asp:Label ID="lblTaskCode" runat="server" />
+            <asp:TextBox ID="txtTaskCode" runat="server" />
+            <asp:CheckBox ID="chkShowAll" runat="server" />
+            <asp:Label ID="lblDescription" runat="server" />
+            <asp:TextBox ID="txtDescription" runat="server" />
+            <asp:Label ID="lblEstimatedHours" runat="server" />
+            <asp:TextBox ID="txtEstimatedHours" runat="server" />
+            <asp:Button ID="btnSaveNew" runat="server" OnClick="btnSaveNew_Click" />
+            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" />
+            </ContentTemplate></asp:UpdatePanel>
+            <asp:UpdateProgress ID="UpdateProgressAddTask" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
+    </form>
+</body>
+</html>

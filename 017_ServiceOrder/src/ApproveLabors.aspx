@@ -1,0 +1,120 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ApproveLabors.aspx.cs" Inherits="ServiceOrder.ApproveLabors" %>
+<%@ Register Src="~/UserControls/GridPagingControl.ascx" TagName="GridPagingControl" TagPrefix="uc" %>
+<%@ Register Src="~/UserControls/ucDateTime.ascx" TagName="ucDateTime" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/DefaultStyle.css" />
+    <script type="text/javascript" src="Scripts/site.js"></script>
+</head>
+<body>
+    <form runat="server" class="popup">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
+            <asp:UpdatePanel ID="upApproveLabors" runat="server"><ContentTemplate>
+            <asp:HiddenField ID="hdnEmployee" runat="server" />
+            <asp:HiddenField ID="hdnValidEmployee" runat="server" />
+            <asp:HiddenField ID="hdnEmpId" runat="server" />
+            <asp:HiddenField ID="hdnFromDate" runat="server" />
+            <asp:HiddenField ID="hdnToDate" runat="server" />
+            <asp:HiddenField ID="hdnViewAllSC" runat="server" />
+            <asp:HiddenField ID="hdnViewAllTech" runat="server" />
+            <asp:HiddenField ID="hdnvalidEmp" runat="server" />
+            <asp:HiddenField ID="hdnenterEmp" runat="server" />
+            <asp:HiddenField ID="hdnalert" runat="server" />
+            <asp:HiddenField ID="hdnTotalCount" runat="server" />
+            <asp:HiddenField ID="hdnSelectOne" runat="server" />
+            <asp:HiddenField ID="hdnMobileView" runat="server" />
+            <asp:HiddenField ID="hdnAuthorizedToManageTask" runat="server" />
+            <asp:HiddenField ID="hdnAddLabor" runat="server" />
+            <asp:HiddenField ID="hdnEditTask" runat="server" />
+            <asp:HiddenField ID="hdnCancel" runat="server" />
+            <asp:HiddenField ID="hdnSelectedEntriesLabel" runat="server" />
+            <asp:HiddenField ID="hdnSendLaborData" runat="server" />
+            <asp:HiddenField ID="hdnAccessViewAllTech" runat="server" />
+            <asp:Label ID="lblCompany" runat="server" />
+            <asp:DropDownList ID="lstCompany" runat="server" OnSelectedIndexChanged="lstCompany_SelectedIndexChanged" AutoPostBack="true" />
+            <asp:Label ID="lblServiceCenter" runat="server" />
+            <div id="divFilter" runat="server"></div>
+            <asp:Label ID="lblSelectSC" runat="server" />
+            <div id="filterbyservicecenterid" runat="server"></div>
+            <input type="checkbox" id="chkViewAllSC" runat="server" />
+            <asp:Label ID="lblViewAllSC" runat="server" />
+            <asp:Label ID="lblTechnician" runat="server" />
+            <input type="text" id="txtTechnician" runat="server" />
+            <input type="checkbox" id="chkViewAllTech" runat="server" />
+            <asp:Label ID="lblViewAllTech" runat="server" />
+            <asp:Label ID="lblApprove" runat="server" />
+            <asp:DropDownList ID="ddlStatus" runat="server" />
+            <asp:Label ID="lblFromDate" runat="server" />
+            <uc:ucDateTime ID="ucFromDate" runat="server" />
+            <uc:ucDateTime ID="ucToDate" runat="server" />
+            <asp:Label ID="lblServiceOrder" runat="server" />
+            <asp:TextBox ID="txtServiceOrder" runat="server" />
+            <asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
+            <asp:Button ID="btnReset" runat="server" OnClick="btnReset_Click" />
+            <asp:Label ID="Label2" runat="server" />
+            <asp:Label ID="lblTotalHrs" runat="server" />
+            <asp:Label ID="lblAppHrs" runat="server" />
+            <asp:Label ID="lblUnappHrs" runat="server" />
+            <br />
+            <asp:Panel ID="pnlConsolidatedHours" runat="server"></asp:Panel>
+            <asp:Label ID="lblConsolidatedHrs" runat="server" />
+            <asp:Label ID="lblTotalConsolidatedHrs" runat="server" />
+            <asp:Label ID="lblAppConsolidatedHrs" runat="server" />
+            <asp:Label ID="lblUnappConsolidatedHrs" runat="server" />
+            <asp:Label ID="lblTotalTime" runat="server" />
+            <asp:Label ID="lblTotalClockinHrs" runat="server" />
+            <asp:Label ID="lblTotalClockinAppHrs" runat="server" />
+            <asp:Label ID="lblTotalClockinUnappHr" runat="server" />
+            <br />
+            <asp:Panel ID="pnlNonService" runat="server"></asp:Panel>
+            <asp:Label ID="lblLaborHrs" runat="server" />
+            <asp:Label ID="lblTotalLaborHrs" runat="server" />
+            <asp:Label ID="lblAppLaborHrs" runat="server" />
+            <asp:Label ID="lblUnappLaborHrs" runat="server" />
+            <asp:Label ID="lblIdleHours" runat="server" />
+            <asp:Label ID="lblTotalIdleHrs" runat="server" />
+            <asp:Label ID="lblAppIdleHrs" runat="server" />
+            <asp:Label ID="lblUnappIdleHrs" runat="server" />
+            <asp:Label ID="lblBreakHours" runat="server" />
+            <asp:Label ID="lblTotalBreakHrs" runat="server" />
+            <asp:Label ID="lblAppBreakHrs" runat="server" />
+            <asp:Label ID="lblUnappBreakHrs" runat="server" />
+            <table><tr id="trpaidmeal" runat="server"><td></td></tr></table>
+            <asp:Label ID="lblPaidBreakHours" runat="server" />
+            <asp:Label ID="lblTotalPaidBreakHrs" runat="server" />
+            <asp:Label ID="lblAppPaidBreakHrs" runat="server" />
+            <asp:Label ID="lblUnappPaidBreakHrs" runat="server" />
+            <asp:Label ID="lblConsolidatedHrFormula" runat="server" />
+            <asp:Button ID="btnLaborData" runat="server" />
+            <asp:Button ID="btnMoreInfo" runat="server" />
+            <asp:Button ID="btnLaborInfo" runat="server" />
+            <asp:Label ID="lblCount" runat="server" />
+            <asp:Button ID="btnApprove" runat="server" OnClick="btnApprove_Click" />
+            <asp:Button ID="btnAddClock" runat="server" />
+            <asp:Button ID="btnAddLabor" runat="server" />
+            <asp:Button ID="btnEditLabor" runat="server" />
+            <asp:Button ID="btnDeleteLabor" runat="server" />
+            <asp:Timer ID="dummyTimer" runat="server" Interval="60000" Enabled="false" OnTick="dummyTimer_Tick" />
+            <br />
+            <asp:GridView ID="ApproveLaborGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="ApproveLaborGrid_RowDataBound" OnRowCreated="ApproveLaborGrid_RowCreated">
+            <Columns>
+            </Columns>
+            </asp:GridView>
+            <br />
+            <asp:GridView ID="MoreInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="MoreInfoGrid_RowDataBound" OnRowCreated="MoreInfoGrid_RowCreated">
+            <Columns>
+            </Columns>
+            </asp:GridView>
+            <br />
+            <asp:GridView ID="LaborInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="LaborInfoGrid_RowDataBound">
+            <Columns>
+            </Columns>
+            </asp:GridView>
+            <uc:GridPagingControl ID="ucPaging" runat="server" />
+            </ContentTemplate></asp:UpdatePanel>
+            <asp:UpdateProgress ID="UpdateProgressApproveLabors" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
+    </form>
+</body>
+</html>

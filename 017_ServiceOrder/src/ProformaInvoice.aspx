@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProformaInvoice.aspx.cs" Inherits="ServiceOrder.ProformaInvoice1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/DefaultStyle.css" />
+    <script type="text/javascript" src="Scripts/site.js"></script>
+</head>
+<body>
+    <form runat="server" class="popup">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
+            <asp:UpdatePanel ID="upProformaInvoice" runat="server"><ContentTemplate>
+            <div id="dvSignature" runat="server"></div>
+            <asp:Button ID="btnDownload" runat="server" OnClick="btnDownload_Click" />
+            <div id="dvPDF" runat="server"></div>
+            <div id="pdfFrame" runat="server"></div>
+            </ContentTemplate></asp:UpdatePanel>
+            <asp:UpdateProgress ID="UpdateProgressProformaInvoice" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
+    </form>
+</body>
+</html>
