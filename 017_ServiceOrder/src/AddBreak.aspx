@@ -14,7 +14,7 @@
             <asp:Label ID="lblHeader" runat="server" />
             <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" onclick="return imgcloseWindow();" />
             <asp:Label ID="lblbreaktypename" runat="server" />
-            <asp:DropDownList ID="ddlBreakType" runat="server" />
+            <asp:DropDownList ID="ddlBreakType" runat="server"><asp:ListItem Value="1">Paid break</asp:ListItem><asp:ListItem Value="2">Non-paid break</asp:ListItem></asp:DropDownList>
             <br />
             <asp:Label ID="lblBreakNameHdr" runat="server" />
             <asp:TextBox ID="txtBreakName" runat="server" />

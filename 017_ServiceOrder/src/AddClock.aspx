@@ -16,7 +16,7 @@
             <asp:ScriptManager ID="AddClockSM" runat="server" EnablePageMethods="true" />
             <br />
             <asp:Label ID="lblHeader" runat="server" />
-            <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" onclick="return imgcloseWindow();" />
+            <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" />
             <asp:UpdatePanel ID="upAddClock" runat="server"><ContentTemplate>
             <asp:Label ID="lblTechnician" runat="server" />
             <input type="text" id="txtTechnician" runat="server" />
@@ -26,11 +26,11 @@
             <br />
             <asp:Label ID="lblAddClockDateK" runat="server" />
             <asp:Label ID="lblAddClockDateV" runat="server" />
-            <asp:RadioButtonList ID="rd" runat="server" />
+            <asp:RadioButtonList ID="rd" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">Clock in</asp:ListItem><asp:ListItem Value="1">Meal break</asp:ListItem></asp:RadioButtonList>
             <uc:ucDateTime ID="ucStartDate" runat="server" />
             <uc:ucDateTime ID="ucEndDate" runat="server" />
-            <asp:Button ID="btnMPAddClock" runat="server" />
-            <asp:Button ID="btnMPClose" runat="server" OnClientClick="return imgcloseWindow();" />
+            <asp:Button ID="btnMPAddClock" runat="server" OnClick="btnAddClock_Click" />
+            <asp:Button ID="btnMPClose" runat="server" />
             <asp:HiddenField ID="hdnvalidEmp" runat="server" />
             <asp:HiddenField ID="hdnenterEmp" runat="server" />
             <asp:HiddenField ID="hdnalert" runat="server" />

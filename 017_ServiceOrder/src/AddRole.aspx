@@ -20,8 +20,15 @@
             <asp:UpdatePanel ID="upRolePanel" runat="server"><ContentTemplate>
             <br />
             <asp:GridView ID="gvFeatureAccess" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvFeatureAccess_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblMenuHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Menu") %><asp:HiddenField ID="IsHeader" runat="server" Value='<%# Eval("IsHeader") %>' /><asp:HiddenField ID="hdnMenuValue" runat="server" Value='<%# Eval("Menu") %>' /><asp:HiddenField ID="hdnMenuCode" runat="server" Value='<%# Eval("MenuCode") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblViewHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkView" runat="server" Checked='<%# Eval("View") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblNewHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkNew" runat="server" Checked='<%# Eval("New") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblEditHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkEdit" runat="server" Checked='<%# Eval("Edit") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDeleteHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkDelete" runat="server" Checked='<%# Eval("Delete") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblAuthorizeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkAuthorize" runat="server" Checked='<%# Eval("Authorize") %>' /></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <asp:Button ID="btnSave" runat="server" OnClick="btnSave_Click" />
             </ContentTemplate></asp:UpdatePanel>

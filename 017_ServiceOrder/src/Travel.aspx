@@ -20,7 +20,7 @@
             <asp:UpdatePanel ID="upbuttons" runat="server"><ContentTemplate>
             <asp:Timer ID="dummyTimer" runat="server" Interval="60000" Enabled="false" OnTick="dummyTimer_Tick" />
             <table><tr id="trradiobuttons" runat="server"><td></td></tr></table>
-            <asp:RadioButtonList ID="RbList" runat="server" />
+            <asp:RadioButtonList ID="RbList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rb_CheckedChanged"><asp:ListItem Value="0" Selected="True">Equipment address</asp:ListItem><asp:ListItem Value="1">Work site address</asp:ListItem></asp:RadioButtonList>
             <table><tr id="trbutton" runat="server"><td></td></tr></table>
             <asp:Label ID="lblsource" runat="server" />
             <input type="text" id="txtSource" runat="server" />

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewInventory.aspx.cs" Inherits="ServiceOrder.ViewInventory" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewInventory.aspx.cs" Inherits="ServiceOrder.ViewInventory" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -27,14 +27,31 @@
             <asp:Label ID="lblInventoryByWarehouse" runat="server" />
             <br />
             <asp:GridView ID="gvWarehouses" runat="server" AutoGenerateColumns="false" CssClass="grid" OnSelectedIndexChanged="gvWarehouses_SelectedIndexChanged" OnRowDataBound="gvWarehouses_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><ItemTemplate><%# Eval("WarehouseCode") %><asp:HiddenField ID="hdnWarehouseCode" runat="server" Value='<%# Eval("WarehouseCode") %>' /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="WarehouseDescription" />
+<asp:BoundField DataField="InvAvl" />
+<asp:BoundField DataField="InventoryOnHand" />
+<asp:BoundField DataField="TotalAllocation" />
+<asp:BoundField DataField="InventoryOnHold" />
+<asp:BoundField DataField="InventoryOnOrder" />
+<asp:BoundField DataField="InventoryUnit" />
+</Columns>
             </asp:GridView>
             <asp:Label ID="lblInventoryByLoc" runat="server" />
             <br />
             <asp:GridView ID="gvWarehouseLocation" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvWarehouseLocation_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:BoundField DataField="WarehouseCode" />
+<asp:BoundField DataField="WarehouseDescription" />
+<asp:BoundField DataField="BinLocation" />
+<asp:BoundField DataField="InventoryOnHand" />
+<asp:BoundField DataField="TotalAllocation" />
+<asp:BoundField DataField="InventoryOnHold" />
+<asp:BoundField DataField="InventoryUnit" />
+</Columns>
             </asp:GridView>
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddPart" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
