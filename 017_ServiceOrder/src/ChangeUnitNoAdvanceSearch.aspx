@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ChangeUnitNoAdvanceSearch.aspx.cs" Inherits="ServiceOrder.ChangeUnitNoAdvanceSearch" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ChangeUnitNoAdvanceSearch.aspx.cs" Inherits="ServiceOrder.ChangeUnitNoAdvanceSearch" EnableEventValidation="false" %>
 <%@ Register Src="~/UserControls/GridPagingControl.ascx" TagName="GridPagingControl" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
@@ -18,12 +18,21 @@
             <asp:Button ID="btnClear" runat="server" OnClick="btnClear_Click" />
             <div id="divToggle" runat="server"></div>
             <br />
-            <asp:GridView ID="equipmentInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid">
-            <Columns>
-            </Columns>
+            <asp:GridView ID="equipmentInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" DataKeyNames="UnitNumber" OnSelectedIndexChanged="EquipmentInfoGrid_SelectedIndexChanged" OnRowDataBound="EquipmentInfoGrid_RowDataBound" OnPageIndexChanging="EquipmentInfoGrid_PageIndexChanging">
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:CommandField ShowSelectButton="true" SelectText="&#9654;" />
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblUnitNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblUnitNo" runat="server" Text='<%# Eval("UnitNumber") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblEquipmentTypeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("EquipmentType") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblModelCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblModelCode" runat="server" Text='<%# Eval("ModelCode") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSerialNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblSerialNo" runat="server" Text='<%# Eval("SerialNo") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblManufacturerHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Manufacturer") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustMCCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblCustMCCode" runat="server" Text='<%# Eval("CustomerMachine") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPhysicalStatusHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PhysicalStatus") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <uc:GridPagingControl ID="ucPaging" runat="server" />
-            <asp:Button ID="btnSumbit" runat="server" />
+            <asp:Button ID="btnSumbit" runat="server" OnClick="btnSubmit_Click" />
             <asp:CheckBox ID="chkChangeUnitOnSOHeader" runat="server" />
             <br />
             <asp:Label ID="lblHeader" runat="server" />

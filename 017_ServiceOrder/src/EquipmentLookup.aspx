@@ -34,8 +34,19 @@
             <asp:Label ID="lblSearchInst" runat="server" />
             <br />
             <asp:GridView ID="gvEquipments" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvEquipments_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:CommandField ShowSelectButton="true" SelectText="&#9654;" />
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblModelHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ModelCode") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblModelDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ModelDescription") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblProductCategoryHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ProductCategory") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblUnitHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("UnitNumber") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSerialHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SerialNo") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPhysicalStatusHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PhysicalStatus") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustomerNameHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("CustomerName") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustomerHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Customer") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustomerUnitHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("CustomerUnitNo") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <uc:GridPagingControl ID="ucPaging" runat="server" />
             <asp:Button ID="btnSelectEquipment" runat="server" />

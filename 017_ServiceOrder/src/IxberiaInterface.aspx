@@ -24,8 +24,15 @@
             <asp:Label ID="lblCustomerV" runat="server" />
             <br />
             <asp:GridView ID="grdIxberiaParts" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="grdIxberiaParts_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><ItemTemplate><asp:CheckBox ID="chkSelectPart" runat="server" Checked="true" /><asp:HiddenField ID="hdnIsEditable" runat="server" Value='<%# Eval("IsEditable") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPartCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblPartCode" runat="server" Text='<%# Eval("PartCode") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPartDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PartDescription") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblManufacturerHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ManufacturerName") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblQunatityHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblQuantity" runat="server" Text='<%# Eval("Quantity") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSalesPriceHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SalesPrice") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <asp:Button ID="btnAddPart" runat="server" OnClick="btnAddPart_Click" />
             <asp:Button ID="btnCancelIxberiaPopup" runat="server" OnClientClick="return imgcloseWindow();" />

@@ -23,9 +23,14 @@
             <asp:Label ID="Label1" runat="server" />
             <asp:Label ID="lblSelect" runat="server" />
             <br />
-            <asp:GridView ID="gvFilter" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvFilter_RowDataBound">
-            <Columns>
-            </Columns>
+            <asp:GridView ID="gvFilter" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvFilter_RowDataBound" DataKeyNames="ServiceOrderSegmentNo,IsAssignedOrder,status">
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:CheckBox ID="chkSOS" runat="server" onclick="var c=this.checked;var l=document.querySelectorAll('input[id*=chkSeg]');for(var i=0;i<l.length;i++)l[i].checked=c;" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkSeg" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="ServiceOrderSegmentNo" />
+<asp:BoundField DataField="Status" />
+<asp:TemplateField><HeaderTemplate><asp:Label ID="Label1" runat="server" /></HeaderTemplate><ItemTemplate><asp:Image ID="imgStatus" runat="server" ImageUrl="~/Images/cross.png" AlternateText="" /></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <asp:Label ID="lblMaxSeg" runat="server" />
             <asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />

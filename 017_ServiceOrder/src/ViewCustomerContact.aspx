@@ -14,9 +14,15 @@
             <asp:Label ID="lblHeader" runat="server" />
             <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" onclick="return imgcloseWindow();" />
             <br />
-            <asp:GridView ID="gvCustomer" runat="server" AutoGenerateColumns="false" CssClass="grid">
-            <Columns>
-            </Columns>
+            <asp:GridView ID="gvCustomer" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvCustomerContact_RowDataBound">
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:BoundField DataField="FullName" />
+<asp:BoundField DataField="ContactCode" />
+<asp:BoundField DataField="EmailID" />
+<asp:BoundField DataField="Telephone" />
+<asp:BoundField DataField="Cellnumber" />
+</Columns>
             </asp:GridView>
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddPart" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>

@@ -367,3 +367,16 @@ function RefreshGeneralTab() { refreshTab('hdnMsgGeneral', 'BtnGeneralText'); }
 function SetFocus() { var t = document.querySelectorAll('textarea'); for (var i = 0; i < t.length; i++) { if (t[i].offsetParent) { t[i].focus(); break; } } }
 // The service-assistance (eVA) plugin is an outside product that is not part of this site.
 function initevaplugin() { jAlert('The service assistance plugin is not available here.', ''); return false; }
+
+// ChangeUnitNo: look the typed unit up (page method) and show the first match in the grid.
+function findEquipment(text) {
+    if (!text || typeof PageMethods === 'undefined') return;
+    var company = document.getElementById('hdnCompany').value;
+    var customer = document.getElementById('hdnCustomerCode').value;
+    PageMethods.GetCustomerEquipmentDetails(company, text, customer, function (list) {
+        if (!list || list.length === 0) { jAlert('No equipment found for ' + text + '.', ''); return; }
+        document.getElementById('hdnEquipmentInfo').value = JSON.stringify(list[0]);
+        __doPostBack('', 'BindEquipmentInfo');
+    }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
+}
+function failureAlert(message, title) { jAlert(message, title); }

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="viewMngNlogDataTable.ashx.cs" Class="ServiceOrder.viewMngNlogDataTable" %>
