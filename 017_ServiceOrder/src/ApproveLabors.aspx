@@ -99,18 +99,76 @@
             <asp:Timer ID="dummyTimer" runat="server" Interval="60000" Enabled="false" OnTick="dummyTimer_Tick" />
             <br />
             <asp:GridView ID="ApproveLaborGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="ApproveLaborGrid_RowDataBound" OnRowCreated="ApproveLaborGrid_RowCreated">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkIsApprooved" runat="server" Enabled="false" Checked='<%# Eval("Approved") %>' /><asp:HiddenField ID="hdnlaborid" runat="server" Value='<%# Eval("LaborTimeRecordID") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblTechHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Employee") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSONoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SONum") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSOSNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SOSNum") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblTaskHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Task") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWorkDateHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblWorkDateData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblStartTimeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblStartTimeData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblEndDateHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblEndDateData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDurationHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Duration") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblRoundedDurationHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("RoundedDuration") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustomerHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Customer") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSCHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ServiceCenter") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblHLTHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("HLT") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSegmentDescriptionHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SegmentDescription") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblBatchCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("BatchNumber") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblBatchSeqHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Batchsequence") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblLineNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("LaborLine") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblComponentHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ComponentDescription") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblErrorDescriptionHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ErrorDescription") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCreatedByHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("CreatedBy") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDurationInTimesHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblDurationInTimeData" runat="server" /></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <br />
             <asp:GridView ID="MoreInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="MoreInfoGrid_RowDataBound" OnRowCreated="MoreInfoGrid_RowCreated">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSequenceNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("LaborTimeRecordID") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblUnitNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("UnitNo") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblSerialNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SerialNo") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblModelHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Model") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblRoundedStartTimeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblRoundedStartTimeData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblRoundedEndTimeHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblRoundedEndTimeData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedByHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ApprovedBy") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedDateHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblApprovedDateData" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedSourceHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ApprovedOrigin") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lbSourceHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Source") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblTimeLogIDHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("TimeLogID") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPremiumCode1Hdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PremiumCode1") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPremiumCode2Hdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PremiumCode2") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPremiumCode3Hdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PremiumCode3") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPremiumCode4Hdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PremiumCode4") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPremiumCode5Hdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PremiumCode5") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <br />
             <asp:GridView ID="LaborInfoGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="LaborInfoGrid_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblShift" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Shift") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblField" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Field") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblTravel" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Travel") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDstTrvl" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("DistanceTravelled") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDistUnitHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("DistanceUnit") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPerDeim" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PerDiem") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblLivingOut" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("LivingOutAllowance") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCustTrans" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("FieldWithCustTransport") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblLeadHand" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("LeadHand") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblChargeHand" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ChargeHand") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblFirstAid" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("FirstAid") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblConfinedSpace" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ConfinedSpace") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPainter" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Painter") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblIncidentFree" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("IncidentFree") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblInjuryFreeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("InjuryFree") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblBankedTime" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("BankedTime") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblToolCrib" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ToolCrib") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWarehouse" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Warehouse") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <uc:GridPagingControl ID="ucPaging" runat="server" />
             </ContentTemplate></asp:UpdatePanel>
