@@ -96,7 +96,7 @@
             <asp:Button ID="btnAddLabor" runat="server" />
             <asp:Button ID="btnEditLabor" runat="server" />
             <asp:Button ID="btnDeleteLabor" runat="server" />
-            <asp:Timer ID="dummyTimer" runat="server" Interval="60000" Enabled="false" OnTick="dummyTimer_Tick" />
+            <asp:Timer ID="dummyTimer" runat="server" Interval="100" OnTick="dummyTimer_Tick" />
             <br />
             <asp:GridView ID="ApproveLaborGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="ApproveLaborGrid_RowDataBound" OnRowCreated="ApproveLaborGrid_RowCreated">
 <SelectedRowStyle CssClass="selected" />

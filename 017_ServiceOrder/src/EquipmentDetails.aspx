@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EquipmentDetails.aspx.cs" Inherits="ServiceOrder.EquipmentDetails" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EquipmentDetails.aspx.cs" Inherits="ServiceOrder.EquipmentDetails" EnableEventValidation="false" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <%@ Register Src="~/UserControls/GridPagingControl.ascx" TagName="GridPagingControl" TagPrefix="uc" %>
 <%@ Register Src="~/UserControls/ucDateTime.ascx" TagName="ucDateTime" TagPrefix="uc" %>
@@ -107,15 +107,24 @@
             <ajaxToolkit:TabPanel ID="tpWarranty" runat="server" HeaderText="tpWarranty"><ContentTemplate>
             <br />
             <asp:GridView ID="gvWarranty" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvWarranty_RowDataBound" OnPageIndexChanging="gvWarranty_PageIndexChanging">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWarHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("WarrantyCode") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Description") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWarrCertNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("WarrantyCertNo") %></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="StartDate" />
+<asp:BoundField DataField="EndDate" />
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblStartReadingHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("StartReading") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblEndReadingHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("EndReading") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblStatusHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Status") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="tpServiceHistory" runat="server" HeaderText="tpServiceHistory"><ContentTemplate>
             </ContentTemplate></ajaxToolkit:TabPanel>
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdatePanel ID="upServiceHistory" runat="server"><ContentTemplate>
-            <asp:Timer ID="timerServiceHistory" runat="server" Interval="60000" Enabled="false" OnTick="timerServiceHistory_Tick" />
+            <asp:Timer ID="timerServiceHistory" runat="server" Interval="100" OnTick="timerServiceHistory_Tick" />
             <asp:Label ID="lblSearch" runat="server" />
             <asp:TextBox ID="txtServiceOrderNum" runat="server" />
             <asp:Label ID="lblDate" runat="server" />
@@ -125,9 +134,23 @@
             <asp:Button ID="btnClear" runat="server" OnClick="btnClear_Click" />
             <asp:Label ID="lblServiceOrder" runat="server" />
             <br />
-            <asp:GridView ID="gvServiceHistory" runat="server" AutoGenerateColumns="false" CssClass="grid" OnPageIndexChanging="gvServiceHistory_PageIndexChanging" OnRowDataBound="gvServiceHistory_RowDataBound" OnSelectedIndexChanged="gvServiceHistory_SelectedIndexChanged" OnSorting="gvServiceHistory_Sorting">
-            <Columns>
-            </Columns>
+            <asp:GridView ID="gvServiceHistory" runat="server" AutoGenerateColumns="false" CssClass="grid" OnPageIndexChanging="gvServiceHistory_PageIndexChanging" OnRowDataBound="gvServiceHistory_RowDataBound" OnSelectedIndexChanged="gvServiceHistory_SelectedIndexChanged" OnSorting="gvServiceHistory_Sorting" AllowSorting="true">
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblServiceOrderSHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:HiddenField ID="hdnSO" runat="server" Value='<%# Eval("ServiceOrder") %>' /><%# Eval("ServiceOrder") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblServiceOrderSegHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblServiceOrderSeg" runat="server" Text='<%# Eval("ServiceOrderSegment") %>' /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="CustomerName" />
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblServiceCenterHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ServiceCenter") %></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="OrderDate" SortExpression="OrderDate" />
+<asp:BoundField DataField="SegmentType" />
+<asp:BoundField DataField="ServiceType" />
+<asp:BoundField DataField="JobDescription" />
+<asp:BoundField DataField="Component" />
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblTaxHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Tax") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblAmountHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Amount") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblTotalHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Total") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblStatusHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblStatus" runat="server" Text='<%# Eval("Status") %>' /><asp:HiddenField ID="hdnSOstatus" runat="server" Value='<%# Eval("Status") %>' /><asp:Label ID="lblLegacyRec" runat="server" Visible="false" Text='<%# Eval("LegacyRecord") %>' /><asp:Label ID="lbllegacyTooltip" runat="server" Visible="false" Text="*" /></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             <uc:GridPagingControl ID="ucPaging" runat="server" />
             <table><tr id="trSegmentHeader" runat="server"><td></td></tr></table>
@@ -138,22 +161,42 @@
             <ajaxToolkit:TabPanel ID="tpParts" runat="server" HeaderText="tpParts"><ContentTemplate>
             <br />
             <asp:GridView ID="gvSegmentParts" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvSegmentParts_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPartCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("PartCode") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblPartDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Description") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWarehouseHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SCWarehouse") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDeliveryTypeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("DeliveryType") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDeliveredQuantityHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("DeliveredQuantity") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblSalesPriceHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("YourPrice") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="tpLabor" runat="server" HeaderText="tpLabor"><ContentTemplate>
             <br />
             <asp:GridView ID="gvSegmentLabor" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvSegmentLabor_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblTaskCodeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("TaskCode") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Description") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblHourlyLaborTypeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("HourlyLaborType") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblActualTimeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ActualTime") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblSalesRateHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SalesRate") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblEmployeeHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Employee") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblWorkDateHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:Label ID="lblWorkDate" runat="server" Text='<%# Eval("WorkDate") %>' /></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="tpOthers" runat="server" HeaderText="tpOthers"><ContentTemplate>
             <br />
             <asp:GridView ID="gvSegmentOther" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="gvSegmentOther_RowDataBound">
-            <Columns>
-            </Columns>
+<SelectedRowStyle CssClass="selected" />
+<Columns>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblCostComponentHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("CostComponent") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblDescHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Description") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblActualQuantityHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("ActualQuantity") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><HeaderTemplate><asp:Label ID="lblSalesPriceHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SalesPrice") %></ItemTemplate></asp:TemplateField>
+</Columns>
             </asp:GridView>
             </ContentTemplate></ajaxToolkit:TabPanel>
             </ajaxToolkit:TabContainer>

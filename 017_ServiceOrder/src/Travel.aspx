@@ -18,7 +18,7 @@
             <asp:Label ID="lblHeader" runat="server" />
             <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" onclick="return imgcloseWindow();" />
             <asp:UpdatePanel ID="upbuttons" runat="server"><ContentTemplate>
-            <asp:Timer ID="dummyTimer" runat="server" Interval="60000" Enabled="false" OnTick="dummyTimer_Tick" />
+            <asp:Timer ID="dummyTimer" runat="server" Interval="100" OnTick="dummyTimer_Tick" />
             <table><tr id="trradiobuttons" runat="server"><td></td></tr></table>
             <asp:RadioButtonList ID="RbList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rb_CheckedChanged"><asp:ListItem Value="0" Selected="True">Equipment address</asp:ListItem><asp:ListItem Value="1">Work site address</asp:ListItem></asp:RadioButtonList>
             <table><tr id="trbutton" runat="server"><td></td></tr></table>
