@@ -72,6 +72,10 @@ namespace ServiceOrder
         }
         protected void Page_Init(object sender, EventArgs e)
         {
+            // The directory login settings (ADCheck and the rest) for the page, before anyone signs in.
+            ServiceOpen("SettingsService");
+            CommonFunctions.LoadADDetails(proxySettings.GetSettings());
+            ServiceClose("SettingsService");
             HtmlLink Link1 = new HtmlLink();
             HtmlLink Link2 = new HtmlLink();
             HtmlLink Link3 = new HtmlLink();
