@@ -271,7 +271,10 @@ CREATE TABLE AppVersion (
   IsActive        TINYINT(1)   NOT NULL DEFAULT 1,
   UpdateDate      DATETIME     NOT NULL,
   AppDownloadURL  VARCHAR(400) NOT NULL DEFAULT '',
-  VersionMisMatch TINYINT(1)   NOT NULL DEFAULT 0
+  VersionMisMatch TINYINT(1)   NOT NULL DEFAULT 0,
+  UpdateWarning   TINYINT(1)   NOT NULL DEFAULT 0,
+  UpdateMandatory TINYINT(1)   NOT NULL DEFAULT 0,
+  ModifiedBy      VARCHAR(50)  NULL
 );
 
 -- Log entries written by the NLog database target of LogUtility (logger "dbLogger"): the

@@ -144,6 +144,39 @@ BEGIN
    ORDER BY v.UpdateDate DESC;
 END //
 
+-- The application-configuration page's list of versions: platform, version or build containing the text.
+CREATE PROCEDURE pribeVik_GetApplicationVersions_v1(IN SearchText VARCHAR(100))
+BEGIN
+  SELECT v.AppVersionId, v.AppPlatform, v.VersionId, v.BuildNo, v.IsActive, v.UpdateWarning, v.UpdateMandatory, v.UpdateDate,
+         v.AppDownloadURL, v.VersionMisMatch
+    FROM AppVersion v
+   WHERE CONCAT_WS(' ', v.AppPlatform, v.VersionId, v.BuildNo) LIKE CONCAT('%', IFNULL(SearchText, ''), '%')
+   ORDER BY v.AppPlatform, v.UpdateDate DESC;
+END //
+
+-- Adds (AppVersionId 0), changes or, with EntityType 'delete', removes a version; flags come as text.
+CREATE PROCEDURE pribeVik_AppVersionDataCud_v1(IN AppVersionId INT, IN AppPlatform VARCHAR(20), IN VersionId VARCHAR(20),
+  IN BuildNo VARCHAR(20), IN isactive VARCHAR(10), IN UpdateWarning VARCHAR(10), IN UpdateMandatory VARCHAR(10),
+  IN VersionMisMatch VARCHAR(10), IN AppDownloadURL VARCHAR(400), IN CreatedBy VARCHAR(50), IN EntityType VARCHAR(50))
+BEGIN
+  IF LOWER(IFNULL(EntityType, '')) = 'delete' THEN
+    DELETE v FROM AppVersion v WHERE v.AppVersionId = AppVersionId;
+  ELSEIF IFNULL(AppVersionId, 0) > 0 THEN
+    UPDATE AppVersion v SET v.AppPlatform = AppPlatform, v.VersionId = VersionId, v.BuildNo = BuildNo,
+           v.IsActive = IF(LOWER(isactive) IN ('1', 'true'), 1, 0), v.UpdateWarning = IF(LOWER(UpdateWarning) IN ('1', 'true'), 1, 0),
+           v.UpdateMandatory = IF(LOWER(UpdateMandatory) IN ('1', 'true'), 1, 0),
+           v.VersionMisMatch = IF(LOWER(VersionMisMatch) IN ('1', 'true'), 1, 0), v.AppDownloadURL = IFNULL(AppDownloadURL, ''),
+           v.ModifiedBy = CreatedBy, v.UpdateDate = UTC_TIMESTAMP()
+     WHERE v.AppVersionId = AppVersionId;
+  ELSE
+    INSERT INTO AppVersion (AppPlatform, VersionId, BuildNo, IsActive, UpdateWarning, UpdateMandatory, VersionMisMatch, AppDownloadURL,
+                            ModifiedBy, UpdateDate)
+    VALUES (AppPlatform, VersionId, BuildNo, IF(LOWER(isactive) IN ('1', 'true'), 1, 0), IF(LOWER(UpdateWarning) IN ('1', 'true'), 1, 0),
+            IF(LOWER(UpdateMandatory) IN ('1', 'true'), 1, 0), IF(LOWER(VersionMisMatch) IN ('1', 'true'), 1, 0),
+            IFNULL(AppDownloadURL, ''), CreatedBy, UTC_TIMESTAMP());
+  END IF;
+END //
+
 -- Settings kept per service centre.
 CREATE PROCEDURE pribeVik_Settings_Get_v1(IN ServiceCenter VARCHAR(20))
 BEGIN

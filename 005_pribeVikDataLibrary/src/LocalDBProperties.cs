@@ -1802,6 +1802,30 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_GetAppVersions_" + SPSuffix + "]";
             }
         }
+        public static string GET_APPLICATIONVERSIONS
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_GetApplicationVersions_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_GetApplicationVersions_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_GetApplicationVersions_" + SPSuffix + "]";
+            }
+        }
+        public static string APPVERSIONDATA_CUD
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "[" + DBOwner + "].[pribeVik_AppVersionDataCud_" + SPSuffix + "]";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return (DBOwner + "pribeVik_AppVersionDataCud_" + SPSuffix).ToUpper();
+                else
+                    return "[" + DBOwner + "].[pribeVik_AppVersionDataCud_" + SPSuffix + "]";
+            }
+        }
         public static string GETWORKPROGRESS
         {
             get
@@ -7321,6 +7345,91 @@ namespace pribeVik.DataLibrary
                     return "AppPlatform";
                 else
                     return "@AppPlatform";
+            }
+        }
+
+        public static string Param_AppVersionId
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AppVersionId";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AppVersionId";
+                else
+                    return "@AppVersionId";
+            }
+        }
+        public static string Param_VersionId
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@VersionId";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "VersionId";
+                else
+                    return "@VersionId";
+            }
+        }
+        public static string Param_BuildNo
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@BuildNo";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "BuildNo";
+                else
+                    return "@BuildNo";
+            }
+        }
+        public static string Param_UpdateWarning
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@UpdateWarning";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "UpdateWarning";
+                else
+                    return "@UpdateWarning";
+            }
+        }
+        public static string Param_UpdateMandatory
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@UpdateMandatory";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "UpdateMandatory";
+                else
+                    return "@UpdateMandatory";
+            }
+        }
+        public static string Param_VersionMisMatch
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@VersionMisMatch";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "VersionMisMatch";
+                else
+                    return "@VersionMisMatch";
+            }
+        }
+        public static string Param_AppDownloadURL
+        {
+            get
+            {
+                if (dbProvider.Equals("System.Data.SqlClient"))
+                    return "@AppDownloadURL";
+                else if (dbProvider.Equals("IBM.Data.DB2"))
+                    return "AppDownloadURL";
+                else
+                    return "@AppDownloadURL";
             }
         }
 

@@ -9,6 +9,11 @@ namespace pribeVik.DataLibrary
     public static class Constants
     {
         /// <summary>
+        /// Prefix of the parameter list in a log entry ("Parameters - name:value...").
+        /// </summary>
+        public const string STR_PARAMETERS = "Parameters - ";
+
+        /// <summary>
         /// Timeout in milliseconds of the ERP (BDE) SOAP calls: the BDETimeout master setting.
         /// </summary>
         public static int BDETimeout

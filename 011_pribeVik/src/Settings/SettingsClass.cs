@@ -2919,6 +2919,110 @@ namespace pribeVik.Settings
         }
 
         /// <summary>
+        /// Gets the mobile application versions whose platform, version or build number contain the
+        /// search text (all of them for an empty text); null when there are none.
+        /// </summary>
+        public static AppVersion[] GetApplicationVersionsConfig(string searchText = "")
+        {
+            string strClassMethod = className + ".GetApplicationVersionsConfig";
+            string strParam = string.Empty;
+            AppVersion[] appVersions = null;
+            try
+            {
+                bool m_bLogDetails = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog("employee");
+                if (m_bLogDetails == true)
+                {
+                    strParam = "Parameters - searchText:" + searchText;
+                    LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_START, strParam, "", "", "");
+                }
+
+                SettingsDALClass objSettingsDAL = new SettingsDALClass();
+                appVersions = objSettingsDAL.GetApplicationVersions(searchText);
+                if (m_bLogDetails == true)
+                {
+                    LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_EXCEPTION, strParam, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+            return appVersions;
+        }
+
+        /// <summary>
+        /// Adds (appVersionID 0), changes or, with EntityType "delete", removes a mobile application
+        /// version; returns the DAL's count of rows written.
+        /// </summary>
+        public static int ApplicationVersionCRUD(string appVersionID, string appPlatForm, string VersionId, string BuildNo, string IsActive, string UpdateWarn, string UpdateManDate, string VersionMismatch, string DownLoadURL, string CreatedBy, string EntityType)
+        {
+            string strClassMethod = className + ".ApplicationVersionCRUD";
+            string strParam = string.Empty;
+            try
+            {
+                bool m_bLogDetails = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog("employee");
+                if (m_bLogDetails == true)
+                {
+                    strParam = "Parameters - appVersionID:" + appVersionID + Environment.NewLine + "appPlatForm: " + appPlatForm + Environment.NewLine + "VersionId: " + VersionId + Environment.NewLine + "CreatedBy: " + CreatedBy + Environment.NewLine + "EntityType: " + EntityType + Environment.NewLine;
+                    LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_START, strParam, "", "", "");
+                }
+
+                SettingsDALClass objSettingsDAL = new SettingsDALClass();
+                int intResult = objSettingsDAL.ApplicationVersionCRUD(string.IsNullOrEmpty(appVersionID) ? 0 : Convert.ToInt32(appVersionID), appPlatForm, VersionId, BuildNo, IsActive, UpdateWarn, UpdateManDate, VersionMismatch, DownLoadURL, CreatedBy, EntityType);
+                if (m_bLogDetails == true)
+                {
+                    LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+                return intResult;
+            }
+            catch (Exception ex)
+            {
+                LogUtility.AddLogDetails("employee", strClassMethod, LoggingConstants.MSG_METHOD_EXCEPTION, strParam, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Saves each master configuration key with its value (the configuration-setup save, by
+        /// key); returns the number of keys saved.
+        /// </summary>
+        public static int SaveMasterConfig(Dictionary<string, string> masterconfigs, string employeeNo)
+        {
+            string strClassMethod = className + ".SaveMasterConfig";
+            string strParam = string.Empty;
+            int saved = 0;
+            try
+            {
+                bool m_bLogDetails = LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo);
+                if (m_bLogDetails == true)
+                {
+                    strParam = "Parameters - employeeNo:" + employeeNo + Environment.NewLine + "masterconfigcount:" + masterconfigs.Count.ToString();
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_START, strParam, "", "", "");
+                }
+
+                SettingsDALClass dalObject = new SettingsDALClass();
+                foreach (KeyValuePair<string, string> keyvalue in masterconfigs)
+                {
+                    if (dalObject.SaveConfigurationSetup(keyvalue.Key, keyvalue.Value))
+                    {
+                        saved++;
+                    }
+                }
+                if (m_bLogDetails == true)
+                {
+                    LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_END, "", "", "", "");
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtility.AddLogDetails(employeeNo, strClassMethod, LoggingConstants.MSG_METHOD_EXCEPTION, strParam, "", ex.Message, ex.StackTrace);
+                throw;
+            }
+            return saved;
+        }
+
+        /// <summary>
         /// Gets the key-vault setup of the application (company 0, product and environment of the
         /// BDESourceApp and Environment settings), decrypted; the one settings loading reads.
         /// </summary>

@@ -1415,6 +1415,70 @@ namespace pribeVik.SettingsDAL
             }
             return result;
         }
+
+        /// <summary>
+        /// Gets the mobile application versions matching the search text; null when none come back.
+        /// </summary>
+        public AppVersion[] GetApplicationVersions(string searchText)
+        {
+            AppVersion[] versions = null;
+            try
+            {
+                SqlParameter[] sqlParams =
+                    {
+                        new SqlParameter(LocalDBProperties.Param_SearchText, searchText)
+                    };
+                DataSet ds = SqlHelper.ExecuteDataset(ServiceSettings.pribeVikConnectionString, CommandType.StoredProcedure, LocalDBProperties.GET_APPLICATIONVERSIONS, sqlParams);
+                if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+                {
+                    versions = new AppVersion[ds.Tables[0].Rows.Count];
+                    int i = 0;
+                    foreach (DataRow dr in ds.Tables[0].Rows)
+                    {
+                        versions[i] = new AppVersion();
+                        versions[i].AppVersionId = Convert.ToInt32(dr["AppVersionId"]);
+                        versions[i].AppPlatform = dr["AppPlatform"].ToString();
+                        versions[i].VersionId = dr["VersionId"].ToString();
+                        versions[i].BuildNo = dr["BuildNo"].ToString();
+                        versions[i].IsActive = Convert.ToBoolean(dr["IsActive"]);
+                        versions[i].UpdateWarning = Convert.ToBoolean(dr["UpdateWarning"]);
+                        versions[i].UpdateMandatory = Convert.ToBoolean(dr["UpdateMandatory"]);
+                        versions[i].UpdateDate = dr["UpdateDate"].ToString();
+                        versions[i].AppDownloadURL = dr["AppDownloadURL"].ToString();
+                        versions[i].VersionMisMatch = Convert.ToBoolean(dr["VersionMisMatch"]);
+                        i++;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+            return versions;
+        }
+
+        /// <summary>
+        /// Adds (appVersionId 0), changes or, with EntityType "delete", removes an application
+        /// version; the flags come as text ("true"/"1" set them). Returns the rows written.
+        /// </summary>
+        public int ApplicationVersionCRUD(int appVersionId, string appPlatform, string versionId, string buildNo, string isActive, string updateWarning, string updateMandatory, string versionMisMatch, string downloadURL, string createdBy, string entityType)
+        {
+            SqlParameter[] sqlParams =
+                {
+                    new SqlParameter(LocalDBProperties.Param_AppVersionId, appVersionId),
+                    new SqlParameter(LocalDBProperties.Param_AppPlatform, appPlatform),
+                    new SqlParameter(LocalDBProperties.Param_VersionId, versionId),
+                    new SqlParameter(LocalDBProperties.Param_BuildNo, buildNo),
+                    new SqlParameter(LocalDBProperties.Param_isactive, isActive),
+                    new SqlParameter(LocalDBProperties.Param_UpdateWarning, updateWarning),
+                    new SqlParameter(LocalDBProperties.Param_UpdateMandatory, updateMandatory),
+                    new SqlParameter(LocalDBProperties.Param_VersionMisMatch, versionMisMatch),
+                    new SqlParameter(LocalDBProperties.Param_AppDownloadURL, downloadURL),
+                    new SqlParameter(LocalDBProperties.Param_CreatedBy, createdBy),
+                    new SqlParameter(LocalDBProperties.Param_EntityType, entityType)
+                };
+            return SqlHelper.ExecuteNonQuery(ServiceSettings.pribeVikConnectionString, CommandType.StoredProcedure, LocalDBProperties.APPVERSIONDATA_CUD, sqlParams);
+        }
         #endregion
         #endregion
     }

@@ -1,6 +1,6 @@
 using pribeVik.Common;
 using pribeVik.Common.Core;
-using pribeVik.Common.Database;
+using pribeVik.DataLibrary;
 using pribeVik.Logging;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.ServiceContract;

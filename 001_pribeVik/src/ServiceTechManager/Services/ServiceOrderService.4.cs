@@ -1,4 +1,3 @@
-using pribeVik.CommonComponents.BusinessLayer.Managers;
 using pribeVik.CommonComponents.DataContracts;
 using pribeVik.Common;
 using pribeVik.ZalbeDor;
@@ -10,22 +9,14 @@ using pribeVik.OrganisationManager;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.ServiceContract;
 using pribeVik.Settings;
-using pribeVik.SettingsManager;
-using pribeVik.TicketsManager.DataContracts;
-using pribeVik.TicketsManager.ServiceContracts;
-using pribeVik.TicketsManager;
-using NotificationManager.DataContracts;
-using NotificationManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Web;
-using pribeVik.ServiceTextBOI.DataContracts;
 using pribeVik.ServiceTextBOI;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
-using iBusinessLayer;
 
 using System.Threading.Tasks;
 using ReportManager;

@@ -8,7 +8,6 @@ using DataContracts.ServiceManager;
 using System.Text.RegularExpressions;
 using System.Linq;
 using pribeVik.OrganisationManager.DataContracts;
-using pribeVik.ServiceTechManager.Mobile.DataContracts;
 using pribeVik.Common;
 using System.ServiceModel.Web;
 using pribeVik.Logging;

@@ -14,11 +14,6 @@ namespace pribeVik.ServiceTechManager.Services
 {
     public partial class ServiceOrderService : IServiceOrder
     {
-        /// <summary>
-        /// Prefix for every log entry this class writes. Each method adds its own name, giving
-        /// entries such as "ServiceOrderService.GetServiceTypes".
-        /// </summary>
-        private static string className = "ServiceOrderService";
         #region Service Type
 
         /// <summary>

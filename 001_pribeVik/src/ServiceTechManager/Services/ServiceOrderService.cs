@@ -14,10 +14,7 @@ using Settings = pribeVik.Settings;
 using pribeVik.Logging;
 using pribeVik.LaborManager.DataContracts;
 using pribeVik.CommonComponents.DataContracts;
-using pribeVik.ZalbeDor.DataContracts;
-using pribeVik.ServiceTechManager.UserData;
 using System.Web.SessionState;
-using pribeVik.OrganisationManager.DataContracts.Commander;
 
 namespace pribeVik.ServiceTechManager.Services
 {

@@ -9,7 +9,6 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using pribeVik.CommonComponents.DataContracts;
 using pribeVik.Logging;
-using pribeVik.NotificationManager.DataContracts;
 using pribeVik.NotificationManager;
 
 namespace pribeVik.ServiceTechManager.Services

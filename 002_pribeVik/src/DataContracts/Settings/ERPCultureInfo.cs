@@ -15,9 +15,9 @@ namespace DataContracts.Settings
         public string CultureDescription { get; set; }
 
         /// <summary>
-        /// ERPCultureID maps the local CultureID to the ERP's own numbering.
+        /// ERPCultureID maps the local CultureID to the ERP's own culture code (e.g. en_US).
         /// </summary>
         [DataMember]
-        public int ERPCultureID { get; set; }
+        public string ERPCultureID { get; set; }
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.ServiceModel;
 using pribeVik.CommonComponents;
 using pribeVik.CommonComponents.DataContracts;
-using pribeVik.LaborManager.BusinessLayer;
-using pribeVik.ServiceTechManager.BusinessLayers;
 
 namespace pribeVik.OrganisationManager.Services.Common_Components
 {

@@ -295,7 +295,9 @@ namespace pribeVik.OrganisationManager.DataContracts
             [EnumMember]
             LimitedOutage = 6,
             [EnumMember]
-            Unknown = 7
+            Unknown = 7,
+            [EnumMember]
+            Ably = 8
         }
         [DataMember]
         public bool IsNonService { get; set; }
