@@ -206,9 +206,11 @@ BEGIN
   CALL pribeVik_GetMyTimes_v1(EmployeeNo, startdate, enddate, CompanyName, LoggedInEmployeeNo, DLCode);
 END //
 
--- Hours (Column1) a technician booked with the normal labour type in a period, other than
--- LaborTimeRecordID; paid breaks count, other breaks and clock in/out lines do not.
-CREATE PROCEDURE pribeVik_GetTimeLogBetweenDates_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN taskstartdate DATETIME,
+-- GET_TIME_LOG_BETWEEN_DATES (the labour calculation's ten values): hours (Column1) a technician
+-- booked with the normal labour type in a period, other than LaborTimeRecordID; paid breaks count,
+-- other breaks and clock in/out lines do not. (EmployeeDAL.GetClockTimeBetweenDates sends four
+-- values under the same name; nothing calls it.)
+CREATE PROCEDURE pribeVik_GetTimeLogBetweenDatesExtend_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN taskstartdate DATETIME,
   IN taskenddate DATETIME, IN NormalHLT VARCHAR(20), IN CompanyName VARCHAR(20), IN RoundedLaborHours VARCHAR(10), IN PayBreakTaskCode VARCHAR(20),
   IN LaborTimeRecordID INT)
 BEGIN
@@ -218,15 +220,6 @@ BEGIN
    WHERE v.Company = CompanyName AND v.EmployeeNo = employeeNo AND v.IsActive = 1 AND v.HLT = IFNULL(NormalHLT, v.HLT)
      AND v.LaborTimeRecordID <> IFNULL(LaborTimeRecordID, 0) AND v.StartTime >= startdate AND v.StartTime < enddate
      AND v.SegmentID <> -3 AND (v.SegmentID <> -2 OR v.TaskCode = IFNULL(PayBreakTaskCode, ''));
-END //
-
--- The four-value shape of GET_TIME_LOG_BETWEEN_DATES (EmployeeDAL.GetClockTimeBetweenDates):
--- clock in/out hours (Column1) of a technician in a period.
-CREATE PROCEDURE pribeVik_GetTimeLogBetweenDatesExtend_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20))
-BEGIN
-  SELECT v.ActualHours AS Column1, v.LaborTimeRecordID, v.StartTime, v.EndTime FROM erp_vLaborTimeRecord v
-   WHERE v.Company = CompanyName AND v.EmployeeNo = employeeNo AND v.IsActive = 1 AND v.SegmentID = -3
-     AND v.StartTime >= startdate AND v.StartTime < enddate;
 END //
 
 -- Labour records to approve: table 0 one page, table 1 RecordCount. IsApproved '0', '1' or ''.

@@ -100,4 +100,17 @@ BEGIN
           OtherLineNo, IFNULL(EmployeeNo, ''), IFNULL(EmployeeForemen, ''), IFNULL(MessageCode, ''), IFNULL(IsRead, '0'), UTC_TIMESTAMP());
 END //
 
+-- Unread notifications (IsRead '0', as SaveNotification stores them) of an employee per message
+-- code; an empty MessageCode counts every code. Rows saved without a service centre count in all.
+CREATE PROCEDURE eScheduler_GetNotificationCount_v1(IN Company VARCHAR(20), IN ServiceCenter VARCHAR(20), IN EmployeeNo VARCHAR(50),
+  IN MessageCode VARCHAR(100))
+BEGIN
+  SELECT n.MessageCode, COUNT(*) AS NotificationCount FROM Notification n
+   WHERE n.Company = Company AND n.EmployeeNo = EmployeeNo AND n.IsRead = '0'
+     AND (IFNULL(ServiceCenter, '') = '' OR n.ServiceCenter IN ('', ServiceCenter))
+     AND (IFNULL(MessageCode, '') = '' OR n.MessageCode = MessageCode)
+   GROUP BY n.MessageCode
+   ORDER BY n.MessageCode;
+END //
+
 DELIMITER ;
