@@ -569,7 +569,9 @@ CREATE TABLE NotificationTemplate (
   RecipientTo   VARCHAR(400)  NOT NULL DEFAULT '',
   RecipientCC   VARCHAR(400)  NOT NULL DEFAULT '',
   FunctionalPointCode VARCHAR(100) NOT NULL DEFAULT '',
-  ModuleName    VARCHAR(100)  NOT NULL DEFAULT ''
+  ModuleName    VARCHAR(100)  NOT NULL DEFAULT '',
+  SendToName    VARCHAR(50)   NOT NULL DEFAULT 'General To',
+  Type          VARCHAR(10)   NOT NULL DEFAULT 'Email'
 );
 
 CREATE TABLE SmtpSetting (

@@ -250,10 +250,16 @@ BEGIN
   CALL pribeVik_GetTaskDetailsForSegment_v1(CompanyName, ServiceOrder, ServiceSegment, EmployeeNo, DLCode);
 END //
 
+-- The labour entries booked on a segment (LaborTask: Sequence, WorkDate, EmployeeNo, SegmentID =
+-- the task line, TaskCode, TaskDescription, ActualHours).
 CREATE PROCEDURE pribeVik_GetLabourEntryTask_v1(IN Company VARCHAR(20), IN ServiceOrderNo VARCHAR(20), IN ServiceSegment VARCHAR(10), IN DLCode VARCHAR(20))
 BEGIN
-  SELECT v.* FROM erp_vSegmentTask v
-   WHERE v.Company = Company AND v.ServiceOrder = ServiceOrderNo AND v.SOSNumber = ServiceSegment ORDER BY v.LineNo;
+  SELECT v.Sequence, v.StartTime AS WorkDate, v.EmployeeNo, v.SegmentID, v.TaskCode,
+         IFNULL(NULLIF(t.Description, ''), v.TaskDescription) AS TaskDescription, v.ActualHours
+    FROM erp_vLaborTimeRecord v
+    LEFT JOIN erp_SegmentTask t ON t.Company = v.Company AND t.ServiceOrder = v.ServiceOrder AND t.Segment = v.SOSegment AND t.LineNo = v.SegmentID
+   WHERE v.Company = Company AND v.ServiceOrder = ServiceOrderNo AND v.ServiceOrderSegmentNo = ServiceSegment AND v.IsActive = 1
+   ORDER BY v.StartTime;
 END //
 
 CREATE PROCEDURE pribeVik_GetLabourEntryTask_ML_v1(IN Company VARCHAR(20), IN ServiceOrderNo VARCHAR(20), IN ServiceSegment VARCHAR(10), IN DLCode VARCHAR(20))

@@ -2,7 +2,7 @@
 -- time records (erp_LaborTimeRecord).
 
 -- ERP labour time record with the columns its readers take (Sequence = the record id,
--- Approved '1'/'0').
+-- Approved '1'/'0'), the segment's service, job and unit, and the service centre's name.
 CREATE VIEW erp_vLaborTimeRecord AS
 SELECT l.LaborTimeRecordID, l.LaborTimeRecordID AS Sequence, l.Company, l.ServiceOrder, l.SOSegment, CAST(l.SOSegment AS CHAR) AS ServiceOrderSegmentNo,
        l.TaskCode, IFNULL(t.Description, '') AS TaskDescription, l.EmployeeNo, IFNULL(e.EmployeeName, '') AS EmployeeName, l.Shift,
@@ -10,12 +10,24 @@ SELECT l.LaborTimeRecordID, l.LaborTimeRecordID AS Sequence, l.Company, l.Servic
        l.RegistrationDate, l.CreatedBy, l.AddedFrom, l.ServiceCenter, l.EstimatedStartTime, l.EstimatedEndTime, l.TimeLogID,
        l.ComponentCode, l.EmployeeForemen, l.OrderForemen, l.EstimatedHours, l.RoundedStartTime, l.RoundedEndTime, l.RoundedDuration,
        l.TimeZone, l.ParentSeq, l.Miles, l.IsApproved, IF(l.IsApproved = 1, '1', '0') AS Approved, l.ApprovedBy, l.ApprovedOn, l.IsActive,
-       IFNULL(o.Description, '') AS ServiceOrderDescription, IFNULL(c.Name, '') AS CustomerName, IFNULL(o.CustomerCode, '') AS CustomerCode
+       IFNULL(o.Description, '') AS ServiceOrderDescription, IFNULL(c.Name, '') AS CustomerName, IFNULL(o.CustomerCode, '') AS CustomerCode,
+       l.ServiceCenter AS ServiceCenterCode, IFNULL(sc.Description, '') AS ServiceCenterName, DATE(l.StartTime) AS Workdate,
+       IF(l.SegmentID = -5, 1, 0) AS Travel, ROUND(l.RoundedDuration * 60) AS RoundedDurationMins,
+       IFNULL(s.Description, '') AS SegmentDescription, IFNULL(s.SegmentType, '') AS SegmentType, IFNULL(s.ServiceType, '') AS ServiceType,
+       IFNULL(st.Description, '') AS ServiceDescription, IFNULL(s.JobCode, '') AS JobCode, IFNULL(j.Description, '') AS JobDescription,
+       IFNULL(s.UnitNo, '') AS UnitNo, IFNULL(u.SerialNo, '') AS SerialNo, IFNULL(u.ModelNo, '') AS ModelNo, IFNULL(u.ModelNo, '') AS Model,
+       IFNULL(m.Description, '') AS ModelDescription, IFNULL(s.ComponentDescription, '') AS ComponentDescription
   FROM erp_LaborTimeRecord l
   LEFT JOIN erp_Task t ON t.Company = l.Company AND t.TaskCode = l.TaskCode
   LEFT JOIN erp_Employee e ON e.Company = l.Company AND e.EmployeeNo = l.EmployeeNo
   LEFT JOIN erp_ServiceOrder o ON o.Company = l.Company AND o.ServiceOrder = l.ServiceOrder
-  LEFT JOIN erp_Customer c ON c.Company = o.Company AND c.CustomerCode = o.CustomerCode;
+  LEFT JOIN erp_Customer c ON c.Company = o.Company AND c.CustomerCode = o.CustomerCode
+  LEFT JOIN erp_ServiceCenter sc ON sc.Company = l.Company AND sc.ServiceCenter = l.ServiceCenter
+  LEFT JOIN erp_ServiceOrderSegment s ON s.Company = l.Company AND s.ServiceOrder = l.ServiceOrder AND s.Segment = l.SOSegment
+  LEFT JOIN erp_ServiceType st ON st.Company = s.Company AND st.ServiceType = s.ServiceType
+  LEFT JOIN erp_JobCode j ON j.Company = s.Company AND j.JobCode = s.JobCode
+  LEFT JOIN erp_Unit u ON u.Company = s.Company AND u.UnitNo = s.UnitNo
+  LEFT JOIN erp_Model m ON m.Company = u.Company AND m.ModelNo = u.ModelNo;
 
 DELIMITER //
 
@@ -191,11 +203,19 @@ BEGIN
   CALL pribeVik_GetTimeLog_v1(employeeNo, startdate, enddate, CompanyName, LaborTimeRecordID, DLCode);
 END //
 
--- "My times": GET_MY_TIMES sends the employee number at positions 0 and 4.
+-- "My times": the technician's labour records with the order's promise date and the
+-- assignment's scheduled hours. GET_MY_TIMES sends the employee number at
+-- positions 0 and 4.
 CREATE PROCEDURE pribeVik_GetMyTimes_v1(IN EmployeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20),
   IN LoggedInEmployeeNo VARCHAR(50), IN DLCode VARCHAR(20))
 BEGIN
-  SELECT v.* FROM erp_vLaborTimeRecord v
+  SELECT v.*, v.ServiceOrder AS SONum, v.ServiceOrderSegmentNo AS SOSNum, DATE(o.PromiseDate) AS PromiseDate,
+         (SELECT ROUND(SUM(TIMESTAMPDIFF(MINUTE, a.EstimatedStartTime, a.EstimatedEndTime)) / 60, 2) FROM erp_SegmentAssignment a
+           WHERE a.Company = v.Company AND a.ServiceOrder = v.ServiceOrder AND a.Segment = v.SOSegment AND a.EmployeeNo = v.EmployeeNo) AS ScheduledHours,
+         IFNULL(NULLIF(k.Description, ''), v.TaskDescription) AS Task, v.Workdate AS ActivityDate
+    FROM erp_vLaborTimeRecord v
+    LEFT JOIN erp_ServiceOrder o ON o.Company = v.Company AND o.ServiceOrder = v.ServiceOrder
+    LEFT JOIN erp_SegmentTask k ON k.Company = v.Company AND k.ServiceOrder = v.ServiceOrder AND k.Segment = v.SOSegment AND k.LineNo = v.SegmentID
    WHERE v.Company = CompanyName AND v.EmployeeNo = EmployeeNo AND v.IsActive = 1 AND v.StartTime < enddate AND v.EndTime > startdate
    ORDER BY v.StartTime;
 END //

@@ -77,7 +77,8 @@ END //
 -- Contacts: of an order's customer, of a business partner, and the order's service telephone.
 CREATE PROCEDURE pribeVik_GetCustomercontact_v1(IN Company VARCHAR(20), IN ServiceOrder VARCHAR(20), IN BusinessPartnerId VARCHAR(20), IN DLCode VARCHAR(20))
 BEGIN
-  SELECT k.ContactName, k.Telephone, k.Email, k.Telephone AS ContactNumber, c.Name AS CustomerName, c.CustomerCode
+  SELECT k.ContactName, k.Telephone, k.Email, k.Telephone AS ContactNumber, c.Name AS CustomerName, c.CustomerCode,
+         k.ContactName AS Full_Name, k.Telephone AS Cellnumber, k.ContactName AS ContactCode, k.Email AS EmailID
     FROM erp_Contact k JOIN erp_Customer c ON c.Company = k.Company AND c.CustomerCode = k.CustomerCode
    WHERE k.Company = Company
      AND k.CustomerCode = IF(IFNULL(BusinessPartnerId, '') <> '', BusinessPartnerId,

@@ -50,20 +50,26 @@ BEGIN
    LIMIT 1;
 END //
 
--- ePriroRia templates of a functional point: table 0 the set-up rows, table 1 the texts of the
--- culture ('all' rows apply to every company and service centre).
+-- ePriroRia templates of a functional point: table 0 one row per recipient (SendToName: 'General
+-- To', 'Technician', ...) with its e-mail and SMS settings ('immediate' when sent) and the general
+-- recipients of each, table 1 the texts of the culture per recipient and Type (Email / SMS). 'all'
+-- rows apply to every company and service centre.
 CREATE PROCEDURE ePriroRia_GetNotificationTemplateSetup_v1(IN Company VARCHAR(20), IN ServiceCenter VARCHAR(20), IN FunctionalPointCode VARCHAR(100),
   IN ModuleName VARCHAR(100), IN CultureCode VARCHAR(20))
 BEGIN
   SELECT IF(t.Company = '', 'all', t.Company) AS Company, IF(t.ServiceCenter = '', 'all', t.ServiceCenter) AS ServiceCenter,
-         t.FunctionalPointCode, t.ModuleName, t.ResourceKey, t.SendMail, t.RecipientTo, t.RecipientCC
+         t.FunctionalPointCode, MAX(t.ModuleName) AS ModuleName, t.SendToName,
+         IF(MAX(t.Type = 'Email' AND t.SendMail = 1), 'immediate', '') AS Email, IF(MAX(t.Type = 'SMS' AND t.SendMail = 1), 'immediate', '') AS SMS,
+         MAX(IF(t.Type = 'Email', t.RecipientTo, '')) AS EmailGenTo, MAX(IF(t.Type = 'Email', t.RecipientCC, '')) AS EmailGenCC,
+         MAX(IF(t.Type = 'SMS', t.RecipientTo, '')) AS SMSGenTo, MAX(IF(t.Type = 'SMS', t.RecipientCC, '')) AS SMSGenCc
     FROM NotificationTemplate t
-   WHERE t.FunctionalPointCode = FunctionalPointCode AND (IFNULL(ModuleName, '') = '' OR t.ModuleName = ModuleName)
-     AND t.Company IN ('', IFNULL(Company, ''));
+   WHERE t.FunctionalPointCode = FunctionalPointCode AND (IFNULL(ModuleName, '') = '' OR t.ModuleName IN ('', ModuleName))
+     AND t.Company IN ('', IFNULL(Company, ''))
+   GROUP BY t.Company, t.ServiceCenter, t.FunctionalPointCode, t.SendToName;
   SELECT IF(t.Company = '', 'all', t.Company) AS Company, IF(t.ServiceCenter = '', 'all', t.ServiceCenter) AS ServiceCenter,
-         c.CultureCode, t.Subject, t.Body, t.SendMail
+         c.CultureCode, t.SendToName, t.Type, t.Subject, t.Body, t.SendMail
     FROM NotificationTemplate t JOIN Culture c ON c.CultureID = t.CultureID
-   WHERE t.FunctionalPointCode = FunctionalPointCode AND (IFNULL(ModuleName, '') = '' OR t.ModuleName = ModuleName)
+   WHERE t.FunctionalPointCode = FunctionalPointCode AND (IFNULL(ModuleName, '') = '' OR t.ModuleName IN ('', ModuleName))
      AND t.Company IN ('', IFNULL(Company, '')) AND (IFNULL(CultureCode, '') = '' OR c.CultureCode = CultureCode);
 END //
 

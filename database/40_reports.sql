@@ -1,18 +1,13 @@
 -- Reports: labour detail and summary, the technician's time card, sign-off templates.
 DELIMITER //
 
--- Labour records in a period with the segment's unit and service, for the companies, service
+-- Labour records in a period, for the companies, service
 -- centres and technicians of the quoted lists (EmployeeID "'E1','E2'"; '' = all); the to-date's day
 -- counts. RecordType: Approved, NotApproved, or anything else for all.
 CREATE PROCEDURE pribeVik_GetLaborDetailReport_v1(IN Company TEXT, IN ServiceCenter TEXT, IN EmployeeID TEXT, IN FromDate DATETIME,
   IN ToDate DATETIME, IN RecordType VARCHAR(20), IN DLCode VARCHAR(20))
 BEGIN
-  SELECT v.*, IFNULL(s.UnitNo, '') AS UnitNo, IFNULL(s.ModelNo, '') AS ModelNo, IFNULL(s.ModelDescription, '') AS ModelDescription,
-         IFNULL(s.SerialNo, '') AS SerialNo, IFNULL(s.ComponentDescription, '') AS ComponentDescription,
-         IFNULL(s.ServiceDescription, '') AS ServiceDescription, IFNULL(c.Description, '') AS ServiceCenterName
-    FROM erp_vLaborTimeRecord v
-    LEFT JOIN erp_vSegment s ON s.Company = v.Company AND s.ServiceOrderNo = v.ServiceOrder AND s.Segment = v.SOSegment
-    LEFT JOIN erp_ServiceCenter c ON c.Company = v.Company AND c.ServiceCenter = v.ServiceCenter
+  SELECT v.* FROM erp_vLaborTimeRecord v
    WHERE fn_InList(v.Company, Company) AND v.IsActive = 1
      AND (LOWER(IFNULL(ServiceCenter, '')) IN ('', 'all') OR fn_InList(v.ServiceCenter, ServiceCenter))
      AND (IFNULL(EmployeeID, '') = '' OR fn_InList(v.EmployeeNo, EmployeeID))
