@@ -142,3 +142,20 @@ INSERT INTO Dispatcher (EmployeeCode, Company, ServiceCenter, Name) VALUES ('MGR
 
 INSERT INTO SignOffTemplate (ResourceKey, CultureID, Attrib1) VALUES
   ('SignOffTemplate', 1, 'I confirm that the work described above has been carried out to my satisfaction.');
+
+-- Yesterday's labour of TECH01 as the ERP keeps it (UTC): clocked in 08:00-16:30, a meal break,
+-- and the first diagnosis on SO100002 (task line 10), not yet approved.
+INSERT INTO erp_LaborTimeRecord (Company, ServiceOrder, SOSegment, TaskCode, EmployeeNo, Shift, StartTime, EndTime, ActualHours, SegmentID, HLT,
+  RegistrationDate, CreatedBy, AddedFrom, ServiceCenter, EstimatedStartTime, EstimatedEndTime, EmployeeForemen, OrderForemen, EstimatedHours,
+  RoundedStartTime, RoundedEndTime, RoundedDuration) VALUES
+  ('100', 'SO900000', 1, 'CLK', 'TECH01', 1, TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '08:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '16:30:00'),
+   8.5, -3, 'N', TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '16:30:00'), 'TECH01', 'Web', 'SC01', NULL, NULL, 'MGR01', 'MGR01', 0,
+   TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '08:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '16:30:00'), 8.5),
+  ('100', 'SO900000', 2, 'MEAL', 'TECH01', 1, TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '12:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '12:30:00'),
+   0.5, -2, 'N', TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '12:30:00'), 'TECH01', 'Web', 'SC01', NULL, NULL, 'MGR01', 'MGR01', 0,
+   TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '12:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '12:30:00'), 0.5),
+  ('100', 'SO100002', 1, 'DIAG', 'TECH01', 1, TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '13:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '14:30:00'),
+   1.5, 10, 'N', TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '14:30:00'), 'TECH01', 'Web', 'SC01', TIMESTAMP(UTC_DATE(), '13:00:00'),
+   TIMESTAMP(UTC_DATE(), '17:00:00'), 'MGR01', 'MGR01', 1.5,
+   TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '13:00:00'), TIMESTAMP(UTC_DATE() - INTERVAL 1 DAY, '14:30:00'), 1.5);
+UPDATE erp_SegmentTask t SET t.ActualHours = 1.5 WHERE t.Company = '100' AND t.ServiceOrder = 'SO100002' AND t.Segment = 1 AND t.LineNo = 10;
