@@ -197,22 +197,4 @@ BEGIN
    LIMIT 1;
 END //
 
--- The ERP renders the proforma invoice (PDFBytes, Base64); no document can be made here. The row
--- answers from the data: an unknown order or segment range is refused with the ERP's kind of
--- message, a known one is refused because the document is not available.
-CREATE PROCEDURE pribeVik_GetProformaInvoice_v1(IN CompanyName VARCHAR(20), IN employeeNo VARCHAR(50), IN ServiceOrder VARCHAR(20),
-  IN FromSegment VARCHAR(10), IN ToSegment VARCHAR(10), IN PartsBillableOrEstimates VARCHAR(20), IN LaborBillableOrEstimates VARCHAR(20),
-  IN OthersBillableOrEstimates VARCHAR(20))
-BEGIN
-  SELECT ServiceOrder AS ServiceOrderNumber, 'Failure' AS Status, '' AS PDFBytes,
-         CASE WHEN NOT EXISTS (SELECT 1 FROM erp_ServiceOrder o WHERE o.Company = CompanyName AND o.ServiceOrder = ServiceOrder)
-                THEN CONCAT('Service order ', IFNULL(ServiceOrder, ''), ' not found in company ', IFNULL(CompanyName, ''))
-              WHEN NOT EXISTS (SELECT 1 FROM erp_ServiceOrderSegment s WHERE s.Company = CompanyName AND s.ServiceOrder = ServiceOrder
-                                  AND s.Segment BETWEEN CAST(IFNULL(NULLIF(FromSegment, ''), '0') AS SIGNED)
-                                                    AND CAST(IFNULL(NULLIF(ToSegment, ''), '999999') AS SIGNED))
-                THEN CONCAT('No segments ', IFNULL(FromSegment, ''), ' to ', IFNULL(ToSegment, ''), ' found on service order ', ServiceOrder)
-              ELSE CONCAT('The proforma invoice of service order ', ServiceOrder, ' is rendered by the ERP and is not available')
-         END AS ErrorMessage;
-END //
-
 DELIMITER ;

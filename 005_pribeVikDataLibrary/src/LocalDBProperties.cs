@@ -1983,18 +1983,6 @@ namespace pribeVik.DataLibrary
                     return "[" + DBOwner + "].[pribeVik_GetForemanDetails_" + SPSuffix + "]";
             }
         }
-        public static string GET_PROFORMA_INVOICE
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "[" + DBOwner + "].[pribeVik_GetProformaInvoice_" + SPSuffix + "]";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return (DBOwner + "pribeVik_GetProformaInvoice_" + SPSuffix).ToUpper();
-                else
-                    return "[" + DBOwner + "].[pribeVik_GetProformaInvoice_" + SPSuffix + "]";
-            }
-        }
         public static string EMPLOYEE_AD
         {
             get
@@ -8651,66 +8639,6 @@ namespace pribeVik.DataLibrary
                     return "Language";
                 else
                     return "@Language";
-            }
-        }
-        public static string Param_FromSegment
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "@FromSegment";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return "FromSegment";
-                else
-                    return "@FromSegment";
-            }
-        }
-        public static string Param_ToSegment
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "@ToSegment";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return "ToSegment";
-                else
-                    return "@ToSegment";
-            }
-        }
-        public static string Param_PartsBillableOrEstimates
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "@PartsBillableOrEstimates";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return "PartsBillableOrEstimates";
-                else
-                    return "@PartsBillableOrEstimates";
-            }
-        }
-        public static string Param_LaborBillableOrEstimates
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "@LaborBillableOrEstimates";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return "LaborBillableOrEstimates";
-                else
-                    return "@LaborBillableOrEstimates";
-            }
-        }
-        public static string Param_OthersBillableOrEstimates
-        {
-            get
-            {
-                if (dbProvider.Equals("System.Data.SqlClient"))
-                    return "@OthersBillableOrEstimates";
-                else if (dbProvider.Equals("IBM.Data.DB2"))
-                    return "OthersBillableOrEstimates";
-                else
-                    return "@OthersBillableOrEstimates";
             }
         }
         public static string Param_ImageExt

@@ -1,5 +1,8 @@
 // Stand-in for the ERP's integrator endpoint (XML over HTTP POST to ERPIntegratorService +
-// ESTInterfaceID), a whole host program that is not rebuilt: creates, releases and changes succeed.
+// ESTInterfaceID or XAPPSInterfaceID), a whole host program that is not rebuilt: creates, releases
+// and changes succeed, and a proforma invoice comes back as a plain one-page document.
+using System;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Xml.Linq;
@@ -11,10 +14,12 @@ namespace ERPStandIn
     /// release an order or its segments), ChangeServiceOrderRequest (change unit or customer) and
     /// External/ChangeServiceOrderRequest (update segment details), each with status Success and the
     /// keys of the request; an order or segment that the request leaves empty gets a new number.
+    /// GenerateProformaInvoice is answered with a PDF that names the order, the segment range and
+    /// the billable/estimate choices of the request.
     /// </summary>
     public class ERPIntegratorHandler : IHttpHandler
     {
-        private static readonly string[] Requests = { "ServiceOrderCreationReleaseRequest", "ChangeServiceOrderRequest", "External" };
+        private static readonly string[] Requests = { "ServiceOrderCreationReleaseRequest", "ChangeServiceOrderRequest", "External", "GenerateProformaInvoice" };
 
         public bool IsReusable => true;
 
@@ -26,6 +31,8 @@ namespace ERPStandIn
             context.Response.ContentType = "text/xml; charset=utf-8";
             if (request.Name.LocalName == "ServiceOrderCreationReleaseRequest")
                 new XDocument(CreateRelease(request)).Save(context.Response.Output);
+            else if (request.Name.LocalName == "GenerateProformaInvoice")
+                new XDocument(ProformaInvoice(request)).Save(context.Response.Output);
             else if (request.Name.LocalName == "ChangeServiceOrderRequest")
                 BusinessInterfaceHandler.WriteEnvelope(context, ChangeServiceOrder(request));
             else
@@ -83,6 +90,27 @@ namespace ERPStandIn
                 new XElement("ChangeServiceOrderResponse",
                     new XElement("SegmentDetails",
                         new XElement("Segment", new XElement("Status", "Success")))));
+        }
+
+        private static XElement ProformaInvoice(XElement request)
+        {
+            string orderNo = (string)request.Element("serviceOrderNumber");
+            using (MemoryStream pdf = new MemoryStream())
+            {
+                iTextSharp.text.Document document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, pdf).CloseStream = false;
+                document.Open();
+                document.Add(new iTextSharp.text.Paragraph("Proforma invoice " + orderNo));
+                document.Add(new iTextSharp.text.Paragraph("Segments " + (string)request.Element("fromSegment") + " to " + (string)request.Element("toSegment")));
+                document.Add(new iTextSharp.text.Paragraph("Parts: " + (string)request.Element("partsBillableOrEstimates") +
+                    ", labour: " + (string)request.Element("laborBillableOrEstimates") + ", others: " + (string)request.Element("othersBillableOrEstimates")));
+                document.Close();
+                return new XElement("GenerateProformaInvoiceResponse",
+                    new XElement("ServiceOrderNumber", orderNo),
+                    new XElement("Status", "Success"),
+                    new XElement("PDFBytes", Convert.ToBase64String(pdf.ToArray())),
+                    new XElement("ErrorMessage", ""));
+            }
         }
 
         private static string NewIfEmpty(string key)

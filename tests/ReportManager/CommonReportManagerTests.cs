@@ -2,40 +2,43 @@ using System;
 using System.Text;
 using global::ReportManager.ReportManager;
 using pribeVik.Common.Core;
-using pribeVik.DataLibrary;
 using pribeVik.Logging;
-using Tests.OrganisationManager;
+using Tests.ServiceTextBOI;
 using Xunit;
 
 namespace Tests.ReportManager
 {
     public class CommonReportManagerTests
     {
-        private const string Parameters = "(IN CompanyName VARCHAR(50), IN employeeNo VARCHAR(50), IN ServiceOrder VARCHAR(50), IN FromSegment VARCHAR(10), IN ToSegment VARCHAR(10), " +
-            "IN PartsBillableOrEstimates VARCHAR(20), IN LaborBillableOrEstimates VARCHAR(20), IN OthersBillableOrEstimates VARCHAR(20)) ";
+        private const string ErpPrefix = "http://127.0.0.1:47313/ERPIntegrator/";
 
         public CommonReportManagerTests()
         {
             LoggingConstants.EnableLog = false;
-            ApplicationParameters.Instance.eXtendConnectionString = TestProcedures.Connection;
+            ApplicationParameters.Instance.AppConfigs.ERPIntegratorService = ErpPrefix;
+            ApplicationParameters.Instance.AppConfigs.XAPPSInterfaceID = "XAPPS";
         }
+
+        private static string ErpAnswer(string status, string pdfBytes, string errorMessage) =>
+            "<GenerateProformaInvoiceResponse><ServiceOrderNumber>SO100</ServiceOrderNumber><Status>" + status + "</Status>"
+            + "<PDFBytes>" + pdfBytes + "</PDFBytes><ErrorMessage>" + errorMessage + "</ErrorMessage></GenerateProformaInvoiceResponse>";
 
         [Fact]
         public void TheProformaInvoiceIsTheDocumentTheErpRendersForTheSegmentRange()
         {
-            using (TestProcedures.Replace(LocalDBProperties.GET_PROFORMA_INVOICE, Parameters +
-                "SELECT ServiceOrder AS ServiceOrderNumber, 'Success' AS Status, TO_BASE64(CONCAT(ServiceOrder, ':', FromSegment, '-', ToSegment, ':', PartsBillableOrEstimates)) AS PDFBytes, '' AS ErrorMessage"))
+            using (var erp = new OneRequestServer(ErpPrefix, "text/xml", ErpAnswer("Success", Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF invoice")), "")))
             {
                 byte[] invoice = new CommonReportManager().getProformaInvoice("RPT", "RE1", "SO100", "10", "30", "Billable", "Estimates", "Billable");
-                Assert.Equal("SO100:10-30:Billable", Encoding.ASCII.GetString(invoice));
+                Assert.Equal("%PDF invoice", Encoding.ASCII.GetString(invoice));
+                Assert.Contains("<serviceOrderNumber>SO100</serviceOrderNumber><fromSegment>10</fromSegment><toSegment>30</toSegment>", erp.RequestBody);
+                Assert.Contains("<laborBillableOrEstimates>Estimates</laborBillableOrEstimates>", erp.RequestBody);
             }
         }
 
         [Fact]
         public void AnInvoiceTheErpRefusesFailsWithItsMessage()
         {
-            using (TestProcedures.Replace(LocalDBProperties.GET_PROFORMA_INVOICE, Parameters +
-                "SELECT ServiceOrder AS ServiceOrderNumber, 'Failure' AS Status, '' AS PDFBytes, 'Segment 30 not found' AS ErrorMessage"))
+            using (new OneRequestServer(ErpPrefix, "text/xml", ErpAnswer("Failure", "", "Segment 30 not found")))
             {
                 Exception refusal = Assert.ThrowsAny<Exception>(() => new CommonReportManager().getProformaInvoice("RPT", "RE1", "SO100", "10", "30", "Billable", "Estimates", "Billable"));
                 Assert.Equal("Segment 30 not found", refusal.Message);
