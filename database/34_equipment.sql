@@ -8,7 +8,7 @@ SELECT u.Company, u.UnitNo, u.SerialNo, u.ConfigurationCode, u.ModelNo AS ModelC
        IFNULL(m.ProductCategory, '') AS ProductCategoryDescription, IFNULL(m.ManufacturerCode, '') AS ManufacturerCode,
        IFNULL(mf.Description, '') AS Manufacturer, IFNULL(mf.Description, '') AS ManufacturerDescription,
        u.Status AS PhysicalStatus, 'Customer' AS OwnershipStatus, u.Status AS EquipmentStatus, u.Status AS FleetStatus,
-       'Not available' AS RentalAvailabilityStatus, 0 AS Allocated, '' AS OwnerEquipmentOffice,
+       'Not available' AS RentalAvailabilityStatus, 'False' AS Allocated, '' AS OwnerEquipmentOffice,
        u.CustomerCode AS Customer, u.CustomerCode AS CustomerID, IFNULL(c.Name, '') AS CustomerName, u.CustMachNo,
        u.CustMachNo AS CustomerUnit, '' AS RentalCustomerCode, '' AS RentalCustomerName,
        u.LineOfBusiness AS LineOfBusinessCode, IFNULL(l.Description, '') AS LineOfBusinessDesc,

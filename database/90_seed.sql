@@ -30,7 +30,7 @@ INSERT INTO Role (RoleName, RoleDesc, CreatedOn) VALUES
   ('Technician', 'Field service technician', UTC_TIMESTAMP());
 
 INSERT INTO Shift (ShiftId, ShiftName, StartTime, EndTime, ServiceCenter) VALUES
-  (1, 'Day', '1900-01-01 08:00:00', '1900-01-01 17:00:00', 'SC01');
+  (1, 'Shift 1', '1900-01-01 08:00:00', '1900-01-01 17:00:00', 'SC01');
 INSERT INTO `Break` (ShiftId, BreakName, BreakStartTime, BreakEndTime, BreakType, Duration) VALUES
   (1, 'Lunch', '1900-01-01 12:00:00', '1900-01-01 12:30:00', 1, 30);
 
@@ -74,7 +74,7 @@ INSERT INTO erp_ServiceCenter (Company, ServiceCenter, Description, StartTime, E
   ('100', 'SC01', 'Main Service Centre', '1900-01-01 08:00:00', '1900-01-01 17:00:00', 'SO900000', '2', 'MEAL', 'SO900000', '3', 'IDLE',
    'SO900000', '1', 'CLK', 'ADR-SC01', 'Mary Manager, +1 217 555 0100');
 
-INSERT INTO erp_Shift (ShiftId, Company, ServiceCenter, ShiftName, StartTime, EndTime) VALUES (1, '100', 'SC01', 'Day', '0800', '1700');
+INSERT INTO erp_Shift (ShiftId, Company, ServiceCenter, ShiftName, StartTime, EndTime) VALUES (1, '100', 'SC01', 'Shift 1', '0800', '1700');
 INSERT INTO erp_Break (ShiftId, Company, ServiceCenter, BreakName, BreakStartTime, BreakEndTime, BreakType, Duration) VALUES
   (1, '100', 'SC01', 'Lunch', '1200', '1230', 1, 30);
 
@@ -242,7 +242,7 @@ INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VAL
   ('ApproveLabor', 'http://127.0.0.1:8081/c4ws/services/ESTLaborEntryApproval/eST_Default', 'seed', UTC_TIMESTAMP()),
   ('ApproveLaborPageSize', '20', 'seed', UTC_TIMESTAMP()),
   ('ARAssistEnabled', 'False', 'seed', UTC_TIMESTAMP()),
-  ('AssignedOrderDateRangeForOfflineDownload', '7', 'seed', UTC_TIMESTAMP()),
+  ('AssignedOrderDateRangeForOfflineDownload', '7|7', 'seed', UTC_TIMESTAMP()),
   ('AsynchronousSetSegmentText', 'False', 'seed', UTC_TIMESTAMP()),
   ('AuthToken', '', 'seed', UTC_TIMESTAMP()),
   ('AutoClockIn', 'False', 'seed', UTC_TIMESTAMP()),
