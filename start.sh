@@ -46,6 +46,7 @@ http {
   server {
     listen 127.0.0.1:$SITE_PORT;
     root $ROOT/017_ServiceOrder/src;
+    charset utf-8;
     location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$((SITE_PORT + 1000)); }
   }
   server {

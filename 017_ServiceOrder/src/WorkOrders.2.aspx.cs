@@ -115,6 +115,9 @@ namespace ServiceOrder
                         TaskGrid.Columns[15].Visible = false;
                     }
                     pressedFileterButton = string.Empty;
+                    // The rights on the page's buttons and the grid's columns as the employee set them.
+                    CheckRights();
+                    BindOrderAndVisibilitySpecificGrid();
 
                     if (!string.IsNullOrEmpty(Convert.ToString(Session["SelectedDate"])))
                     {
@@ -153,8 +156,9 @@ namespace ServiceOrder
                         txtSearch.Text = SOCode;
                         if (SOStartDate != string.Empty) ucWorkOrderSelectDate.SelectedDate = TimeZoneInfo.ConvertTimeFromUtc(DateTime.Parse(SOStartDate), TimeZoneInfo.FindSystemTimeZoneById(Authentication.CurrentUser.EmployeeTimeZone));
                         if (SOEndDate != string.Empty) ucWorkOrderEndDate.SelectedDate = TimeZoneInfo.ConvertTimeFromUtc(DateTime.Parse(SOEndDate), TimeZoneInfo.FindSystemTimeZoneById(Authentication.CurrentUser.EmployeeTimeZone));
-                        imgbtnSearch_Click(null, null);
                     }
+                    // The orders of the view are listed when the page opens.
+                    imgbtnSearch_Click(null, null);
                 }
 
                 string eventId = Request[postEventArgumentID];
