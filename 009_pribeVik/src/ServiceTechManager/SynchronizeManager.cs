@@ -1061,6 +1061,8 @@ namespace pribeVik.ServiceTechManager
                     }
                 }
 
+                // The task masters are sent whether or not orders came with them.
+                Data.TaskMasters = Data.TaskMasters ?? new List<TaskCodesMaster>();
                 string travelTaskCode = string.Empty;
                 STDataContracts.TravelDetails travelDetails = ServiceOrderManager.GetTravelDetails(Company, ObjEmp.ERPDataLang);
                 if (travelDetails != null)
