@@ -130,6 +130,9 @@ BEGIN
          e.OrderServiceCenter = IFNULL(NULLIF(servicecenter, ''), e.OrderServiceCenter), e.ERPDataLang = ERPDataLang,
          e.AzureADUser = AzureADUser
    WHERE e.EmployeeID = employeeid;
+  -- The employee's service centre is one the employee may sign in to.
+  INSERT IGNORE INTO EmployeeCompanyServiceCenter (EmployeeID, Company, ServiceCenter)
+  SELECT e.EmployeeID, e.Company, servicecenter FROM Employee e WHERE e.EmployeeID = employeeid AND IFNULL(servicecenter, '') <> '';
 END //
 
 -- 'True' / 'False' (scalar string): is the employee active.
@@ -342,7 +345,8 @@ BEGIN
   CALL pribeVik_GetEmployeesAutosuggest_v1(companyname, SearchText, DLCode);
 END //
 
--- ERP employees for the import page (IsForImport: only those not yet in the application).
+-- ERP employees for the administration page: IsForImport 1 gives the imported ones (those in
+-- employeeList, the application's employees), 0 those not yet in the application (to import).
 CREATE PROCEDURE pribeVik_GetEmployeesForImportManage_v1(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN StatusFilter VARCHAR(20),
   IN employeeList TEXT, IN IsForImport TINYINT(1), IN DLCode VARCHAR(20))
 BEGIN
@@ -350,8 +354,8 @@ BEGIN
    WHERE v.Company = companyname AND (IFNULL(servicecenter, '') = '' OR v.ExtendServiceCenter = servicecenter)
      AND (LOWER(IFNULL(StatusFilter, '')) NOT IN ('active', 'inactive', '1', '0')
           OR v.ExtendStatus = IF(LOWER(StatusFilter) IN ('active', '1'), 1, 0))
-     AND (IFNULL(IsForImport, 0) = 0 OR NOT EXISTS (SELECT 1 FROM Employee e WHERE e.EmployeeNo = v.EmployeeNo AND e.Company = v.Company))
-     AND (IFNULL(IsForImport, 0) = 1 OR IFNULL(employeeList, '') = '' OR fn_InList(v.EmployeeNo, employeeList))
+     AND (IFNULL(IsForImport, 0) = 1 OR NOT EXISTS (SELECT 1 FROM Employee e WHERE e.EmployeeNo = v.EmployeeNo AND e.Company = v.Company))
+     AND (IFNULL(IsForImport, 0) = 0 OR fn_InList(v.EmployeeNo, employeeList))
    ORDER BY v.EmployeeNo;
 END //
 

@@ -182,14 +182,15 @@ BEGIN
   CALL pribeVik_GetVanwarehouseAuthorizationDetails_v1(Company, EmployeeNum, DLCode);
 END //
 
+-- The warehouses a technician is authorised on (one warehouse when WarehouseCode is given).
 CREATE PROCEDURE pribeVik_GetVanwarehouseAuthorizationDetailsfilter_v1(IN Company VARCHAR(20), IN EmployeeNum VARCHAR(50), IN WarehouseCode VARCHAR(20),
   IN DLCode VARCHAR(20))
 BEGIN
-  SELECT w.WarehouseCode AS WareHouseCode, w.Description AS WarehouseDescription, IFNULL(EmployeeNum, '') AS EmployeeNum,
-         IFNULL(a.PartIssueAllowed, 0) AS PartIssueAllowed
-    FROM erp_Warehouse w
-    LEFT JOIN erp_VanWarehouseAuth a ON a.Company = w.Company AND a.WarehouseCode = w.WarehouseCode AND a.EmployeeNo = IFNULL(EmployeeNum, '')
-   WHERE w.Company = Company AND w.WarehouseType = 'Van' AND (IFNULL(WarehouseCode, '') = '' OR w.WarehouseCode = WarehouseCode)
+  SELECT w.WarehouseCode AS WareHouseCode, w.Description AS WarehouseDescription, a.EmployeeNo AS EmployeeNum, a.PartIssueAllowed
+    FROM erp_VanWarehouseAuth a
+    JOIN erp_Warehouse w ON w.Company = a.Company AND w.WarehouseCode = a.WarehouseCode
+   WHERE a.Company = Company AND a.EmployeeNo = IFNULL(EmployeeNum, '') AND a.PartIssueAllowed = 1
+     AND (IFNULL(WarehouseCode, '') = '' OR w.WarehouseCode = WarehouseCode)
    ORDER BY w.WarehouseCode;
 END //
 
@@ -208,7 +209,7 @@ BEGIN
     FROM erp_VanWarehouseAuth a
     JOIN erp_Warehouse w ON w.Company = a.Company AND w.WarehouseCode = a.WarehouseCode
     LEFT JOIN erp_Employee e ON e.Company = a.Company AND e.EmployeeNo = a.EmployeeNo
-   WHERE a.Company = Company AND (IFNULL(WarehouseCode, '') = '' OR a.WarehouseCode = WarehouseCode)
+   WHERE a.Company = Company AND a.PartIssueAllowed = 1 AND (IFNULL(WarehouseCode, '') = '' OR a.WarehouseCode = WarehouseCode)
      AND (IFNULL(EmployeeNum, '') = '' OR a.EmployeeNo = EmployeeNum)
    ORDER BY a.WarehouseCode, a.EmployeeNo;
 END //

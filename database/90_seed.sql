@@ -1,5 +1,5 @@
--- Seed data for a fresh database: one company (100) with one service centre (SC01), a technician
--- and a manager, roles and access rights, licences, cultures and resource texts, and every
+-- Seed data for a fresh database: one company (100) with two service centres (SC01, SC02), a technician
+-- and a manager (and an ERP employee, TECH02, not yet imported), roles and access rights, licences, cultures and resource texts, and every
 -- master-configuration key that settings loading reads.
 -- Sign-in (ADCheck localdb): TECH01 / Tech#2024 (technician), MGR01 / Manager#2024 (manager).
 -- Values that the program decrypts are the program's own encryption of an empty text:
@@ -41,7 +41,7 @@ INSERT INTO Employee (EmployeeID, EmployeeNo, EmployeeName, Company, ServiceCent
    'Administrator', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed'),
   (2, 'TECH01', 'Tom Technician', '100', 'SC01', 'SC01', 'Tech#2024', 0, 0, 1, 1, 'Blue', 'UTC', 1, 0,
    'Technician', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed');
-INSERT INTO EmployeeCompanyServiceCenter (EmployeeID, Company, ServiceCenter) VALUES (1, '100', 'SC01'), (2, '100', 'SC01');
+INSERT INTO EmployeeCompanyServiceCenter (EmployeeID, Company, ServiceCenter) VALUES (1, '100', 'SC01'), (1, '100', 'SC02'), (2, '100', 'SC01');
 
 INSERT INTO SegmentGridColumnDefault (ColumnValue, ColumnName, ColumnOrder, Visibility) VALUES
   ('ServiceOrderNo', '_SONumber_', 1, 1), ('ServiceOrderSegmentNo', '_SegNo_', 2, 1),
@@ -59,7 +59,7 @@ INSERT INTO erp_CompanyConfig (Company, CompanyName, IsSRTImplemented, WorkDays,
   GeneralTask, NormalHlT, OverTimeHLT, PremiumHLT, OverTimePremiumHLT, SundayHLT, MealIdleServiceCenter, RoundedTimesApproval, ByTechnician,
   ClockInOutOrder, ClockInOutOrderSegment, AllowSOCreation, SO_Model, SO_Manufacturer, SO_JobCode, SO_ActivityGroup, SO_ServiceType,
   SO_JobCodeUniqueID, SO_AutoReleaseON, RoundingType) VALUES
-  ('100', 'Demo Field Service', 0, '7', 0, '', '0', 1, 0, 1, 1, 0, '1', 'MEAL', 'CLK', 'GEN', 'N', 'OT', 'P', 'OTP', 'SUN', 'SC01', 0, '1',
+  ('100', 'Demo Field Service', 0, '7', 0, 'Welcome#2024', '0', 1, 0, 1, 1, 0, '1', 'MEAL', 'CLK', 'GEN', 'N', 'OT', 'P', 'OTP', 'SUN', 'SC01', 0, '2',
    'SO900000', '1', 0, '', '', '', '', 'FS', 0, 0, 0);
 
 INSERT INTO erp_HLT (Company, HLT, Description) VALUES
@@ -72,6 +72,8 @@ INSERT INTO erp_PremiumCode (Company, Premium_Code, Description) VALUES ('100', 
 INSERT INTO erp_ServiceCenter (Company, ServiceCenter, Description, StartTime, EndTime, MealOrder, MealSegment, MealTask, IdleOrder,
   IdleSegment, IdleTask, ClockinServiceOrder, ClockinSegment, ClockinTask, AddressCode, Contact) VALUES
   ('100', 'SC01', 'Main Service Centre', '1900-01-01 08:00:00', '1900-01-01 17:00:00', 'SO900000', '2', 'MEAL', 'SO900000', '3', 'IDLE',
+   'SO900000', '1', 'CLK', 'ADR-SC01', 'Mary Manager, +1 217 555 0100'),
+  ('100', 'SC02', 'North Service Centre', '1900-01-01 07:00:00', '1900-01-01 16:00:00', 'SO900000', '2', 'MEAL', 'SO900000', '3', 'IDLE',
    'SO900000', '1', 'CLK', 'ADR-SC01', 'Mary Manager, +1 217 555 0100');
 
 INSERT INTO erp_Shift (ShiftId, Company, ServiceCenter, ShiftName, StartTime, EndTime) VALUES (1, '100', 'SC01', 'Shift 1', '0800', '1700');
@@ -81,7 +83,8 @@ INSERT INTO erp_Break (ShiftId, Company, ServiceCenter, BreakName, BreakStartTim
 INSERT INTO erp_Employee (Company, EmployeeNo, EmployeeName, EmployeeType, Telephone, Email, Foreman, ServiceCenter, Status, IsNonService,
   ShiftId, AutoMealBreakEnabled, AutoMealBreakStartTime, AutoMealBreakEndTime) VALUES
   ('100', 'MGR01', 'Mary Manager', 'Foreman', '+1 217 555 0101', 'mary.manager@example.com', '', 'SC01', 1, 0, 1, 0, '1200', '1230'),
-  ('100', 'TECH01', 'Tom Technician', 'Technician', '+1 217 555 0102', 'tom.technician@example.com', 'MGR01', 'SC01', 1, 0, 1, 0, '1200', '1230');
+  ('100', 'TECH01', 'Tom Technician', 'Technician', '+1 217 555 0102', 'tom.technician@example.com', 'MGR01', 'SC01', 1, 0, 1, 0, '1200', '1230'),
+  ('100', 'TECH02', 'Tina Technician', 'Technician', '+1 217 555 0103', 'tina.technician@example.com', 'MGR01', 'SC01', 1, 0, 1, 0, '1200', '1230');
 
 INSERT INTO erp_Task (Company, TaskCode, Description, IsTravel, IsPredefined) VALUES
   ('100', 'CLK', 'Clock in / out', 0, 1), ('100', 'GEN', 'General work', 0, 1), ('100', 'MEAL', 'Meal break', 0, 1),
@@ -884,7 +887,9 @@ INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue)
   (1, '_LocalDB_', 'Label', 'Local DB'),
   (1, '_LoginClear_', 'Label', 'Login Clear'),
   (1, '_LoginSearch_', 'Label', 'Login Search'),
-  (1, '_ManageEmpPagerMsg_', 'Label', 'Manage Employee Pager'),
+  (1, '_ManageEmpPagerMsg_', 'Label', '{1} of {2} employees'),
+  (1, '_EmployeesImported_', 'Label', '{0} employee(s) imported.'), (1, '_SavedSuccessfully_', 'Label', 'Saved.'),
+  (1, '_RoleAssignedMsg_', 'Label', 'the role is still held by an employee and is kept.'),
   (1, '_ManageLabor_', 'Label', 'Manage Labor'),
   (1, '_Manufacturer_', 'Label', 'Manufacturer'),
   (1, '_Mapdestinationlbl_', 'Label', 'Mapdestination'),
