@@ -10,7 +10,7 @@ namespace Tests.Services
 {
     /// <summary>The administration's employee jobs: ERP employees imported, employees edited under the licence rule.</summary>
     [Collection("Services")]
-    public class EmployeeServiceTests
+    public class EmployeeServiceTests : IDisposable
     {
         private readonly EmployeeService service = new EmployeeService();
         private readonly string token;
@@ -72,6 +72,12 @@ namespace Tests.Services
                 Execute("UPDATE Employee SET OrderServiceCenter = 'SC01', RoleName = 'Technician' WHERE EmployeeNo = 'TECH01'");
                 Execute("DELETE FROM EmployeeCompanyServiceCenter WHERE EmployeeID = 2 AND ServiceCenter = 'SC02'");
             }
+        }
+
+        /// <summary>The manager signs out again (a user signed in elsewhere is refused).</summary>
+        public void Dispose()
+        {
+            new AuthenticationService().Logout("MGR01", "100", "SC01", "Web");
         }
 
         private static void Execute(string sql)
