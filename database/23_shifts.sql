@@ -3,21 +3,25 @@
 -- (SHIFT_GETALL_EXTEND: pribeVik_ShiftGetall_v1, ...).
 DELIMITER //
 
--- Shift times come as "HH:mm[:ss]" text and are kept as times of day on 1900-01-01.
+-- Shift times come as "HH:mm[:ss]" text and are kept as times of day on 1900-01-01; the
+-- application's shift and break reads give them back as "HH:mm:ss" text, which its readers
+-- (Convert.ToDateTime) take as that time today.
 CREATE FUNCTION fn_TimeOfDay(p_Time VARCHAR(30))
 RETURNS DATETIME DETERMINISTIC
 RETURN TIMESTAMP('1900-01-01', IFNULL(CAST(NULLIF(TRIM(p_Time), '') AS TIME), '00:00:00')) //
 
 CREATE PROCEDURE pribeVik_Shift_GetAll_v1(IN servicecenter VARCHAR(20))
 BEGIN
-  SELECT s.ShiftId, s.ShiftName, s.StartTime AS STartTime, s.EndTime, s.ServiceCenter FROM Shift s
+  SELECT s.ShiftId, s.ShiftName, TIME_FORMAT(s.StartTime, '%H:%i:%s') AS STartTime, TIME_FORMAT(s.EndTime, '%H:%i:%s') AS EndTime,
+         s.ServiceCenter FROM Shift s
    WHERE s.IsDeleted = 0 AND (IFNULL(servicecenter, '') = '' OR s.ServiceCenter = servicecenter)
    ORDER BY s.ShiftName;
 END //
 
 CREATE PROCEDURE pribeVik_Shift_Get_v1(IN shiftid INT, IN shiftname VARCHAR(100), IN servicecenter VARCHAR(20))
 BEGIN
-  SELECT s.ShiftId, s.ShiftName, s.StartTime AS STartTime, s.EndTime, s.ServiceCenter FROM Shift s
+  SELECT s.ShiftId, s.ShiftName, TIME_FORMAT(s.StartTime, '%H:%i:%s') AS STartTime, TIME_FORMAT(s.EndTime, '%H:%i:%s') AS EndTime,
+         s.ServiceCenter FROM Shift s
    WHERE s.IsDeleted = 0
      AND ((IFNULL(shiftid, 0) > 0 AND s.ShiftId = shiftid)
        OR (IFNULL(shiftid, 0) <= 0 AND s.ShiftName = shiftname AND (IFNULL(servicecenter, '') = '' OR s.ServiceCenter = servicecenter)));
@@ -70,13 +74,15 @@ END //
 
 CREATE PROCEDURE pribeVik_Break_GetAll_v1(IN shiftid INT)
 BEGIN
-  SELECT b.ShiftId, b.BreakId, b.BreakName, b.Duration, b.BreakType, b.BreakStartTime, b.BreakEndTime
+  SELECT b.ShiftId, b.BreakId, b.BreakName, b.Duration, b.BreakType, TIME_FORMAT(b.BreakStartTime, '%H:%i:%s') AS BreakStartTime,
+         TIME_FORMAT(b.BreakEndTime, '%H:%i:%s') AS BreakEndTime
     FROM `Break` b WHERE b.ShiftId = shiftid ORDER BY b.BreakStartTime;
 END //
 
 CREATE PROCEDURE pribeVik_BreakByShift_GetAll_v1(IN shiftname VARCHAR(100), IN servicecenter VARCHAR(20))
 BEGIN
-  SELECT b.ShiftId, b.BreakId, b.BreakName, b.Duration, b.BreakType, b.BreakStartTime, b.BreakEndTime
+  SELECT b.ShiftId, b.BreakId, b.BreakName, b.Duration, b.BreakType, TIME_FORMAT(b.BreakStartTime, '%H:%i:%s') AS BreakStartTime,
+         TIME_FORMAT(b.BreakEndTime, '%H:%i:%s') AS BreakEndTime
     FROM `Break` b JOIN Shift s ON s.ShiftId = b.ShiftId
    WHERE s.ShiftName = shiftname AND (IFNULL(servicecenter, '') = '' OR s.ServiceCenter = servicecenter) AND s.IsDeleted = 0
    ORDER BY b.BreakStartTime;
@@ -84,7 +90,8 @@ END //
 
 CREATE PROCEDURE pribeVik_Break_Get_v1(IN breakid INT)
 BEGIN
-  SELECT b.BreakId, b.ShiftId, b.BreakName, b.BreakStartTime, b.BreakEndTime, b.BreakType, b.Duration
+  SELECT b.BreakId, b.ShiftId, b.BreakName, TIME_FORMAT(b.BreakStartTime, '%H:%i:%s') AS BreakStartTime,
+         TIME_FORMAT(b.BreakEndTime, '%H:%i:%s') AS BreakEndTime, b.BreakType, b.Duration
     FROM `Break` b WHERE b.BreakId = breakid;
 END //
 
