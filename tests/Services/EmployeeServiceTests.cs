@@ -3,21 +3,27 @@ using System.Linq;
 using MySqlConnector;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.Settings.Services;
 using pribeVik.Common.Core;
 using Xunit;
 
 namespace Tests.Services
 {
-    /// <summary>The administration's employee jobs: ERP employees imported, employees edited under the licence rule.</summary>
+    /// <summary>
+    /// The administration's employee jobs: ERP employees imported, employees edited under the licence
+    /// rule, roles saved with their rights and deleted.
+    /// </summary>
     [Collection("Services")]
     public class EmployeeServiceTests : IDisposable
     {
         private readonly EmployeeService service = new EmployeeService();
+        private readonly Employee manager;
         private readonly string token;
 
         public EmployeeServiceTests(ServicesHost host)
         {
-            token = new AuthenticationService().Authenticate("MGR01", "Manager#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            manager = new AuthenticationService().Authenticate("MGR01", "Manager#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            token = manager.AccessToken;
         }
 
         [Fact]
@@ -72,6 +78,23 @@ namespace Tests.Services
                 Execute("UPDATE Employee SET OrderServiceCenter = 'SC01', RoleName = 'Technician' WHERE EmployeeNo = 'TECH01'");
                 Execute("DELETE FROM EmployeeCompanyServiceCenter WHERE EmployeeID = 2 AND ServiceCenter = 'SC02'");
             }
+        }
+
+        [Fact]
+        public void ARoleIsSavedWithItsRightsAndDeletedWhileARoleHeldByAnEmployeeIsReportedHeld()
+        {
+            SettingsService settings = new SettingsService();
+            AccessRights[] rights = service.GetAccessRightsByRole(token, "", "MGR01").ToArray();
+            rights.Single(right => right.MenuCode == "allorders").View = true;
+            service.SaveAccessRights(token, rights, "Dispatcher", "Plans the orders", manager);
+
+            Assert.Equal("Plans the orders", Assert.Single(settings.GetRoleDetails(manager, "Dispatcher")).RoleDescription);
+            Assert.Equal(new[] { "allorders" }, service.GetAccessRightsByRole(token, "Dispatcher", "MGR01").Where(right => right.View).Select(right => right.MenuCode));
+            Assert.Equal(0, service.CheckRoleofEmployee(token, "Dispatcher", "MGR01"));
+            Assert.Equal(1, service.CheckRoleofEmployee(token, "Technician", "MGR01"));
+
+            settings.DeleteRole(new[] { "Dispatcher" });
+            Assert.Empty(settings.GetRoleDetails(manager, "Dispatcher"));
         }
 
         /// <summary>The manager signs out again (a user signed in elsewhere is refused).</summary>

@@ -317,6 +317,14 @@ function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
 
 // ---- popup pages ------------------------------------------------------------------------------
+// AddRole: the cursor goes to the role name (a new role) or its description (a role edited); a
+// saved role is reported and the administration page reloaded. The grid's check boxes are set
+// by the page's own RowDataBound.
+function setCursor() { var box = document.querySelector('input[id$=txtRoleName]'); if (box && !box.disabled) box.focus(); }
+function focusCampo() { var box = document.querySelector('input[id$=txtRoleDescription]'); if (box) box.focus(); }
+function setGridCheckbox() { }
+function SaveRole(message, title) { jAlert(message, title); return closeWindow(); }
+
 // SegmentTasks: confirm the deletion of the task in row rowIndex.
 function Confirm(title, message, rowIndex) {
     if (confirm((title ? title + '\n\n' : '') + message)) __doPostBack('', 'DeleteTask|' + rowIndex);
