@@ -566,14 +566,14 @@ namespace ServiceOrder
         protected void BtnDeletepartIssue_Click(object sender, EventArgs e)
         {
             RemoveAuthorizations(GvWarehouseAuthorization, row => CurrentTechinicianCode);
-            BindPartissuedByTech();
+            btnSearchServiceEmployee_Click(null, null);
         }
 
         /// <summary>The checked technicians are no longer authorised on their warehouse.</summary>
         protected void BtnDeleteEmployee_Click(object sender, EventArgs e)
         {
             RemoveAuthorizations(GvTechnicianAuthorization, row => GvTechnicianAuthorization.DataKeys[row.RowIndex].Values["EmployeeNum"].ToString());
-            BindTechnician();
+            btnTechnicianSearch_Click(null, null);
         }
 
         private void RemoveAuthorizations(GridView grid, Func<GridViewRow, string> employeeOfRow)
