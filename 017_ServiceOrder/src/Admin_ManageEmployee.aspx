@@ -368,7 +368,8 @@
             <asp:Label ID="lblMSALConfigurationAndroid" runat="server" Text="MSAL configuration (Android)" />
             <asp:TextBox ID="txtMSALCOnfigurationAndroid" runat="server" />
             <asp:Label ID="lblSaveConfigNote" runat="server" />
-            <asp:Button ID="btnSaveAuthentication" runat="server" Text="Save" />
+            <%-- Not offered: the services store the directory settings with an encryption the site cannot read back (see the README). --%>
+            <asp:Button ID="btnSaveAuthentication" runat="server" Text="Save" Visible="false" />
             </ContentTemplate></asp:UpdatePanel>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="tpStuckRecords" runat="server" HeaderText="Tools" Visible="false"><ContentTemplate>

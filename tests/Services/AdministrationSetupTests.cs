@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Linq;
+using pribeVik.ServiceTechManager.DataContracts;
+using pribeVik.Settings.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    /// <summary>The administration's set-up tabs: service centres made inactive, travel set-up, configuration keys.</summary>
+    [Collection("Services")]
+    public class AdministrationSetupTests
+    {
+        private readonly SettingsService service = new SettingsService();
+
+        public AdministrationSetupTests(ServicesHost host)
+        {
+        }
+
+        [Fact]
+        public void AServiceCentreMadeInactiveIsShownInactiveAndLeftOutOfTheActiveOnes()
+        {
+            try
+            {
+                service.SetInactiveServiceCenter(new List<ServiceCenter> { new ServiceCenter { ServiceCenterCode = "SC02", ServiceCenterName = "North Service Centre", Isactive = false } });
+                Assert.False(service.GetActiveServiceCenter("100", false, "en_US").Single(center => center.ServiceCenterCode == "SC02").Isactive);
+                Assert.Equal(new[] { "SC01" }, service.GetActiveServiceCenter("100", true, "en_US").Select(center => center.ServiceCenterCode));
+            }
+            finally
+            {
+                service.SetInactiveServiceCenter(new List<ServiceCenter> { new ServiceCenter { ServiceCenterCode = "SC02", ServiceCenterName = "North Service Centre", Isactive = true } });
+            }
+            Assert.True(service.GetActiveServiceCenter("100", false, "en_US").All(center => center.Isactive));
+        }
+
+        [Fact]
+        public void TheTravelSetUpSavedIsReadBack()
+        {
+            TravelDetails before = service.GetTravelSetting("100", "SC01");
+            try
+            {
+                TravelDetails changed = service.GetTravelSetting("100", "SC01");
+                changed.IsTravelinMiles = true;
+                changed.IsMilesWOS = true;
+                changed.DistanceUnit = "km";
+                changed.defaultWeatherUnit = "ce";
+                Assert.True(service.SaveTravelDetails("100", "SC01", false, false, changed));
+
+                TravelDetails saved = service.GetTravelSetting("100", "SC01");
+                Assert.True(saved.IsTravelinMiles && saved.IsMilesWOS && saved.IsTravelinHours);
+                Assert.Equal("km", saved.DistanceUnit);
+                Assert.Equal("ce", saved.defaultWeatherUnit);
+            }
+            finally
+            {
+                service.SaveTravelDetails("100", "SC01", false, false, before);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationKeysSavedAreReadBack()
+        {
+            Dictionary<string, string> before = Values("HideCompletedOrders", "SegCom_CauseText");
+            try
+            {
+                Assert.True(service.SaveConfigurationSetup(new Dictionary<string, string> { { "HideCompletedOrders", "True" }, { "SegCom_CauseText", "Mandatory" } }));
+                Assert.Equal(new Dictionary<string, string> { { "HideCompletedOrders", "True" }, { "SegCom_CauseText", "Mandatory" } }, Values("HideCompletedOrders", "SegCom_CauseText"));
+            }
+            finally
+            {
+                service.SaveConfigurationSetup(before);
+            }
+        }
+
+        private Dictionary<string, string> Values(params string[] keys)
+        {
+            return service.GetApplicationConfiguration("").Where(config => keys.Contains(config.MasterKey)).ToDictionary(config => config.MasterKey, config => config.MasterValue);
+        }
+    }
+}
