@@ -368,7 +368,7 @@
             <asp:Label ID="lblMSALConfigurationAndroid" runat="server" Text="MSAL configuration (Android)" />
             <asp:TextBox ID="txtMSALCOnfigurationAndroid" runat="server" />
             <asp:Label ID="lblSaveConfigNote" runat="server" />
-            <%-- Not offered: the services store the directory settings with an encryption the site cannot read back (see the README). --%>
+            <%-- Not offered: the services store the LDAP settings with their own encryption (pribeVik.Common.Security), which the site (ServiceOrder.Security) cannot decrypt when it loads them. --%>
             <asp:Button ID="btnSaveAuthentication" runat="server" Text="Save" Visible="false" />
             </ContentTemplate></asp:UpdatePanel>
             </ContentTemplate></ajaxToolkit:TabPanel>
