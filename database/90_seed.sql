@@ -10,7 +10,7 @@ INSERT INTO Culture (CultureID, CultureCode, CultureDescription, ErpDataLang, ER
   (1, 'en-US', 'English (United States)', 'en_US', 'en_US');
 
 INSERT INTO Company (Company, Culture, ClientName, SessionTimeOut, EmployeeShiftType, EmployeeShiftHrs, OTCalType, OTCalHour) VALUES
-  ('100', 1, 'Demo Field Service', 30, 'Fixed', 8, 'Daily', '8');
+  ('100', 1, 'Default', 30, 'Fixed', 8, 'Daily', '8');
 
 INSERT INTO Theme (ThemeColor, ThemeValue) VALUES ('Blue', '#1F4E79'), ('Green', '#2E7D32'), ('Grey', '#555555');
 INSERT INTO DateFormat (DateFormat) VALUES ('MM/dd/yyyy'), ('dd/MM/yyyy'), ('yyyy-MM-dd');

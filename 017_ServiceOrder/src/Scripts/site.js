@@ -345,10 +345,12 @@ function EndTravelDetails() { return hostCommand('EndTravelDetails'); }
 function ShowTravelButons() { return hostCommand('Showbutton'); }
 function BindTaskGridWorkOrder() { return hostCommand('TaskBind'); }
 function LastTravelReload() { return closePopAndReload(); }
-function LaborMealBreak() { return closePopAndReload(); }
+function LaborMealBreak() { return hostCommand('MealBreak'); }
 function LaborClockOut() { return closePopAndReload(); }
-function MealBreak() { return closePopAndReload(); }
-function TravelClockOut() { return closePopAndReload(); }
+function MealBreak() { return hostCommand('MealBreak'); }
+// The travel-end popup ended the travel of a clock-out: the signed-in user's goes on
+// (a technician's clocked out from Technician status: 'true', the page reloads).
+function TravelClockOut(techStatus) { return techStatus ? closePopAndReload() : hostCommand('ClockOut'); }
 function setLocalTimeFromRemote(time) { }
 function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
 function SignoffreportReload() { var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload(); }

@@ -1,0 +1,58 @@
+using System;
+using pribeVik.OrganisationManager.DataContracts;
+using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    /// <summary>
+    /// The technician's day through the services the work orders page calls, for the seeded
+    /// technician TECH01 of company 100 at service centre SC01 (time zone UTC): each test leaves
+    /// the technician clocked out with nothing running.
+    /// </summary>
+    [Collection("Services")]
+    public class TechnicianDayTests
+    {
+        private const string Company = "100", Center = "SC01";
+        private readonly AuthenticationService authentication = new AuthenticationService();
+        private readonly ServiceOrderService orders = new ServiceOrderService();
+
+        public TechnicianDayTests(ServicesHost host)
+        {
+        }
+
+        /// <summary>The time to the second, some hours back (UTC), so the events of a test follow each other.</summary>
+        private static DateTime HoursAgo(double hours)
+        {
+            DateTime time = DateTime.UtcNow.AddHours(-hours);
+            return new DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, time.Second);
+        }
+
+        private Employee SignIn()
+        {
+            return authentication.Authenticate("TECH01", "Tech#2024", Company, Center, "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+        }
+
+        private Employee ClockOut(Employee technician, DateTime end)
+        {
+            return authentication.ClockOut(technician.AccessToken, "Web", technician, Company, Center, "Web", Center, technician.EmployeeName, end);
+        }
+
+        [Fact]
+        public void ClockingInOpensTheClockLogThatClockingOutEnds()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            Assert.True(technician.IsClockedIn);
+            technician = SignIn();
+            Assert.Equal(start, technician.ClockInTime);
+
+            technician = ClockOut(technician, start.AddHours(1));
+            Assert.False(technician.IsClockedIn);
+            Assert.False(SignIn().IsClockedIn);
+        }
+    }
+}
