@@ -62,7 +62,9 @@ BEGIN
   SELECT v.* FROM vTimeLog v WHERE v.Technician = employeeNo AND v.endtime IS NOT NULL AND v.Status = 'Pending' ORDER BY v.starttime;
 END //
 
--- Time logs of a technician that overlap a period (other than TimeLogID).
+-- Time logs of a technician that overlap a period (other than TimeLogID) whose labour is not
+-- booked yet (Status Pending: running work), leaving out the clock in/out logs, which span the
+-- work of the day.
 CREATE PROCEDURE pribeVik_GetMatchingLaborTimeRecord_v1(IN CompanyName VARCHAR(20), IN StartTime DATETIME, IN EndTime DATETIME, IN EmployeeNo VARCHAR(50),
   IN TimeLogID INT)
 BEGIN
@@ -71,11 +73,13 @@ BEGIN
     FROM TimeLog t
    WHERE t.Technician = EmployeeNo AND (IFNULL(CompanyName, '') = '' OR t.StartedCompany = CompanyName)
      AND t.TimeLogID <> IFNULL(TimeLogID, 0) AND t.StartTime < EndTime AND IFNULL(t.EndTime, UTC_TIMESTAMP()) > StartTime
+     AND t.Status = 'Pending' AND t.Task <> '-3'
    ORDER BY t.StartTime;
 END //
 
 -- ERP labour records of a technician that overlap a period (other than labortimerecordid). The
 -- code calls this shape under GET_MATCHING_LABOR_TIME_RECORD, which resolves to the name above.
+-- Clock in/out records (segment -3) meet only clock records, other labour only other labour.
 CREATE PROCEDURE pribeVik_GetMatchingLaborTimeRecordExtend_v1(IN CompanyName VARCHAR(20), IN starttime DATETIME, IN endtime DATETIME,
   IN labortimerecordid INT, IN employeeno VARCHAR(50), IN Segmentid VARCHAR(20))
 BEGIN
@@ -83,6 +87,7 @@ BEGIN
     FROM erp_vLaborTimeRecord v
    WHERE v.Company = CompanyName AND v.EmployeeNo = employeeno AND v.IsActive = 1
      AND v.LaborTimeRecordID <> IFNULL(labortimerecordid, 0) AND v.StartTime < endtime AND v.EndTime > starttime
+     AND (v.SegmentID = -3) = (TRIM(IFNULL(Segmentid, '')) = '-3')
    ORDER BY v.StartTime;
 END //
 

@@ -1,11 +1,15 @@
 using System;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
 using Xunit;
 
 namespace Tests.Services
 {
+    using ServiceOrder = pribeVik.ServiceTechManager.DataContracts.ServiceOrder;
+    using Task = pribeVik.ServiceTechManager.DataContracts.Task;
+
     /// <summary>
     /// The technician's day through the services the work orders page calls, for the seeded
     /// technician TECH01 of company 100 at service centre SC01 (time zone UTC): each test leaves
@@ -53,6 +57,25 @@ namespace Tests.Services
             technician = ClockOut(technician, start.AddHours(1));
             Assert.False(technician.IsClockedIn);
             Assert.False(SignIn().IsClockedIn);
+        }
+    
+        [Fact]
+        public void AMealBreakRunsOnTheMealOrderUntilItIsEndedWithinTheClockPeriod()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+
+            ServiceOrder meal = orders.CreateLunchOrder(technician.AccessToken, Company, Center, "UTC", "TECH01");
+            Task mealTask = orders.CreateLunchTask(technician.AccessToken, Company, Center, meal, "UTC", "TECH01");
+            orders.StartTask(technician.AccessToken, technician, mealTask, meal, Company, false, false, start.AddMinutes(30));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.Equal("-2", running.Task.SegmentID);
+            Assert.Equal(start.AddMinutes(30), running.Task.TaskStart);
+
+            orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(60), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            Assert.False(ClockOut(technician, start.AddHours(1)).IsClockedIn);
         }
     }
 }
