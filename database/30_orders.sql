@@ -265,10 +265,13 @@ BEGIN
    LIMIT 1;
 END //
 
--- The technician's running logs (segment tasks and generic ones).
+-- The technician's running logs (segment tasks and generic ones); a segment task with its line's
+-- task code and description.
 CREATE PROCEDURE pribeVik_Task_GetActive_v1(IN employeeno VARCHAR(50), IN Company VARCHAR(20))
 BEGIN
-  SELECT v.* FROM vTimeLog v
+  SELECT v.*, l.TaskCode, l.Description AS TaskDescription FROM vTimeLog v
+    LEFT JOIN erp_SegmentTask l ON l.Company = v.StartedCompany AND l.ServiceOrder = v.ServiceOrder
+                               AND CAST(l.Segment AS CHAR) = v.SoSegment AND CAST(l.LineNo AS CHAR) = v.task
    WHERE v.Technician = employeeno AND v.endtime IS NULL AND (IFNULL(Company, '') = '' OR v.StartedCompany = Company)
    ORDER BY v.starttime;
 END //

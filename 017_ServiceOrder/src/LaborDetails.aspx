@@ -25,7 +25,7 @@
             <br />
             <table id="idtable" runat="server"><tr><td></td></tr></table>
             <asp:Label ID="lblShift" runat="server" />
-            <asp:DropDownList ID="ddlShift" runat="server" />
+            <asp:DropDownList ID="ddlShift" runat="server"><asp:ListItem Value="Days" /></asp:DropDownList>
             <asp:Label ID="lblField" runat="server" />
             <asp:CheckBox ID="chkField" runat="server" />
             <asp:Label ID="lblTravel" runat="server" />
@@ -75,11 +75,11 @@
             <asp:TextBox ID="txtNTHrs" runat="server" />
             <asp:TextBox ID="txtNTMins" runat="server" />
             <asp:Label ID="lblOT" runat="server" />
-            <asp:TextBox ID="txtOTHrs" runat="server" />
-            <asp:TextBox ID="txtOTMins" runat="server" />
+            <asp:TextBox ID="txtOTHrs" runat="server" Text="00" />
+            <asp:TextBox ID="txtOTMins" runat="server" Text="00" />
             <asp:Label ID="lblPT" runat="server" />
-            <asp:TextBox ID="txtPTHrs" runat="server" />
-            <asp:TextBox ID="txtPTMins" runat="server" />
+            <asp:TextBox ID="txtPTHrs" runat="server" Text="00" />
+            <asp:TextBox ID="txtPTMins" runat="server" Text="00" />
             <asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressLaborDetails" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>

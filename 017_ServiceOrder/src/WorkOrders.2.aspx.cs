@@ -165,7 +165,7 @@ namespace ServiceOrder
                 if (eventId != string.Empty && eventId != null)
                 {
                     SegmentTask segmentTask = null;
-                    if (eventId == "SegmentStart" || eventId == "TaskStart" || eventId == "TravelStart")
+                    if (eventId == "SegmentStart" || eventId == "TaskStart" || eventId == "TravelStart" || eventId == "SegmentStop" || eventId == "TaskStop")
                     {
                         ServiceOpen("ServiceOrderService");
                         segmentTask = proxyServiceOrder.GetStartedSegmentTask(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser, Authentication.CurrentUser.Company, Authentication.CurrentUser.ServiceCenter, false, false);
@@ -204,6 +204,11 @@ namespace ServiceOrder
                                 SegmentGrid_SelectedIndexChanged(null, null);
                             }
                         }
+                        else if (segmentTask == null)
+                        {
+                            // Nothing runs: there is nothing to end before the start.
+                            shouldEnd = true;
+                        }
                         else
                         {
                             if (segmentTask.Task.SegmentID == "-2")
@@ -239,6 +244,22 @@ namespace ServiceOrder
                             StartSelectedTask(serviceorder, task);
                         }
                     }
+                    else if ((eventId == "SegmentStop" || eventId == "TaskStop") && segmentTask != null)
+                    {
+                        // The running segment or task ends, through the labour popup when labour
+                        // data is asked for (the popup then posts LaborData back).
+                        int segmentTaskID = Convert.ToInt32(segmentTask.Task.SegmentID);
+                        if ((segmentTaskID == -1 || segmentTaskID > 0) && Convert.ToBoolean(Authentication.CurrentSettings.SendLaborData))
+                        {
+                            Session["AddLaborWithDetails"] = null;
+                            Session["EditLabor"] = null;
+                            Session["LBRShouldEnd"] = null;
+                            Session[eventId == "TaskStop" ? "TaskLBR" : "SegmentLBR"] = segmentTask;
+                            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "script", "LaborDetailsPopup();", true);
+                            return;
+                        }
+                        EndActiveTask(segmentTask);
+                    }
                     else if (eventId == "DeleteTask")
                     {
                         DeleteTask();
@@ -263,6 +284,11 @@ namespace ServiceOrder
                                 SetTravelData();
                                 SegmentGrid_SelectedIndexChanged(null, null);
                             }
+                        }
+                        else if (segmentTask == null)
+                        {
+                            // Nothing runs: there is nothing to end before the start.
+                            shouldEnd = true;
                         }
                         else
                         {

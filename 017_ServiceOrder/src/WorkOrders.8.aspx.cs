@@ -15,7 +15,8 @@ namespace ServiceOrder
         /// <summary>
         /// A segment row was selected: its index is kept in the session (SegmentIndex), the
         /// segment buttons are enabled for a real order (not the blank placeholder row), its tasks
-        /// are bound and the workflow buttons follow the selection.
+        /// are bound and the workflow buttons follow the selection: a segment, task or travel of
+        /// the technician running on it has its stop enabled in place of its start.
         /// </summary>
         protected void SegmentGrid_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -32,8 +33,30 @@ namespace ServiceOrder
                     {
                         BindTaskGrid(order);
                     }
+                    UpdateWorkFlowButton();
+                    ServiceOpen("ServiceOrderService");
+                    SegmentTask running = proxyServiceOrder.GetStartedSegmentTask(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser, Authentication.CurrentUser.Company, Authentication.CurrentUser.ServiceCenter, false, false);
+                    ServiceClose("ServiceOrderService");
+                    if (isOrder && running != null && running.Task != null && running.ServiceOrder.ServiceOrderNo == order.ServiceOrderNo && running.ServiceOrder.ServiceOrderSegmentNo == order.ServiceOrderSegmentNo)
+                    {
+                        if (running.ServiceOrder.IsTravelStarted)
+                        {
+                            ActivateDeactivateTravelButtons(false, true);
+                        }
+                        else if (running.ServiceOrder.IsSegmentStarted)
+                        {
+                            ActivateDeactivateSegmentWorkflow(false, true, false, false, false);
+                        }
+                        else
+                        {
+                            ActivateDeactivateTaskButton(false, true, false, false, false, false);
+                        }
+                    }
                 }
-                UpdateWorkFlowButton();
+                else
+                {
+                    UpdateWorkFlowButton();
+                }
             }
             catch
             {
@@ -42,14 +65,17 @@ namespace ServiceOrder
         }
 
         /// <summary>
-        /// A task row was selected: task start is enabled while a task is selected.
+        /// A task row was selected: task start is enabled while a task that is not running is
+        /// selected, task stop while a running one is.
         /// </summary>
         protected void TaskGrid_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
                 bool selected = TaskGrid.Rows.Count > 0 && TaskGrid.SelectedIndex >= 0;
-                ActivateDeactivateTaskButton(selected, false, false, false, false, false);
+                pribeVik.ServiceTechManager.DataContracts.Task task = selected ? GetTaskFromGridRowIndex(TaskGrid.SelectedIndex) : null;
+                bool running = task != null && task.IsStarted && !task.IsCompleted;
+                ActivateDeactivateTaskButton(selected && !running, running, false, false, false, false);
             }
             catch
             {

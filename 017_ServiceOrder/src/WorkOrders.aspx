@@ -91,7 +91,7 @@
                         <asp:Button ID="btnSegmentText" runat="server" OnClientClick="return SegmentPopup('SegmentText.aspx');" />
                         <asp:Button ID="btnSegmentDetail" runat="server" OnClientClick="return SegmentPopup('SegmentDetails.aspx');" />
                         <asp:Button ID="btnSegmentStart" runat="server" OnClientClick="return WorkOrderCommand('SegmentStart');" />
-                        <asp:Button ID="btnSegmentStop" runat="server" />
+                        <asp:Button ID="btnSegmentStop" runat="server" OnClientClick="return WorkOrderCommand('SegmentStop');" />
                         <asp:Button ID="btnSegmentApprove" runat="server" />
                         <asp:Button ID="btnSegmentEdit" runat="server" />
                         <asp:Button ID="btnSegmentDelete" runat="server" OnClientClick="return WorkOrderCommand('DeleteSegment', true);" />
@@ -161,7 +161,7 @@
                         </table>
                         <div class="buttons">
                             <asp:Button ID="btnTaskStart" runat="server" OnClientClick="return WorkOrderCommand('TaskStart');" />
-                            <asp:Button ID="btnTaskStop" runat="server" />
+                            <asp:Button ID="btnTaskStop" runat="server" OnClientClick="return WorkOrderCommand('TaskStop');" />
                             <asp:Button ID="btnTaskApprove" runat="server" />
                             <asp:Button ID="btnTaskEdit" runat="server" />
                             <asp:Button ID="btnTaskDelete" runat="server" OnClientClick="return WorkOrderCommand('DeleteTask', true);" />

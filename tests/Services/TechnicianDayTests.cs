@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
@@ -76,6 +77,52 @@ namespace Tests.Services
             orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(60), null);
             Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
             Assert.False(ClockOut(technician, start.AddHours(1)).IsClockedIn);
+        }
+    
+        /// <summary>The seeded segment SO100002-1 as the technician's assigned orders give it.</summary>
+        private ServiceOrder AssignedOrder(Employee technician)
+        {
+            return orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                .Single(order => order.ServiceOrderNo == "SO100002" && order.ServiceOrderSegmentNo == "1");
+        }
+
+        [Fact]
+        public void AStartedSegmentRunsUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+
+            orders.StartSegment(technician.AccessToken, technician, order, Company, Center, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.True(running.ServiceOrder.IsSegmentStarted);
+            Assert.Equal("SO100002", running.ServiceOrder.ServiceOrderNo);
+            Assert.Equal("-1", running.Task.SegmentID);
+
+            orders.EndSegment(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
+
+        [Fact]
+        public void AStartedTaskRunsWithItsLinesCodeUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+            Task diagnosis = new TaskService().GetEstimatedTasksForSegment(technician.AccessToken, technician, "SO100002", "1", order.EstimatedStartTime, order.EstimatedEndTime, Company, Center, "TECH01")
+                .Single(task => task.TaskCode == "DIAG");
+
+            orders.StartTask(technician.AccessToken, technician, diagnosis, order, Company, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.Equal(diagnosis.SegmentID, running.Task.SegmentID);
+            Assert.Equal("DIAG", running.Task.TaskCode);
+
+            orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
         }
     }
 }

@@ -168,6 +168,12 @@ namespace pribeVik.ServiceTechManager
                         task.OtherLineNO = Convert.ToInt32(dr["OtherLineNo"]);
                     }
                 }
+                else if (dr.Table.Columns.Contains("TaskCode"))
+                {
+                    // A task line of the segment carries its code from the ERP, which its labour is booked on.
+                    task.TaskCode = dr["TaskCode"].ToString();
+                    task.Description = dr["TaskDescription"].ToString();
+                }
                 task.EditedReason = dr["Reason"].ToString();
                 task.IsApproved = dr["taskstatus"].ToString().ToUpper() == "APPROVED";
                 tasks.Add(task);

@@ -168,13 +168,13 @@ function startClock(labelId) {
 }
 
 // Keeps the browser's local time in the hidden fields that the pages parse with DateTime.Parse
-// (hdnLocalTime, hdnMstLocalTimeVal, hdnMilesLocalTime).
+// (hdnLocalTime, hdnMstLocalTimeVal, hdnMilesLocalTime, hdnTrLocalTime).
 function setLocalTimeFields() {
     var now = new Date();
     var pad = function (n) { return (n < 10 ? '0' : '') + n; };
     var text = now.getFullYear() + '/' + pad(now.getMonth() + 1) + '/' + pad(now.getDate()) + ' ' +
         pad(now.getHours()) + ':' + pad(now.getMinutes()) + ':' + pad(now.getSeconds());
-    var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime]');
+    var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime], input[id$=hdnTrLocalTime]');
     for (var i = 0; i < inputs.length; i++) inputs[i].value = text;
 }
 if (window.addEventListener) {
