@@ -72,10 +72,10 @@ namespace ServiceOrder
         }
 
         /// <summary>
-        /// On the first view of a clocked-in user the end-break button follows a running meal; a
-        /// popup that ended the running work before a meal break or a clock-out posts "MealBreak"
-        /// (parent.MealBreak / parent.LaborMealBreak) or "ClockOut" (parent.TravelClockOut) back
-        /// and the step goes on.
+        /// For a clocked-in user the end-break button follows a running meal (the page may have
+        /// ended one); a popup that ended the running work before a meal break or a clock-out
+        /// posts "MealBreak" (parent.MealBreak / parent.LaborMealBreak) or "ClockOut"
+        /// (parent.TravelClockOut) back and the step goes on.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -86,21 +86,22 @@ namespace ServiceOrder
             }
             try
             {
-                if (!IsPostBack && user.IsClockedIn)
+                string command = IsPostBack ? Request["__EVENTARGUMENT"] : null;
+                if (command == "MealBreak")
+                {
+                    StartMealBreak();
+                }
+                else if (command == "ClockOut")
+                {
+                    btnClockOut_Click(this, EventArgs.Empty);
+                }
+                else if (user.IsClockedIn)
                 {
                     proxyServiceOrder = new ServiceOrderService.ServiceOrderClient();
                     pribeVik.ServiceTechManager.DataContracts.SegmentTask running = proxyServiceOrder.GetStartedSegmentTask(user.AccessToken, user, user.Company, user.ServiceCenter, false, false);
                     proxyServiceOrder.Close();
                     setStopEndBreak = running != null && running.Task != null && running.Task.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim();
                     ShowButtons();
-                }
-                else if (IsPostBack && Request["__EVENTARGUMENT"] == "MealBreak")
-                {
-                    StartMealBreak();
-                }
-                else if (IsPostBack && Request["__EVENTARGUMENT"] == "ClockOut")
-                {
-                    btnClockOut_Click(this, EventArgs.Empty);
                 }
             }
             catch

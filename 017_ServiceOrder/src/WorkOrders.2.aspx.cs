@@ -134,6 +134,8 @@ namespace ServiceOrder
                         travelDetails = proxySettings.GetTravelDetails(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser.Company, Authentication.CurrentUser.ERPDataLang, Authentication.CurrentUser.EmployeeNo);
                         ServiceClose("SettingsService");
                     }
+                    // The travel settings (hours/miles, work order or monthly order) and the travel buttons that go with them.
+                    SetTravelData();
                     btnWorkOrderGridColOrder.Attributes.Add("onclick", "return OpenCustomiseGridPage();");
                     btnSignOffReport.Attributes.Add("onclick", "DisplaySignOffConfirmMessageBox('" + I18NResources.GetContMappByKey("msg_signoff_cnf").Trim().Replace("'", @"\'") + "','" + I18NResources.GetContMappByKey("_Confirmation_").Trim().Replace("'", @"\'") + "');");
                     if (Request.QueryString["soNumber"] != null && Request.QueryString["soNumber"] != string.Empty)

@@ -124,5 +124,25 @@ namespace Tests.Services
             Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
             ClockOut(technician, start.AddHours(1));
         }
+    
+        [Fact]
+        public void TravelBegunToASegmentRunsUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+            Travelinfo travel = new Travelinfo { TravelSONumber = "SO100002", TravelSOSNumber = "1", TravelEstimatedStartTime = new DateTime(1970, 1, 1, 5, 30, 0), TravelEstimatedEndTime = new DateTime(1970, 1, 1, 5, 30, 0) };
+
+            orders.StartTravel(technician.AccessToken, technician, order, Company, Center, travel, null, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.True(running.ServiceOrder.IsTravelStarted);
+            Assert.Equal("-5", running.Task.SegmentID);
+            Assert.Equal("SO100002", running.Task.travelinfo.TravelSONumber);
+
+            orders.EndTravel(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, 0, 0, false, false, technician.EmployeeName, start.AddMinutes(40));
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
     }
 }

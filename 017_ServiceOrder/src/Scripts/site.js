@@ -182,9 +182,10 @@ if (window.addEventListener) {
 }
 
 // ---- WorkOrders -------------------------------------------------------------------------------
-// The selected row of the segment grid carries the order's values in hidden fields.
+// The selected row of the segment grid carries the order's values in hidden fields (found by
+// name: a row's client ids end in the row index).
 function segmentValue(row, name) {
-    var field = row ? row.querySelector('input[id$=' + name + ']') : null;
+    var field = row ? row.querySelector('input[name$="$' + name + '"]') : null;
     return field ? field.value : '';
 }
 
