@@ -168,13 +168,13 @@ function startClock(labelId) {
 }
 
 // Keeps the browser's local time in the hidden fields that the pages parse with DateTime.Parse
-// (hdnLocalTime, hdnMstLocalTimeVal, hdnMilesLocalTime).
+// (hdnLocalTime, hdnMstLocalTimeVal, hdnMilesLocalTime, hdnTrLocalTime).
 function setLocalTimeFields() {
     var now = new Date();
     var pad = function (n) { return (n < 10 ? '0' : '') + n; };
     var text = now.getFullYear() + '/' + pad(now.getMonth() + 1) + '/' + pad(now.getDate()) + ' ' +
         pad(now.getHours()) + ':' + pad(now.getMinutes()) + ':' + pad(now.getSeconds());
-    var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime]');
+    var inputs = document.querySelectorAll('input[id$=hdnLocalTime], input[id$=hdnMstLocalTimeVal], input[id$=hdnMilesLocalTime], input[id$=hdnTrLocalTime]');
     for (var i = 0; i < inputs.length; i++) inputs[i].value = text;
 }
 if (window.addEventListener) {
@@ -182,9 +182,10 @@ if (window.addEventListener) {
 }
 
 // ---- WorkOrders -------------------------------------------------------------------------------
-// The selected row of the segment grid carries the order's values in hidden fields.
+// The selected row of the segment grid carries the order's values in hidden fields (found by
+// name: a row's client ids end in the row index).
 function segmentValue(row, name) {
-    var field = row ? row.querySelector('input[id$=' + name + ']') : null;
+    var field = row ? row.querySelector('input[name$="$' + name + '"]') : null;
     return field ? field.value : '';
 }
 
@@ -353,10 +354,12 @@ function EndTravelDetails() { return hostCommand('EndTravelDetails'); }
 function ShowTravelButons() { return hostCommand('Showbutton'); }
 function BindTaskGridWorkOrder() { return hostCommand('TaskBind'); }
 function LastTravelReload() { return closePopAndReload(); }
-function LaborMealBreak() { return closePopAndReload(); }
+function LaborMealBreak() { return hostCommand('MealBreak'); }
 function LaborClockOut() { return closePopAndReload(); }
-function MealBreak() { return closePopAndReload(); }
-function TravelClockOut() { return closePopAndReload(); }
+function MealBreak() { return hostCommand('MealBreak'); }
+// The travel-end popup ended the travel of a clock-out: the signed-in user's goes on
+// (a technician's clocked out from Technician status: 'true', the page reloads).
+function TravelClockOut(techStatus) { return techStatus ? closePopAndReload() : hostCommand('ClockOut'); }
 function setLocalTimeFromRemote(time) { }
 function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
 function SignoffreportReload() { var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload(); }

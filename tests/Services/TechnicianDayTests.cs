@@ -1,0 +1,148 @@
+using System;
+using System.Linq;
+using pribeVik.OrganisationManager.DataContracts;
+using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.DataContracts;
+using pribeVik.ServiceTechManager.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    using ServiceOrder = pribeVik.ServiceTechManager.DataContracts.ServiceOrder;
+    using Task = pribeVik.ServiceTechManager.DataContracts.Task;
+
+    /// <summary>
+    /// The technician's day through the services the work orders page calls, for the seeded
+    /// technician TECH01 of company 100 at service centre SC01 (time zone UTC): each test leaves
+    /// the technician clocked out with nothing running.
+    /// </summary>
+    [Collection("Services")]
+    public class TechnicianDayTests
+    {
+        private const string Company = "100", Center = "SC01";
+        private readonly AuthenticationService authentication = new AuthenticationService();
+        private readonly ServiceOrderService orders = new ServiceOrderService();
+
+        public TechnicianDayTests(ServicesHost host)
+        {
+        }
+
+        /// <summary>The time to the second, some hours back (UTC), so the events of a test follow each other.</summary>
+        private static DateTime HoursAgo(double hours)
+        {
+            DateTime time = DateTime.UtcNow.AddHours(-hours);
+            return new DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, time.Second);
+        }
+
+        private Employee SignIn()
+        {
+            return authentication.Authenticate("TECH01", "Tech#2024", Company, Center, "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+        }
+
+        private Employee ClockOut(Employee technician, DateTime end)
+        {
+            return authentication.ClockOut(technician.AccessToken, "Web", technician, Company, Center, "Web", Center, technician.EmployeeName, end);
+        }
+
+        [Fact]
+        public void ClockingInOpensTheClockLogThatClockingOutEnds()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            Assert.True(technician.IsClockedIn);
+            technician = SignIn();
+            Assert.Equal(start, technician.ClockInTime);
+
+            technician = ClockOut(technician, start.AddHours(1));
+            Assert.False(technician.IsClockedIn);
+            Assert.False(SignIn().IsClockedIn);
+        }
+    
+        [Fact]
+        public void AMealBreakRunsOnTheMealOrderUntilItIsEndedWithinTheClockPeriod()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+
+            ServiceOrder meal = orders.CreateLunchOrder(technician.AccessToken, Company, Center, "UTC", "TECH01");
+            Task mealTask = orders.CreateLunchTask(technician.AccessToken, Company, Center, meal, "UTC", "TECH01");
+            orders.StartTask(technician.AccessToken, technician, mealTask, meal, Company, false, false, start.AddMinutes(30));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.Equal("-2", running.Task.SegmentID);
+            Assert.Equal(start.AddMinutes(30), running.Task.TaskStart);
+
+            orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(60), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            Assert.False(ClockOut(technician, start.AddHours(1)).IsClockedIn);
+        }
+    
+        /// <summary>The seeded segment SO100002-1 as the technician's assigned orders give it.</summary>
+        private ServiceOrder AssignedOrder(Employee technician)
+        {
+            return orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                .Single(order => order.ServiceOrderNo == "SO100002" && order.ServiceOrderSegmentNo == "1");
+        }
+
+        [Fact]
+        public void AStartedSegmentRunsUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+
+            orders.StartSegment(technician.AccessToken, technician, order, Company, Center, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.True(running.ServiceOrder.IsSegmentStarted);
+            Assert.Equal("SO100002", running.ServiceOrder.ServiceOrderNo);
+            Assert.Equal("-1", running.Task.SegmentID);
+
+            orders.EndSegment(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
+
+        [Fact]
+        public void AStartedTaskRunsWithItsLinesCodeUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+            Task diagnosis = new TaskService().GetEstimatedTasksForSegment(technician.AccessToken, technician, "SO100002", "1", order.EstimatedStartTime, order.EstimatedEndTime, Company, Center, "TECH01")
+                .Single(task => task.TaskCode == "DIAG");
+
+            orders.StartTask(technician.AccessToken, technician, diagnosis, order, Company, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.Equal(diagnosis.SegmentID, running.Task.SegmentID);
+            Assert.Equal("DIAG", running.Task.TaskCode);
+
+            orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), null);
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
+    
+        [Fact]
+        public void TravelBegunToASegmentRunsUntilItIsEnded()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(3);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+            Travelinfo travel = new Travelinfo { TravelSONumber = "SO100002", TravelSOSNumber = "1", TravelEstimatedStartTime = new DateTime(1970, 1, 1, 5, 30, 0), TravelEstimatedEndTime = new DateTime(1970, 1, 1, 5, 30, 0) };
+
+            orders.StartTravel(technician.AccessToken, technician, order, Company, Center, travel, null, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            Assert.True(running.ServiceOrder.IsTravelStarted);
+            Assert.Equal("-5", running.Task.SegmentID);
+            Assert.Equal("SO100002", running.Task.travelinfo.TravelSONumber);
+
+            orders.EndTravel(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, 0, 0, false, false, technician.EmployeeName, start.AddMinutes(40));
+            Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
+    }
+}
