@@ -75,15 +75,15 @@ BEGIN
 END //
 
 -- Employees with their running task: TaskStatus '' / all, or a status of the running time log
--- (e.g. WIP); serviceorder / SOSegment narrow to one order.
-CREATE PROCEDURE pribeVik_Employee_TechStatusFilter_v1(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN EmployeeNo VARCHAR(50),
+-- (e.g. WIP); serviceorder / SOSegment narrow to one order. servicecenter 'All' or the page's list "'SC01','SC02'".
+CREATE PROCEDURE pribeVik_Employee_TechStatusFilter_v1(IN servicecenter TEXT, IN companyname VARCHAR(20), IN EmployeeNo VARCHAR(50),
   IN TaskStatus VARCHAR(20), IN serviceorder VARCHAR(20), IN SOSegment VARCHAR(10))
 BEGIN
   SELECT v.*, IFNULL(t.TaskStatus, '') AS TaskStatus, IFNULL(t.ServiceOrder, '') AS ServiceOrder, IFNULL(t.SOSegment, '') AS SOSegment
     FROM vEmployee v
     LEFT JOIN TimeLog t ON t.TimeLogID = (SELECT MAX(x.TimeLogID) FROM TimeLog x WHERE x.Technician = v.EmployeeNo AND x.EndTime IS NULL)
    WHERE v.Company = companyname AND v.Isactive = 1
-     AND (IFNULL(servicecenter, '') = '' OR v.ServiceCenter = servicecenter)
+     AND (LOWER(IFNULL(servicecenter, '')) IN ('', 'all') OR fn_InList(v.ServiceCenter, servicecenter))
      AND (IFNULL(EmployeeNo, '') = '' OR v.EmployeeNo = EmployeeNo OR CAST(v.EmployeeID AS CHAR) = EmployeeNo)
      AND (LOWER(IFNULL(TaskStatus, '')) IN ('', 'all') OR t.TaskStatus LIKE CONCAT('%', TaskStatus, '%'))
      AND (IFNULL(serviceorder, '') = '' OR t.ServiceOrder = serviceorder)
@@ -209,7 +209,7 @@ CREATE PROCEDURE pribeVik_EmployeeGetAllTemporary_v1(IN servicecenter VARCHAR(20
   IN DLCode VARCHAR(20))
 BEGIN
   SELECT v.* FROM erp_vEmployee v
-   WHERE v.Company = companyname AND (IFNULL(servicecenter, '') = '' OR v.ExtendServiceCenter = servicecenter)
+   WHERE v.Company = companyname AND (LOWER(IFNULL(servicecenter, '')) IN ('', 'all') OR fn_InList(v.ExtendServiceCenter, servicecenter))
      AND (LOWER(IFNULL(StatusFilter, '')) NOT IN ('active', 'inactive', '1', '0')
           OR v.ExtendStatus = IF(LOWER(StatusFilter) IN ('active', '1'), 1, 0))
    ORDER BY v.EmployeeNo;
@@ -222,18 +222,19 @@ BEGIN
 END //
 
 -- Filtered ERP employees (table 0) and their number (table 1, RecordCount); EmployeeID narrows to
--- one employee, EmployeeForemen to a foreman's crew, employeeList to listed employees.
-CREATE PROCEDURE pribeVik_EmployeeGetAllfilterTemporary_v1(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN StatusFilter VARCHAR(20),
-  IN DLCode VARCHAR(20), IN EmployeeID VARCHAR(50), IN EmployeeForemen VARCHAR(50), IN OrderBy VARCHAR(100), IN employeeList TEXT)
+-- one employee, EmployeeForemen to foremen's crews, employeeList to listed employees; servicecenter and
+-- EmployeeForemen 'All' or the pages' lists "'SC01','SC02'".
+CREATE PROCEDURE pribeVik_EmployeeGetAllfilterTemporary_v1(IN servicecenter TEXT, IN companyname VARCHAR(20), IN StatusFilter VARCHAR(20),
+  IN DLCode VARCHAR(20), IN EmployeeID VARCHAR(50), IN EmployeeForemen TEXT, IN OrderBy VARCHAR(100), IN employeeList TEXT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_EmpFilter;
   CREATE TEMPORARY TABLE tmp_EmpFilter AS
   SELECT v.* FROM erp_vEmployee v
-   WHERE v.Company = companyname AND (IFNULL(servicecenter, '') = '' OR v.ExtendServiceCenter = servicecenter)
+   WHERE v.Company = companyname AND (LOWER(IFNULL(servicecenter, '')) IN ('', 'all') OR fn_InList(v.ExtendServiceCenter, servicecenter))
      AND (LOWER(IFNULL(StatusFilter, '')) NOT IN ('active', 'inactive', '1', '0')
           OR v.ExtendStatus = IF(LOWER(StatusFilter) IN ('active', '1'), 1, 0))
      AND (IFNULL(EmployeeID, '') = '' OR v.EmployeeNo = EmployeeID)
-     AND (IFNULL(EmployeeForemen, '') = '' OR v.Foreman = EmployeeForemen OR v.EmployeeNo = EmployeeForemen)
+     AND (LOWER(IFNULL(EmployeeForemen, '')) IN ('', 'all') OR fn_InList(v.Foreman, EmployeeForemen) OR fn_InList(v.EmployeeNo, EmployeeForemen))
      AND (IFNULL(employeeList, '') = '' OR fn_InList(v.EmployeeNo, employeeList));
   SELECT t.* FROM tmp_EmpFilter t
    ORDER BY CASE WHEN LOWER(IFNULL(OrderBy, '')) LIKE 'employeename%' THEN t.EmployeeName ELSE t.EmployeeNo END;
@@ -241,8 +242,8 @@ BEGIN
   DROP TEMPORARY TABLE tmp_EmpFilter;
 END //
 
-CREATE PROCEDURE pribeVik_EmployeeGetAllfilterTemporary_ML_v1(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN StatusFilter VARCHAR(20),
-  IN DLCode VARCHAR(20), IN EmployeeID VARCHAR(50), IN EmployeeForemen VARCHAR(50), IN OrderBy VARCHAR(100), IN employeeList TEXT)
+CREATE PROCEDURE pribeVik_EmployeeGetAllfilterTemporary_ML_v1(IN servicecenter TEXT, IN companyname VARCHAR(20), IN StatusFilter VARCHAR(20),
+  IN DLCode VARCHAR(20), IN EmployeeID VARCHAR(50), IN EmployeeForemen TEXT, IN OrderBy VARCHAR(100), IN employeeList TEXT)
 BEGIN
   CALL pribeVik_EmployeeGetAllfilterTemporary_v1(servicecenter, companyname, StatusFilter, DLCode, EmployeeID, EmployeeForemen, OrderBy, employeeList);
 END //
@@ -347,7 +348,7 @@ CREATE PROCEDURE pribeVik_GetEmployeesForImportManage_v1(IN servicecenter VARCHA
   IN employeeList TEXT, IN IsForImport TINYINT(1), IN DLCode VARCHAR(20))
 BEGIN
   SELECT v.* FROM erp_vEmployee v
-   WHERE v.Company = companyname AND (IFNULL(servicecenter, '') = '' OR v.ExtendServiceCenter = servicecenter)
+   WHERE v.Company = companyname AND (LOWER(IFNULL(servicecenter, '')) IN ('', 'all') OR fn_InList(v.ExtendServiceCenter, servicecenter))
      AND (LOWER(IFNULL(StatusFilter, '')) NOT IN ('active', 'inactive', '1', '0')
           OR v.ExtendStatus = IF(LOWER(StatusFilter) IN ('active', '1'), 1, 0))
      AND (IFNULL(IsForImport, 0) = 0 OR NOT EXISTS (SELECT 1 FROM Employee e WHERE e.EmployeeNo = v.EmployeeNo AND e.Company = v.Company))

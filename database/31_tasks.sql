@@ -4,7 +4,8 @@ DELIMITER //
 
 -- Starts, ends and edits time logs. txtype: start* (new log, WIP), approve (ended and booked),
 -- cancel (ended, not booked), edit (times changed; a new ended log when TimeLogID is 0),
--- delete* (removed). TimeLogID comes back with the log's id.
+-- delete* (removed). TimeLogID comes back with the log's id. An end time on or before 2 Jan 1970
+-- is the code's "not ended" (a start passes 1 Jan 1970 for work that runs on).
 CREATE PROCEDURE pribeVik_Task_Manage_v1(IN employeeno VARCHAR(50), IN serviceorder VARCHAR(20), IN SOSegment VARCHAR(10), IN task VARCHAR(20),
   IN shift INT, IN starttime DATETIME, IN endtime DATETIME, IN txtype VARCHAR(50), IN editedreason VARCHAR(400),
   IN EstimatedStartTime DATETIME, IN EstimatedEndTime DATETIME, IN TaskServiceCenter VARCHAR(20), IN TaskCompany VARCHAR(20),
@@ -12,6 +13,9 @@ CREATE PROCEDURE pribeVik_Task_Manage_v1(IN employeeno VARCHAR(50), IN serviceor
 BEGIN
   DECLARE v_Type VARCHAR(50) DEFAULT LOWER(IFNULL(txtype, ''));
   DECLARE v_Id INT DEFAULT IFNULL(TimeLogID, 0);
+  IF endtime < '1970-01-03' THEN
+    SET endtime = NULL;
+  END IF;
   IF v_Id <= 0 AND v_Type NOT LIKE 'start%' THEN
     SELECT MAX(t.TimeLogID) INTO v_Id FROM TimeLog t
      WHERE t.Technician = employeeno AND t.ServiceOrder = IFNULL(serviceorder, '') AND t.SOSegment = IFNULL(SOSegment, '')

@@ -242,9 +242,10 @@ BEGIN
      AND v.SegmentID <> -3 AND (v.SegmentID <> -2 OR v.TaskCode = IFNULL(PayBreakTaskCode, ''));
 END //
 
--- Labour records to approve: table 0 one page, table 1 RecordCount. IsApproved '0', '1' or ''.
+-- Labour records to approve: table 0 one page, table 1 RecordCount. IsApproved '0', '1' or ''; employeeNo 'All'
+-- or a list, ServiceCenter 'All' or the page's list "'SC01','SC02'".
 CREATE PROCEDURE pribeVik_GetTimeLogForApproval_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20),
-  IN ServiceCenter VARCHAR(20), IN IsApproved VARCHAR(10), IN serviceOrder VARCHAR(20), IN PageIndex INT, IN PageSize INT, IN DLCode VARCHAR(20))
+  IN ServiceCenter TEXT, IN IsApproved VARCHAR(10), IN serviceOrder VARCHAR(20), IN PageIndex INT, IN PageSize INT, IN DLCode VARCHAR(20))
 BEGIN
   DECLARE v_Size INT DEFAULT IF(IFNULL(PageSize, 0) > 0, PageSize, 100000);
   DECLARE v_Start INT DEFAULT (GREATEST(IFNULL(PageIndex, 1), 1) - 1) * IF(IFNULL(PageSize, 0) > 0, PageSize, 100000);
@@ -253,8 +254,8 @@ BEGIN
   CREATE TEMPORARY TABLE tmp_Approval AS
   SELECT v.* FROM erp_vLaborTimeRecord v
    WHERE v.Company = CompanyName AND v.IsActive = 1
-     AND (IFNULL(employeeNo, '') = '' OR fn_InList(v.EmployeeNo, employeeNo))
-     AND (LOWER(IFNULL(ServiceCenter, '')) IN ('', 'all') OR v.ServiceCenter = ServiceCenter)
+     AND (LOWER(IFNULL(employeeNo, '')) IN ('', 'all') OR fn_InList(v.EmployeeNo, employeeNo))
+     AND (LOWER(IFNULL(ServiceCenter, '')) IN ('', 'all') OR fn_InList(v.ServiceCenter, ServiceCenter))
      AND (IFNULL(IsApproved, '') NOT IN ('0', '1') OR v.Approved = IsApproved)
      AND (IFNULL(serviceOrder, '') = '' OR v.ServiceOrder = serviceOrder)
      AND (startdate IS NULL OR v.StartTime >= startdate) AND (enddate IS NULL OR v.StartTime < enddate);
@@ -265,7 +266,7 @@ BEGIN
 END //
 
 CREATE PROCEDURE pribeVik_GetTimeLogForApproval_ML_v1(IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN CompanyName VARCHAR(20),
-  IN ServiceCenter VARCHAR(20), IN IsApproved VARCHAR(10), IN serviceOrder VARCHAR(20), IN PageIndex INT, IN PageSize INT, IN DLCode VARCHAR(20))
+  IN ServiceCenter TEXT, IN IsApproved VARCHAR(10), IN serviceOrder VARCHAR(20), IN PageIndex INT, IN PageSize INT, IN DLCode VARCHAR(20))
 BEGIN
   CALL pribeVik_GetTimeLogForApproval_v1(employeeNo, startdate, enddate, CompanyName, ServiceCenter, IsApproved, serviceOrder, PageIndex,
     PageSize, DLCode);

@@ -60,7 +60,7 @@ BEGIN
          IFNULL(s.SerialNo, '') AS SerialNo, IFNULL(s.CustUnit, '') AS CustomerUnitNo, '' AS LeadHand, '' AS ChargeHand,
          v.Miles AS DistanceTravelled, '' AS FieldWithCustTransport, v.TaskCode, v.TaskDescription, v.HLT, CAST(IFNULL(v.Shift, '') AS CHAR) AS Shift,
          IF(v.SegmentID = -5, 'Yes', 'No') AS Travel, IFNULL(e.ForemanName, '') AS ForemanName, v.ActualHours AS Duration,
-         '' AS InjuryFree, '' AS InjuryComments, '' AS IncidentFree, '' AS IncidentComments, '' AS PerDiem, '' AS LivingOutAllowance,
+         '' AS InjuryFree, 0 AS InjuryComments, '' AS IncidentFree, 0 AS IncidentComments, '' AS PerDiem, '' AS LivingOutAllowance,
          '' AS FirstAid, '' AS ConfinedSpace, 0 AS BankedTime, '' AS Painter, '' AS ToolCrib, '' AS Warehouse,
          v.CreatedBy AS SubmittedBy, IFNULL(v.RegistrationDate, v.StartTime) AS SubmittedDate, v.ApprovedBy AS ReviewedBy,
          IFNULL(v.ApprovedOn, v.StartTime) AS ReviewedDate, v.ApprovedBy, IFNULL(v.ApprovedOn, v.StartTime) AS ApprovedDate,

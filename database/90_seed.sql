@@ -10,7 +10,7 @@ INSERT INTO Culture (CultureID, CultureCode, CultureDescription, ErpDataLang, ER
   (1, 'en-US', 'English (United States)', 'en_US', 'en_US');
 
 INSERT INTO Company (Company, Culture, ClientName, SessionTimeOut, EmployeeShiftType, EmployeeShiftHrs, OTCalType, OTCalHour) VALUES
-  ('100', 1, 'Demo Field Service', 30, 'Fixed', 8, 'Daily', '8');
+  ('100', 1, 'Default', 30, 'Fixed', 8, 'Daily', '8');
 
 INSERT INTO Theme (ThemeColor, ThemeValue) VALUES ('Blue', '#1F4E79'), ('Green', '#2E7D32'), ('Grey', '#555555');
 INSERT INTO DateFormat (DateFormat) VALUES ('MM/dd/yyyy'), ('dd/MM/yyyy'), ('yyyy-MM-dd');
@@ -1184,8 +1184,8 @@ INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue)
   (1, '_lblViewAllSC_', 'Label', 'View All SC'),
   (1, '_lblViewAllTech_', 'Label', 'View All Tech'),
   (1, '_lblWIPCntMsg_', 'Label', 'WIP Cnt'),
-  (1, '_lblhr_', 'Label', 'Lblhr'),
-  (1, '_lblmin_', 'Label', 'Lblmin'),
+  (1, '_lblhr_', 'Label', 'h'),
+  (1, '_lblmin_', 'Label', 'min'),
   (1, '_pls_sel_rec_app_', 'Label', 'Pls sel rec app'),
   (1, '_selected_entries_', 'Label', 'Selected entries'),
   (1, 'eXtendServiceCenterNotMapped', 'Label', 'E Xtend Service Center Not Mapped'),
@@ -1204,3 +1204,50 @@ INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue)
   (1, 'lbl_NoIxberiaUserIDError', 'Label', 'No. Ixberia User ID Error'),
   (1, 'meterupdatesucess', 'Label', 'Meterupdatesucess'),
   (1, 'msg_signoff_cnf', 'Label', 'Msg signoff cnf');
+
+-- The labels of the PDF reports (time card, sign-off report) that part 016 reads by key.
+INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue) VALUES
+  (1, 'CustomerAddress', 'Label', 'Customer Address'),
+  (1, 'CustomerMachineNo', 'Label', 'Customer Machine No.'),
+  (1, 'Job', 'Label', 'Job'),
+  (1, '_Comments_', 'Label', 'Comments'),
+  (1, '_CustomerPO#_', 'Label', 'Customer PO#'),
+  (1, '_CustomerSite_', 'Label', 'Customer Site'),
+  (1, '_DailyTimeSheet_', 'Label', 'Daily Time Sheet'),
+  (1, '_Date_', 'Label', 'Date'),
+  (1, '_Employee#_', 'Label', 'Employee#'),
+  (1, '_FieldJob_', 'Label', 'Field / Shop'),
+  (1, '_Hours_', 'Label', 'Hours'),
+  (1, '_InvoiceTo_', 'Label', 'Invoice To'),
+  (1, '_N/T_', 'Label', 'N/T'),
+  (1, '_O/T_', 'Label', 'O/T'),
+  (1, '_P/T_', 'Label', 'P/T'),
+  (1, '_PageNOfM_', 'Label', 'Page {0} of {1}'),
+  (1, '_ReviewedBy_', 'Label', 'Reviewed By'),
+  (1, '_SMSWO#_', 'Label', 'Work Order#'),
+  (1, '_SegDescription_', 'Label', 'Segment Description'),
+  (1, '_SerialNumber_', 'Label', 'Serial Number'),
+  (1, '_SubmittedBy_', 'Label', 'Submitted By'),
+  (1, '_TaskPerformed_', 'Label', 'Task Performed'),
+  (1, '_TotalShiftBreakdown_', 'Label', 'Total Shift Breakdown'),
+  (1, '_WOSegment#_', 'Label', 'Segment#'),
+  (1, 'lblHCause', 'Label', 'Cause'),
+  (1, 'lblHComp', 'Label', 'Complaint'),
+  (1, 'lblHCorr', 'Label', 'Correction'),
+  (1, 'lblHCostComp', 'Label', 'Cost Component'),
+  (1, 'lblHCov', 'Label', 'Coverage'),
+  (1, 'lblHCustCont', 'Label', 'Customer Contact'),
+  (1, 'lblHCustContName', 'Label', 'Contact Name'),
+  (1, 'lblHCustomerNo', 'Label', 'Customer No.'),
+  (1, 'lblHCustomerPO', 'Label', 'Customer PO'),
+  (1, 'lblHHSpent', 'Label', 'Hours Spent'),
+  (1, 'lblHMeter1', 'Label', 'Meter'),
+  (1, 'lblHModel', 'Label', 'Model'),
+  (1, 'lblHPCode', 'Label', 'Part Code'),
+  (1, 'lblHQuant', 'Label', 'Quantity'),
+  (1, 'lblHReferenceNo', 'Label', 'Reference No.'),
+  (1, 'lblHSNo', 'Label', 'Serial No.'),
+  (1, 'lblHSign', 'Label', 'Signature'),
+  (1, 'lblHTaskDescription', 'Label', 'Task Description'),
+  (1, 'lblHTech', 'Label', 'Technician'),
+  (1, 'lblHUnitNo', 'Label', 'Unit No.');

@@ -1,16 +1,7 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ApproveLabors.aspx.cs" Inherits="ServiceOrder.ApproveLabors" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ApproveLabors.aspx.cs" Inherits="ServiceOrder.ApproveLabors" MasterPageFile="~/Site.Master" %>
 <%@ Register Src="~/UserControls/GridPagingControl.ascx" TagName="GridPagingControl" TagPrefix="uc" %>
 <%@ Register Src="~/UserControls/ucDateTime.ascx" TagName="ucDateTime" TagPrefix="uc" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <title></title>
-    <link rel="stylesheet" type="text/css" href="Styles/DefaultStyle.css" />
-    <script type="text/javascript" src="Scripts/site.js"></script>
-</head>
-<body>
-    <form runat="server" class="popup">
-        <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
+<asp:Content ID="ApproveLaborsContent" ContentPlaceHolderID="MainContent" runat="server">
             <asp:UpdatePanel ID="upApproveLabors" runat="server"><ContentTemplate>
             <asp:HiddenField ID="hdnEmployee" runat="server" />
             <asp:HiddenField ID="hdnValidEmployee" runat="server" />
@@ -38,14 +29,18 @@
             <div id="divFilter" runat="server"></div>
             <asp:Label ID="lblSelectSC" runat="server" />
             <div id="filterbyservicecenterid" runat="server"></div>
-            <input type="checkbox" id="chkViewAllSC" runat="server" />
+            <input type="checkbox" id="chkViewAllSC" runat="server" onclick="ViewAllSC(this);" />
             <asp:Label ID="lblViewAllSC" runat="server" />
             <asp:Label ID="lblTechnician" runat="server" />
-            <input type="text" id="txtTechnician" runat="server" />
-            <input type="checkbox" id="chkViewAllTech" runat="server" />
+            <input type="text" id="txtTechnician" runat="server" onchange="FindTechnician(this);" />
+            <input type="checkbox" id="chkViewAllTech" runat="server" onclick="ViewAllTech(this);" />
             <asp:Label ID="lblViewAllTech" runat="server" />
             <asp:Label ID="lblApprove" runat="server" />
-            <asp:DropDownList ID="ddlStatus" runat="server" />
+            <asp:DropDownList ID="ddlStatus" runat="server">
+                <asp:ListItem Value="" Text="All" />
+                <asp:ListItem Value="0" Text="Unapproved" />
+                <asp:ListItem Value="1" Text="Approved" />
+            </asp:DropDownList>
             <asp:Label ID="lblFromDate" runat="server" />
             <uc:ucDateTime ID="ucFromDate" runat="server" />
             <uc:ucDateTime ID="ucToDate" runat="server" />
@@ -91,7 +86,7 @@
             <asp:Button ID="btnMoreInfo" runat="server" />
             <asp:Button ID="btnLaborInfo" runat="server" />
             <asp:Label ID="lblCount" runat="server" />
-            <asp:Button ID="btnApprove" runat="server" OnClick="btnApprove_Click" />
+            <asp:Button ID="btnApprove" runat="server" OnClick="btnApprove_Click" OnClientClick="return ApproveSelected();" />
             <asp:Button ID="btnAddClock" runat="server" />
             <asp:Button ID="btnAddLabor" runat="server" />
             <asp:Button ID="btnEditLabor" runat="server" />
@@ -173,6 +168,4 @@
             <uc:GridPagingControl ID="ucPaging" runat="server" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressApproveLabors" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
-    </form>
-</body>
-</html>
+</asp:Content>

@@ -13,7 +13,7 @@
             <div id="dvSignature" runat="server"></div>
             <asp:Button ID="btnDownload" runat="server" OnClick="btnDownload_Click" />
             <div id="dvPDF" runat="server"></div>
-            <div id="pdfFrame" runat="server"></div>
+            <iframe id="pdfFrame" runat="server" class="pdfFrame" width="100%" height="600"></iframe>
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressProformaInvoice" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
     </form>

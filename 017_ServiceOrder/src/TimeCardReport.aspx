@@ -13,7 +13,7 @@
             <asp:Button ID="btnDownload" runat="server" OnClick="btnDownload_Click" />
             <div id="dvPDF" runat="server"></div>
             <div id="pdfmessage" runat="server"></div>
-            <div id="pdfFrame" runat="server"></div>
+            <iframe id="pdfFrame" runat="server" class="pdfFrame" width="100%" height="600"></iframe>
     </form>
 </body>
 </html>

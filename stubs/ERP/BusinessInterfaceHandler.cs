@@ -2,7 +2,8 @@
 // ESTPickNConfirm, AddEditDelete, ESTLaborEntryApproval, EPSAddresses, ManageCustomer,
 // GetSetServiceText, TextDetails, ESTOpenServiceOrders, ESTOrderLines, ESTUpdateMeterData,
 // QuickAddEquipment, ESTGetTasksSignOffList, EFPServiceHistory), a whole host program that is not
-// rebuilt: every call succeeds, with no messages in its InformationArea.
+// rebuilt: every call succeeds, with no messages in its InformationArea. A labour approval marks the
+// ERP's labour records (erp_LaborTimeRecord) approved.
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -59,12 +60,28 @@ namespace ERPStandIn
                     return Items(request, item => new object[] { new XElement("newBPNumber", Keys.Next()), item.Element("companyName"), item.Element("address1") });
                 case "quickAddEquipment":
                     return Items(request, item => new XElement("equipDetails", new XElement("unit", Keys.Next())));
+                case "ESTApproveLaborEntry":
+                    return Items(request, ApproveLabor);
                 case "retrieveText":
                     // One element per request, holding no text.
                     return Items(request, item => null);
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// Approves the listed labour records (seqNo) of the company by the approver; a line whose record
+        /// is not an active one of the company answers "Record Not Found", the others "Approved".
+        /// </summary>
+        private static object ApproveLabor(XElement approval)
+        {
+            return approval.Elements("ESTLaborEntryApprovalLines").Select(line =>
+                new XElement("ESTLaborEntryApprovalLines", new XElement("message", ErpTables.Execute(
+                    "UPDATE erp_LaborTimeRecord SET IsApproved = 1, ApprovedBy = @by, ApprovedOn = UTC_TIMESTAMP() " +
+                    "WHERE Company = @company AND LaborTimeRecordID = @seq AND IsActive = 1",
+                    ("@by", (string)approval.Element("approveBy")), ("@company", (string)approval.Element("companyID")), ("@seq", (string)line.Element("seqNo"))) == 0
+                    ? "Record Not Found" : "Approved")));
         }
 
         /// <summary>One reply element, under the request's element name, per element of the request's DataArea.</summary>

@@ -24,7 +24,7 @@ namespace Tests.Services
             Assert.Equal("localdb", host.Settings.ADCheck);
             Assert.Equal("MM/dd/yyyy", host.Settings.DateFormat);
             Assert.True(ApplicationParameters.Instance.IsDataLoaded);
-            Assert.Equal("Demo Field Service", ApplicationParameters.Instance.CompanySettings["100"].ClientName);
+            Assert.Equal("Default", ApplicationParameters.Instance.CompanySettings["100"].ClientName);
         }
 
         [Fact]

@@ -19,7 +19,8 @@ namespace pribeVik.Services.Hosting
     /// <list type="bullet">
     /// <item>The services map their files (~\Images, ~\tempFiles, ~/Videos …) with
     /// HostingEnvironment.MapPath, which under Mono maps only with an HttpContext, and Mono runs the
-    /// operations without one: each operation gets one for the application while it runs.</item>
+    /// operations without one: each operation gets one for the application while it runs, whose
+    /// request maps a path written with '\' as with '/'.</item>
     /// <item>Mono's WSDL page files every exported schema, and every schema import, under its
     /// namespace and fails ("Value cannot be null. Parameter name: key") on one without a namespace.
     /// Mono's exporter writes the DataSet that some operations return (GetWorkOrder, GetEmployeeNo,
@@ -84,13 +85,27 @@ namespace pribeVik.Services.Hosting
             {
                 HttpContext previous = HttpContext.Current;
                 if (previous == null)
-                    HttpContext.Current = new HttpContext(new SimpleWorkerRequest(string.Empty, string.Empty, TextWriter.Null));
+                    HttpContext.Current = new HttpContext(new ApplicationWorkerRequest());
                 return previous;
             }
 
             public void AfterInvoke(object correlationState)
             {
                 HttpContext.Current = (HttpContext)correlationState;
+            }
+        }
+
+        /// <summary>
+        /// The request of that HttpContext. The services name their files as on Windows
+        /// (~\XMLFiles\PdfTag.xml, ~\tempFiles\…), which Mono maps only with '/': '\' maps as '/'.
+        /// </summary>
+        private class ApplicationWorkerRequest : SimpleWorkerRequest
+        {
+            public ApplicationWorkerRequest() : base(string.Empty, string.Empty, TextWriter.Null) { }
+
+            public override string MapPath(string path)
+            {
+                return base.MapPath(path == null ? null : path.Replace('\\', '/'));
             }
         }
     }

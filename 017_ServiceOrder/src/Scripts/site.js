@@ -20,6 +20,10 @@ function jConfirm(message, title, callback) {
     return answer;
 }
 
+// JSMessage: the texts of the page's messages that the page's code sets in the user's language
+// (JSMessage.prototype.Xxx = '...') for its client script to read.
+function JSMessage() { }
+
 // A small selector for the few page scripts that call $('#id').focus() / .val(v).
 if (typeof window.$ === 'undefined') {
     window.$ = function (selector) {
@@ -311,7 +315,8 @@ function TaskPercentagePopup(link) {
 
 // Popups that the page's code opens.
 function AddPartPopup() { return SegmentPopup('IxberiaInterface.aspx'); }
-function LaborDetailsPopup() { return showDialog('LaborDetails.aspx?indx=0'); }
+// TechnicianStatus passes 'true': the labour details of a technician clocked out by the manager.
+function LaborDetailsPopup(techStatusClockOut) { return showDialog('LaborDetails.aspx?indx=0' + (techStatusClockOut === 'true' ? '&TechStatusClockOut=true' : '')); }
 function Travelmap() { return SegmentPopup('Travel.aspx'); }
 function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
@@ -380,3 +385,90 @@ function findEquipment(text) {
     }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
 }
 function failureAlert(message, title) { jAlert(message, title); }
+
+// ---- ApproveLabors and TechnicianStatus: the filters ------------------------------------------
+// The page's code writes the service centres (name techViewSC) and foremen (techViewForeman) as
+// check boxes, each list with an "All" box (li#checkAllSCMulti / li#checkAllForemanMulti).
+function checkBoxList(name) { return Array.prototype.slice.call(document.getElementsByName(name)); }
+function syncAllBox(name, allId) {
+    var boxes = checkBoxList(name);
+    var all = document.querySelector('#' + allId + ' input');
+    if (all) all.checked = boxes.length > 0 && boxes.every(function (b) { return b.checked; });
+}
+function ChkAllMulti(box) { checkBoxList('techViewSC').forEach(function (b) { b.checked = box.checked; }); }
+function ChkAllMultiForeman(box) { checkBoxList('techViewForeman').forEach(function (b) { b.checked = box.checked; }); }
+function ChkSingle(box) { syncAllBox('techViewSC', 'checkAllSCMulti'); }
+function ChkSingleForeman(box) { syncAllBox('techViewForeman', 'checkAllForemanMulti'); }
+
+// After a postback: ticks the boxes of the chosen list ("SC01,SC02" or "All").
+function restoreCheckBoxList(name, allId, list) {
+    var run = function () {
+        var items = String(list || '').split(',').map(function (s) { return s.trim(); });
+        var all = items.indexOf('All') >= 0;
+        checkBoxList(name).forEach(function (b) { b.checked = all || items.indexOf(b.value) >= 0; });
+        syncAllBox(name, allId);
+    };
+    if (document.readyState === 'loading') document.addEventListener('DOMContentLoaded', run); else run();
+}
+function MaintainCheckboxState(list) { restoreCheckBoxList('techViewSC', 'checkAllSCMulti', list); }
+function MaintainCheckboxStateForeman(list) { restoreCheckBoxList('techViewForeman', 'checkAllForemanMulti', list); }
+
+function field(id) { return document.querySelector('[id$=' + id + ']'); }
+
+// "View all" boxes: the page's code reads their state from hdnViewAllSC / hdnViewAllTech.
+function ViewAllSC(box) { field('hdnViewAllSC').value = box.checked ? 'true' : 'false'; }
+function ViewAllTech(box) {
+    field('hdnViewAllTech').value = box.checked ? 'true' : 'false';
+    var text = field('txtTechnician');
+    if (text) text.disabled = box.checked;
+}
+
+// The technician typed in txtTechnician ("TECH01" or "TECH01 - name"): the page method
+// GetTechnician looks it up; the employee goes to hdnEmployee (JSON) and the page binds its labour.
+function FindTechnician(box) {
+    var text = box.value.split(' - ')[0].trim();
+    if (!text || typeof PageMethods === 'undefined') return;
+    var company = field('lstCompany');
+    PageMethods.GetTechnician(text, company ? company.value : '', function (list) {
+        var match = (list || []).filter(function (e) { return String(e.EmployeeNo).trim().toLowerCase() === text.toLowerCase(); })[0] || (list || [])[0];
+        if (!match) {
+            field('hdnValidEmployee').value = 'false';
+            jAlert(field('hdnvalidEmp').value, field('hdnalert').value);
+            return;
+        }
+        box.value = String(match.EmployeeNo).trim() + ' - ' + String(match.EmployeeName).trim();
+        field('hdnEmployee').value = JSON.stringify(match);
+        field('hdnValidEmployee').value = 'true';
+        __doPostBack('', 'BindLabors');
+    }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
+}
+
+// ApproveLabors: the ticked (not yet approved) records of the grid.
+function selectedLaborBoxes() {
+    return Array.prototype.slice.call(document.querySelectorAll('table[id$=ApproveLaborGrid] input[type=checkbox][id*=chkIsApprooved]'))
+        .filter(function (b) { return b.checked && !b.disabled; });
+}
+function recordSelectionLabel() {
+    var label = field('lblCount'), text = field('hdnSelectedEntriesLabel');
+    if (label) label.innerHTML = selectedLaborBoxes().length + ' ' + (text ? text.value : '');
+}
+document.addEventListener('change', function (e) {
+    if (e.target && /chkIsApprooved/.test(e.target.id || '')) recordSelectionLabel();
+});
+function ApproveSelected() {
+    if (selectedLaborBoxes().length > 0) return true;
+    jAlert(field('hdnSelectOne').value, field('hdnalert').value);
+    return false;
+}
+
+// Add clock / meal time for a technician of the chosen company and service centre.
+function AddClockPopup() {
+    var company = field('lstCompany');
+    return showDialog('AddClock.aspx?ShowSC=true&company=' + encodeURIComponent(company ? company.value : ''));
+}
+
+// TechnicianStatus: the technician to clock out still has a task running; on yes the page's
+// Page_Load goes on with the named step (ClockOutConfirm).
+function DisplayClockOutConfirmMessage(message, title, command) {
+    jConfirm(message, title, function (yes) { if (yes) __doPostBack('', command); });
+}
