@@ -91,6 +91,7 @@
             <asp:Button ID="btnAddLabor" runat="server" />
             <asp:Button ID="btnEditLabor" runat="server" />
             <asp:Button ID="btnDeleteLabor" runat="server" />
+            <input type="button" value="Time card" onclick="return TimeCardPopup();" />
             <asp:Timer ID="dummyTimer" runat="server" Interval="100" OnTick="dummyTimer_Tick" />
             <br />
             <asp:GridView ID="ApproveLaborGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="ApproveLaborGrid_RowDataBound" OnRowCreated="ApproveLaborGrid_RowCreated">

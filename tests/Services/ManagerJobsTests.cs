@@ -3,6 +3,8 @@ using System.Linq;
 using global::ReportManager.ReportManager;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.ReportManager;
+using pribeVik.ReportManager.ServiceContract;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
 using pribeVik.Settings;
@@ -45,6 +47,7 @@ namespace Tests.Services
             Assert.Equal(all.Length, list("TECH01", "'SC02','" + Center + "'", "0").Length);
             Assert.Empty(list("TECH01", "'SC02'", ""));
             Assert.Empty(list("MGR01", "'" + Center + "'", ""));
+            authentication.Logout("MGR01", Company, Center, "Web");
         }
 
         [Fact]
@@ -63,6 +66,8 @@ namespace Tests.Services
             Assert.Null(new ServiceOrderService().GetStartedSegmentTask("accesstoken", technician, Company, Center, false, false));
             authentication.ClockOut("accesstoken", "TechnicianStatus", technician, Company, Center, "Web", Center, manager.EmployeeName, DateTime.UtcNow);
             Assert.Equal("Not Clocked In", status().Status);
+            authentication.Logout("MGR01", Company, Center, "Web");
+            authentication.Logout("TECH01", Company, Center, "Web");
         }
 
         [Fact]
@@ -80,6 +85,41 @@ namespace Tests.Services
             string second = ReportFiles.Text(pdf, 2);
             Assert.Contains("Diagnose fault", second);
             Assert.Contains("|1.50|", second);
+        }
+
+        [Fact]
+        public void TheLabourReportsSumTheTechniciansHoursAndListTheRecordsOfARecordType()
+        {
+            Employee manager = SignIn("MGR01", "Manager#2024");
+            LaborTimeRecordsService service = new LaborTimeRecordsService();
+            DateTime from = DateTime.UtcNow.Date.AddDays(-3), to = DateTime.UtcNow.Date;
+
+            // LaborReportParameterForm sends the chosen technicians quoted; LaborDetailReport one of them and a record type.
+            var summary = service.GetLaborSummaryRecords(manager.AccessToken, manager, from, to, "'TECH01','MGR01'").Single();
+            Assert.Equal("TECH01", summary.EmployeeNo);
+            Assert.Equal(1.5m, summary.Normal);
+            Assert.Equal(0.5m, summary.Meal);
+            Assert.Equal(8.5m, summary.ClockIn);
+            Assert.Equal(3, service.GetLaborDetailRecords(manager.AccessToken, manager, from, to, "'TECH01'", "NotApproved").Length);
+            Assert.Empty(service.GetLaborDetailRecords(manager.AccessToken, manager, from, to, "'TECH01'", "Approved") ?? new global::DataContracts.ServiceManager.DataContracts.LaborDetail[0]);
+            authentication.Logout("MGR01", Company, Center, "Web");
+        }
+
+        [Fact]
+        public void TheSignOffReportOfTheChosenSegmentsShowsTheTechniciansHours()
+        {
+            Employee manager = SignIn("MGR01", "Manager#2024");
+            // ReportFilter offers the order's segments; the report takes the chosen ones joined by '_'.
+            Assert.Equal(new[] { "1", "2" }, new ReportService().getSignOffReportFilter(manager.AccessToken, "SO100001", "2", Company, "MGR01").Select(f => f.ServiceOrderSegmentNo));
+            authentication.Logout("MGR01", Company, Center, "Web");
+
+            byte[] pdf = new SignOffReportManager().getSignOffReportWithFilter(Company, "SO100002", "1", "TECH01", "Tom Technician", "1", "en_US",
+                ReportFiles.HostFile("XMLFiles", "PdfTag.xml"), ReportFiles.HostFile("XMLFiles", "PdfConfig.xml"), ReportFiles.ScratchFolder() + "/SignOff.pdf",
+                ReportFiles.HostFile("Images", "ReportHeader.png"), "en_US");
+            string text = ReportFiles.Text(pdf, 1);
+            Assert.Contains("SO100002 - 1", text);
+            Assert.Contains("Find the cause of the start failure", text);
+            Assert.Contains("1.50", text);
         }
     }
 }

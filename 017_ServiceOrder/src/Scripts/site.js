@@ -186,9 +186,10 @@ if (window.addEventListener) {
 }
 
 // ---- WorkOrders -------------------------------------------------------------------------------
-// The selected row of the segment grid carries the order's values in hidden fields.
+// The selected row of the segment grid carries the order's values in hidden fields (found by
+// name: Mono gives a grid row's controls ids with a suffix, e.g. …_hdnSO_0).
 function segmentValue(row, name) {
-    var field = row ? row.querySelector('input[id$=' + name + ']') : null;
+    var field = row ? row.querySelector('input[name$="$' + name + '"]') : null;
     return field ? field.value : '';
 }
 
@@ -322,6 +323,12 @@ function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
 
 // ---- popup pages ------------------------------------------------------------------------------
+// ReportFilter: the chosen segments go back to the page (SignOffReport|…), which hands them to its host.
+function PostSignoff(so, sos, company, employee, unitNo) {
+    if (window.parent && window.parent !== window) window.parent.signoffChoice = [so, sos];
+    __doPostBack('', ['SignOffReport', so, sos, company, employee, unitNo].join('|'));
+}
+
 // SegmentTasks: confirm the deletion of the task in row rowIndex.
 function Confirm(title, message, rowIndex) {
     if (confirm((title ? title + '\n\n' : '') + message)) __doPostBack('', 'DeleteTask|' + rowIndex);
@@ -356,7 +363,12 @@ function MealBreak() { return closePopAndReload(); }
 function TravelClockOut() { return closePopAndReload(); }
 function setLocalTimeFromRemote(time) { }
 function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
-function SignoffreportReload() { var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload(); }
+// ReportFilter chose the order's segments (signoffChoice, segments "1_2"): the sign-off report of those.
+var signoffChoice = null;
+function SignoffreportReload() {
+    if (signoffChoice) return showDialog('PDFFile.aspx?Type=signoff&SO=' + encodeURIComponent(signoffChoice[0]) + '&SOS=' + encodeURIComponent(signoffChoice[1]));
+    var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload();
+}
 
 // SegmentText: a text was edited; on leaving its tab the page asks whether to save it.
 function markEdited(hiddenId) { var h = document.getElementById(hiddenId); if (h) h.value = 'true'; }
@@ -459,6 +471,13 @@ function ApproveSelected() {
     if (selectedLaborBoxes().length > 0) return true;
     jAlert(field('hdnSelectOne').value, field('hdnalert').value);
     return false;
+}
+
+// The time card of the chosen technician for a day (the To date unless another is given).
+function TimeCardPopup() {
+    var to = document.querySelector('input[id*=ucToDate][id$=txtDate]');
+    var date = prompt('Date', to ? to.value : '');
+    return date ? showDialog('TimeCardReport.aspx?date=' + encodeURIComponent(date)) : false;
 }
 
 // Add clock / meal time for a technician of the chosen company and service centre.
