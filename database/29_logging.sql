@@ -10,8 +10,8 @@ BEGIN
 END //
 
 -- One page of log entries. Technician comes quoted ('x') and TechLike as '%x%' (both empty
--- quotes for everybody); PageIndex is the offset of the first row; sortColumn 1..5 is the
--- viewer's column (date, technician, origin, trace, exception); LogType 'exception' or 'trace'
+-- quotes for everybody); PageIndex is the page, from 1 (the viewer sends first row / page size
+-- + 1); sortColumn 1..5 is the viewer's column (date, technician, origin, trace, exception); LogType 'exception' or 'trace'
 -- narrows to entries with or without an exception; TranType narrows to the entry type
 -- (begin, end, exception, other).
 CREATE PROCEDURE pribeVik_ManageViewNLog(IN LogType VARCHAR(50), IN FromDate DATETIME, IN ToDate DATETIME, IN Technician VARCHAR(200),
@@ -23,7 +23,7 @@ BEGIN
   DECLARE v_Desc TINYINT(1) DEFAULT LOWER(IFNULL(sortOrder, 'desc')) <> 'asc';
   DECLARE v_Col INT DEFAULT IF(IFNULL(sortColumn, '') REGEXP '^[0-9]+$', CAST(sortColumn AS SIGNED), 1);
   DECLARE v_Size INT DEFAULT IF(IFNULL(PageSize, 0) > 0, PageSize, 10);
-  DECLARE v_Start INT DEFAULT GREATEST(IFNULL(PageIndex, 0), 0);
+  DECLARE v_Start INT DEFAULT (GREATEST(IFNULL(PageIndex, 1), 1) - 1) * IF(IFNULL(PageSize, 0) > 0, PageSize, 10);
   DECLARE v_Total BIGINT DEFAULT 0;
   DROP TEMPORARY TABLE IF EXISTS tmp_NLog;
   CREATE TEMPORARY TABLE tmp_NLog AS

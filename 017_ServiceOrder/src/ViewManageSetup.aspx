@@ -21,7 +21,11 @@
             </ContentTemplate></ajaxToolkit:TabPanel>
             </ajaxToolkit:TabContainer>
             <asp:UpdatePanel ID="upManageNLog" runat="server"><ContentTemplate>
-            <asp:RadioButtonList ID="rdbLogType" runat="server" />
+            <asp:RadioButtonList ID="rdbLogType" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal">
+                <asp:ListItem Value="all" Text="All" Selected="True" />
+                <asp:ListItem Value="trace" Text="Trace" />
+                <asp:ListItem Value="exception" Text="Exception" />
+            </asp:RadioButtonList>
             <asp:Label ID="lblLogType" runat="server" />
             <uc:ucDateTime ID="ucStartDate" runat="server" OnDateChanged="ucStartDate_DateChanged" />
             <uc:ucDateTime ID="ucEndDate" runat="server" OnDateChanged="ucEndDate_DateChanged" />
@@ -31,9 +35,10 @@
             <input type="text" id="txtTechnician" runat="server" />
             <asp:Label ID="lblTimeZone" runat="server" />
             <asp:DropDownList ID="ddlTimeZone" runat="server" />
-            <asp:Button ID="btnSearch" runat="server" />
+            <asp:Button ID="btnSearch" runat="server" Text="Search" OnClientClick="return LoadNlog(0);" />
             <asp:Button ID="btnPurgeLogs" runat="server" />
             <asp:Button ID="btnArchiveLogs" runat="server" />
+            <div id="divNlog"></div>
             <ajaxToolkit:TabPanel ID="tpManageCompany" runat="server" HeaderText="tpManageCompany"><ContentTemplate>
             <asp:Label ID="lblCompanyNo" runat="server" />
             <asp:TextBox ID="txtCompanyNo" runat="server" />

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using global::ReportManager.ReportManager;
+using MySqlConnector;
+using pribeVik.Common.Core;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ReportManager;
@@ -120,6 +122,23 @@ namespace Tests.Services
             Assert.Contains("SO100002 - 1", text);
             Assert.Contains("Find the cause of the start failure", text);
             Assert.Contains("1.50", text);
+        }
+
+        [Fact]
+        public void TheLogViewerPagesTheEntriesOfATechnicianNewestFirst()
+        {
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.NLogConnectionString))
+            {
+                connection.Open();
+                new MySqlCommand("INSERT INTO NLog (LogDate, Technician, LogOrigin, LogType, TraceData) VALUES " +
+                    "(UTC_TIMESTAMP() - INTERVAL 3 MINUTE, 'QALOG', 'first', 'begin', ''), (UTC_TIMESTAMP() - INTERVAL 2 MINUTE, 'QALOG', 'second', 'begin', ''), " +
+                    "(UTC_TIMESTAMP() - INTERVAL 1 MINUTE, 'QALOG', 'third', 'end', '')", connection).ExecuteNonQuery();
+            }
+            // viewMngNlogDataTable.ashx asks for the page first row / page size + 1 and sort column 1 (the date).
+            Func<int, string[]> page = index => new EmployeeService().LoadNlogData("all", DateTime.UtcNow.Date, DateTime.UtcNow.Date, "QALOG", 2, index, "", 1, "desc", "UTC", "", "", "")
+                .Select(n => n.LogOrigin).ToArray();
+            Assert.Equal(new[] { "third", "second" }, page(1));
+            Assert.Equal(new[] { "first" }, page(2));
         }
     }
 }

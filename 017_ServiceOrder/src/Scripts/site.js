@@ -323,6 +323,12 @@ function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
 
 // ---- popup pages ------------------------------------------------------------------------------
+// ProformaInvoice (options): the choice goes back to the page (ProformaInovice|…), which hands it to its host.
+function PostProformaInvoice(so, fromSOS, toSOS, parts, labor, other) {
+    if (window.parent && window.parent !== window) window.parent.proformaChoice = [so, fromSOS, toSOS, parts, labor, other];
+    __doPostBack('', ['ProformaInovice', so, fromSOS, toSOS, parts, labor, other].join('|'));
+}
+
 // ReportFilter: the chosen segments go back to the page (SignOffReport|…), which hands them to its host.
 function PostSignoff(so, sos, company, employee, unitNo) {
     if (window.parent && window.parent !== window) window.parent.signoffChoice = [so, sos];
@@ -362,7 +368,12 @@ function LaborClockOut() { return closePopAndReload(); }
 function MealBreak() { return closePopAndReload(); }
 function TravelClockOut() { return closePopAndReload(); }
 function setLocalTimeFromRemote(time) { }
-function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
+// The proforma invoice options were chosen (proformaChoice: order, from/to segment, parts, labour, other).
+var proformaChoice = null;
+function ProformaInvoiceReload() {
+    if (proformaChoice) return showDialog('ProformaInvoice.aspx?' + ['SO', 'FromSOS', 'ToSOS', 'Parts', 'Labor', 'Other'].map(function (k, i) { return k + '=' + encodeURIComponent(proformaChoice[i]); }).join('&'));
+    var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload();
+}
 // ReportFilter chose the order's segments (signoffChoice, segments "1_2"): the sign-off report of those.
 var signoffChoice = null;
 function SignoffreportReload() {
@@ -490,4 +501,40 @@ function AddClockPopup() {
 // Page_Load goes on with the named step (ClockOutConfirm).
 function DisplayClockOutConfirmMessage(message, title, command) {
     jConfirm(message, title, function (yes) { if (yes) __doPostBack('', command); });
+}
+
+// ViewManageSetup: one page of the log in div#divNlog, from viewMngNlogDataTable.ashx with the
+// parameters of a data-table grid (first row, page size, sort column 0 = date, newest first).
+function LoadNlog(start) {
+    var value = function (selector) { var e = document.querySelector(selector); return e ? e.value : ''; };
+    var type = document.querySelector('input[name$=rdbLogType]:checked');
+    var size = 25, params = {
+        iDisplayLength: size, iDisplayStart: start, iSortCol_0: 0, sSortDir_0: 'desc', sSearch: '',
+        logType: type ? type.value : 'all', fromDate: value('input[id*=ucStartDate][id$=txtDate]'), toDate: value('input[id*=ucEndDate][id$=txtDate]'),
+        technician: value('input[id$=txtTechnician]'), techTimeZone: value('select[id$=ddlTimeZone]'), filterColumnTrace: '', filterColumnException: '', TranType: ''
+    };
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', 'viewMngNlogDataTable.ashx?' + Object.keys(params).map(function (k) { return k + '=' + encodeURIComponent(params[k]); }).join('&'));
+    xhr.onload = function () {
+        var data = xhr.responseText ? JSON.parse(xhr.responseText) : { iTotalRecords: 0, aaData: [] };
+        var cell = function (tag, text) { var c = document.createElement(tag); c.textContent = text == null ? '' : text; return c; };
+        var table = document.createElement('table'), head = document.createElement('tr');
+        table.className = 'grid';
+        ['Date', 'Technician', 'Origin', 'Trace', 'Exception'].forEach(function (h) { head.appendChild(cell('th', h)); });
+        table.appendChild(head);
+        data.aaData.forEach(function (log) {
+            var row = document.createElement('tr');
+            [log.LogDate, log.Technician, log.LogOrigin, log.TraceData, log.Exception].forEach(function (v) { row.appendChild(cell('td', v)); });
+            table.appendChild(row);
+        });
+        var box = document.getElementById('divNlog'), pager = document.createElement('div');
+        pager.textContent = (data.aaData.length ? (start + 1) + '-' + (start + data.aaData.length) : '0') + ' / ' + data.iTotalRecords + ' ';
+        if (start > 0) pager.appendChild(cell('a', '<')).onclick = function () { return LoadNlog(start - size); };
+        if (start + size < data.iTotalRecords) pager.appendChild(cell('a', '>')).onclick = function () { return LoadNlog(start + size); };
+        box.innerHTML = '';
+        box.appendChild(pager);
+        box.appendChild(table);
+    };
+    xhr.send();
+    return false;
 }
