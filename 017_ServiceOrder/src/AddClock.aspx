@@ -19,7 +19,7 @@
             <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" />
             <asp:UpdatePanel ID="upAddClock" runat="server"><ContentTemplate>
             <asp:Label ID="lblTechnician" runat="server" />
-            <input type="text" id="txtTechnician" runat="server" />
+            <input type="text" id="txtTechnician" runat="server" onchange="FindTechnician(this);" />
             <table><tr id="showSC" runat="server"><td></td></tr></table>
             <asp:Label ID="lblServiceCenter" runat="server" />
             <asp:DropDownList ID="lstServiceCenter" runat="server" />

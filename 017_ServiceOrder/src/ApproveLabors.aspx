@@ -32,7 +32,7 @@
             <input type="checkbox" id="chkViewAllSC" runat="server" onclick="ViewAllSC(this);" />
             <asp:Label ID="lblViewAllSC" runat="server" />
             <asp:Label ID="lblTechnician" runat="server" />
-            <input type="text" id="txtTechnician" runat="server" onchange="FindTechnician(this);" />
+            <input type="text" id="txtTechnician" runat="server" onchange="FindTechnician(this, 'BindLabors');" />
             <input type="checkbox" id="chkViewAllTech" runat="server" onclick="ViewAllTech(this);" />
             <asp:Label ID="lblViewAllTech" runat="server" />
             <asp:Label ID="lblApprove" runat="server" />

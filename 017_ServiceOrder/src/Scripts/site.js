@@ -447,11 +447,12 @@ function ViewAllTech(box) {
 }
 
 // The technician typed in txtTechnician ("TECH01" or "TECH01 - name"): the page method
-// GetTechnician looks it up; the employee goes to hdnEmployee (JSON) and the page binds its labour.
-function FindTechnician(box) {
+// GetTechnician looks it up; the employee goes to hdnEmployee (JSON) and the page goes on with
+// command (ApproveLabors: BindLabors, its labour), if one is given.
+function FindTechnician(box, command) {
     var text = box.value.split(' - ')[0].trim();
     if (!text || typeof PageMethods === 'undefined') return;
-    var company = field('lstCompany');
+    var company = field('lstCompany') || field('hdnCompany');
     PageMethods.GetTechnician(text, company ? company.value : '', function (list) {
         var match = (list || []).filter(function (e) { return String(e.EmployeeNo).trim().toLowerCase() === text.toLowerCase(); })[0] || (list || [])[0];
         if (!match) {
@@ -462,7 +463,7 @@ function FindTechnician(box) {
         box.value = String(match.EmployeeNo).trim() + ' - ' + String(match.EmployeeName).trim();
         field('hdnEmployee').value = JSON.stringify(match);
         field('hdnValidEmployee').value = 'true';
-        __doPostBack('', 'BindLabors');
+        if (command) __doPostBack('', command);
     }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
 }
 
