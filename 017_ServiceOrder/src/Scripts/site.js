@@ -436,13 +436,13 @@ function restoreCheckBoxList(name, allId, list) {
 function MaintainCheckboxState(list) { restoreCheckBoxList('techViewSC', 'checkAllSCMulti', list); }
 function MaintainCheckboxStateForeman(list) { restoreCheckBoxList('techViewForeman', 'checkAllForemanMulti', list); }
 
-function field(id) { return document.querySelector('[id$=' + id + ']'); }
+function pageField(id) { return document.querySelector('[id$=' + id + ']'); }
 
 // "View all" boxes: the page's code reads their state from hdnViewAllSC / hdnViewAllTech.
-function ViewAllSC(box) { field('hdnViewAllSC').value = box.checked ? 'true' : 'false'; }
+function ViewAllSC(box) { pageField('hdnViewAllSC').value = box.checked ? 'true' : 'false'; }
 function ViewAllTech(box) {
-    field('hdnViewAllTech').value = box.checked ? 'true' : 'false';
-    var text = field('txtTechnician');
+    pageField('hdnViewAllTech').value = box.checked ? 'true' : 'false';
+    var text = pageField('txtTechnician');
     if (text) text.disabled = box.checked;
 }
 
@@ -452,17 +452,17 @@ function ViewAllTech(box) {
 function FindTechnician(box, command) {
     var text = box.value.split(' - ')[0].trim();
     if (!text || typeof PageMethods === 'undefined') return;
-    var company = field('lstCompany') || field('hdnCompany');
+    var company = pageField('lstCompany') || pageField('hdnCompany');
     PageMethods.GetTechnician(text, company ? company.value : '', function (list) {
         var match = (list || []).filter(function (e) { return String(e.EmployeeNo).trim().toLowerCase() === text.toLowerCase(); })[0] || (list || [])[0];
         if (!match) {
-            field('hdnValidEmployee').value = 'false';
-            jAlert(field('hdnvalidEmp').value, field('hdnalert').value);
+            pageField('hdnValidEmployee').value = 'false';
+            jAlert(pageField('hdnvalidEmp').value, pageField('hdnalert').value);
             return;
         }
         box.value = String(match.EmployeeNo).trim() + ' - ' + String(match.EmployeeName).trim();
-        field('hdnEmployee').value = JSON.stringify(match);
-        field('hdnValidEmployee').value = 'true';
+        pageField('hdnEmployee').value = JSON.stringify(match);
+        pageField('hdnValidEmployee').value = 'true';
         if (command) __doPostBack('', command);
     }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
 }
@@ -473,7 +473,7 @@ function selectedLaborBoxes() {
         .filter(function (b) { return b.checked && !b.disabled; });
 }
 function recordSelectionLabel() {
-    var label = field('lblCount'), text = field('hdnSelectedEntriesLabel');
+    var label = pageField('lblCount'), text = pageField('hdnSelectedEntriesLabel');
     if (label) label.innerHTML = selectedLaborBoxes().length + ' ' + (text ? text.value : '');
 }
 document.addEventListener('change', function (e) {
@@ -481,7 +481,7 @@ document.addEventListener('change', function (e) {
 });
 function ApproveSelected() {
     if (selectedLaborBoxes().length > 0) return true;
-    jAlert(field('hdnSelectOne').value, field('hdnalert').value);
+    jAlert(pageField('hdnSelectOne').value, pageField('hdnalert').value);
     return false;
 }
 
@@ -494,7 +494,7 @@ function TimeCardPopup() {
 
 // Add clock / meal time for a technician of the chosen company and service centre.
 function AddClockPopup() {
-    var company = field('lstCompany');
+    var company = pageField('lstCompany');
     return showDialog('AddClock.aspx?ShowSC=true&company=' + encodeURIComponent(company ? company.value : ''));
 }
 
