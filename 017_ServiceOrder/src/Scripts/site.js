@@ -20,6 +20,10 @@ function jConfirm(message, title, callback) {
     return answer;
 }
 
+// JSMessage: the texts of the page's messages that the page's code sets in the user's language
+// (JSMessage.prototype.Xxx = '...') for its client script to read.
+function JSMessage() { }
+
 // A small selector for the few page scripts that call $('#id').focus() / .val(v).
 if (typeof window.$ === 'undefined') {
     window.$ = function (selector) {
@@ -312,7 +316,8 @@ function TaskPercentagePopup(link) {
 
 // Popups that the page's code opens.
 function AddPartPopup() { return SegmentPopup('IxberiaInterface.aspx'); }
-function LaborDetailsPopup() { return showDialog('LaborDetails.aspx?indx=0'); }
+// TechnicianStatus passes 'true': the labour details of a technician clocked out by the manager.
+function LaborDetailsPopup(techStatusClockOut) { return showDialog('LaborDetails.aspx?indx=0' + (techStatusClockOut === 'true' ? '&TechStatusClockOut=true' : '')); }
 function Travelmap() { return SegmentPopup('Travel.aspx'); }
 function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
@@ -325,6 +330,18 @@ function setCursor() { var box = document.querySelector('input[id$=txtRoleName]'
 function focusCampo() { var box = document.querySelector('input[id$=txtRoleDescription]'); if (box) box.focus(); }
 function setGridCheckbox() { }
 function SaveRole(message, title) { jAlert(message, title); return closeWindow(); }
+
+// ProformaInvoice (options): the choice goes back to the page (ProformaInovice|…), which hands it to its host.
+function PostProformaInvoice(so, fromSOS, toSOS, parts, labor, other) {
+    if (window.parent && window.parent !== window) window.parent.proformaChoice = [so, fromSOS, toSOS, parts, labor, other];
+    __doPostBack('', ['ProformaInovice', so, fromSOS, toSOS, parts, labor, other].join('|'));
+}
+
+// ReportFilter: the chosen segments go back to the page (SignOffReport|…), which hands them to its host.
+function PostSignoff(so, sos, company, employee, unitNo) {
+    if (window.parent && window.parent !== window) window.parent.signoffChoice = [so, sos];
+    __doPostBack('', ['SignOffReport', so, sos, company, employee, unitNo].join('|'));
+}
 
 // SegmentTasks: confirm the deletion of the task in row rowIndex.
 function Confirm(title, message, rowIndex) {
@@ -361,8 +378,18 @@ function MealBreak() { return hostCommand('MealBreak'); }
 // (a technician's clocked out from Technician status: 'true', the page reloads).
 function TravelClockOut(techStatus) { return techStatus ? closePopAndReload() : hostCommand('ClockOut'); }
 function setLocalTimeFromRemote(time) { }
-function ProformaInvoiceReload() { var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload(); }
-function SignoffreportReload() { var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload(); }
+// The proforma invoice options were chosen (proformaChoice: order, from/to segment, parts, labour, other).
+var proformaChoice = null;
+function ProformaInvoiceReload() {
+    if (proformaChoice) return showDialog('ProformaInvoice.aspx?' + ['SO', 'FromSOS', 'ToSOS', 'Parts', 'Labor', 'Other'].map(function (k, i) { return k + '=' + encodeURIComponent(proformaChoice[i]); }).join('&'));
+    var row = selectedSegmentRow(); return row ? showDialog('ProformaInvoice.aspx?' + segmentQuery(row)) : closePopAndReload();
+}
+// ReportFilter chose the order's segments (signoffChoice, segments "1_2"): the sign-off report of those.
+var signoffChoice = null;
+function SignoffreportReload() {
+    if (signoffChoice) return showDialog('PDFFile.aspx?Type=signoff&SO=' + encodeURIComponent(signoffChoice[0]) + '&SOS=' + encodeURIComponent(signoffChoice[1]));
+    var row = selectedSegmentRow(); return row ? showDialog('PDFFile.aspx?Type=signoff&' + segmentQuery(row)) : closePopAndReload();
+}
 
 // SegmentText: a text was edited; on leaving its tab the page asks whether to save it.
 function markEdited(hiddenId) { var h = document.getElementById(hiddenId); if (h) h.value = 'true'; }
@@ -391,3 +418,134 @@ function findEquipment(text) {
     }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
 }
 function failureAlert(message, title) { jAlert(message, title); }
+
+// ---- ApproveLabors and TechnicianStatus: the filters ------------------------------------------
+// The page's code writes the service centres (name techViewSC) and foremen (techViewForeman) as
+// check boxes, each list with an "All" box (li#checkAllSCMulti / li#checkAllForemanMulti).
+function checkBoxList(name) { return Array.prototype.slice.call(document.getElementsByName(name)); }
+function syncAllBox(name, allId) {
+    var boxes = checkBoxList(name);
+    var all = document.querySelector('#' + allId + ' input');
+    if (all) all.checked = boxes.length > 0 && boxes.every(function (b) { return b.checked; });
+}
+function ChkAllMulti(box) { checkBoxList('techViewSC').forEach(function (b) { b.checked = box.checked; }); }
+function ChkAllMultiForeman(box) { checkBoxList('techViewForeman').forEach(function (b) { b.checked = box.checked; }); }
+function ChkSingle(box) { syncAllBox('techViewSC', 'checkAllSCMulti'); }
+function ChkSingleForeman(box) { syncAllBox('techViewForeman', 'checkAllForemanMulti'); }
+
+// After a postback: ticks the boxes of the chosen list ("SC01,SC02" or "All").
+function restoreCheckBoxList(name, allId, list) {
+    var run = function () {
+        var items = String(list || '').split(',').map(function (s) { return s.trim(); });
+        var all = items.indexOf('All') >= 0;
+        checkBoxList(name).forEach(function (b) { b.checked = all || items.indexOf(b.value) >= 0; });
+        syncAllBox(name, allId);
+    };
+    if (document.readyState === 'loading') document.addEventListener('DOMContentLoaded', run); else run();
+}
+function MaintainCheckboxState(list) { restoreCheckBoxList('techViewSC', 'checkAllSCMulti', list); }
+function MaintainCheckboxStateForeman(list) { restoreCheckBoxList('techViewForeman', 'checkAllForemanMulti', list); }
+
+function pageField(id) { return document.querySelector('[id$=' + id + ']'); }
+
+// "View all" boxes: the page's code reads their state from hdnViewAllSC / hdnViewAllTech.
+function ViewAllSC(box) { pageField('hdnViewAllSC').value = box.checked ? 'true' : 'false'; }
+function ViewAllTech(box) {
+    pageField('hdnViewAllTech').value = box.checked ? 'true' : 'false';
+    var text = pageField('txtTechnician');
+    if (text) text.disabled = box.checked;
+}
+
+// The technician typed in txtTechnician ("TECH01" or "TECH01 - name"): the page method
+// GetTechnician looks it up; the employee goes to hdnEmployee (JSON) and the page goes on with
+// command (ApproveLabors: BindLabors, its labour), if one is given.
+function FindTechnician(box, command) {
+    var text = box.value.split(' - ')[0].trim();
+    if (!text || typeof PageMethods === 'undefined') return;
+    var company = pageField('lstCompany') || pageField('hdnCompany');
+    PageMethods.GetTechnician(text, company ? company.value : '', function (list) {
+        var match = (list || []).filter(function (e) { return String(e.EmployeeNo).trim().toLowerCase() === text.toLowerCase(); })[0] || (list || [])[0];
+        if (!match) {
+            pageField('hdnValidEmployee').value = 'false';
+            jAlert(pageField('hdnvalidEmp').value, pageField('hdnalert').value);
+            return;
+        }
+        box.value = String(match.EmployeeNo).trim() + ' - ' + String(match.EmployeeName).trim();
+        pageField('hdnEmployee').value = JSON.stringify(match);
+        pageField('hdnValidEmployee').value = 'true';
+        if (command) __doPostBack('', command);
+    }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
+}
+
+// ApproveLabors: the ticked (not yet approved) records of the grid.
+function selectedLaborBoxes() {
+    return Array.prototype.slice.call(document.querySelectorAll('table[id$=ApproveLaborGrid] input[type=checkbox][id*=chkIsApprooved]'))
+        .filter(function (b) { return b.checked && !b.disabled; });
+}
+function recordSelectionLabel() {
+    var label = pageField('lblCount'), text = pageField('hdnSelectedEntriesLabel');
+    if (label) label.innerHTML = selectedLaborBoxes().length + ' ' + (text ? text.value : '');
+}
+document.addEventListener('change', function (e) {
+    if (e.target && /chkIsApprooved/.test(e.target.id || '')) recordSelectionLabel();
+});
+function ApproveSelected() {
+    if (selectedLaborBoxes().length > 0) return true;
+    jAlert(pageField('hdnSelectOne').value, pageField('hdnalert').value);
+    return false;
+}
+
+// The time card of the chosen technician for a day (the To date unless another is given).
+function TimeCardPopup() {
+    var to = document.querySelector('input[id*=ucToDate][id$=txtDate]');
+    var date = prompt('Date', to ? to.value : '');
+    return date ? showDialog('TimeCardReport.aspx?date=' + encodeURIComponent(date)) : false;
+}
+
+// Add clock / meal time for a technician of the chosen company and service centre.
+function AddClockPopup() {
+    var company = pageField('lstCompany');
+    return showDialog('AddClock.aspx?ShowSC=true&company=' + encodeURIComponent(company ? company.value : ''));
+}
+
+// TechnicianStatus: the technician to clock out still has a task running; on yes the page's
+// Page_Load goes on with the named step (ClockOutConfirm).
+function DisplayClockOutConfirmMessage(message, title, command) {
+    jConfirm(message, title, function (yes) { if (yes) __doPostBack('', command); });
+}
+
+// ViewManageSetup: one page of the log in div#divNlog, from viewMngNlogDataTable.ashx with the
+// parameters of a data-table grid (first row, page size, sort column 0 = date, newest first).
+function LoadNlog(start) {
+    var value = function (selector) { var e = document.querySelector(selector); return e ? e.value : ''; };
+    var type = document.querySelector('input[name$=rdbLogType]:checked');
+    var size = 25, params = {
+        iDisplayLength: size, iDisplayStart: start, iSortCol_0: 0, sSortDir_0: 'desc', sSearch: '',
+        logType: type ? type.value : 'all', fromDate: value('input[id*=ucStartDate][id$=txtDate]'), toDate: value('input[id*=ucEndDate][id$=txtDate]'),
+        technician: value('input[id$=txtTechnician]'), techTimeZone: value('select[id$=ddlTimeZone]'), filterColumnTrace: '', filterColumnException: '', TranType: ''
+    };
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', 'viewMngNlogDataTable.ashx?' + Object.keys(params).map(function (k) { return k + '=' + encodeURIComponent(params[k]); }).join('&'));
+    xhr.onload = function () {
+        var data = xhr.responseText ? JSON.parse(xhr.responseText) : { iTotalRecords: 0, aaData: [] };
+        var cell = function (tag, text) { var c = document.createElement(tag); c.textContent = text == null ? '' : text; return c; };
+        var table = document.createElement('table'), head = document.createElement('tr');
+        table.className = 'grid';
+        ['Date', 'Technician', 'Origin', 'Trace', 'Exception'].forEach(function (h) { head.appendChild(cell('th', h)); });
+        table.appendChild(head);
+        data.aaData.forEach(function (log) {
+            var row = document.createElement('tr');
+            [log.LogDate, log.Technician, log.LogOrigin, log.TraceData, log.Exception].forEach(function (v) { row.appendChild(cell('td', v)); });
+            table.appendChild(row);
+        });
+        var box = document.getElementById('divNlog'), pager = document.createElement('div');
+        pager.textContent = (data.aaData.length ? (start + 1) + '-' + (start + data.aaData.length) : '0') + ' / ' + data.iTotalRecords + ' ';
+        if (start > 0) pager.appendChild(cell('a', '<')).onclick = function () { return LoadNlog(start - size); };
+        if (start + size < data.iTotalRecords) pager.appendChild(cell('a', '>')).onclick = function () { return LoadNlog(start + size); };
+        box.innerHTML = '';
+        box.appendChild(pager);
+        box.appendChild(table);
+    };
+    xhr.send();
+    return false;
+}
