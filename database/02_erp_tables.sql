@@ -512,3 +512,12 @@ CREATE TABLE erp_Contact (
   Email        VARCHAR(200) NOT NULL DEFAULT '',
   PRIMARY KEY (Company, CustomerCode, ContactName)
 );
+
+-- The ERP integrator's interfaces that segments name (InterfaceID), with the API key that a
+-- change of a segment sends along (EEMSPAPIKey of the segment lists).
+CREATE TABLE erp_Interface (
+  Company     VARCHAR(20)  NOT NULL,
+  InterfaceID VARCHAR(50)  NOT NULL,
+  APIKey      VARCHAR(200) NOT NULL,
+  PRIMARY KEY (Company, InterfaceID)
+);

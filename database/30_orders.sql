@@ -26,7 +26,7 @@ SELECT s.Company, s.ServiceOrder AS ServiceOrderNo, CAST(s.Segment AS CHAR) AS S
        (SELECT IFNULL(SUM(t.ActualHours), 0) FROM erp_SegmentTask t WHERE t.Company = s.Company AND t.ServiceOrder = s.ServiceOrder
            AND t.Segment = s.Segment) AS TotalActHours,
        s.CheckList, IFNULL(m.ManufacturerCode, '') AS ManufacturerCode, IFNULL(mf.Description, '') AS Manufacturer,
-       s.ChargeableDept, s.ChargeableDeptCode, 1 AS AllowUnitsMulConfigurations, '' AS EEMSPAPIKey, o.CustomerPO AS CustomerPo,
+       s.ChargeableDept, s.ChargeableDeptCode, 1 AS AllowUnitsMulConfigurations, IFNULL(i.APIKey, '') AS EEMSPAPIKey, o.CustomerPO AS CustomerPo,
        o.CustomerReferenceNo, o.CreatedOn
   FROM erp_ServiceOrderSegment s
   JOIN erp_ServiceOrder o ON o.Company = s.Company AND o.ServiceOrder = s.ServiceOrder
@@ -38,7 +38,8 @@ SELECT s.Company, s.ServiceOrder AS ServiceOrderNo, CAST(s.Segment AS CHAR) AS S
   LEFT JOIN erp_Model m ON m.Company = u.Company AND m.ModelNo = u.ModelNo
   LEFT JOIN erp_Manufacturer mf ON mf.Company = m.Company AND mf.ManufacturerCode = m.ManufacturerCode
   LEFT JOIN erp_Warranty w ON w.Company = s.Company AND w.WarCode = s.WarCode
-  LEFT JOIN erp_ServiceCenter sc ON sc.Company = s.Company AND sc.ServiceCenter = s.ServiceCenter;
+  LEFT JOIN erp_ServiceCenter sc ON sc.Company = s.Company AND sc.ServiceCenter = s.ServiceCenter
+  LEFT JOIN erp_Interface i ON i.Company = s.Company AND i.InterfaceID = s.InterfaceID;
 
 -- Time-log row as the time-log readers take it (TASK_GET_GENERIC, TASK_GET_ACTIVE, ...).
 CREATE VIEW vTimeLog AS

@@ -231,7 +231,9 @@ CREATE VIEW erp_vSegmentTask AS
 SELECT t.Company, t.ServiceOrder, t.ServiceOrder AS SONumber, CAST(t.Segment AS CHAR) AS SOSNumber, t.Segment,
        CAST(t.LineNo AS CHAR) AS SegmentID, t.LineNo, t.TaskCode, t.Description, t.EmployeeNo, t.EstimatedHours, t.ActualHours,
        t.LaborType, '' AS LaborRate, '' AS RateDescription, s.ComponentCode AS TaskComponentCode,
-       s.ComponentDescription AS TaskComponentDescription, t.Status
+       s.ComponentDescription AS TaskComponentDescription, t.Status,
+       IFNULL((SELECT p.PercentageComplete FROM erp_PercentageTask p WHERE p.Company = t.Company AND p.ServiceOrder = t.ServiceOrder
+                  AND p.Segment = t.Segment AND p.SerialNo = CAST(t.LineNo AS CHAR) LIMIT 1), 0) AS CompletionPercentage
   FROM erp_SegmentTask t
   JOIN erp_ServiceOrderSegment s ON s.Company = t.Company AND s.ServiceOrder = t.ServiceOrder AND s.Segment = t.Segment //
 
@@ -346,24 +348,25 @@ BEGIN
   CALL pribeVik_GetallTravelTASK_v1(companyname, SearchText, DLCode);
 END //
 
--- Tasks for the task picker; SearchDesc 1 searches descriptions too, SearchSeprateTask narrows to
--- a code prefix.
+-- Tasks for the task picker: SearchText is found in the code or the description; with
+-- SearchSeprateTask True (the SeparateTaskSearch setting) the code holds SearchText and the
+-- description SearchDesc.
 CREATE PROCEDURE pribeVik_GetTasksForAutosuggest_v1(IN CompanyName VARCHAR(20), IN SearchText VARCHAR(200), IN NoOfRecords INT, IN Model VARCHAR(50),
-  IN InterfaceId VARCHAR(50), IN SerialNo VARCHAR(50), IN IsSelectAll TINYINT(1), IN DLCode VARCHAR(20), IN SearchDesc VARCHAR(10),
+  IN InterfaceId VARCHAR(50), IN SerialNo VARCHAR(50), IN IsSelectAll TINYINT(1), IN DLCode VARCHAR(20), IN SearchDesc VARCHAR(200),
   IN SearchSeprateTask VARCHAR(50))
 BEGIN
   DECLARE v_Limit INT DEFAULT IF(IFNULL(IsSelectAll, 0) = 1 OR IFNULL(NoOfRecords, 0) <= 0, 100000, NoOfRecords);
   SELECT t.TaskCode, t.Description FROM erp_Task t
    WHERE t.Company = CompanyName AND t.IsPredefined = 0
-     AND (t.TaskCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%')
-          OR (LOWER(IFNULL(SearchDesc, '')) IN ('1', 'true') AND t.Description LIKE CONCAT('%', IFNULL(SearchText, ''), '%')))
-     AND (IFNULL(SearchSeprateTask, '') = '' OR t.TaskCode LIKE CONCAT(SearchSeprateTask, '%'))
+     AND IF(LOWER(IFNULL(SearchSeprateTask, '')) IN ('1', 'true'),
+            t.TaskCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%') AND t.Description LIKE CONCAT('%', IFNULL(SearchDesc, ''), '%'),
+            t.TaskCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%') OR t.Description LIKE CONCAT('%', IFNULL(SearchText, ''), '%'))
    ORDER BY t.TaskCode
    LIMIT v_Limit;
 END //
 
 CREATE PROCEDURE pribeVik_GetTasksForAutosuggest_ML_v1(IN CompanyName VARCHAR(20), IN SearchText VARCHAR(200), IN NoOfRecords INT, IN Model VARCHAR(50),
-  IN InterfaceId VARCHAR(50), IN SerialNo VARCHAR(50), IN IsSelectAll TINYINT(1), IN DLCode VARCHAR(20), IN SearchDesc VARCHAR(10),
+  IN InterfaceId VARCHAR(50), IN SerialNo VARCHAR(50), IN IsSelectAll TINYINT(1), IN DLCode VARCHAR(20), IN SearchDesc VARCHAR(200),
   IN SearchSeprateTask VARCHAR(50))
 BEGIN
   CALL pribeVik_GetTasksForAutosuggest_v1(CompanyName, SearchText, NoOfRecords, Model, InterfaceId, SerialNo, IsSelectAll, DLCode, SearchDesc,

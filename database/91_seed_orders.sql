@@ -93,6 +93,7 @@ INSERT INTO erp_ServiceOrderSegment (Company, ServiceOrder, Segment, Description
    TIMESTAMP(UTC_DATE() - INTERVAL 30 DAY, '00:00:00'), TIMESTAMP(UTC_DATE() + INTERVAL 365 DAY, '00:00:00'), 'SC01', 0, 0, '', ''),
   ('100', 'SO900000', 3, 'Idle time', 'Internal', 15, 'FS', '', '', '', '', '', '', '', '', '',
    TIMESTAMP(UTC_DATE() - INTERVAL 30 DAY, '00:00:00'), TIMESTAMP(UTC_DATE() + INTERVAL 365 DAY, '00:00:00'), 'SC01', 0, 0, '', '');
+INSERT INTO erp_Interface (Company, InterfaceID, APIKey) VALUES ('100', 'EST', 'est-interface-key');
 
 INSERT INTO erp_SegmentAssignment (Company, ServiceOrder, Segment, LineNo, EmployeeNo, EstimatedStartTime, EstimatedEndTime, EmployeeAction) VALUES
   ('100', 'SO100001', 1, 1, 'TECH01', TIMESTAMP(UTC_DATE(), '08:00:00'), TIMESTAMP(UTC_DATE(), '11:00:00'), 20),

@@ -48,5 +48,20 @@
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddTask" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
     </form>
+    <script type="text/javascript">
+        // The task code is looked up as it is typed; the chosen task brings its description and estimated hours.
+        function field(id) { return document.getElementById(id); }
+        suggest('txtTaskCode', function (text, done) {
+            PageMethods.GetTasks(text, field('txtDescription').value, field('hdnSearchSeparate').value, !!(field('chkShowAll') && field('chkShowAll').checked),
+                field('hdnInterfaceID').value, field('hdnModelCode').value, field('hdnSerialNo').value, done, pageFailure);
+        }, function (task) { return task.TaskCode + ' - ' + task.TaskDescription; }, function (task) {
+            field('hdnIsSelected').value = task ? 'true' : 'false';
+            if (!task) return;
+            field('txtTaskCode').value = task.TaskCode;
+            field('txtDescription').value = task.TaskDescription;
+            PageMethods.GetTaskEstimatedHours(field('hdnServiceOrder').value, field('hdnServiceOrderSegment').value, task.TaskCode,
+                function (hours) { field('txtEstimatedHours').value = hours; }, pageFailure);
+        });
+    </script>
 </body>
 </html>

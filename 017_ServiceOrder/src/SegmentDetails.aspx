@@ -117,7 +117,7 @@
             <br />
             <asp:Label ID="lblCustomerPOK" runat="server" />
             <asp:Label ID="lblCustomerPOV" runat="server" />
-            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" />
+            <asp:Button ID="btnSaveClose" runat="server" Text="Save" OnClick="btnSaveClose_Click" />
             <asp:Button ID="btnWebtop" runat="server" />
             <asp:Button ID="btnCloseSegDetails" runat="server" OnClientClick="return imgcloseWindow();" />
             </ContentTemplate></asp:UpdatePanel>

@@ -152,7 +152,7 @@
                                             <asp:BoundField DataField="TaskEndString" HeaderText="End time" />
                                             <asp:TemplateField>
                                                 <HeaderTemplate><asp:Label ID="lblworkprogressHdr" runat="server" Text="%" /></HeaderTemplate>
-                                                <ItemTemplate><a href="#" onclick="return TaskPercentagePopup(this);"><%# Eval("CompletionPercentage") %></a></ItemTemplate>
+                                                <ItemTemplate><a href="#" data-segmentid='<%# Eval("SegmentID") %>' data-actualhours='<%# Eval("ActualHours") %>' onclick="return TaskPercentagePopup(this);"><%# Eval("CompletionPercentage") %></a></ItemTemplate>
                                             </asp:TemplateField>
                                         </Columns>
                                     </asp:GridView>

@@ -2,7 +2,8 @@
 // ESTPickNConfirm, AddEditDelete, ESTLaborEntryApproval, EPSAddresses, ManageCustomer,
 // GetSetServiceText, TextDetails, ESTOpenServiceOrders, ESTOrderLines, ESTUpdateMeterData,
 // QuickAddEquipment, ESTGetTasksSignOffList, EFPServiceHistory), a whole host program that is not
-// rebuilt: every call succeeds, with no messages in its InformationArea.
+// rebuilt: every call succeeds, with no messages in its InformationArea; the calls that change an
+// order's lines, a unit or its meters write the ERP's tables (ErpTables).
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -24,11 +25,13 @@ namespace ERPStandIn
 
         public void ProcessRequest(HttpContext context)
         {
-            XElement call = Body.Xml(context).Root.Element(Soap + "Body").Elements().First();
+            XDocument envelope = Body.Xml(context);
+            XElement call = envelope.Root.Element(Soap + "Body").Elements().First();
             string operation = call.Name.LocalName;
             XElement request = call.Elements().FirstOrDefault();
+            string company = ErpTables.Company(envelope);
             XElement answer = new XElement(call.Name.Namespace + operation + "Response",
-                new XElement(operation + "Response", DataArea(operation, request)));
+                new XElement(operation + "Response", DataArea(operation, request, company)));
             WriteEnvelope(context, answer);
         }
 
@@ -39,16 +42,16 @@ namespace ERPStandIn
                 new XElement(Soap + "Body", body))).Save(context.Response.Output);
         }
 
-        private static XElement DataArea(string operation, XElement request)
+        private static XElement DataArea(string operation, XElement request, string company)
         {
             switch (operation)
             {
                 case "InsertOtherDetails":
-                    return Items(request, item => new XElement("serviceLineNumber", Keys.Next()));
+                    return Items(request, item => new XElement("serviceLineNumber", ErpTables.Apply(operation, company, item)));
                 case "InsertPartReversalDetails":
-                    return Items(request, item => new XElement("reversalLineNo", Keys.Next()));
+                    return Items(request, item => new XElement("reversalLineNo", ErpTables.Apply(operation, company, item)));
                 case "UpdateOthersQuantity":
-                    return Items(request, item => item.Elements("LineQuantity").Select(line => new XElement("LineQuantity", line.Element("lineNo"))));
+                    return Items(request, item => { ErpTables.Apply(operation, company, item); return item.Elements("LineQuantity").Select(line => new XElement("LineQuantity", line.Element("lineNo"))); });
                 case "GetNewPricingInfo":
                 case "RetrievePartPricingInfo":
                     // No price is known here: yourPrice stays out (0).
@@ -58,11 +61,14 @@ namespace ERPStandIn
                 case "AddCustomer":
                     return Items(request, item => new object[] { new XElement("newBPNumber", Keys.Next()), item.Element("companyName"), item.Element("address1") });
                 case "quickAddEquipment":
-                    return Items(request, item => new XElement("equipDetails", new XElement("unit", Keys.Next())));
+                    return Items(request, item => new XElement("equipDetails", new XElement("unit", ErpTables.Apply(operation, company, item))));
                 case "retrieveText":
                     // One element per request, holding no text.
                     return Items(request, item => null);
                 default:
+                    // The lines of an order and the meter readings are written to the ERP's tables.
+                    foreach (XElement item in request?.Element("DataArea")?.Elements() ?? Enumerable.Empty<XElement>())
+                        ErpTables.Apply(operation, company, item);
                     return null;
             }
         }

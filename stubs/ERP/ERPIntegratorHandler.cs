@@ -36,7 +36,10 @@ namespace ERPStandIn
             else if (request.Name.LocalName == "ChangeServiceOrderRequest")
                 BusinessInterfaceHandler.WriteEnvelope(context, ChangeServiceOrder(request));
             else
+            {
+                ErpTables.ChangeSegmentDetails(context.Request.QueryString["Company"] ?? "", request);
                 new XDocument(UpdateSegmentDetails()).Save(context.Response.Output);
+            }
         }
 
         /// <summary>The request element, also when it comes wrapped in another element or as its text.</summary>

@@ -105,16 +105,21 @@ function closeandReload() {
     return false;
 }
 
-// closeWindow(): a popup that is done closes itself and its host reloads.
+// closeWindow(...): a popup that is done closes itself and its host reloads. The popups that
+// pass the order's keys end them with the message to show and its title.
 function closeWindow() {
-    if (window.parent && window.parent !== window && typeof window.parent.closePopAndReload === 'function') {
-        return window.parent.closePopAndReload();
-    }
+    var close = function () {
+        if (window.parent && window.parent !== window && typeof window.parent.closePopAndReload === 'function') {
+            window.parent.closePopAndReload();
+        }
+    };
+    var n = arguments.length;
+    if (n >= 2) jAlert(arguments[n - 2], arguments[n - 1], close); else close();
     return false;
 }
 
-// closeWindowNew(): a popup saved with "save and new" stays open for the next entry.
-function closeWindowNew() { return false; }
+// closeWindowNew(...): "save and new" failed: as closeWindow.
+function closeWindowNew() { return closeWindow.apply(this, arguments); }
 
 // imgcloseWindow(): the popup's close image: close without reloading the host.
 function imgcloseWindow() {
@@ -182,9 +187,10 @@ if (window.addEventListener) {
 }
 
 // ---- WorkOrders -------------------------------------------------------------------------------
-// The selected row of the segment grid carries the order's values in hidden fields.
+// The selected row of the segment grid carries the order's values in hidden fields (found by
+// name: a row's client ids end in the row index).
 function segmentValue(row, name) {
-    var field = row ? row.querySelector('input[id$=' + name + ']') : null;
+    var field = row ? row.querySelector('input[name$="$' + name + '"]') : null;
     return field ? field.value : '';
 }
 
@@ -202,7 +208,7 @@ function segmentQuery(row) {
         '&modelCode=' + v('hdnModelNo') + '&serialNo=' + v('hdnSerialNo') + '&interfaceID=' + v('hdnInterfaceID') +
         '&allowunitsmulconfigurations=' + v('hdnAllowUnitsMulConfigurations') + '&workaddress=' + v('hdnWorkAddress') +
         '&eststrtime=' + v('hdnEstStart') + '&estendtime=' + v('hdnEstEnd') +
-        '&estStartTime=' + v('hdnEstStart') + '&Page=WorkOrders';
+        '&estStartTime=' + v('hdnEstStart') + '&IsUniNoUpdated=false&Page=WorkOrders';
 }
 
 // Opens a popup page for the selected segment.
@@ -305,6 +311,8 @@ function TaskPercentagePopup(link) {
     var text = function (i) { return encodeURIComponent((cells[i].textContent || '').trim()); };
     return showDialog('ViewTaskPercentage.aspx?ServiceOrder=' + text(1) + '&SOS=' + text(2) + '&TaskCode=' + text(3) +
         '&TaskCompletionPer=' + encodeURIComponent((link.textContent || '').trim()) + '&Page=WorkOrders' +
+        '&Segmentid=' + encodeURIComponent(link.getAttribute('data-segmentid') || '') +
+        '&ActualHours=' + encodeURIComponent(link.getAttribute('data-actualhours') || '0') +
         '&EstimatedStartTime=' + encodeURIComponent(segmentValue(row, 'hdnEstStart')) +
         '&EstimatedEndTime=' + encodeURIComponent(segmentValue(row, 'hdnEstEnd')));
 }
@@ -316,7 +324,53 @@ function Travelmap() { return SegmentPopup('Travel.aspx'); }
 function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
 
+// ---- suggestions ------------------------------------------------------------------------------
+// The pages' text boxes that look values up through a page method as the user types: fetch(text,
+// done) asks the page method and hands done() the list; label(item) is the text a suggestion shows;
+// pick(item) takes the chosen one (null: the text matches none).
+function suggest(boxId, fetch, label, pick) {
+    // The listeners sit on the document, so a text box that an update panel renders anew keeps them.
+    var items = [];
+    document.addEventListener('input', function (e) {
+        var box = e.target;
+        if (!box || box.id !== boxId || !box.value) return;
+        var list = document.getElementById(boxId + '_suggestions');
+        if (!list) {
+            list = document.createElement('datalist');
+            list.id = boxId + '_suggestions';
+            document.body.appendChild(list);
+        }
+        box.setAttribute('list', list.id);
+        box.setAttribute('autocomplete', 'off');
+        fetch(box.value, function (found) {
+            items = found || [];
+            list.innerHTML = '';
+            for (var i = 0; i < items.length; i++) {
+                var option = document.createElement('option');
+                option.value = label(items[i]);
+                list.appendChild(option);
+            }
+        });
+    });
+    document.addEventListener('change', function (e) {
+        if (!e.target || e.target.id !== boxId) return;
+        for (var i = 0; i < items.length; i++) {
+            if (label(items[i]) === e.target.value) { pick(items[i]); return; }
+        }
+        pick(null);
+    });
+}
+
+// The messages that pages put on JSMessage.prototype for their scripts.
+function JSMessage() { }
+function pageFailure(error) { jAlert(error && error.get_message ? error.get_message() : String(error), ''); }
+
 // ---- popup pages ------------------------------------------------------------------------------
+// SegmentDetails: the segment's details were saved: tell so, then close and show the orders anew.
+function UpdateSegmentDetailsSucess(so, sos, estStart, estEnd, company, serviceCenter, message, title) {
+    jAlert(message, title, function () { closeWindow(); });
+}
+
 // SegmentTasks: confirm the deletion of the task in row rowIndex.
 function Confirm(title, message, rowIndex) {
     if (confirm((title ? title + '\n\n' : '') + message)) __doPostBack('', 'DeleteTask|' + rowIndex);
@@ -336,7 +390,11 @@ function validate(box) {
 
 // Host callbacks of the popups on the WorkOrders page: each one closes the popup and lets the
 // page's Page_Load carry on with the named step (__EVENTARGUMENT).
-function hostCommand(command) { hideDialog(); __doPostBack('', command); return false; }
+// Called inside the popup, they hand the command to the host.
+function hostCommand(command) {
+    if (window.parent && window.parent !== window && typeof window.parent.hostCommand === 'function') return window.parent.hostCommand(command);
+    hideDialog(); __doPostBack('', command); return false;
+}
 function LaborData() { return hostCommand('LaborData'); }
 function LaborTravelStart() { return hostCommand('LaborTravelStart'); }
 function TravelData() { return hostCommand('TravelData'); }

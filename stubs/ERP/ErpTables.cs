@@ -1,0 +1,148 @@
+// Stand-in for the ERP's records (part of the ERP stand-in, a whole host program that is not
+// rebuilt): the ERP keeps the lines of its orders, its units and its meter readings in the tables
+// that the application's procedures read as the ERP's (erp_* in database/02_erp_tables.sql). The
+// calls that change them are written there, so that what the application reads back shows the
+// change.
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Xml.Linq;
+using MySqlConnector;
+
+namespace ERPStandIn
+{
+    internal static class ErpTables
+    {
+        /// <summary>The company of a SOAP call: its Activation header.</summary>
+        public static string Company(XDocument envelope)
+        {
+            return (string)envelope.Descendants().FirstOrDefault(e => e.Name.LocalName == "company") ?? "";
+        }
+
+        private static string V(XElement item, string name)
+        {
+            return ((string)item.Element(name) ?? "").Trim();
+        }
+
+        private static decimal D(XElement item, string name)
+        {
+            decimal value;
+            return decimal.TryParse(V(item, name), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>Runs one statement; @p0, @p1 … take the values. Gives the first column of the first row, if any.</summary>
+        private static object Run(string sql, params object[] values)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ERP"].ConnectionString))
+            using (MySqlCommand command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        private const string NextLine = "(SELECT IFNULL(MAX(x.LineNo), 0) + 10 FROM {0} x WHERE x.Company = @p0 AND x.ServiceOrder = @p1 AND x.Segment = @p2)";
+
+        /// <summary>Applies one DataArea element of a business-interface call; gives the line or unit it created, if any.</summary>
+        public static string Apply(string operation, string company, XElement item)
+        {
+            string order = V(item, "serviceOrderNo"), segment = V(item, "serviceSegmentNo");
+            switch (operation)
+            {
+                case "InsertLaborDetails":
+                    return Convert.ToString(Run("INSERT INTO erp_SegmentTask (Company, ServiceOrder, Segment, LineNo, TaskCode, Description, EstimatedHours, LaborType) " +
+                        "SELECT @p0, @p1, @p2, " + string.Format(NextLine, "erp_SegmentTask") + ", @p3, IFNULL((SELECT t.Description FROM erp_Task t WHERE t.Company = @p0 AND t.TaskCode = @p3), ''), @p4, " +
+                        "IFNULL((SELECT c.NormalHlT FROM erp_CompanyConfig c WHERE c.Company = @p0), ''); SELECT MAX(LineNo) FROM erp_SegmentTask WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                        company, order, segment, V(item, "serviceTask"), D(item, "serviceEstimatedHours")));
+                case "UpdateLaborQuantity":
+                    return Lines(item, line => Run("UPDATE erp_SegmentTask SET EstimatedHours = @p4 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo"), D(line, "quantity")));
+                case "DeleteLaborLines":
+                    return Lines(item, line => Run("DELETE FROM erp_SegmentTask WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo")));
+                case "InsertPartDetails":
+                    return Convert.ToString(Run("INSERT INTO erp_SOPart (Company, ServiceOrder, Segment, LineNo, PartCode, Warehouse, Quantity, ToBeDelivered, SalesPrice) " +
+                        "SELECT @p0, @p1, @p2, " + string.Format(NextLine, "erp_SOPart") + ", @p3, @p4, @p5, @p5, IFNULL((SELECT p.SalesPrice FROM erp_Part p WHERE p.Company = @p0 AND p.PartCode = @p3), 0); " +
+                        "SELECT MAX(LineNo) FROM erp_SOPart WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                        company, order, segment, V(item, "servicePart"), V(item, "serviceWarehouse"), D(item, "serviceEstimatedQuantity")));
+                case "UpdatePartsQuantity":
+                    return Lines(item, line => Run("UPDATE erp_SOPart SET Quantity = @p4, ToBeDelivered = GREATEST(@p4 - Delivered, 0) WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo"), D(line, "quantity")));
+                case "DeletePartsLines":
+                    return Lines(item, line => Run("DELETE FROM erp_SOPart WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo")));
+                case "InsertPartReversalDetails":
+                    // The returned quantity goes back to the warehouse as a line of its own, delivered negatively.
+                    return Convert.ToString(Run("INSERT INTO erp_SOPart (Company, ServiceOrder, Segment, LineNo, PartCode, Warehouse, Quantity, Delivered, SalesPrice) " +
+                        "SELECT @p0, @p1, @p2, " + string.Format(NextLine, "erp_SOPart") + ", l.PartCode, IF(@p4 = '', l.Warehouse, @p4), -@p5, -@p5, l.SalesPrice " +
+                        "FROM erp_SOPart l WHERE l.Company = @p0 AND l.ServiceOrder = @p1 AND l.Segment = @p2 AND l.LineNo = @p3; " +
+                        "UPDATE erp_Inventory SET OnHand = OnHand + @p5 WHERE Company = @p0 AND WarehouseCode = @p4 AND PartCode = (SELECT l.PartCode FROM erp_SOPart l " +
+                        "WHERE l.Company = @p0 AND l.ServiceOrder = @p1 AND l.Segment = @p2 AND l.LineNo = @p3) LIMIT 1; " +
+                        "SELECT MAX(LineNo) FROM erp_SOPart WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                        company, order, segment, V(item, "serviceLineNumber"), V(item, "serviceWarehouse"), D(item, "serviceEstimatedQuantity")));
+                case "PickNConfirm":
+                    // The parts still to be delivered are issued from their warehouses.
+                    Run("UPDATE erp_Inventory i JOIN erp_SOPart l ON l.Company = i.Company AND l.Warehouse = i.WarehouseCode AND l.PartCode = i.PartCode " +
+                        "SET i.OnHand = i.OnHand - l.ToBeDelivered WHERE l.Company = @p0 AND l.ServiceOrder = @p1 AND l.Segment = @p2 AND l.ToBeDelivered > 0; " +
+                        "UPDATE erp_SOPart SET Delivered = Delivered + ToBeDelivered, ToBeDelivered = 0 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                        company, V(item, "serviceOrderID"), V(item, "segmentNo"));
+                    return null;
+                case "InsertOtherDetails":
+                    return Convert.ToString(Run("INSERT INTO erp_SOOther (Company, ServiceOrder, Segment, LineNo, CostComp, EstimatedQty, ActualQty) " +
+                        "SELECT @p0, @p1, @p2, " + string.Format(NextLine, "erp_SOOther") + ", @p3, @p4, @p5; " +
+                        "SELECT MAX(LineNo) FROM erp_SOOther WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                        company, order, segment, V(item, "serviceCostComponent"), D(item, "serviceOtherEstimatedQuantity"), D(item, "serviceOtherActualQuantity")));
+                case "UpdateOthersQuantity":
+                    return Lines(item, line => Run("UPDATE erp_SOOther SET ActualQty = @p4 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo"), D(line, "quantity")));
+                case "DeleteOthersLines":
+                    return Lines(item, line => Run("DELETE FROM erp_SOOther WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND LineNo = @p3",
+                        company, order, segment, V(line, "lineNo")));
+                case "UpdateMeterData":
+                    // The readings of the segment, and the unit's current readings.
+                    Run("INSERT INTO erp_SegmentMeterReading (Company, ServiceOrder, Segment, MeterReading1, MeterReading2, ReadOn) VALUES (@p0, @p1, @p2, @p3, @p4, UTC_TIMESTAMP()) " +
+                        "ON DUPLICATE KEY UPDATE MeterReading1 = @p3, MeterReading2 = @p4, ReadOn = UTC_TIMESTAMP(); " +
+                        "UPDATE erp_Unit u JOIN erp_ServiceOrderSegment s ON s.Company = u.Company AND s.UnitNo = u.UnitNo " +
+                        "SET u.MeterReading1 = IF(@p5 = '', u.MeterReading1, @p3), u.MeterReading2 = IF(@p6 = '', u.MeterReading2, @p4), u.LastUpdatedOn = UTC_TIMESTAMP() " +
+                        "WHERE s.Company = @p0 AND s.ServiceOrder = @p1 AND s.Segment = @p2",
+                        company, V(item, "serviceOrder"), V(item, "segmentNumber"), D(item, "meter1RecentReading"), D(item, "meter2RecentReading"),
+                        V(item, "meter1Sequence"), V(item, "meter2Sequence"));
+                    return null;
+                case "quickAddEquipment":
+                    // A new unit number: U- and the next free number.
+                    return Convert.ToString(Run("SET @unit = CONCAT('U-', (SELECT IFNULL(MAX(CAST(SUBSTRING(u.UnitNo, 3) AS UNSIGNED)), 0) + 1 FROM erp_Unit u WHERE u.Company = @p0 AND u.UnitNo LIKE 'U-%')); " +
+                        "INSERT INTO erp_Unit (Company, UnitNo, SerialNo, ModelNo, CustomerCode, CustMachNo, LineOfBusiness, LastUpdatedOn) VALUES (@p0, @unit, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP()); " +
+                        "SELECT @unit",
+                        company, V(item, "serialNo"), V(item, "model"), V(item, "customer"), V(item, "custMachine"), V(item, "lineOfBusiness")));
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>Applies an action to each LineQuantity element of the call.</summary>
+        private static string Lines(XElement item, Action<XElement> action)
+        {
+            foreach (XElement line in item.Elements("LineQuantity"))
+                action(line);
+            return null;
+        }
+
+        /// <summary>The ERP integrator's change of a segment's details (ChangeServiceOrderRequest of UpdateSegmentDetails).</summary>
+        public static void ChangeSegmentDetails(string company, XElement request)
+        {
+            string order = (string)request.Descendants("OrderNo").FirstOrDefault();
+            foreach (XElement segment in request.Descendants("Segment"))
+            {
+                string type = (string)segment.Element("SaleType");
+                Run("UPDATE erp_ServiceOrderSegment SET SegmentType = @p3, ServiceType = IF(@p4 = '', ServiceType, @p4), WarCode = @p5, OEMCode = @p6, " +
+                    "ChargeableDeptCode = @p7 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                    company, order, (string)segment.Element("SegmentNo"),
+                    type == "NonChargeable" ? "Non-Chargeable" : type == "PolicyWarranty" ? "Policy Warranty" : "Chargeable",
+                    (string)segment.Element("ServiceType") ?? "", (string)segment.Element("WarrantyCode") ?? "", (string)segment.Element("OEM") ?? "",
+                    (string)segment.Element("ChargeableDepartment") ?? "");
+            }
+        }
+    }
+}

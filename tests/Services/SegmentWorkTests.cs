@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using pribeVik.Common.Core;
+using pribeVik.OrganisationManager.DataContracts;
+using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.Services;
+using Tests.ServiceTextBOI;
+using Xunit;
+using Task = pribeVik.ServiceTechManager.DataContracts.Task;
+
+namespace Tests.Services
+{
+    /// <summary>
+    /// The work on one segment of the seeded order SO100002 (unit U-1002, interface EST) through the
+    /// services, with the ERP's answers given on 127.0.0.1:47312.
+    /// </summary>
+    [Collection("Services")]
+    public class SegmentWorkTests : IDisposable
+    {
+        private const string Erp = "http://127.0.0.1:47312/";
+        private readonly pribeVik.Settings.DataContracts.Settings configs = ApplicationParameters.Instance.AppConfigs;
+        private readonly string serviceOrderUrl, integratorUrl;
+        private readonly Employee technician;
+
+        public SegmentWorkTests(ServicesHost host)
+        {
+            serviceOrderUrl = configs.BDEServiceOrderService;
+            integratorUrl = configs.ERPIntegratorService;
+            configs.BDEServiceOrderService = Erp + "ESTServiceOrder/";
+            configs.ERPIntegratorService = Erp + "ERPIntegrator/";
+            technician = new AuthenticationService().Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+        }
+
+        public void Dispose()
+        {
+            configs.BDEServiceOrderService = serviceOrderUrl;
+            configs.ERPIntegratorService = integratorUrl;
+        }
+
+        private static string SoapAnswer(string operation) =>
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+            "<ns:" + operation + "Response xmlns:ns=\"http://www.infor.com/businessinterface/ESTServiceOrder\"><" + operation + "Response/>" +
+            "</ns:" + operation + "Response></soap:Body></soap:Envelope>";
+
+        [Fact]
+        public void ATaskPickedByPartOfItsCodeIsAddedToTheSegmentInTheERP()
+        {
+            TaskService service = new TaskService();
+            var found = service.GetTasksForAutoSuggest(technician.AccessToken, "INS", false, "EST", "AF-75", "AF75-21-0007", 10, "100", "TECH01", "en_US", "", "False");
+            Assert.Equal(new[] { "INSP" }, found.Select(t => t.TaskCode));
+            // With the tasks searched separately the description narrows the codes.
+            Assert.Equal(new[] { "DIAG" }, service.GetTasksForAutoSuggest(technician.AccessToken, "", false, "EST", "AF-75", "", 10, "100", "TECH01", "en_US", "Diag", "True").Select(t => t.TaskCode));
+
+            using (var erp = new OneRequestServer(Erp + "ESTServiceOrder/", "text/xml; charset=utf-8", SoapAnswer("InsertLaborDetails")))
+            {
+                Assert.Equal("", service.AddTask(technician.AccessToken, "100", "SO100002", "1", 1.25m, "INSP", "TECH01", "en_US", "1"));
+                Assert.Contains("<serviceTask>INSP</serviceTask>", erp.RequestBody);
+                Assert.Contains("<serviceEstimatedHours>1.25</serviceEstimatedHours>", erp.RequestBody);
+            }
+        }
+
+        [Fact]
+        public void ATasksCompletionPercentageIsSavedAndShownWithTheSegmentsTasks()
+        {
+            TaskService service = new TaskService();
+            DateTime start = DateTime.UtcNow.Date.AddHours(13), end = start.AddHours(4);
+            service.SavePercentageTasks(technician.AccessToken, technician, new Task
+            {
+                SONumber = "SO100002", SOSNumber = "1", SegmentID = "20", TaskCode = "REP", ActualHours = 0, CompletionPercentage = 40,
+                EstimatedStartTime = start, EstimatedEndTime = end
+            });
+
+            Task[] tasks = service.GetEstimatedTasksForSegment(technician.AccessToken, technician, "SO100002", "1", start, end, "100", "SC01", "TECH01");
+            Assert.Equal(40f, tasks.Single(t => t.TaskCode == "REP").CompletionPercentage);
+            Assert.Equal(0f, tasks.Single(t => t.TaskCode == "DIAG").CompletionPercentage);
+        }
+
+        [Fact]
+        public void ASegmentsDetailsAreChangedInTheERPWithTheKeyOfItsInterface()
+        {
+            ServiceOrderService service = new ServiceOrderService();
+            DateTime start = DateTime.UtcNow.Date.AddHours(13);
+            var order = service.GetServiceOrder(technician.AccessToken, technician, "SO100002", "1", start, start.AddHours(4), "100", "SC01", false, false, "TECH01");
+            Assert.Equal("est-interface-key", order.EEMSPAPIKey);
+
+            using (var erp = new OneRequestServer(Erp + "ERPIntegrator/", "text/xml; charset=utf-8",
+                "<External><ChangeServiceOrderResponse><SegmentDetails><Segment><Status>Success</Status></Segment></SegmentDetails></ChangeServiceOrderResponse></External>"))
+            {
+                Assert.True(service.UpdateSegmentDetails(technician.AccessToken, "TECH01", "100", "SO100002", "1", "NonChargeable", "", "PM", "STD", "AIR", order.EEMSPAPIKey));
+                Assert.Contains("<APIKey>est-interface-key</APIKey>", erp.RequestBody);
+                Assert.Contains("<SaleType>NonChargeable</SaleType>", erp.RequestBody);
+            }
+        }
+    }
+}
