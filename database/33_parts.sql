@@ -75,10 +75,11 @@ BEGIN
   CALL pribeVik_GetInventoryByWarehouseLocation_v1(CompanyName, PartCode, WarehouseCode, DLCode);
 END //
 
--- Parts for the part picker, with the service centre's warehouse; SearchDesc 1 searches the
--- descriptions too, SearchSeprate narrows to a code prefix.
+-- Parts for the part picker, with the service centre's warehouse: SearchText is found in the code
+-- or the description; with SearchSeprate True (the SeparatePartSearch setting) the code holds
+-- SearchText and the description SearchDesc.
 CREATE PROCEDURE pribeVik_GetPartsForAutosuggest_v1(IN CompanyName VARCHAR(20), IN SearchText VARCHAR(200), IN NoOfRecords INT,
-  IN ServiceCenter VARCHAR(20), IN SearchDesc VARCHAR(10), IN SearchSeprate VARCHAR(50), IN DLCode VARCHAR(20))
+  IN ServiceCenter VARCHAR(20), IN SearchDesc VARCHAR(200), IN SearchSeprate VARCHAR(50), IN DLCode VARCHAR(20))
 BEGIN
   DECLARE v_Limit INT DEFAULT IF(IFNULL(NoOfRecords, 0) > 0, NoOfRecords, 100000);
   SELECT p.PartCode, p.Description AS PartDescription,
@@ -87,15 +88,15 @@ BEGIN
          p.ManufacturerCode, p.SalesPrice
     FROM erp_Part p
    WHERE p.Company = CompanyName
-     AND (p.PartCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%')
-          OR (LOWER(IFNULL(SearchDesc, '')) IN ('1', 'true') AND p.Description LIKE CONCAT('%', IFNULL(SearchText, ''), '%')))
-     AND (IFNULL(SearchSeprate, '') = '' OR p.PartCode LIKE CONCAT(SearchSeprate, '%'))
+     AND IF(LOWER(IFNULL(SearchSeprate, '')) IN ('1', 'true'),
+            p.PartCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%') AND p.Description LIKE CONCAT('%', IFNULL(SearchDesc, ''), '%'),
+            p.PartCode LIKE CONCAT('%', IFNULL(SearchText, ''), '%') OR p.Description LIKE CONCAT('%', IFNULL(SearchText, ''), '%'))
    ORDER BY p.PartCode
    LIMIT v_Limit;
 END //
 
 CREATE PROCEDURE pribeVik_GetPartsForAutosuggest_ML_v1(IN CompanyName VARCHAR(20), IN SearchText VARCHAR(200), IN NoOfRecords INT,
-  IN ServiceCenter VARCHAR(20), IN SearchDesc VARCHAR(10), IN SearchSeprate VARCHAR(50), IN DLCode VARCHAR(20))
+  IN ServiceCenter VARCHAR(20), IN SearchDesc VARCHAR(200), IN SearchSeprate VARCHAR(50), IN DLCode VARCHAR(20))
 BEGIN
   CALL pribeVik_GetPartsForAutosuggest_v1(CompanyName, SearchText, NoOfRecords, ServiceCenter, SearchDesc, SearchSeprate, DLCode);
 END //

@@ -44,8 +44,8 @@
             <asp:Label ID="lblDeliveredQty" runat="server" />
             <asp:Label ID="lblWarehouse" runat="server" />
             <asp:DropDownList ID="ddlWarehouse" runat="server" />
-            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" />
-            <asp:Button ID="btnSaveConfirmReceipt" runat="server" />
+            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" CommandArgument="false" />
+            <asp:Button ID="btnSaveConfirmReceipt" runat="server" OnClick="btnSaveClose_Click" CommandArgument="true" Visible="false" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddPart" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
     </form>

@@ -54,8 +54,9 @@ namespace ERPStandIn
                     return Items(request, item => { ErpTables.Apply(operation, company, item); return item.Elements("LineQuantity").Select(line => new XElement("LineQuantity", line.Element("lineNo"))); });
                 case "GetNewPricingInfo":
                 case "RetrievePartPricingInfo":
-                    // No price is known here: yourPrice stays out (0).
-                    return Items(request, item => item.Elements("itemPriceInfo").Select(part => new XElement("itemPriceInfo", part.Element("partCode"))));
+                    // The part's sales price.
+                    return Items(request, item => item.Elements("itemPriceInfo").Select(part => new XElement("itemPriceInfo", part.Element("partCode"),
+                        new XElement("yourPrice", ErpTables.Price(company, (string)part.Element("partCode"))))));
                 case "CreateEditDeleteAddress":
                     return Items(request, item => new object[] { new XElement("addressCode", Keys.Next()), item.Element("address"), item.Element("country"), item.Element("zipCode") });
                 case "AddCustomer":

@@ -121,6 +121,12 @@ namespace ERPStandIn
             }
         }
 
+        /// <summary>A part's sales price (0 for a part the ERP does not know).</summary>
+        public static decimal Price(string company, string partCode)
+        {
+            return Convert.ToDecimal(Run("SELECT IFNULL((SELECT SalesPrice FROM erp_Part WHERE Company = @p0 AND PartCode = @p1), 0)", company, partCode ?? ""));
+        }
+
         /// <summary>Applies an action to each LineQuantity element of the call.</summary>
         private static string Lines(XElement item, Action<XElement> action)
         {

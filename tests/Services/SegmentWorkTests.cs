@@ -3,7 +3,9 @@ using System.Linq;
 using pribeVik.Common.Core;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.OrganisationManager.Services.ServiceManager;
 using pribeVik.ServiceTechManager.Services;
+using pribeVik.ServiceTechManager.Services.ServiceManager;
 using Tests.ServiceTextBOI;
 using Xunit;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
@@ -89,6 +91,40 @@ namespace Tests.Services
                 Assert.True(service.UpdateSegmentDetails(technician.AccessToken, "TECH01", "100", "SO100002", "1", "NonChargeable", "", "PM", "STD", "AIR", order.EEMSPAPIKey));
                 Assert.Contains("<APIKey>est-interface-key</APIKey>", erp.RequestBody);
                 Assert.Contains("<SaleType>NonChargeable</SaleType>", erp.RequestBody);
+            }
+        }
+    
+        [Fact]
+        public void APartPickedByPartOfItsCodeIsAddedToTheSegmentFromItsWarehouse()
+        {
+            PartService service = new PartService();
+            var found = service.GetPartsForAutoSuggest(technician.AccessToken, "P-SEP", 10, "100", "SC01", "", "False", "TECH01", "en_US");
+            Assert.Equal(new[] { "P-SEP-75" }, found.Select(p => p.PartCode));
+            Assert.Equal("WH01", found[0].SCWarehouse);
+            // Searched separately, the description narrows the codes.
+            Assert.Equal(new[] { "P-OF-100" }, service.GetPartsForAutoSuggest(technician.AccessToken, "P-OF", 10, "100", "SC01", "filter PG-500", "True", "TECH01", "en_US")
+                .Where(p => !p.Description.Contains("old")).Select(p => p.PartCode));
+
+            using (var erp = new OneRequestServer(Erp + "ESTServiceOrder/", "text/xml; charset=utf-8", SoapAnswer("InsertPartDetails")))
+            {
+                Assert.Equal("", service.AddPart(technician.AccessToken, "100", "SO100002", "1", "P-SEP-75", 2, "WH01", "TECH01"));
+                Assert.Contains("<servicePart>P-SEP-75</servicePart>", erp.RequestBody);
+                Assert.Contains("<serviceWarehouse>WH01</serviceWarehouse>", erp.RequestBody);
+            }
+        }
+
+        [Fact]
+        public void AnOtherLineOfAKnownCostComponentIsSavedUnderTheLineNumberTheERPGives()
+        {
+            OthersService service = new OthersService();
+            Assert.Equal(new[] { "MILES" }, service.GetCostComponentForAutoSuggest(technician.AccessToken, "MIL", 10, "100", "SC01", "TECH01", "en_US").Select(o => o.CostComponent));
+
+            string answer = SoapAnswer("InsertOtherDetails").Replace("<InsertOtherDetailsResponse/>",
+                "<InsertOtherDetailsResponse><DataArea><ESTServiceOrder><serviceLineNumber>30</serviceLineNumber></ESTServiceOrder></DataArea></InsertOtherDetailsResponse>");
+            using (var erp = new OneRequestServer(Erp + "ESTServiceOrder/", "text/xml; charset=utf-8", answer))
+            {
+                Assert.Equal(30, service.SaveOtherlines(technician.AccessToken, "100", "SO100002", "1", "MILES", 10, 12, "TECH01"));
+                Assert.Contains("<serviceCostComponent>MILES</serviceCostComponent>", erp.RequestBody);
             }
         }
     }

@@ -118,6 +118,14 @@ function closeWindow() {
     return false;
 }
 
+// saveNew(...): a line was saved with "save and new" (or refused): the message that ends the
+// arguments is shown and the popup opens afresh for the next entry.
+function saveNew() {
+    var n = arguments.length;
+    jAlert(arguments[n - 2], arguments[n - 1], function () { window.location.href = window.location.href; });
+    return false;
+}
+
 // closeWindowNew(...): "save and new" failed: as closeWindow.
 function closeWindowNew() { return closeWindow.apply(this, arguments); }
 
