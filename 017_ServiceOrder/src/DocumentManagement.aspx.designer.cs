@@ -30,7 +30,7 @@ namespace ServiceOrder
         protected global::System.Web.UI.WebControls.Label othersCnt;
         protected global::System.Web.UI.WebControls.Button btnRetryUpload;
         protected global::System.Web.UI.WebControls.Button btnUploadFiles;
-        protected global::System.Web.UI.WebControls.FileUpload fu_images;
+        protected global::ServiceOrder.MultipleFileUpload fu_images;
         protected global::System.Web.UI.WebControls.Label lblWIPCnt;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divImgBlock;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl imgListBlock;

@@ -13,7 +13,7 @@ namespace ServiceOrder
         protected void Page_Load(object sender, EventArgs e)
         {
             Source = Request.QueryString["Source"].ToString();
-            imgEditEmpLarge.ImageUrl = Source + "?v=" + DateTime.Now.ToLongTimeString();
+            imgEditEmpLarge.ImageUrl = Source + (Source.Contains("?") ? "&" : "?") + "v=" + DateTime.Now.ToLongTimeString();
         }
         #endregion
     }

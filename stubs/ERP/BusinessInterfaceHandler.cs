@@ -64,8 +64,8 @@ namespace ERPStandIn
                 case "quickAddEquipment":
                     return Items(request, item => new XElement("equipDetails", new XElement("unit", ErpTables.Apply(operation, company, item))));
                 case "retrieveText":
-                    // One element per request, holding no text.
-                    return Items(request, item => null);
+                    // The segment's text of the type asked for.
+                    return Items(request, item => new XElement("textDataStr", new XElement("text", ErpTables.Text(company, item))));
                 default:
                     // The lines of an order and the meter readings are written to the ERP's tables.
                     foreach (XElement item in request?.Element("DataArea")?.Elements() ?? Enumerable.Empty<XElement>())

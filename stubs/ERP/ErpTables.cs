@@ -116,9 +116,35 @@ namespace ERPStandIn
                         "INSERT INTO erp_Unit (Company, UnitNo, SerialNo, ModelNo, CustomerCode, CustMachNo, LineOfBusiness, LastUpdatedOn) VALUES (@p0, @unit, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP()); " +
                         "SELECT @unit",
                         company, V(item, "serialNo"), V(item, "model"), V(item, "customer"), V(item, "custMachine"), V(item, "lineOfBusiness")));
+                case "insertText":
+                    // The text of the type (servText) replaces the segment's text of that type; it comes in pieces.
+                    Run("REPLACE INTO erp_SegmentText (Company, ServiceOrder, Segment, TextType, t_text, ModifiedBy, ModifiedOn) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP())",
+                        company, V(item, "ordNo"), V(item, "segNo"), TextType(V(item, "servText")),
+                        string.Concat(item.Elements("textDataStr").Select(piece => (string)piece.Element("text") ?? "")), V(item, "technician"));
+                    return null;
                 default:
                     return null;
             }
+        }
+
+        /// <summary>The text types by their number in the text calls (servText).</summary>
+        private static string TextType(string number)
+        {
+            switch (number)
+            {
+                case "1": return "cause";
+                case "2": return "complaint";
+                case "3": return "correction";
+                case "4": return "coverage";
+                default: return "general";
+            }
+        }
+
+        /// <summary>A segment's text of the type a retrieveText call names.</summary>
+        public static string Text(string company, XElement item)
+        {
+            return Convert.ToString(Run("SELECT CAST(t_text AS CHAR) FROM erp_SegmentText WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND TextType = @p3",
+                company, V(item, "ordNo"), V(item, "segNo"), TextType(V(item, "servText"))));
         }
 
         /// <summary>A part's sales price (0 for a part the ERP does not know).</summary>
