@@ -63,6 +63,10 @@ namespace ERPStandIn
                     return Items(request, item => new object[] { new XElement("newBPNumber", Keys.Next()), item.Element("companyName"), item.Element("address1") });
                 case "quickAddEquipment":
                     return Items(request, item => new XElement("equipDetails", new XElement("unit", ErpTables.Apply(operation, company, item))));
+                case "GetAllOpenServiceOrders":
+                    return Items(request, item => ErpTables.UnitOrders(company, item));
+                case "FetchAllServiceOrderLines":
+                    return Items(request, item => ErpTables.OrderLines(item));
                 case "retrieveText":
                     // The segment's text of the type asked for.
                     return Items(request, item => new XElement("textDataStr", new XElement("text", ErpTables.Text(company, item))));

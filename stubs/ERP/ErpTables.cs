@@ -127,6 +127,58 @@ namespace ERPStandIn
             }
         }
 
+        /// <summary>Rows of a query, as elements named by their columns.</summary>
+        private static XElement[] Rows(string name, string sql, params object[] values)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ERP"].ConnectionString))
+            using (MySqlCommand command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                var rows = new System.Collections.Generic.List<XElement>();
+                using (MySqlDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                        rows.Add(new XElement(name, Enumerable.Range(0, reader.FieldCount).Select(i => new XElement(reader.GetName(i),
+                            Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture)))));
+                }
+                return rows.ToArray();
+            }
+        }
+
+        /// <summary>The service history of a unit (GetAllOpenServiceOrders): one element per segment of its orders.</summary>
+        public static XElement[] UnitOrders(string company, XElement item)
+        {
+            XElement[] orders = Rows("ServiceOrder",
+                "SELECT s.ServiceOrder AS OrderNo, CAST(s.Segment AS CHAR) AS segmentNumber, o.CustomerCode AS businessPartner, IFNULL(c.Name, '') AS bpName, " +
+                "s.ServiceCenter, s.ServiceType AS serviceType, s.SegmentType AS serviceSegmentType, IFNULL(j.Description, '') AS jobDescription, s.ComponentCode AS componentCode, " +
+                "DATE_FORMAT(o.CreatedOn, '%Y-%m-%d') AS OrderDate, IFNULL(DATE_FORMAT(o.PromiseDate, '%Y-%m-%d'), '') AS PromiseDate, " +
+                "(SELECT IFNULL(SUM(p.Quantity * p.SalesPrice), 0) FROM erp_SOPart p WHERE p.Company = s.Company AND p.ServiceOrder = s.ServiceOrder AND p.Segment = s.Segment) AS Amount, " +
+                "0 AS Tax, (SELECT IFNULL(SUM(p.Quantity * p.SalesPrice), 0) FROM erp_SOPart p WHERE p.Company = s.Company AND p.ServiceOrder = s.ServiceOrder AND p.Segment = s.Segment) AS Total, " +
+                "CASE s.Status WHEN 5 THEN 'Open' WHEN 10 THEN 'Planned' WHEN 15 THEN 'Released' WHEN 20 THEN 'Completed' ELSE CAST(s.Status AS CHAR) END AS Status, 'No' AS legacyRecord " +
+                "FROM erp_ServiceOrderSegment s JOIN erp_ServiceOrder o ON o.Company = s.Company AND o.ServiceOrder = s.ServiceOrder " +
+                "LEFT JOIN erp_Customer c ON c.Company = o.Company AND c.CustomerCode = o.CustomerCode LEFT JOIN erp_JobCode j ON j.Company = s.Company AND j.JobCode = s.JobCode " +
+                "WHERE s.Company = @p0 AND s.UnitNo = @p1 ORDER BY o.CreatedOn DESC, s.ServiceOrder, s.Segment", company, V(item, "UnitNumber"));
+            return new[] { new XElement("totalRecords", orders.Length) }.Concat(orders).ToArray();
+        }
+
+        /// <summary>The part, labour and other lines of a segment (FetchAllServiceOrderLines).</summary>
+        public static XElement OrderLines(XElement item)
+        {
+            string company = V(item, "companyNumber"), order = V(item, "orderNumber"), segment = V(item, "segmentNumber");
+            return new XElement("serviceOrderLine",
+                Rows("partsLine", "SELECT l.PartCode AS partCode, IFNULL(p.Description, '') AS partDescription, l.Warehouse AS warehouse, 'Warehouse' AS deliveryType, " +
+                    "l.Delivered AS deliveryQuantity, l.SalesPrice AS salesPrice FROM erp_SOPart l LEFT JOIN erp_Part p ON p.Company = l.Company AND p.PartCode = l.PartCode " +
+                    "WHERE l.Company = @p0 AND l.ServiceOrder = @p1 AND l.Segment = @p2 ORDER BY l.LineNo", company, order, segment),
+                Rows("laborLine", "SELECT t.TaskCode AS taskCode, t.Description AS description, t.LaborType AS hourlyLaborType, t.ActualHours AS actualTime, 0 AS salesRate, " +
+                    "'' AS workDate, t.EmployeeNo AS employee FROM erp_SegmentTask t WHERE t.Company = @p0 AND t.ServiceOrder = @p1 AND t.Segment = @p2 ORDER BY t.LineNo",
+                    company, order, segment),
+                Rows("otherLine", "SELECT x.CostComp AS costComponent, IF(x.Description <> '', x.Description, IFNULL(c.Description, '')) AS description, " +
+                    "CAST(x.ActualQty AS CHAR) AS actualQuantity, 0 AS salesPrice FROM erp_SOOther x LEFT JOIN erp_CostComponent c ON c.Company = x.Company AND c.CostComponent = x.CostComp " +
+                    "WHERE x.Company = @p0 AND x.ServiceOrder = @p1 AND x.Segment = @p2 ORDER BY x.LineNo", company, order, segment));
+        }
+
         /// <summary>The text types by their number in the text calls (servText).</summary>
         private static string TextType(string number)
         {
