@@ -109,16 +109,29 @@ function closeandReload() {
     return false;
 }
 
-// closeWindow(): a popup that is done closes itself and its host reloads.
+// closeWindow(...): a popup that is done closes itself and its host reloads. The popups that
+// pass the order's keys end them with the message to show and its title.
 function closeWindow() {
-    if (window.parent && window.parent !== window && typeof window.parent.closePopAndReload === 'function') {
-        return window.parent.closePopAndReload();
-    }
+    var close = function () {
+        if (window.parent && window.parent !== window && typeof window.parent.closePopAndReload === 'function') {
+            window.parent.closePopAndReload();
+        }
+    };
+    var n = arguments.length;
+    if (n >= 2) jAlert(arguments[n - 2], arguments[n - 1], close); else close();
     return false;
 }
 
-// closeWindowNew(): a popup saved with "save and new" stays open for the next entry.
-function closeWindowNew() { return false; }
+// saveNew(...): a line was saved with "save and new" (or refused): the message that ends the
+// arguments is shown and the popup opens afresh for the next entry.
+function saveNew() {
+    var n = arguments.length;
+    jAlert(arguments[n - 2], arguments[n - 1], function () { window.location.href = window.location.href; });
+    return false;
+}
+
+// closeWindowNew(...): "save and new" failed: as closeWindow.
+function closeWindowNew() { return closeWindow.apply(this, arguments); }
 
 // imgcloseWindow(): the popup's close image: close without reloading the host.
 function imgcloseWindow() {
@@ -207,7 +220,7 @@ function segmentQuery(row) {
         '&modelCode=' + v('hdnModelNo') + '&serialNo=' + v('hdnSerialNo') + '&interfaceID=' + v('hdnInterfaceID') +
         '&allowunitsmulconfigurations=' + v('hdnAllowUnitsMulConfigurations') + '&workaddress=' + v('hdnWorkAddress') +
         '&eststrtime=' + v('hdnEstStart') + '&estendtime=' + v('hdnEstEnd') +
-        '&estStartTime=' + v('hdnEstStart') + '&Page=WorkOrders';
+        '&estStartTime=' + v('hdnEstStart') + '&IsUniNoUpdated=false&Page=WorkOrders';
 }
 
 // Opens a popup page for the selected segment.
@@ -310,6 +323,8 @@ function TaskPercentagePopup(link) {
     var text = function (i) { return encodeURIComponent((cells[i].textContent || '').trim()); };
     return showDialog('ViewTaskPercentage.aspx?ServiceOrder=' + text(1) + '&SOS=' + text(2) + '&TaskCode=' + text(3) +
         '&TaskCompletionPer=' + encodeURIComponent((link.textContent || '').trim()) + '&Page=WorkOrders' +
+        '&Segmentid=' + encodeURIComponent(link.getAttribute('data-segmentid') || '') +
+        '&ActualHours=' + encodeURIComponent(link.getAttribute('data-actualhours') || '0') +
         '&EstimatedStartTime=' + encodeURIComponent(segmentValue(row, 'hdnEstStart')) +
         '&EstimatedEndTime=' + encodeURIComponent(segmentValue(row, 'hdnEstEnd')));
 }
@@ -321,6 +336,45 @@ function LaborDetailsPopup(techStatusClockOut) { return showDialog('LaborDetails
 function Travelmap() { return SegmentPopup('Travel.aspx'); }
 function TravelEnd() { return SegmentPopup('TravelTime.aspx'); }
 function TravelEndnew() { return SegmentPopup('TravelTime.aspx'); }
+
+// ---- suggestions ------------------------------------------------------------------------------
+// The pages' text boxes that look values up through a page method as the user types: fetch(text,
+// done) asks the page method and hands done() the list; label(item) is the text a suggestion shows;
+// pick(item) takes the chosen one (null: the text matches none).
+function suggest(boxId, fetch, label, pick) {
+    // The listeners sit on the document, so a text box that an update panel renders anew keeps them.
+    var items = [];
+    document.addEventListener('input', function (e) {
+        var box = e.target;
+        if (!box || box.id !== boxId || !box.value) return;
+        var list = document.getElementById(boxId + '_suggestions');
+        if (!list) {
+            list = document.createElement('datalist');
+            list.id = boxId + '_suggestions';
+            document.body.appendChild(list);
+        }
+        box.setAttribute('list', list.id);
+        box.setAttribute('autocomplete', 'off');
+        fetch(box.value, function (found) {
+            items = found || [];
+            list.innerHTML = '';
+            for (var i = 0; i < items.length; i++) {
+                var option = document.createElement('option');
+                option.value = label(items[i]);
+                list.appendChild(option);
+            }
+        });
+    });
+    document.addEventListener('change', function (e) {
+        if (!e.target || e.target.id !== boxId) return;
+        for (var i = 0; i < items.length; i++) {
+            if (label(items[i]) === e.target.value) { pick(items[i]); return; }
+        }
+        pick(null);
+    });
+}
+
+function pageFailure(error) { jAlert(error && error.get_message ? error.get_message() : String(error), ''); }
 
 // ---- popup pages ------------------------------------------------------------------------------
 // AddRole: the cursor goes to the role name (a new role) or its description (a role edited); a
@@ -343,6 +397,11 @@ function PostSignoff(so, sos, company, employee, unitNo) {
     __doPostBack('', ['SignOffReport', so, sos, company, employee, unitNo].join('|'));
 }
 
+// SegmentDetails: the segment's details were saved: tell so, then close and show the orders anew.
+function UpdateSegmentDetailsSucess(so, sos, estStart, estEnd, company, serviceCenter, message, title) {
+    jAlert(message, title, function () { closeWindow(); });
+}
+
 // SegmentTasks: confirm the deletion of the task in row rowIndex.
 function Confirm(title, message, rowIndex) {
     if (confirm((title ? title + '\n\n' : '') + message)) __doPostBack('', 'DeleteTask|' + rowIndex);
@@ -362,7 +421,11 @@ function validate(box) {
 
 // Host callbacks of the popups on the WorkOrders page: each one closes the popup and lets the
 // page's Page_Load carry on with the named step (__EVENTARGUMENT).
-function hostCommand(command) { hideDialog(); __doPostBack('', command); return false; }
+// Called inside the popup, they hand the command to the host.
+function hostCommand(command) {
+    if (window.parent && window.parent !== window && typeof window.parent.hostCommand === 'function') return window.parent.hostCommand(command);
+    hideDialog(); __doPostBack('', command); return false;
+}
 function LaborData() { return hostCommand('LaborData'); }
 function LaborTravelStart() { return hostCommand('LaborTravelStart'); }
 function TravelData() { return hostCommand('TravelData'); }
