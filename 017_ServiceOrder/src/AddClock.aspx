@@ -18,11 +18,12 @@
             <asp:Label ID="lblHeader" runat="server" />
             <asp:Image ID="imgClose" runat="server" ImageUrl="~/Images/close.png" />
             <asp:UpdatePanel ID="upAddClock" runat="server"><ContentTemplate>
-            <asp:Label ID="lblTechnician" runat="server" />
-            <input type="text" id="txtTechnician" runat="server" />
-            <table><tr id="showSC" runat="server"><td></td></tr></table>
+            <asp:Label ID="lblTechnician" runat="server" Visible="false" />
+            <input type="text" id="txtTechnician" runat="server" visible="false" />
+            <table><tr id="showSC" runat="server" visible="false"><td>
             <asp:Label ID="lblServiceCenter" runat="server" />
             <asp:DropDownList ID="lstServiceCenter" runat="server" />
+            </td></tr></table>
             <br />
             <asp:Label ID="lblAddClockDateK" runat="server" />
             <asp:Label ID="lblAddClockDateV" runat="server" />

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using MySqlConnector;
+using pribeVik.Common.Core;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
@@ -27,7 +29,10 @@ namespace Tests.Services
         {
         }
 
-        /// <summary>The time to the second, some hours back (UTC), so the events of a test follow each other.</summary>
+        /// <summary>
+        /// The time to the second, some hours back (UTC): each test works in hours of its own, days
+        /// before the seeded labour of yesterday.
+        /// </summary>
         private static DateTime HoursAgo(double hours)
         {
             DateTime time = DateTime.UtcNow.AddHours(-hours);
@@ -48,7 +53,7 @@ namespace Tests.Services
         public void ClockingInOpensTheClockLogThatClockingOutEnds()
         {
             Employee technician = SignIn();
-            DateTime start = HoursAgo(3);
+            DateTime start = HoursAgo(95);
 
             technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
             Assert.True(technician.IsClockedIn);
@@ -64,7 +69,7 @@ namespace Tests.Services
         public void AMealBreakRunsOnTheMealOrderUntilItIsEndedWithinTheClockPeriod()
         {
             Employee technician = SignIn();
-            DateTime start = HoursAgo(3);
+            DateTime start = HoursAgo(93);
             technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
 
             ServiceOrder meal = orders.CreateLunchOrder(technician.AccessToken, Company, Center, "UTC", "TECH01");
@@ -90,7 +95,7 @@ namespace Tests.Services
         public void AStartedSegmentRunsUntilItIsEnded()
         {
             Employee technician = SignIn();
-            DateTime start = HoursAgo(3);
+            DateTime start = HoursAgo(91);
             technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
             ServiceOrder order = AssignedOrder(technician);
 
@@ -109,7 +114,7 @@ namespace Tests.Services
         public void AStartedTaskRunsWithItsLinesCodeUntilItIsEnded()
         {
             Employee technician = SignIn();
-            DateTime start = HoursAgo(3);
+            DateTime start = HoursAgo(89);
             technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
             ServiceOrder order = AssignedOrder(technician);
             Task diagnosis = new TaskService().GetEstimatedTasksForSegment(technician.AccessToken, technician, "SO100002", "1", order.EstimatedStartTime, order.EstimatedEndTime, Company, Center, "TECH01")
@@ -129,7 +134,7 @@ namespace Tests.Services
         public void TravelBegunToASegmentRunsUntilItIsEnded()
         {
             Employee technician = SignIn();
-            DateTime start = HoursAgo(3);
+            DateTime start = HoursAgo(87);
             technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
             ServiceOrder order = AssignedOrder(technician);
             Travelinfo travel = new Travelinfo { TravelSONumber = "SO100002", TravelSOSNumber = "1", TravelEstimatedStartTime = new DateTime(1970, 1, 1, 5, 30, 0), TravelEstimatedEndTime = new DateTime(1970, 1, 1, 5, 30, 0) };
@@ -142,6 +147,46 @@ namespace Tests.Services
 
             orders.EndTravel(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, 0, 0, false, false, technician.EmployeeName, start.AddMinutes(40));
             Assert.Null(orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false));
+            ClockOut(technician, start.AddHours(1));
+        }
+    
+        /// <summary>The technician's time logs of a segment id that run from start to end, with their status.</summary>
+        private static string[] Logs(string segmentID, DateTime start, DateTime end)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("SELECT TaskStatus FROM TimeLog WHERE Technician = 'TECH01' AND Task = @task AND StartTime = @start AND EndTime = @end", connection))
+            {
+                command.Parameters.AddWithValue("@task", segmentID);
+                command.Parameters.AddWithValue("@start", start);
+                command.Parameters.AddWithValue("@end", end);
+                connection.Open();
+                using (MySqlDataReader reader = command.ExecuteReader())
+                {
+                    return Enumerable.Range(0, int.MaxValue).TakeWhile(row => reader.Read()).Select(row => reader.GetString(0)).ToArray();
+                }
+            }
+        }
+
+        [Fact]
+        public void AClockPeriodAddedByHandIsBookedAsAnEndedClockLog()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(85);
+
+            orders.CreateClockInOutTaskManual(technician.AccessToken, technician, start, start.AddHours(2), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01");
+            Assert.Equal(new[] { "Approved" }, Logs("-3", start, start.AddHours(2)));
+            Assert.False(SignIn().IsClockedIn);
+        }
+
+        [Fact]
+        public void AMealAddedByHandInsideTheOpenClockPeriodIsBookedAsAnEndedMealLog()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(83);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+
+            orders.CreateMealTaskManual(technician.AccessToken, technician, start.AddMinutes(30), start.AddMinutes(60), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01");
+            Assert.Equal(new[] { "Approved" }, Logs("-2", start.AddMinutes(30), start.AddMinutes(60)));
             ClockOut(technician, start.AddHours(1));
         }
     }
