@@ -8,17 +8,17 @@
             <asp:Label ID="lblEmpNameV" runat="server" />
             <br />
             <asp:Label ID="lblOldPasswordHdr" runat="server" />
-            <asp:TextBox ID="txtOldPwd" runat="server" />
+            <asp:TextBox ID="txtOldPwd" runat="server" TextMode="Password" />
             <br />
             <asp:Label ID="lblNewPasswordHdr" runat="server" />
-            <asp:TextBox ID="txtNewPwd" runat="server" />
+            <asp:TextBox ID="txtNewPwd" runat="server" TextMode="Password" />
             <asp:Label ID="lblReEnterPassword" runat="server" />
-            <asp:TextBox ID="txtRNewPwd" runat="server" />
+            <asp:TextBox ID="txtRNewPwd" runat="server" TextMode="Password" />
             <asp:Button ID="btnChangePwd" runat="server" OnClick="btnChangePwd_Click" />
             <br />
             <asp:Label ID="lblThemesHdr" runat="server" />
             <asp:Label ID="lblChangeTheme" runat="server" />
-            <asp:ListBox ID="lstboxSelectTheme" runat="server" />
+            <asp:ListBox ID="lstboxSelectTheme" runat="server" DataTextField="Key" DataValueField="Key" />
             <asp:Button ID="btnChangeTheme" runat="server" OnClick="btnChangeTheme_Click" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAccountSetting" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>

@@ -1,4 +1,5 @@
 using System;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using pribeVik.OrganisationManager.DataContracts;
@@ -56,6 +57,25 @@ namespace ServiceOrder
             btnClockOut.Visible = clockedIn;
             btnMealBreak.Visible = clockedIn;
             btnEndBreak.Visible = clockedIn && setStopEndBreak;
+        }
+
+        /// <summary>
+        /// Signs the user out (the services free the user's sign-in, as the login page does for a
+        /// closed browser), ends the session and goes to the login page.
+        /// </summary>
+        protected void lnkLogout_Click(object sender, EventArgs e)
+        {
+            if (Authentication.CurrentUser != null)
+            {
+                AuthenticationService.AuthenticationClient proxyAuthentication = new AuthenticationService.AuthenticationClient();
+                proxyAuthentication.Open();
+                proxyAuthentication.Logout(Authentication.CurrentUser.EmployeeNo, Authentication.CurrentSettings.CompanyName, Authentication.CurrentSettings.ApplicationServiceCenter, "Web");
+                proxyAuthentication.Close();
+                Authentication.CurrentUser = null;
+            }
+            CacheManager.ClearSession();
+            Session.Abandon();
+            Response.Redirect(FormsAuthentication.LoginUrl, false);
         }
 
         public void ShowTravelButon()

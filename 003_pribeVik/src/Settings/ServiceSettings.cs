@@ -147,6 +147,12 @@ namespace pribeVik.Settings
                 }
                 //initialize segment ids
                 InitializeSegmentIDs(appConfigs);
+                // The themes a user may choose (the account settings list them).
+                appConfigs.htThemes = new System.Collections.Hashtable();
+                foreach (DataRow row in SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString, CommandType.StoredProcedure, LocalDBProperties.THEMES_GET).Tables[0].Rows)
+                {
+                    appConfigs.htThemes.Add(row["ThemeColor"].ToString().Trim(), row["ThemeValue"].ToString().Trim());
+                }
                 // AppConfigs has to be published before GetCompanyParameters, which reads
                 // AppConfigs.TextSize from this shared instance.
                 ApplicationParameters.Instance.AppConfigs = appConfigs;

@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using pribeVik.OrganisationManager.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    /// <summary>The user's own settings: password and theme, and signing out.</summary>
+    [Collection("Services")]
+    public class AccountServiceTests : IDisposable
+    {
+        private readonly ServicesHost host;
+        private readonly AuthenticationService service = new AuthenticationService();
+
+        public AccountServiceTests(ServicesHost host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void ThePasswordIsChangedOnlyWithTheRightCurrentOne()
+        {
+            string token = service.Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            try
+            {
+                Assert.False(service.ValidateAndSavePassword(token, "TECH01", "wrong", "Tech#2025", "100", "SC01", "Web"));
+                Assert.True(service.ValidateAndSavePassword(token, "TECH01", "Tech#2024", "Tech#2025", "100", "SC01", "Web"));
+                token = service.Authenticate("TECH01", "Tech#2025", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            }
+            finally
+            {
+                service.SavePassword(token, "TECH01", "Tech#2024", "100", "SC01", "TECH01");
+                service.Logout("TECH01", "100", "SC01", "Web");
+            }
+        }
+
+        [Fact]
+        public void TheThemesAreOfferedAndTheOneChosenIsSaved()
+        {
+            Assert.Equal(new[] { "Blue", "Green", "Grey" }, host.Settings.htThemes.Keys.Cast<string>().OrderBy(theme => theme));
+            string token = service.Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            try
+            {
+                service.SaveTheme("TECH01", "Green", "100");
+                Assert.Equal("Green", new EmployeeService().GetEmployeeByEmployeeCode(token, "TECH01", "100", "SC01", "TECH01").SelectedTheme);
+            }
+            finally
+            {
+                service.SaveTheme("TECH01", "Blue", "100");
+                service.Logout("TECH01", "100", "SC01", "Web");
+            }
+        }
+
+        [Fact]
+        public void AUserSignedOutMaySignInOnAnotherComputer()
+        {
+            service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "PC-A", DateTime.UtcNow, false, "quicklms", "Web", "");
+            Exception refusal = Assert.ThrowsAny<Exception>(() => service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "PC-B", DateTime.UtcNow, false, "quicklms", "Web", ""));
+            Assert.Equal("ALREADYLOGGEDIN", refusal.Message);
+
+            Assert.True(service.Logout("MGR01", "100", "SC01", "Web"));
+            Assert.Equal("MGR01", service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "PC-B", DateTime.UtcNow, false, "quicklms", "Web", "").EmployeeNo);
+        }
+
+        public void Dispose()
+        {
+            service.Logout("MGR01", "100", "SC01", "Web");
+        }
+    }
+}
