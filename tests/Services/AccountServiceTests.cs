@@ -1,11 +1,12 @@
 using System;
 using System.Linq;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.Settings.Services;
 using Xunit;
 
 namespace Tests.Services
 {
-    /// <summary>The user's own settings: password and theme, and signing out.</summary>
+    /// <summary>The user's own settings: password, theme and service centre, and signing out.</summary>
     [Collection("Services")]
     public class AccountServiceTests : IDisposable
     {
@@ -60,6 +61,15 @@ namespace Tests.Services
 
             Assert.True(service.Logout("MGR01", "100", "SC01", "Web"));
             Assert.Equal("MGR01", service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "PC-B", DateTime.UtcNow, false, "quicklms", "Web", "").EmployeeNo);
+        }
+
+        [Fact]
+        public void TheServiceCentresAUserMaySwitchToAreThoseMappedToHimWithTheirNames()
+        {
+            string token = service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            Assert.Equal(new[] { "SC01", "SC02" }, service.GetServiceCenterwithEmployeeNoandCompany("MGR01", "100", "localdb").Keys.OrderBy(code => code));
+            Assert.Equal(new[] { "SC01" }, service.GetServiceCenterwithEmployeeNoandCompany("TECH01", "100", "localdb").Keys);
+            Assert.Equal("North Service Centre", new SettingsService().GetServiceCenterSettings(token, "100SC02", "MGR01").ServiceCenterName);
         }
 
         public void Dispose()
