@@ -69,7 +69,7 @@
             <asp:Label ID="lblLastudateddatevalue" runat="server" />
             <asp:Label ID="lblCustMachNo" runat="server" />
             <asp:Label ID="lblCustMachNoValue" runat="server" />
-            <asp:Button ID="btnChangeUnitNo" runat="server" />
+            <asp:Button ID="btnChangeUnitNo" runat="server" OnClientClick="window.location.href = 'ChangeUnitNo.aspx' + window.location.search; return false;" />
             <div id="MapView" runat="server"></div>
             <asp:Image ID="progressScreeen" runat="server" ImageUrl="~/Images/blank.png" />
             </ContentTemplate></ajaxToolkit:TabPanel>

@@ -34,7 +34,10 @@ namespace ERPStandIn
             else if (request.Name.LocalName == "GenerateProformaInvoice")
                 new XDocument(ProformaInvoice(request)).Save(context.Response.Output);
             else if (request.Name.LocalName == "ChangeServiceOrderRequest")
+            {
+                ErpTables.ChangeUnit(context.Request.QueryString["Company"] ?? "", request.Element("OrderDetails"));
                 BusinessInterfaceHandler.WriteEnvelope(context, ChangeServiceOrder(request));
+            }
             else
             {
                 ErpTables.ChangeSegmentDetails(context.Request.QueryString["Company"] ?? "", request);

@@ -226,6 +226,13 @@ namespace ERPStandIn
             return null;
         }
 
+        /// <summary>The ERP integrator's change of a segment's unit (ChangeServiceOrderRequest of ChangeServiceOrder).</summary>
+        public static void ChangeUnit(string company, XElement details)
+        {
+            Run("UPDATE erp_ServiceOrderSegment SET UnitNo = @p3 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2",
+                company, V(details, "ServiceOrderNo"), V(details, "SegmentNo"), V(details, "UnitNo"));
+        }
+
         /// <summary>The ERP integrator's change of a segment's details (ChangeServiceOrderRequest of UpdateSegmentDetails).</summary>
         public static void ChangeSegmentDetails(string company, XElement request)
         {
