@@ -1256,3 +1256,28 @@ INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue)
   (1, 'lblHTaskDescription', 'Label', 'Task Description'),
   (1, 'lblHTech', 'Label', 'Technician'),
   (1, 'lblHUnitNo', 'Label', 'Unit No.');
+
+-- The messages of order and segment creation, release and assignment (ServiceOrderManager reads
+-- the SOSMSG_ keys; {0} the order, {1} its segments).
+INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue) VALUES
+  (1, 'SOSMSG_FOLLOWORDERCREATE', 'Label', 'Order {0} with segment(s) {1} is created.'),
+  (1, 'SOSMSG_FOLLOWSEGCREATE', 'Label', 'Segment(s) {1} of order {0} created.'),
+  (1, 'SOSMSG_OPERATIONFAIL', 'Label', 'The ERP could not release: '),
+  (1, 'SOSMSG_ORDERASSIGNMSG', 'Label', 'Assignment'),
+  (1, 'SOSMSG_ORDERCREATEASSIGNFAIL', 'Label', 'Segment(s) {1} of order {0} are created and released, but not assigned to you.'),
+  (1, 'SOSMSG_ORDERCREATEREL', 'Label', 'Order {0} with segment(s) {1} is created and released.'),
+  (1, 'SOSMSG_ORDERCREATESUCCESS', 'Label', 'Order {0} with segment(s) {1} is created, released and assigned to you.'),
+  (1, 'SOSMSG_PROCESSFAIL', 'Label', 'The ERP could not process the request: '),
+  (1, 'SOSMSG_SEGCREATEFAIL', 'Label', 'The ERP could not create the segment(s): '),
+  (1, 'SOSMSG_SEGCREATEREL', 'Label', 'Segment(s) {1} of order {0} are created and released.'),
+  (1, 'SOSMSG_SEGCREATESUCCESS', 'Label', 'Segment(s) {1} of order {0} are created, released and assigned to you.'),
+  (1, 'SOSMSG_SERVICEORDERSEGCREATE', 'Label', 'Segment(s) {1} of order {0} are released.'),
+  (1, 'SOSMSG_SOCREATE', 'Label', 'Order created'),
+  (1, 'SOSMSG_SOCREATESEGCREATEFAILED', 'Label', 'Order {0} is created, but not its segment(s): '),
+  (1, 'SOSMSG_SOCREATESEGFAIL', 'Label', 'Order {0} is created, but its segment(s) could not be released: '),
+  (1, 'SOSMSG_SOS', 'Label', 'Segment(s) {1} of order {0}'),
+  (1, 'SOSMSG_SOSASSIGNFAIL', 'Label', 'Segment(s) {1} of order {0} could not be assigned to you.'),
+  (1, 'SOSMSG_SOSASSIGNFAILMSG', 'Label', 'Assignment failed'),
+  (1, 'SOSMSG_SOSASSIGNSUCCESS', 'Label', 'Segment(s) {1} of order {0} are assigned to you.'),
+  (1, 'SOSMSG_SOSCREATE', 'Label', 'Segment created'),
+  (1, 'SOSMSG_SOSEGCREATEASSIGNFAIL', 'Label', 'Order {0} with segment(s) {1} is created and released, but not assigned: {2}');

@@ -113,13 +113,57 @@
             <asp:HiddenField ID="hdnAddressCode" runat="server" />
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="tpOtherDetails" runat="server" HeaderText="tpOtherDetails"><ContentTemplate>
-            <asp:Button ID="btnCreateSegment" runat="server" OnClick="btnCreateSegment_Click" />
-            <asp:Button ID="btnCreateOrder" runat="server" OnClick="btnCreateOrder_Click" />
-            <asp:Button ID="btnCancel" runat="server" OnClientClick="return imgcloseWindow();" />
             </ContentTemplate></ajaxToolkit:TabPanel>
             </ajaxToolkit:TabContainer>
+            <asp:Button ID="btnCreateSegment" runat="server" Visible="false" OnClick="btnCreateSegment_Click" />
+            <asp:Button ID="btnCreateOrder" runat="server" Visible="false" OnClick="btnCreateOrder_Click" />
+            <asp:Button ID="btnCancel" runat="server" OnClientClick="return imgcloseWindow();" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="upgrAddSegment" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
+    <script type="text/javascript">
+        // The form's look-ups (page methods, as the text is typed): each choice fills the hidden
+        // fields that the create buttons send.
+        function field(id) { return document.getElementById(id); }
+        function company() { return field('hdnCompany').value; }
+        function show(id, text) { if (field(id)) field(id).textContent = text || ''; }
+        // The page's code calls it when the equipment is known by its model alone (true) or not at
+        // all: the model's search text is the model then.
+        function setRestEquipmentData(byModel) { field('txtEquipment').value = byModel ? field('hdnModelCodeValue').value : ''; }
+        suggest('txtCustomer', function (text, done) { PageMethods.GetCustomerDetails(company(), text, done, pageFailure); },
+            function (c) { return c.CustomerID + ' - ' + c.CustomerName; }, function (c) {
+                if (!c) return;
+                field('txtCustomer').value = field('hdnCustomerCode').value = field('hdnEquipmentOwnerCustomerCode').value = c.CustomerID;
+                show('lblCustomerDetails', c.CustomerName + ' (' + c.CustomerID + ')');
+            });
+        suggest('txtEquipment', function (text, done) { PageMethods.GetCustomerEquipmentDetails(company(), text, field('hdnCustomerCode').value, done, pageFailure); },
+            function (u) { return u.UnitNumber + ' - ' + u.ModelCode + ' ' + u.SerialNo; }, function (u) {
+                if (!u) return;
+                field('txtEquipment').value = field('hdnUnitValue').value = u.UnitNumber;
+                field('hdnModelCodeValue').value = u.ModelCode; field('hdnManufacturerCodeValue').value = u.Manufacturer; field('hdnSerialNo').value = u.SerialNo;
+                show('lblUnitValue', u.UnitNumber); show('lblModelCodeValue', u.ModelCode); show('lblSerialNoValue', u.SerialNo); show('lblManufacturerValue', u.Manufacturer);
+                show('lblEquipmentTypeValue', u.EquipmentType); show('lblProductCategoryValue', u.ProductCategory); show('lblPhysicalStatusValue', u.PhysicalStatus);
+            });
+        suggest('txtJobCode', function (text, done) { PageMethods.GetJobCodes(company(), text, done, pageFailure); },
+            function (j) { return j.JobCode + ' - ' + j.Description; }, function (j) {
+                if (!j) return;
+                field('txtJobCode').value = field('hdnJobCode').value = j.JobCode;
+                field('hdnJobCodeUniqueID').value = j.JobCodeUniqueID;
+                show('lblJobCodeValue', j.Description);
+                if (j.ServiceType) { field('txtServiceType').value = field('hdnServiceType').value = j.ServiceType; show('lblServiceTypeDesc', j.ServiceTypeDescription); }
+            });
+        suggest('txtServiceType', function (text, done) { PageMethods.GetServiceType(company(), text, done, pageFailure); },
+            function (t) { return t.ServiceType + ' - ' + t.Description; }, function (t) {
+                if (!t) return;
+                field('txtServiceType').value = field('hdnServiceType').value = t.ServiceType;
+                show('lblServiceTypeDesc', t.Description);
+            });
+        suggest('txtAddress', function (text, done) { PageMethods.GetAllAddresses(company(), text, field('hdnCustomerCode').value, done, pageFailure); },
+            function (a) { return a.AddressCode + ' - ' + a.AddressLine + ', ' + a.City; }, function (a) {
+                if (!a) return;
+                field('txtAddress').value = field('hdnAddressCode').value = a.AddressCode;
+                show('lblWorksiteAddress', a.AddressLine + ', ' + a.City + ' (' + a.AddressCode + ')');
+            });
+    </script>
     </form>
 </body>
 </html>

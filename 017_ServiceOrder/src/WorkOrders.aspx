@@ -101,7 +101,7 @@
                         <asp:Button ID="btnEquipmentDetails" runat="server" OnClientClick="return SegmentPopup('EquipmentDetails.aspx');" />
                         <asp:Button ID="btnSignOffReport" runat="server" />
                         <asp:Button ID="btnAddOrder" runat="server" OnClientClick="return AddOrderPopup('order');" />
-                        <asp:Button ID="btnAddSegment" runat="server" OnClientClick="return AddOrderPopup('segment');" />
+                        <asp:Button ID="btnAddSegment" runat="server" OnClientClick="return AddOrderPopup('seg');" />
                         <asp:Button ID="btnRetryOrder" runat="server" Text="Retry" OnClick="btnRetryOrder_Click" />
                         <asp:Button ID="btnProformaInvoice" runat="server" OnClientClick="return SegmentPopup('ProformaInvoice.2.aspx');" />
                         <asp:Button ID="btnAccept" runat="server" OnClientClick="return AcceptReject('Accept');" />

@@ -1,5 +1,6 @@
 // Stand-in for the eScheduler scheduling service (WCF, contract IAssignments over basicHttpBinding),
-// a whole host program that is not rebuilt: every segment asked for is assigned.
+// a whole host program that is not rebuilt: every segment asked for is assigned (written to the ERP's
+// assignments).
 using System.Linq;
 using System.Web;
 using System.Xml.Linq;
@@ -24,6 +25,8 @@ namespace ERPStandIn
                 .Element(BusinessInterfaceHandler.Soap + "Body").Element(Contract + "InsertAssignments").Element(Contract + "request");
             string workOrder = (string)request.Element(Data + "WorkOrderNo");
             var segments = request.Element(Data + "Segments")?.Elements().Select(s => s.Value) ?? Enumerable.Empty<string>();
+            foreach (string segment in segments)
+                ErpTables.Assign((string)request.Element(Data + "CompanyNo") ?? "", workOrder, segment, (string)request.Element(Data + "TechnicianCode") ?? "");
             XElement answer = new XElement(Contract + "InsertAssignmentsResponse",
                 new XElement(Contract + "InsertAssignmentsResult", new XAttribute(XNamespace.Xmlns + "a", Data.NamespaceName),
                     segments.Select(segment => new XElement(Data + "AssignmentResponse",

@@ -30,7 +30,7 @@ namespace ERPStandIn
                 throw new HttpException(400, "Unknown ERP integrator request");
             context.Response.ContentType = "text/xml; charset=utf-8";
             if (request.Name.LocalName == "ServiceOrderCreationReleaseRequest")
-                new XDocument(CreateRelease(request)).Save(context.Response.Output);
+                new XDocument(CreateRelease(request, context.Request.Url.Segments.Last())).Save(context.Response.Output);
             else if (request.Name.LocalName == "GenerateProformaInvoice")
                 new XDocument(ProformaInvoice(request)).Save(context.Response.Output);
             else if (request.Name.LocalName == "ChangeServiceOrderRequest")
@@ -54,15 +54,21 @@ namespace ERPStandIn
             return found;
         }
 
-        private static XElement CreateRelease(XElement request)
+        private static XElement CreateRelease(XElement request, string interfaceId)
         {
             XElement header = request.Element("HeaderDetails") ?? new XElement("HeaderDetails");
             XElement segment = header.Element("SegmentDetails") ?? new XElement("SegmentDetails");
-            string orderNo = NewIfEmpty((string)header.Element("OrderNo"));
+            string action = (string)request.Element("Action"), company = (string)request.Element("CompanyNo") ?? "";
+            // HeaderAdd and SegmentAdd add the order or the segment to the ERP's tables; a release releases the segments it names.
+            string orderNo = action == "HeaderAdd" ? ErpTables.AddOrder(company, header) : NewIfEmpty((string)header.Element("OrderNo"));
             // COMPLETE releases the whole order and names no segment: its answer names line 0, which
             // callers leave out of segment lists. Other requests without a segment create one.
             string segmentNo = (string)request.Element("Action") == "COMPLETE" && string.IsNullOrEmpty((string)segment.Element("SegmentNo"))
-                ? "0" : NewIfEmpty((string)segment.Element("SegmentNo"));
+                ? "0" : action == "SegmentAdd" ? ErpTables.AddSegment(company, orderNo, segment, interfaceId) : NewIfEmpty((string)segment.Element("SegmentNo"));
+            if (action == "SegmentAdd" && (string)header.Element("AssignSegmentFromErp") == "1")
+                ErpTables.Assign(company, orderNo, segmentNo, (string)segment.Element("Technician") ?? "");
+            if (action == "HeaderRelease" || action == "SegmentRelease")
+                ErpTables.Release(company, orderNo, segmentNo);
             return new XElement("ServiceOrderCreationReleaseResponse",
                 request.Elements().Where(e => e.Name != "HeaderDetails" && e.Name != "DataLanguage" && e.Name != "SysLanguage"),
                 new XElement("HeaderDetails",

@@ -226,6 +226,41 @@ namespace ERPStandIn
             return null;
         }
 
+        /// <summary>A new order (HeaderAdd) under the next number after the customer orders' (SO1…); gives its number.</summary>
+        public static string AddOrder(string company, XElement header)
+        {
+            return Convert.ToString(Run("SET @order = (SELECT CONCAT('SO', IFNULL(MAX(CAST(SUBSTRING(o.ServiceOrder, 3) AS UNSIGNED)), 100000) + 1) FROM erp_ServiceOrder o " +
+                "WHERE o.Company = @p0 AND o.ServiceOrder LIKE 'SO1%'); INSERT INTO erp_ServiceOrder (Company, ServiceOrder, CustomerCode, ServiceCenter, WorksiteAddressCode, Status, CreatedOn) " +
+                "VALUES (@p0, @order, @p1, @p2, NULLIF(@p3, ''), 5, UTC_TIMESTAMP()); SELECT @order",
+                company, V(header, "Customer"), V(header, "ServiceCentre"), V(header, "WorkSiteAddress")));
+        }
+
+        /// <summary>A new open segment (SegmentAdd) of an order, the order's next, for the coming hour; gives its number.</summary>
+        public static string AddSegment(string company, string order, XElement segment, string interfaceId)
+        {
+            return Convert.ToString(Run("SET @segment = (SELECT IFNULL(MAX(s.Segment), 0) + 1 FROM erp_ServiceOrderSegment s WHERE s.Company = @p0 AND s.ServiceOrder = @p1); " +
+                "INSERT INTO erp_ServiceOrderSegment (Company, ServiceOrder, Segment, Description, Status, ServiceType, JobCode, UnitNo, EstimatedStartTime, EstimatedEndTime, ServiceCenter, InterfaceID) " +
+                "SELECT @p0, @p1, @segment, IFNULL((SELECT j.Description FROM erp_JobCode j WHERE j.Company = @p0 AND j.JobCode = @p2), ''), 5, @p3, @p2, @p4, " +
+                "UTC_TIMESTAMP(), UTC_TIMESTAMP() + INTERVAL 1 HOUR, o.ServiceCenter, @p5 FROM erp_ServiceOrder o WHERE o.Company = @p0 AND o.ServiceOrder = @p1; SELECT @segment",
+                company, order, V(segment, "JobCode"), V(segment, "ServiceType"), V(segment, "UnitNo"), interfaceId));
+        }
+
+        /// <summary>Assigns a segment to a technician for its estimated times.</summary>
+        public static void Assign(string company, string order, string segment, string technician)
+        {
+            Run("INSERT INTO erp_SegmentAssignment (Company, ServiceOrder, Segment, LineNo, EmployeeNo, EstimatedStartTime, EstimatedEndTime) " +
+                "SELECT s.Company, s.ServiceOrder, s.Segment, (SELECT IFNULL(MAX(a.LineNo), 0) + 1 FROM erp_SegmentAssignment a WHERE a.Company = @p0 AND a.ServiceOrder = @p1 AND a.Segment = @p2), " +
+                "@p3, s.EstimatedStartTime, s.EstimatedEndTime FROM erp_ServiceOrderSegment s WHERE s.Company = @p0 AND s.ServiceOrder = @p1 AND s.Segment = @p2", company, order, segment, technician);
+        }
+
+        /// <summary>Releases the open segments named (a list "1, 2"), and their order.</summary>
+        public static void Release(string company, string order, string segments)
+        {
+            foreach (string segment in segments.Split(',').Select(s => s.Trim()).Where(s => s != ""))
+                Run("UPDATE erp_ServiceOrderSegment SET Status = 15 WHERE Company = @p0 AND ServiceOrder = @p1 AND Segment = @p2 AND Status < 15; " +
+                    "UPDATE erp_ServiceOrder SET Status = 15 WHERE Company = @p0 AND ServiceOrder = @p1 AND Status < 15", company, order, segment);
+        }
+
         /// <summary>The ERP integrator's change of a segment's unit (ChangeServiceOrderRequest of ChangeServiceOrder).</summary>
         public static void ChangeUnit(string company, XElement details)
         {

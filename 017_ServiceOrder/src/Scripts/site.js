@@ -5,10 +5,12 @@
 // the popup talks to its host through parent.xxx().
 
 // ---- messages -------------------------------------------------------------------------------
-// jAlert(message, title[, callback]): a message box; the callback runs when it is closed.
+// jAlert(message, title[, callback]): a message box; the callback runs when it is closed. (The
+// browser's alert is kept: a page may name a variable of its own alert, as AddSegment does.)
+var browserAlert = window.alert;
 function jAlert(message, title, callback) {
     var text = String(message == null ? '' : message).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]*>/g, '');
-    alert((title ? title + '\n\n' : '') + text);
+    browserAlert.call(window, (title ? title + '\n\n' : '') + text);
     if (typeof callback === 'function') callback(true);
 }
 
@@ -241,11 +243,11 @@ function DocumentsPopup(link) {
         '&callFor=' + encodeURIComponent(callFor ? callFor.value : ''));
 }
 
-// Add order (action=order) or add segment to the selected order (action=segment).
+// Add order (action=order) or add segment to the selected order (action=seg).
 function AddOrderPopup(action) {
     var row = selectedSegmentRow();
     var query = 'action=' + action;
-    if (action === 'segment' && row) query += '&' + segmentQuery(row) + '&custCode=' + encodeURIComponent(segmentValue(row, 'hdnCustomerCode'));
+    if (action === 'seg' && row) query += '&' + segmentQuery(row) + '&custCode=' + encodeURIComponent(segmentValue(row, 'hdnCustomerCode'));
     return showDialog('AddSegment.aspx?' + query);
 }
 
@@ -290,7 +292,8 @@ function ValidateSOComplete(message, title, warningAvailable) {
     }
 }
 
-function orderSuccessAlert(message, title) { jAlert(message, title); reloadPage(); }
+// AddSegment: the order or segment is made; the popup closes and the work orders show it.
+function orderSuccessAlert(message, title) { jAlert(message, title, function () { closeWindow(); }); }
 function orderFailureAlert(message, title) { jAlert(message, title); }
 
 function OpenCustomiseGridPage() {
@@ -347,6 +350,8 @@ function suggest(boxId, fetch, label, pick) {
     document.addEventListener('input', function (e) {
         var box = e.target;
         if (!box || box.id !== boxId || !box.value) return;
+        // A suggestion chosen is not looked up again (its answer could come before the change).
+        for (var i = 0; i < items.length; i++) if (label(items[i]) === box.value) return;
         var list = document.getElementById(boxId + '_suggestions');
         if (!list) {
             list = document.createElement('datalist');

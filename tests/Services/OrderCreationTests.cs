@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using pribeVik.OrganisationManager.DataContracts;
+using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.DataContracts;
+using pribeVik.ServiceTechManager.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    using ServiceOrder = pribeVik.ServiceTechManager.DataContracts.ServiceOrder;
+
+    /// <summary>
+    /// A segment added to an order as the AddSegment popup adds it, through the ERP integrator and
+    /// its release (the ERP stand-in that test.sh starts), the ERP assigning it.
+    /// </summary>
+    [Collection("Services")]
+    public class OrderCreationTests : IDisposable
+    {
+        private readonly pribeVik.Settings.DataContracts.Settings configs = pribeVik.Common.Core.ApplicationParameters.Instance.AppConfigs;
+        private readonly bool schedulerAssigns;
+
+        public OrderCreationTests(ServicesHost host)
+        {
+            schedulerAssigns = configs.eSchedulerAssignment;
+            configs.eSchedulerAssignment = false;
+        }
+
+        public void Dispose()
+        {
+            configs.eSchedulerAssignment = schedulerAssigns;
+        }
+
+        [Fact]
+        public void ASegmentAddedToAnOrderIsReleasedAndAssignedToWhoAddedIt()
+        {
+            Employee technician = new AuthenticationService().Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            ServiceOrderService service = new ServiceOrderService();
+            var result = service.CreateNewServiceOrder(technician.AccessToken, technician, new ServiceOrder
+            {
+                OrderCreationAction = OrderCreationAction.CreateSegment, ServiceOrderNo = "SO100003", CustomerCode = "C1002", UnitNo = "U-2001",
+                JobGroup = "", JobCode = "INSPECT", JobCodeUniqueID = 3, ServiceType = "FS", ServiceCenter = "SC01", WorksiteAddress = new Address { AddressCode = "ADR-C1002" }
+            });
+            string segment = result.Single(pair => pair.Key == "ServiceSegmentNo").Value;
+            Assert.Equal("Success", result.Single(pair => pair.Key == "OrderCreationStatus").Value);
+            Assert.Contains("Segment(s) " + segment + " of order SO100003", result.Single(pair => pair.Key == "MessageDisplay").Value);
+
+            ServiceOrder added = service.GetAssignedServiceOrders(technician.AccessToken, technician, "100", "SC01", null, false, false)
+                .Single(order => order.ServiceOrderNo == "SO100003" && order.ServiceOrderSegmentNo == segment);
+            Assert.Equal("U-2001", added.UnitNo);
+        }
+    }
+}
