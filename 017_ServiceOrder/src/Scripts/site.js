@@ -267,15 +267,17 @@ function AcceptReject(action) {
     return false;
 }
 
-// The status image of a segment row: release (an outbound order) or complete the segment.
+// The status image of a segment row: release (an outbound order) or complete the segment. The
+// page's code completes unless it is sent 'Complete' (the release image), and takes the row's
+// index in the table (the header row is 0).
 var pendingStatus = null;
 function SegmentStatus(image) {
     var row = image.parentNode;
     while (row && row.tagName !== 'TR') row = row.parentNode;
-    var action = /release/i.test(image.src) ? 'Release' : 'Complete';
-    var question = document.querySelector('input[id$=' + (action === 'Release' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
+    var release = /release/i.test(image.src);
+    var question = document.querySelector('input[id$=' + (release ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
     if (question && question.value && !confirm(question.value)) return false;
-    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), action, row.rowIndex - 1];
+    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), release ? 'Complete' : 'Released', row.rowIndex];
     __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|false');
     return false;
 }
