@@ -16,21 +16,21 @@
             <asp:ScriptManager ID="ScriptManagerMain" runat="server" EnablePageMethods="true" />
             <asp:UpdatePanel ID="upAddOthers" runat="server"><ContentTemplate>
             <br />
-            <asp:Label ID="lblHeader" runat="server" />
+            <asp:Label ID="lblHeader" runat="server" Text="Add customer" />
             <asp:ImageButton ID="imgClose" runat="server" ImageUrl="~/Images/close.png" OnClick="imgClose_Click" />
             <asp:HiddenField ID="hdnQueryString" runat="server" />
             <asp:HiddenField ID="hdnBusinessPartner" runat="server" />
             <asp:HiddenField ID="hdnBusinessPartnerCurr" runat="server" />
             <asp:HiddenField ID="hdnalert" runat="server" />
-            <asp:Label ID="lblName" runat="server" />
+            <asp:Label ID="lblName" runat="server" Text="Name" />
             <asp:TextBox ID="txtName" runat="server" />
-            <asp:Label ID="lblAddress" runat="server" />
+            <asp:Label ID="lblAddress" runat="server" Text="Address" />
             <asp:TextBox ID="txtAddress" runat="server" />
-            <asp:Label ID="lblContact" runat="server" />
+            <asp:Label ID="lblContact" runat="server" Text="Contact" />
             <asp:TextBox ID="txtContact" runat="server" />
-            <asp:Label ID="lblLineOfBusiness" runat="server" />
+            <asp:Label ID="lblLineOfBusiness" runat="server" Text="Line of business" />
             <asp:TextBox ID="txtLineOfBusiness" runat="server" />
-            <asp:Button ID="btnSaveClose" runat="server" OnClientClick="return imgcloseWindow();" />
+            <asp:Button ID="btnSaveClose" runat="server" Text="Save" OnClick="btnSaveClose_Click" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddOthers" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
     </form>

@@ -78,7 +78,7 @@
             <asp:TextBox ID="txtCustomer" runat="server" />
             <asp:ImageButton ID="imgSearchCustomer" runat="server" ImageUrl="~/Images/blank.png" />
             <asp:RadioButtonList ID="rbCustType" runat="server" />
-            <asp:Button ID="btnAddCustomer" runat="server" />
+            <asp:Button ID="btnAddCustomer" runat="server" Text="Add customer" OnClientClick="window.location.href = 'AddCustomer.aspx'; return false;" />
             <asp:Label ID="lblCust" runat="server" />
             <br />
             <asp:Label ID="lblCustomerDetails" runat="server" />

@@ -61,7 +61,7 @@ namespace ERPStandIn
                 case "CreateEditDeleteAddress":
                     return Items(request, item => new object[] { new XElement("addressCode", Keys.Next()), item.Element("address"), item.Element("country"), item.Element("zipCode") });
                 case "AddCustomer":
-                    return Items(request, item => new object[] { new XElement("newBPNumber", Keys.Next()), item.Element("companyName"), item.Element("address1") });
+                    return Items(request, item => new object[] { new XElement("newBPNumber", ErpTables.Apply(operation, company, item)), item.Element("companyName"), item.Element("address1") });
                 case "quickAddEquipment":
                     return Items(request, item => new XElement("equipDetails", new XElement("unit", ErpTables.Apply(operation, company, item))));
                 case "ESTApproveLaborEntry":

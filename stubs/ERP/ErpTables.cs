@@ -129,6 +129,13 @@ namespace ERPStandIn
                         "INSERT INTO erp_Unit (Company, UnitNo, SerialNo, ModelNo, CustomerCode, CustMachNo, LineOfBusiness, LastUpdatedOn) VALUES (@p0, @unit, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP()); " +
                         "SELECT @unit",
                         company, V(item, "serialNo"), V(item, "model"), V(item, "customer"), V(item, "custMachine"), V(item, "lineOfBusiness")));
+                case "AddCustomer":
+                    // A new customer: C and the next free number, the contact's name from its first and last names. The
+                    // call names no company (no Activation header): the ERP's default company, its first, takes it.
+                    return Convert.ToString(Run("SET @company = IF(@p0 = '', (SELECT MIN(Company) FROM erp_CompanyConfig), @p0); SET @customer = CONCAT('C', " +
+                        "(SELECT IFNULL(MAX(CAST(SUBSTRING(c.CustomerCode, 2) AS UNSIGNED)), 1000) + 1 FROM erp_Customer c WHERE c.Company = @company AND c.CustomerCode LIKE 'C%')); " +
+                        "INSERT INTO erp_Customer (Company, CustomerCode, Name, ContactName) VALUES (@company, @customer, @p1, TRIM(CONCAT(@p2, ' ', @p3))); SELECT @customer",
+                        company, V(item, "companyName"), V(item, "firstName"), V(item, "lastName")));
                 case "insertText":
                     // The text of the type (servText) replaces the segment's text of that type; it comes in pieces.
                     Run("REPLACE INTO erp_SegmentText (Company, ServiceOrder, Segment, TextType, t_text, ModifiedBy, ModifiedOn) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP())",

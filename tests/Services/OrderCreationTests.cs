@@ -12,7 +12,8 @@ namespace Tests.Services
 
     /// <summary>
     /// A segment added to an order as the AddSegment popup adds it, through the ERP integrator and
-    /// its release (the ERP stand-in that test.sh starts), the ERP assigning it.
+    /// its release, the ERP assigning it, and a customer added for a new order (the ERP stand-in
+    /// that test.sh starts).
     /// </summary>
     [Collection("Services")]
     public class OrderCreationTests : IDisposable
@@ -48,6 +49,18 @@ namespace Tests.Services
             ServiceOrder added = service.GetAssignedServiceOrders(technician.AccessToken, technician, "100", "SC01", null, false, false)
                 .Single(order => order.ServiceOrderNo == "SO100003" && order.ServiceOrderSegmentNo == segment);
             Assert.Equal("U-2001", added.UnitNo);
+        }
+
+        [Fact]
+        public void ACustomerAddedForANewOrderIsFoundByTheOrdersCustomerLookUp()
+        {
+            Employee technician = new AuthenticationService().Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            CustomerService service = new CustomerService();
+            CustomerDetails customer = service.QuickAddCustomer(technician.AccessToken, "TECH01",
+                new CustomerDetails { CustomerName = "Lakeside Bakery", Address1 = "7 Harbour Road", FirstName = "Dana", LastName = "Miller", LineOfBusiness = "FOOD" });
+
+            Assert.Equal(new[] { customer.CustomerID + " Lakeside Bakery" },
+                service.GetCustomers(technician.AccessToken, "TECH01", "100", "Lakeside", 0, 10, 0, "en_US").Select(found => found.CustomerID + " " + found.CustomerName));
         }
     }
 }
