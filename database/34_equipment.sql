@@ -65,12 +65,20 @@ BEGIN
 END //
 
 -- Units of a customer found by number, serial or description (IsLookup 1: exact unit number).
+-- A look-up (IsLookup 1) searches by model|unit|serial|product category|customer unit|customer,
+-- each part a pattern ('%%' or a missing part: any).
 CREATE PROCEDURE pribeVik_GetCustomerEquipments_v1(IN Company VARCHAR(20), IN CustomerCode VARCHAR(20), IN SearchText VARCHAR(200), IN IsLookup INT,
   IN IsAddEquipment INT, IN DLCode VARCHAR(20))
 BEGIN
+  DECLARE v_Parts VARCHAR(400) DEFAULT CONCAT(IFNULL(SearchText, ''), '|%%|%%|%%|%%|%%|%%');
   SELECT v.* FROM erp_vUnit v
    WHERE v.Company = Company AND (IFNULL(CustomerCode, '') = '' OR v.Customer = CustomerCode)
-     AND (IF(IFNULL(IsLookup, 0) = 1, v.UnitNo = IFNULL(SearchText, ''),
+     AND (IF(IFNULL(IsLookup, 0) = 1, v.ModelCode LIKE CONCAT('%', SUBSTRING_INDEX(v_Parts, '|', 1), '%')
+             AND v.UnitNo LIKE CONCAT('%', SUBSTRING_INDEX(SUBSTRING_INDEX(v_Parts, '|', 2), '|', -1), '%')
+             AND v.SerialNo LIKE CONCAT('%', SUBSTRING_INDEX(SUBSTRING_INDEX(v_Parts, '|', 3), '|', -1), '%')
+             AND IFNULL(v.ProductCategory, '') LIKE CONCAT('%', SUBSTRING_INDEX(SUBSTRING_INDEX(v_Parts, '|', 4), '|', -1), '%')
+             AND v.CustMachNo LIKE CONCAT('%', SUBSTRING_INDEX(SUBSTRING_INDEX(v_Parts, '|', 5), '|', -1), '%')
+             AND CONCAT(v.Customer, ' ', IFNULL(v.CustomerName, '')) LIKE CONCAT('%', SUBSTRING_INDEX(SUBSTRING_INDEX(v_Parts, '|', 6), '|', -1), '%'),
              v.UnitNo LIKE CONCAT('%', IFNULL(SearchText, ''), '%') OR v.SerialNo LIKE CONCAT('%', IFNULL(SearchText, ''), '%')
              OR v.ModelDescription LIKE CONCAT('%', IFNULL(SearchText, ''), '%')))
    ORDER BY v.UnitNo;

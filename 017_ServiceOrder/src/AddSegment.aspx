@@ -53,7 +53,7 @@
             <asp:ImageButton ID="imgSearchEquipment" runat="server" ImageUrl="~/Images/blank.png" />
             <asp:HiddenField ID="hdnModelDescription" runat="server" />
             <asp:Label ID="srcByModel" runat="server" />
-            <asp:Button ID="btnAddEquipment" runat="server" OnClick="btnAddEquipment_Click" />
+            <asp:Button ID="btnAddEquipment" runat="server" OnClick="btnAddEquipment_Click" OnClientClick="window.location.href = 'AddEquipment.aspx?company=' + encodeURIComponent(field('hdnCompany').value) + '&amp;custCode=' + encodeURIComponent(field('hdnCustomerCode').value); return false;" />
             <asp:Label ID="lblUnit" runat="server" />
             <asp:Label ID="lblUnitValue" runat="server" />
             <asp:Label ID="lblModelCode" runat="server" />

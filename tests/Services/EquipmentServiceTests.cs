@@ -27,5 +27,18 @@ namespace Tests.Services
             UnauthorizedAccessException refusal = Assert.Throws<UnauthorizedAccessException>(() => service.GetEquipmentDetails("wrong", "U-1001", "100", "", 0, "TECH01", "en_US"));
             Assert.Equal("AUTHORIZATIONFAILED", refusal.Message);
         }
+
+        [Fact]
+        public void AUnitAddedForACustomerComesBackAsTheERPKeepsIt()
+        {
+            string token = ServicesHost.SignInTechnician();
+            EquipmentInfo unit = new EquipmentService().QuickAddEquipment(token, "TECH01", new EquipmentInfo
+            {
+                Company = "100", Customer = "C1002", ModelCode = "PG-500", SerialNo = "PG500-26-0001", CustomerMachine = "RH-GEN-2", LineOfBusinessCode = ""
+            }, "en_US", "1");
+
+            Assert.StartsWith("U-", unit.UnitNumber);
+            Assert.Equal("PG500-26-0001 PG-500", unit.SerialNo + " " + unit.ModelCode);
+        }
     }
 }

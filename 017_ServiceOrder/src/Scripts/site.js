@@ -297,6 +297,10 @@ function ValidateSOComplete(message, title, warningAvailable) {
 // AddSegment: the order or segment is made; the popup closes and the work orders show it.
 function orderSuccessAlert(message, title) { jAlert(message, title, function () { closeWindow(); }); }
 function orderFailureAlert(message, title) { jAlert(message, title); }
+// AddEquipment: the unit is added (its number in the message); the page that opened the form comes
+// back, where the unit is looked up (the equipment's JSON is not needed for that).
+function EquipmentSuccessAlert(message, title, equipment) { jAlert(message, title, function () { history.back(); }); }
+function EquipmentSuccessConfirmAlert(message, title, equipment) { return EquipmentSuccessAlert(message, title, equipment); }
 
 function OpenCustomiseGridPage() {
     var id = /[?&]id=([^&]*)/.exec(window.location.search);
