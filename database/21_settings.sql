@@ -77,16 +77,20 @@ BEGIN
     FROM Company c ORDER BY c.Company;
 END //
 
--- TranType save / update / delete; 1 row written, 0 when the new company already exists.
+-- TranType save / update / delete; 1 row written, 0 when the new company already exists. The
+-- overtime type and hours are also the company's EmployeeShiftType / EmployeeShiftHrs, which the
+-- company list and the labour calculation read.
 CREATE PROCEDURE pribeVik_SaveUpdateCompanyConfig_v1(IN TranType VARCHAR(20), IN OldCompany VARCHAR(20), IN NewCompany VARCHAR(20),
   IN OTCalType VARCHAR(20), IN OTCalHour VARCHAR(20))
 BEGIN
   IF LOWER(TranType) = 'delete' THEN
     DELETE c FROM Company c WHERE c.Company = OldCompany;
   ELSEIF LOWER(TranType) = 'update' AND (NewCompany = OldCompany OR NOT EXISTS (SELECT 1 FROM Company x WHERE x.Company = NewCompany)) THEN
-    UPDATE Company c SET c.Company = NewCompany, c.OTCalType = OTCalType, c.OTCalHour = OTCalHour WHERE c.Company = OldCompany;
+    UPDATE Company c SET c.Company = NewCompany, c.OTCalType = OTCalType, c.OTCalHour = OTCalHour, c.EmployeeShiftType = OTCalType,
+           c.EmployeeShiftHrs = CAST(OTCalHour AS SIGNED) WHERE c.Company = OldCompany;
   ELSEIF LOWER(TranType) = 'save' THEN
-    INSERT IGNORE INTO Company (Company, ClientName, OTCalType, OTCalHour) VALUES (NewCompany, NewCompany, OTCalType, OTCalHour);
+    INSERT IGNORE INTO Company (Company, ClientName, OTCalType, OTCalHour, EmployeeShiftType, EmployeeShiftHrs)
+    VALUES (NewCompany, NewCompany, OTCalType, OTCalHour, OTCalType, CAST(OTCalHour AS SIGNED));
   ELSE
     DO 0;
   END IF;

@@ -17,9 +17,7 @@
             <asp:HiddenField ID="hdnEnableAzureKV" runat="server" />
             <asp:ScriptManager ID="smViewManageSetup" runat="server" EnablePageMethods="true" />
             <ajaxToolkit:TabContainer ID="tcViewManageSetup" runat="server">
-            <ajaxToolkit:TabPanel ID="tpManageNLog" runat="server" HeaderText="tpManageNLog"><ContentTemplate>
-            </ContentTemplate></ajaxToolkit:TabPanel>
-            </ajaxToolkit:TabContainer>
+            <ajaxToolkit:TabPanel ID="tpManageNLog" runat="server" HeaderText="Logs"><ContentTemplate>
             <asp:UpdatePanel ID="upManageNLog" runat="server"><ContentTemplate>
             <asp:RadioButtonList ID="rdbLogType" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal">
                 <asp:ListItem Value="all" Text="All" Selected="True" />
@@ -39,24 +37,6 @@
             <asp:Button ID="btnPurgeLogs" runat="server" />
             <asp:Button ID="btnArchiveLogs" runat="server" />
             <div id="divNlog"></div>
-            <ajaxToolkit:TabPanel ID="tpManageCompany" runat="server" HeaderText="tpManageCompany"><ContentTemplate>
-            <asp:Label ID="lblCompanyNo" runat="server" />
-            <asp:TextBox ID="txtCompanyNo" runat="server" />
-            <asp:Label ID="lblOTCalType" runat="server" />
-            <asp:DropDownList ID="ddlOTCalType" runat="server" />
-            <asp:Label ID="lblOTCalHours" runat="server" />
-            <asp:TextBox ID="txtOTCalHours" runat="server" />
-            <asp:Button ID="btnSave" runat="server" OnClick="btnSave_Click" />
-            <asp:Button ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
-            <asp:Button ID="btnClear" runat="server" />
-            </ContentTemplate></ajaxToolkit:TabPanel>
-            <ajaxToolkit:TabPanel ID="tpManageConfig" runat="server" HeaderText="tpManageConfig"><ContentTemplate>
-            </ContentTemplate></ajaxToolkit:TabPanel>
-            <ajaxToolkit:TabPanel ID="tpManageBuildVersions" runat="server" HeaderText="tpManageBuildVersions"><ContentTemplate>
-            </ContentTemplate></ajaxToolkit:TabPanel>
-            <ajaxToolkit:TabPanel ID="tpManageAppPool" runat="server" HeaderText="tpManageAppPool"><ContentTemplate>
-            <asp:Button ID="btnStopAppPool" runat="server" OnClick="btnStopAppPool_Click" />
-            <asp:Button ID="btnRecycleAppPool" runat="server" OnClick="btnRecycleAppPool_Click" />
             <asp:Label ID="lblLgOrigin" runat="server" />
             <asp:TextBox ID="txtLogOrigin" runat="server" />
             <asp:Label ID="lblTraceData" runat="server" />
@@ -64,28 +44,55 @@
             <asp:Label ID="lblException" runat="server" />
             <asp:TextBox ID="txtException" runat="server" />
             <asp:TextBox ID="txtSecretKey" runat="server" />
-            <asp:Label ID="lblMasterKey" runat="server" />
-            <asp:TextBox ID="txtMasterKey" runat="server" />
-            <asp:Label ID="lblMasterValue" runat="server" />
-            <asp:TextBox ID="txtMasterValue" runat="server" />
-            <asp:Label ID="lblAppPlatform" runat="server" />
-            <asp:DropDownList ID="ddlAppPlatform" runat="server" />
-            <asp:Label ID="lblVersionId" runat="server" />
-            <asp:TextBox ID="txtVersionId" runat="server" />
-            <asp:Label ID="lblBuildNo" runat="server" />
-            <asp:TextBox ID="txtBuildNo" runat="server" />
-            <asp:Label ID="lblIsActive" runat="server" />
-            <asp:DropDownList ID="ddlIsActive" runat="server" />
-            <asp:Label ID="lblUpdateWarning" runat="server" />
-            <asp:DropDownList ID="ddlUpdateWarn" runat="server" />
-            <asp:Label ID="lblUpdateMandatory" runat="server" />
-            <asp:DropDownList ID="ddlUpdateMandatory" runat="server" />
-            <asp:Label ID="lblVersionMismatch" runat="server" />
-            <asp:DropDownList ID="ddlVersionMismatch" runat="server" />
-            <asp:Label ID="lblDownloadURL" runat="server" />
-            <asp:TextBox ID="txtDownLoadURL" runat="server" />
-            </ContentTemplate></ajaxToolkit:TabPanel>
             </ContentTemplate></asp:UpdatePanel>
+            </ContentTemplate></ajaxToolkit:TabPanel>
+            <ajaxToolkit:TabPanel ID="tpManageCompany" runat="server" HeaderText="Companies"><ContentTemplate>
+            <div id="divCompanies"></div>
+            <asp:Label ID="lblCompanyNo" runat="server" Text="Company" />
+            <asp:TextBox ID="txtCompanyNo" runat="server" />
+            <asp:Label ID="lblOTCalType" runat="server" Text="Overtime per" />
+            <asp:DropDownList ID="ddlOTCalType" runat="server"><asp:ListItem>Daily</asp:ListItem><asp:ListItem>Weekly</asp:ListItem><asp:ListItem>Normal</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblOTCalHours" runat="server" Text="Hours" />
+            <asp:TextBox ID="txtOTCalHours" runat="server" />
+            <asp:Button ID="btnSave" runat="server" Text="Add" OnClick="btnSave_Click" />
+            <asp:Button ID="btnDelete" runat="server" Text="Delete" OnClick="btnDelete_Click" OnClientClick="return vmsConfirmDelete();" />
+            <asp:Button ID="btnClear" runat="server" Text="Clear" OnClientClick="return vmsClearCompany();" />
+            </ContentTemplate></ajaxToolkit:TabPanel>
+            <ajaxToolkit:TabPanel ID="tpManageConfig" runat="server" HeaderText="Application configuration"><ContentTemplate>
+            <div id="divConfig"></div>
+            <asp:Label ID="lblMasterKey" runat="server" Text="Key" />
+            <asp:TextBox ID="txtMasterKey" runat="server" />
+            <asp:Label ID="lblMasterValue" runat="server" Text="Value" />
+            <asp:TextBox ID="txtMasterValue" runat="server" />
+            <input type="button" value="Save" onclick="vmsSaveConfig('');" />
+            <input type="button" value="Delete" onclick="vmsSaveConfig('delete');" />
+            </ContentTemplate></ajaxToolkit:TabPanel>
+            <ajaxToolkit:TabPanel ID="tpManageBuildVersions" runat="server" HeaderText="Application versions"><ContentTemplate>
+            <div id="divVersions"></div>
+            <asp:Label ID="lblAppPlatform" runat="server" Text="Platform" />
+            <asp:DropDownList ID="ddlAppPlatform" runat="server"><asp:ListItem>Android</asp:ListItem><asp:ListItem>iOS</asp:ListItem><asp:ListItem>Windows</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblVersionId" runat="server" Text="Version" />
+            <asp:TextBox ID="txtVersionId" runat="server" />
+            <asp:Label ID="lblBuildNo" runat="server" Text="Build" />
+            <asp:TextBox ID="txtBuildNo" runat="server" />
+            <asp:Label ID="lblIsActive" runat="server" Text="Active" />
+            <asp:DropDownList ID="ddlIsActive" runat="server"><asp:ListItem>true</asp:ListItem><asp:ListItem>false</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblUpdateWarning" runat="server" Text="Update warning" />
+            <asp:DropDownList ID="ddlUpdateWarn" runat="server"><asp:ListItem>false</asp:ListItem><asp:ListItem>true</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblUpdateMandatory" runat="server" Text="Update mandatory" />
+            <asp:DropDownList ID="ddlUpdateMandatory" runat="server"><asp:ListItem>false</asp:ListItem><asp:ListItem>true</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblVersionMismatch" runat="server" Text="Version mismatch" />
+            <asp:DropDownList ID="ddlVersionMismatch" runat="server"><asp:ListItem>false</asp:ListItem><asp:ListItem>true</asp:ListItem></asp:DropDownList>
+            <asp:Label ID="lblDownloadURL" runat="server" Text="Download URL" />
+            <asp:TextBox ID="txtDownLoadURL" runat="server" />
+            <input type="button" value="Save" onclick="vmsSaveVersion('');" />
+            <input type="button" value="Delete" onclick="vmsSaveVersion('delete');" />
+            </ContentTemplate></ajaxToolkit:TabPanel>
+            <ajaxToolkit:TabPanel ID="tpManageAppPool" runat="server" HeaderText="Application pool"><ContentTemplate>
+            <asp:Button ID="btnStopAppPool" runat="server" Text="Stop" OnClick="btnStopAppPool_Click" />
+            <asp:Button ID="btnRecycleAppPool" runat="server" Text="Recycle" OnClick="btnRecycleAppPool_Click" />
+            </ContentTemplate></ajaxToolkit:TabPanel>
+            </ajaxToolkit:TabContainer>
     </form>
 </body>
 </html>

@@ -434,7 +434,7 @@ namespace ServiceOrder
             {
                 throw;
             }
-            return dataAc.ToList();
+            return dataAc == null ? new List<AppVersion>() : dataAc.ToList();
         }
 
         #endregion WebMethod

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.Settings.Services;
 using Xunit;
 
 namespace Tests.Services
 {
-    /// <summary>The administration's set-up tabs: service centres made inactive, travel set-up, configuration keys.</summary>
+    /// <summary>The administration's set-up tabs: service centres made inactive, travel set-up, configuration keys; ViewManageSetup's companies and configuration rows.</summary>
     [Collection("Services")]
     public class AdministrationSetupTests
     {
@@ -69,6 +70,36 @@ namespace Tests.Services
             {
                 service.SaveConfigurationSetup(before);
             }
+        }
+
+        [Fact]
+        public void ACompanyIsAddedAndChangedWithItsOvertimeTypeAndHoursAndDeleted()
+        {
+            EmployeeService employees = new EmployeeService();
+            try
+            {
+                Assert.Equal(1, employees.SaveCompanyConfig("save", "", "200", "Weekly", "40"));
+                Assert.Equal(0, employees.SaveCompanyConfig("save", "", "200", "Daily", "8"));
+                Assert.Equal(1, employees.SaveCompanyConfig("update", "200", "200", "Daily", "9"));
+                var company = employees.GetCompanyDetails().Single(c => c.Company == "200");
+                Assert.Equal(new[] { "Daily", "9" }, new[] { company.OTCalType, company.OTCalHours });
+            }
+            finally
+            {
+                employees.SaveCompanyConfig("delete", "200", "", "", "");
+            }
+            Assert.DoesNotContain(employees.GetCompanyDetails(), c => c.Company == "200");
+        }
+
+        [Fact]
+        public void AConfigurationRowIsAddedChangedByItsIdAndDeleted()
+        {
+            service.AddApplicationConfiguration(0, "QAKey", "one", "MGR01", "save");
+            MasterConfig row = service.GetApplicationConfiguration("QAKey").Single();
+            service.AddApplicationConfiguration(row.ID, "QAKey", "two", "MGR01", "save");
+            Assert.Equal("two", service.GetApplicationConfiguration("QAKey").Single().MasterValue);
+            service.AddApplicationConfiguration(row.ID, "", "", "MGR01", "delete");
+            Assert.Null(service.GetApplicationConfiguration("QAKey"));
         }
 
         private Dictionary<string, string> Values(params string[] keys)

@@ -612,3 +612,68 @@ function LoadNlog(start) {
     xhr.send();
     return false;
 }
+
+// ViewManageSetup: the companies, application configuration and application versions come from
+// the page's page methods into a table each; a row clicked fills the form under it for a change.
+function vmsTable(boxId, rows, columns, pick) {
+    var table = document.createElement('table'), head = document.createElement('tr');
+    table.className = 'grid';
+    columns.forEach(function (c) { head.appendChild(document.createElement('th')).textContent = c; });
+    table.appendChild(head);
+    (rows || []).forEach(function (r) {
+        var row = table.appendChild(document.createElement('tr'));
+        columns.forEach(function (c) { row.appendChild(document.createElement('td')).textContent = r[c] == null ? '' : r[c]; });
+        row.onclick = function () { pick(r); };
+    });
+    var box = document.getElementById(boxId);
+    box.innerHTML = '';
+    box.appendChild(table);
+}
+function vmsField(id) { return document.querySelector('[id$=' + id + ']'); }
+function vmsFailed(error) { jAlert(error.get_message ? error.get_message() : String(error), ''); }
+function vmsLoad() {
+    PageMethods.LoadCompanyData(function (rows) {
+        vmsTable('divCompanies', rows, ['Company', 'OTCalType', 'OTCalHours'], function (r) {
+            vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = r.Company;
+            vmsField('ddlOTCalType').value = r.OTCalType; vmsField('txtOTCalHours').value = r.OTCalHours; vmsField('btnSave').value = 'Update';
+        });
+    }, vmsFailed);
+    PageMethods.LoadAppConfigData(function (rows) {
+        vmsTable('divConfig', rows, ['ID', 'MasterKey', 'MasterValue', 'ModifiedBy', 'ModifiedOn'], function (r) {
+            vmsConfigId = String(r.ID); vmsField('txtMasterKey').value = r.MasterKey; vmsField('txtMasterValue').value = r.MasterValue;
+        });
+    }, vmsFailed);
+    PageMethods.LoadAppVersionData(function (rows) {
+        vmsTable('divVersions', rows, ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarning', 'UpdateMandatory', 'VersionMisMatch', 'AppDownloadURL'], function (r) {
+            vmsVersionId = String(r.AppVersionId);
+            ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarn', 'UpdateMandatory', 'VersionMismatch', 'DownLoadURL'].forEach(function (f, i) {
+                vmsField((/^(AppPlatform|IsActive|UpdateWarn|UpdateMandatory|VersionMismatch)$/.test(f) ? 'ddl' : 'txt') + f).value =
+                    String([r.AppPlatform, r.VersionId, r.BuildNo, r.IsActive, r.UpdateWarning, r.UpdateMandatory, r.VersionMisMatch, r.AppDownloadURL][i]);
+            });
+        });
+    }, vmsFailed);
+}
+var vmsConfigId = '', vmsVersionId = '';
+function vmsSaveConfig(entityType) {
+    PageMethods.AppConfigDataCRUD(vmsConfigId, vmsField('txtMasterKey').value, vmsField('txtMasterValue').value, 'ViewManageSetup', entityType || 'save',
+        function () { vmsConfigId = ''; vmsField('txtMasterKey').value = vmsField('txtMasterValue').value = ''; vmsLoad(); }, vmsFailed);
+}
+function vmsSaveVersion(entityType) {
+    var v = function (id) { return vmsField(id).value; };
+    PageMethods.AppVersionDataCRUD(vmsVersionId, v('ddlAppPlatform'), v('txtVersionId'), v('txtBuildNo'), v('ddlIsActive'), v('ddlUpdateWarn'),
+        v('ddlUpdateMandatory'), v('ddlVersionMismatch'), v('txtDownLoadURL'), 'ViewManageSetup', entityType || 'add',
+        function () { vmsVersionId = ''; vmsLoad(); }, vmsFailed);
+}
+function vmsClearCompany() {
+    vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = vmsField('txtOTCalHours').value = '';
+    vmsField('btnSave').value = 'Add';
+    return false;
+}
+// btnDelete_Click deletes only when the form's confirm_value says Yes.
+function vmsConfirmDelete() {
+    var answer = document.querySelector('input[name=confirm_value]') || document.forms[0].appendChild(document.createElement('input'));
+    answer.type = 'hidden'; answer.name = 'confirm_value';
+    answer.value = confirm('Delete the company ' + vmsField('txtCompanyNo').value + '?') ? 'Yes' : 'No';
+    return true;
+}
+window.addEventListener('load', function () { if (document.getElementById('divCompanies') && typeof PageMethods !== 'undefined') vmsLoad(); });
