@@ -63,7 +63,8 @@ INSERT INTO erp_VanWarehouseAuth (Company, EmployeeNo, WarehouseCode, PartIssueA
   ('100', 'TECH01', 'VAN01', 1), ('100', 'TECH01', 'WH01', 1);
 
 -- Service orders. SO100001: 250-hour maintenance of Acme's generator (two segments), SO100002:
--- compressor breakdown at Acme plant 2, SO100003: inspection at the hospital (not assigned).
+-- compressor breakdown at Acme plant 2, SO100003: inspection at the hospital (not assigned),
+-- SO200001: a pump overhaul of the second service centre SC02 (not assigned).
 -- SO900000 is the company's internal order for clock in/out (1), meal breaks (2) and idle time (3).
 INSERT INTO erp_ServiceOrder (Company, ServiceOrder, Description, CustomerCode, ServiceCenter, OrderForeman, ContactName, CustomerContact, CustomerPO,
                               CustomerReferenceNo, WorksiteAddressCode, Priority, PaymentTermsCode, PaymentTermsDesc, PromiseDate, Status, CreatedOn) VALUES
@@ -73,6 +74,8 @@ INSERT INTO erp_ServiceOrder (Company, ServiceOrder, Description, CustomerCode, 
    'ADR-C1001-2', 'High', 'N30', 'Net 30 days', UTC_DATE() + INTERVAL 1 DAY, 15, UTC_TIMESTAMP() - INTERVAL 1 DAY),
   ('100', 'SO100003', 'Emergency generator annual inspection', 'C1002', 'SC01', 'MGR01', 'Bob Jones', '+1 217 555 0301', 'RH-2291', '',
    'ADR-C1002', 'Normal', 'N45', 'Net 45 days', UTC_DATE() + INTERVAL 10 DAY, 15, UTC_TIMESTAMP() - INTERVAL 2 DAY),
+  ('100', 'SO200001', 'Pump overhaul at the north depot', 'C1002', 'SC02', 'MGR01', 'Bob Jones', '+1 217 555 0301', 'RH-2301', '',
+   'ADR-C1002', 'Normal', 'N45', 'Net 45 days', UTC_DATE() + INTERVAL 4 DAY, 15, UTC_TIMESTAMP() - INTERVAL 1 DAY),
   ('100', 'SO900000', 'Internal time (clock, meals, idle)', '', 'SC01', 'MGR01', '', '', '', '', 'ADR-SC01', 'Low', '', '', NULL, 15,
    UTC_TIMESTAMP() - INTERVAL 30 DAY);
 
@@ -87,6 +90,8 @@ INSERT INTO erp_ServiceOrderSegment (Company, ServiceOrder, Segment, Description
    TIMESTAMP(UTC_DATE(), '13:00:00'), TIMESTAMP(UTC_DATE(), '17:00:00'), 'SC01', 0, 0, '', 'EST'),
   ('100', 'SO100003', 1, 'Annual inspection', 'Service', 15, 'FS', 'INSPECT', 'U-2001', 'GEN', 'Generator set', 'EXT', 'EXT', 'PWR', '', '',
    TIMESTAMP(UTC_DATE() + INTERVAL 2 DAY, '09:00:00'), TIMESTAMP(UTC_DATE() + INTERVAL 2 DAY, '15:00:00'), 'SC01', 0, 0, '', 'EST'),
+  ('100', 'SO200001', 1, 'Pump overhaul', 'Service', 15, 'FS', 'REPAIR', 'U-2001', 'GEN', 'Generator set', 'EXT', 'EXT', 'PWR', '', '',
+   TIMESTAMP(UTC_DATE() + INTERVAL 1 DAY, '09:00:00'), TIMESTAMP(UTC_DATE() + INTERVAL 1 DAY, '15:00:00'), 'SC02', 0, 0, '', 'EST'),
   ('100', 'SO900000', 1, 'Clock in / out', 'Internal', 15, 'FS', '', '', '', '', '', '', '', '', '',
    TIMESTAMP(UTC_DATE() - INTERVAL 30 DAY, '00:00:00'), TIMESTAMP(UTC_DATE() + INTERVAL 365 DAY, '00:00:00'), 'SC01', 0, 0, '', ''),
   ('100', 'SO900000', 2, 'Meal breaks', 'Internal', 15, 'FS', '', '', '', '', '', '', '', '', '',

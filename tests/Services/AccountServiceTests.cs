@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.Services;
 using pribeVik.Settings.Services;
 using Xunit;
 
@@ -70,6 +71,16 @@ namespace Tests.Services
             Assert.Equal(new[] { "SC01", "SC02" }, service.GetServiceCenterwithEmployeeNoandCompany("MGR01", "100", "localdb").Keys.OrderBy(code => code));
             Assert.Equal(new[] { "SC01" }, service.GetServiceCenterwithEmployeeNoandCompany("TECH01", "100", "localdb").Keys);
             Assert.Equal("North Service Centre", new SettingsService().GetServiceCenterSettings(token, "100SC02", "MGR01").ServiceCenterName);
+        }
+
+        [Fact]
+        public void TheOrdersListedForTheServiceCentreSwitchedToAreThatCentresOnly()
+        {
+            var manager = service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            Func<string, string[]> orders = center => new ServiceOrderService().GetPagedServiceOrdersByServiceCenter(manager.AccessToken, manager, "100", center, 1, 50, "", "", false, false)
+                .Select(order => order.ServiceOrderNo).Distinct().ToArray();
+            Assert.Contains("SO100001", orders("SC01"));
+            Assert.Equal(new[] { "SO200001" }, orders("SC02"));
         }
 
         public void Dispose()
