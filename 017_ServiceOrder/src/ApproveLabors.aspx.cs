@@ -164,6 +164,10 @@ namespace ServiceOrder
                 BindLabors(objEmployee.EmployeeNo, Session["selectedSC"].ToString());
                 hdnValidEmployee.Value = "true";
             }
+            if (eventArgument == "EditLabor" || eventArgument == "DeleteLabor")
+            {
+                EditDeleteLabor(eventArgument == "EditLabor");
+            }
             (Master as SiteMaster).setStopEndBreak = Convert.ToBoolean(Authentication.CurrentSettings.ShowStopButton);
             (Master as SiteMaster).ShowButtons();
             if (Convert.ToBoolean(Authentication.CurrentSettings.SendLaborData))
@@ -749,6 +753,67 @@ namespace ServiceOrder
                 {
                     ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Edits or deletes the labour record ticked in the grid for the chosen technician (hdnEmployee):
+        /// the page's script posts the record, its day, the new times and task and the reason (labourEdit).
+        /// A deletion is sent at once; an edit goes on in the labour details popup (LaborDetails), which sends it.
+        /// </summary>
+        private void EditDeleteLabor(bool edit)
+        {
+            try
+            {
+                JObject entry = JObject.Parse(Request.Form["labourEdit"]);
+                JObject jsonObj = JObject.Parse(hdnEmployee.Value);
+                jsonObj.Descendants().OfType<JProperty>().Where(p => p.Name.ToLower() == "shiftstarttime" || p.Name.ToLower() == "shiftendtime").ToList().ForEach(att => att.Remove());
+                Employee tech = JsonConvert.DeserializeObject<Employee>(jsonObj.ToString(), new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.IsoDateFormat, DateTimeZoneHandling = DateTimeZoneHandling.Local, DateParseHandling = DateParseHandling.DateTimeOffset });
+                DateTime workDate = CommonFunctions.convertStringToDate((string)entry["date"], false);
+
+                ServiceOpen("LaborTimeRecordsService");
+                LaborTimeRecord record = proxyLaborTimeRecords.GetMatchingLaborTimeRecord(Authentication.CurrentUser.AccessToken, tech, workDate, lstCompany.SelectedValue, tech.ServiceCenter, (int)entry["id"], Authentication.CurrentUser.EmployeeNo);
+                record.EditedReason = (string)entry["reason"];
+                if (!edit)
+                {
+                    proxyLaborTimeRecords.Delete(Authentication.CurrentUser.AccessToken, tech, GetType().Name, record, lstCompany.SelectedValue, Authentication.CurrentUser.EmployeeName, Authentication.CurrentUser.EmployeeNo);
+                    ServiceClose("LaborTimeRecordsService");
+                    BindLabors(tech.EmployeeNo, Session["selectedSC"].ToString());
+                    return;
+                }
+                ServiceClose("LaborTimeRecordsService");
+
+                // Another task of the record's segment: its code and line.
+                bool isTaskChanged = (string)entry["task"] != record.TaskCode.Trim();
+                if (isTaskChanged)
+                {
+                    TaskService.TaskClient proxyTask = new TaskService.TaskClient();
+                    pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetSegmentTasks(Authentication.CurrentUser.AccessToken, tech, record.ServiceOrderNo, record.ServiceOrderSegmentNo, workDate, workDate, lstCompany.SelectedValue, tech.ServiceCenter)
+                        .First(t => t.TaskCode.Trim() == (string)entry["task"]);
+                    proxyTask.Close();
+                    record.TaskCode = task.TaskCode;
+                    record.SegmentID = task.SegmentID;
+                }
+                Session["EditLabor"] = record;
+                Session["startDateLBR"] = CommonFunctions.convertStringToDate((string)entry["start"], true);
+                Session["endDateLBR"] = CommonFunctions.convertStringToDate((string)entry["end"], true);
+                Session["milesLBR"] = record.EstimatedMiles;
+                Session["IsTravelMilesLBR"] = false;
+                Session["isTaskChanged"] = isTaskChanged;
+                Session["prcChangedLBR"] = 0;
+                Session["EditedSegmentTask"] = null;
+                Session["Technician"] = tech;
+                Session["isHLTChanged"] = false;
+                Session["isPremiumCodeChanged"] = false;
+                Session["recordTaskCode"] = record.TaskCode;
+                Session["SegmentID"] = record.SegmentID;
+                Session["SelectedDateLBR"] = (string)entry["date"];
+                ScriptManager.RegisterStartupScript(this, GetType(), "EditLabor", "showDialog('LaborDetails.aspx');", true);
+            }
+            catch (Exception ex)
+            {
+                ServiceAbort("LaborTimeRecordsService");
+                ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
             }
         }
 

@@ -23,6 +23,7 @@
             <asp:HiddenField ID="hdnSelectedEntriesLabel" runat="server" />
             <asp:HiddenField ID="hdnSendLaborData" runat="server" />
             <asp:HiddenField ID="hdnAccessViewAllTech" runat="server" />
+            <input type="hidden" name="labourEdit" id="labourEdit" />
             <asp:Label ID="lblCompany" runat="server" />
             <asp:DropDownList ID="lstCompany" runat="server" OnSelectedIndexChanged="lstCompany_SelectedIndexChanged" AutoPostBack="true" />
             <asp:Label ID="lblServiceCenter" runat="server" />
@@ -97,7 +98,7 @@
             <asp:GridView ID="ApproveLaborGrid" runat="server" AutoGenerateColumns="false" CssClass="grid" OnRowDataBound="ApproveLaborGrid_RowDataBound" OnRowCreated="ApproveLaborGrid_RowCreated">
 <SelectedRowStyle CssClass="selected" />
 <Columns>
-<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkIsApprooved" runat="server" Enabled="false" Checked='<%# Eval("Approved") %>' /><asp:HiddenField ID="hdnlaborid" runat="server" Value='<%# Eval("LaborTimeRecordID") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><HeaderTemplate><asp:Label ID="lblApprovedHdr" runat="server" /></HeaderTemplate><ItemTemplate><asp:CheckBox ID="chkIsApprooved" runat="server" Enabled="false" Checked='<%# Eval("Approved") %>' /><asp:HiddenField ID="hdnlaborid" runat="server" Value='<%# Eval("LaborTimeRecordID") %>' /><asp:HiddenField ID="hdnsegmentid" runat="server" Value='<%# Eval("SegmentID") %>' /><asp:HiddenField ID="hdntaskcode" runat="server" Value='<%# Eval("TaskCode") %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><HeaderTemplate><asp:Label ID="lblTechHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("Employee") %></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><HeaderTemplate><asp:Label ID="lblSONoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SONum") %></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><HeaderTemplate><asp:Label ID="lblSOSNoHdr" runat="server" /></HeaderTemplate><ItemTemplate><%# Eval("SOSNum") %></ItemTemplate></asp:TemplateField>

@@ -3,8 +3,8 @@
 // GetSetServiceText, TextDetails, ESTOpenServiceOrders, ESTOrderLines, ESTUpdateMeterData,
 // QuickAddEquipment, ESTGetTasksSignOffList, EFPServiceHistory), a whole host program that is not
 // rebuilt: every call succeeds, with no messages in its InformationArea; the calls that change an
-// order's lines, a unit or its meters write the ERP's tables (ErpTables), and a labour approval marks
-// the ERP's labour records (erp_LaborTimeRecord) approved.
+// order's lines, a unit or its meters and the labour entries added, edited or deleted write the ERP's
+// tables (ErpTables), and a labour approval marks the ERP's labour records (erp_LaborTimeRecord) approved.
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;

@@ -43,6 +43,13 @@ namespace ERPStandIn
             return decimal.TryParse(V(item, name), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
+        /// <summary>A time sent as dd-MM-yyyy HH:mm:ss in the line's timeZone, in UTC.</summary>
+        private static DateTime Utc(XElement item, string name)
+        {
+            DateTime local = DateTime.ParseExact(V(item, name), "dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            return V(item, "timeZone") == "" ? local : TimeZoneInfo.ConvertTimeToUtc(local, TimeZoneInfo.FindSystemTimeZoneById(V(item, "timeZone")));
+        }
+
         /// <summary>Runs one statement; @p0, @p1 … take the values. Gives the first column of the first row, if any.</summary>
         private static object Run(string sql, params object[] values)
         {
@@ -134,6 +141,26 @@ namespace ERPStandIn
                     Run("REPLACE INTO erp_SegmentText (Company, ServiceOrder, Segment, TextType, t_text, ModifiedBy, ModifiedOn) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, UTC_TIMESTAMP())",
                         company, V(item, "ordNo"), V(item, "segNo"), TextType(V(item, "servText")),
                         string.Concat(item.Elements("textDataStr").Select(piece => (string)piece.Element("text") ?? "")), V(item, "technician"));
+                    return null;
+                case "addEditDeleteLaborEntry":
+                    // Labour entries: a line flagged 2 (replaced) or 3 (deleted) ends the record of its sequence with the
+                    // reason; a line flagged 1 books a new record (times in the employee's zone, kept in UTC).
+                    foreach (XElement line in item.Elements("AddEditDeleteData"))
+                    {
+                        if (V(line, "actionFlagLine") != "1")
+                            Run("UPDATE erp_LaborTimeRecord SET IsActive = 0, EditedReason = @p2, EditedCode = @p3 WHERE Company = @p0 AND LaborTimeRecordID = @p1",
+                                company, V(line, "sequence"), V(line, "editedReason"), V(line, "pribeVikRef"));
+                        else
+                            Run("INSERT INTO erp_LaborTimeRecord (Company, ServiceOrder, SOSegment, TaskCode, EmployeeNo, Shift, StartTime, EndTime, ActualHours, SegmentID, HLT, " +
+                                "RegistrationDate, CreatedBy, AddedFrom, ServiceCenter, EstimatedStartTime, EstimatedEndTime, TimeLogID, ComponentCode, EmployeeForemen, OrderForemen, " +
+                                "EstimatedHours, RoundedStartTime, RoundedEndTime, RoundedDuration, TimeZone, ParentSeq) " +
+                                "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p6, @p11, @p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21, @p22, @p23, @p24, @p25)",
+                                company, V(line, "serviceOrder"), D(line, "segmentNo"), V(line, "task"), V(line, "employee"), D(line, "shift"), Utc(line, "startTime"),
+                                Utc(line, "endTime"), D(line, "time"), D(line, "lino"), V(line, "hourlyLaborType"), V(line, "createdBy"), V(line, "source"), V(line, "mDept"),
+                                Utc(line, "scheduledStartTime"), Utc(line, "scheduledEndTime"), D(line, "timeLoginID"), V(line, "componentCode"), V(line, "employeeForeman"),
+                                V(line, "orderForeman"), D(line, "estimatedHours"), Utc(line, "roundedStartTime"), Utc(line, "roundedEndTime"), D(line, "roundedHours"),
+                                V(line, "timeZone"), D(line, "parentSeq"));
+                    }
                     return null;
                 default:
                     return null;

@@ -94,7 +94,8 @@ namespace Tests.Services
         {
             Employee manager = SignIn("MGR01", "Manager#2024");
             LaborTimeRecordsService service = new LaborTimeRecordsService();
-            DateTime from = DateTime.UtcNow.Date.AddDays(-3), to = DateTime.UtcNow.Date;
+            // The seeded day alone: the technician's day tests book labour of their own some days back.
+            DateTime from = DateTime.UtcNow.Date.AddDays(-1), to = from;
 
             // LaborReportParameterForm sends the chosen technicians quoted; LaborDetailReport one of them and a record type.
             var summary = service.GetLaborSummaryRecords(manager.AccessToken, manager, from, to, "'TECH01','MGR01'").Single();

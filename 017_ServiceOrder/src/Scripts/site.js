@@ -558,6 +558,31 @@ function ApproveSelected() {
     return false;
 }
 
+// Edit (isEdit '1') or delete one ticked labour record: idle time is neither edited nor deleted,
+// clock and meal records only where the company allows (allowClock/allowLunch 'True'). The new
+// times (as the grid shows them), the task code and the reason are asked for and posted in
+// labourEdit with the record and its day; the page goes on with EditLabor / DeleteLabor.
+function EditDeleteLabor(idleMsg, idleHdr, approvedMsg, approvedHdr, selectMsg, selectHdr, cantDeleteIdleMsg, cantDeleteIdleHdr, allowClock, allowLunch, noRightsMsg, noRightsHdr, isEdit) {
+    var boxes = selectedLaborBoxes();
+    if (boxes.length !== 1) { jAlert(selectMsg, selectHdr); return false; }
+    var row = boxes[0].closest('tr'), field = function (id) { return row.querySelector('[id*=' + id + ']'); };
+    var segment = field('hdnsegmentid').value.trim();
+    if (segment === '-4') { jAlert(isEdit === '1' ? idleMsg : cantDeleteIdleMsg, isEdit === '1' ? idleHdr : cantDeleteIdleHdr); return false; }
+    if ((segment === '-3' && allowClock !== 'True') || (segment === '-2' && allowLunch !== 'True')) { jAlert(noRightsMsg, noRightsHdr); return false; }
+    var entry = { id: field('hdnlaborid').value, date: field('lblWorkDateData').textContent.trim() };
+    if (isEdit === '1') {
+        entry.start = prompt('Start', field('lblStartTimeData').textContent.trim());
+        entry.end = entry.start && prompt('End', field('lblEndDateData').textContent.trim());
+        entry.task = entry.end && prompt('Task', field('hdntaskcode').value.trim());
+        if (!entry.task) return false;
+    }
+    entry.reason = prompt('Reason', '');
+    if (entry.reason === null) return false;
+    document.getElementById('labourEdit').value = JSON.stringify(entry);
+    __doPostBack('', isEdit === '1' ? 'EditLabor' : 'DeleteLabor');
+    return false;
+}
+
 // The time card of the chosen technician for a day (the To date unless another is given).
 function TimeCardPopup() {
     var to = document.querySelector('input[id*=ucToDate][id$=txtDate]');

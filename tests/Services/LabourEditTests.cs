@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using MySqlConnector;
+using pribeVik.Common.Core;
+using pribeVik.OrganisationManager.DataContracts;
+using pribeVik.OrganisationManager.Services;
+using pribeVik.ServiceTechManager.DataContracts;
+using pribeVik.ServiceTechManager.Services;
+using Xunit;
+
+namespace Tests.Services
+{
+    /// <summary>
+    /// The manager edits and deletes a technician's labour record as the approval page
+    /// (ManageLabor, with the LaborDetails popup) calls the services: signed in as MGR01, the
+    /// technician TECH01 as the page's technician lookup gives him, over a record of his booked
+    /// 40 days ago (out of the other tests' periods); the ERP (its stand-in on the services host)
+    /// keeps the records in erp_LaborTimeRecord.
+    /// </summary>
+    [Collection("Services")]
+    public class LabourEditTests : IDisposable
+    {
+        private const string Company = "100", Center = "SC01";
+        private readonly string token;
+        private readonly Employee technician;
+        private readonly DateTime day = DateTime.UtcNow.Date.AddDays(40);
+        private readonly LaborTimeRecordsService service = new LaborTimeRecordsService();
+
+        public LabourEditTests(ServicesHost host)
+        {
+            token = new AuthenticationService().Authenticate("MGR01", "Manager#2024", Company, Center, "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            technician = new EmployeeService().GetAllTechician(token, Company, string.Empty, "MGR01", "Administrator", "tech01", "en_US").Single(e => e.EmployeeNo == "TECH01");
+        }
+
+        public void Dispose()
+        {
+            new AuthenticationService().Logout("MGR01", Company, Center, "Web");
+        }
+
+        /// <summary>Books TECH01's diagnosis on SO100002 from 09:00 to 10:00 of the day; gives the record as the page reads it.</summary>
+        private LaborTimeRecord BookedRecord()
+        {
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            {
+                connection.Open();
+                MySqlCommand insert = new MySqlCommand("DELETE FROM erp_LaborTimeRecord WHERE EmployeeNo = 'TECH01' AND DATE(StartTime) = @day; " +
+                    "INSERT INTO erp_LaborTimeRecord (Company, ServiceOrder, SOSegment, TaskCode, EmployeeNo, Shift, StartTime, EndTime, ActualHours, SegmentID, HLT, " +
+                    "ServiceCenter, RoundedStartTime, RoundedEndTime, RoundedDuration) VALUES ('100', 'SO100002', 1, 'DIAG', 'TECH01', 1, @day + INTERVAL 9 HOUR, " +
+                    "@day + INTERVAL 10 HOUR, 1, 10, 'N', 'SC01', @day + INTERVAL 9 HOUR, @day + INTERVAL 10 HOUR, 1); SELECT LAST_INSERT_ID()", connection);
+                insert.Parameters.AddWithValue("@day", day);
+                int id = Convert.ToInt32(insert.ExecuteScalar());
+                return service.GetMatchingLaborTimeRecord(token, technician, day, Company, Center, id, "MGR01");
+            }
+        }
+
+        private object[] Record(string condition, int id)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            {
+                connection.Open();
+                MySqlCommand select = new MySqlCommand("SELECT IsActive, EditedReason, TIME(StartTime), TIME(EndTime), ParentSeq FROM erp_LaborTimeRecord WHERE " + condition, connection);
+                select.Parameters.AddWithValue("@id", id);
+                using (MySqlDataReader reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    return new object[] { reader.GetBoolean(0), reader.GetString(1), reader.GetValue(2).ToString(), reader.GetValue(3).ToString(), reader.GetInt32(4) };
+                }
+            }
+        }
+
+        [Fact]
+        public void AnEditedRecordIsReplacedInTheErpByOneWithTheNewTimesAndTheOldOneKeepsTheReason()
+        {
+            LaborTimeRecord record = BookedRecord();
+            record.StartTime = record.TaskStart = day.AddHours(9.5);
+            record.EndTime = record.TaskEnd = day.AddHours(10.5);
+            record.EditedReason = "Started later";
+            service.Update(token, technician, "labordetails_aspx", record, Company, record.ServiceCenter, "", record.TimeLogID, "Mary Manager", null, "0", "MGR01");
+
+            Assert.Equal(new object[] { false, "Started later", "09:00:00", "10:00:00", 0 }, Record("LaborTimeRecordID = @id", record.LaborTimeRecordID));
+            Assert.Equal(new object[] { true, "", "09:30:00", "10:30:00", record.LaborTimeRecordID }, Record("ParentSeq = @id AND IsActive = 1", record.LaborTimeRecordID));
+        }
+
+        [Fact]
+        public void ADeletedRecordLeavesTheTechniciansLabourWithItsReason()
+        {
+            LaborTimeRecord record = BookedRecord();
+            record.EditedReason = "Booked twice";
+            service.Delete(token, technician, "managelabor_aspx", record, Company, "Mary Manager", "MGR01");
+
+            Assert.Equal(new object[] { false, "Booked twice", "09:00:00", "10:00:00", 0 }, Record("LaborTimeRecordID = @id", record.LaborTimeRecordID));
+            Assert.Null(service.GetMatchingLaborTimeRecord(token, technician, day, Company, Center, record.LaborTimeRecordID, "MGR01"));
+        }
+    }
+}
