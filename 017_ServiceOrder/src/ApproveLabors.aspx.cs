@@ -168,6 +168,10 @@ namespace ServiceOrder
             {
                 EditDeleteLabor(eventArgument == "EditLabor");
             }
+            if (eventArgument == "AddLabor")
+            {
+                AddLabor();
+            }
             (Master as SiteMaster).setStopEndBreak = Convert.ToBoolean(Authentication.CurrentSettings.ShowStopButton);
             (Master as SiteMaster).ShowButtons();
             if (Convert.ToBoolean(Authentication.CurrentSettings.SendLaborData))
@@ -766,9 +770,7 @@ namespace ServiceOrder
             try
             {
                 JObject entry = JObject.Parse(Request.Form["labourEdit"]);
-                JObject jsonObj = JObject.Parse(hdnEmployee.Value);
-                jsonObj.Descendants().OfType<JProperty>().Where(p => p.Name.ToLower() == "shiftstarttime" || p.Name.ToLower() == "shiftendtime").ToList().ForEach(att => att.Remove());
-                Employee tech = JsonConvert.DeserializeObject<Employee>(jsonObj.ToString(), new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.IsoDateFormat, DateTimeZoneHandling = DateTimeZoneHandling.Local, DateParseHandling = DateParseHandling.DateTimeOffset });
+                Employee tech = ChosenTechnician();
                 DateTime workDate = CommonFunctions.convertStringToDate((string)entry["date"], false);
 
                 ServiceOpen("LaborTimeRecordsService");
@@ -788,7 +790,7 @@ namespace ServiceOrder
                 if (isTaskChanged)
                 {
                     TaskService.TaskClient proxyTask = new TaskService.TaskClient();
-                    pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetSegmentTasks(Authentication.CurrentUser.AccessToken, tech, record.ServiceOrderNo, record.ServiceOrderSegmentNo, workDate, workDate, lstCompany.SelectedValue, tech.ServiceCenter)
+                    pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetEstimatedTasksForSegment(Authentication.CurrentUser.AccessToken, tech, record.ServiceOrderNo, record.ServiceOrderSegmentNo, workDate, workDate, lstCompany.SelectedValue, tech.ServiceCenter, Authentication.CurrentUser.EmployeeNo)
                         .First(t => t.TaskCode.Trim() == (string)entry["task"]);
                     proxyTask.Close();
                     record.TaskCode = task.TaskCode;
@@ -815,6 +817,54 @@ namespace ServiceOrder
                 ServiceAbort("LaborTimeRecordsService");
                 ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
             }
+        }
+
+        /// <summary>
+        /// Adds labour of a task (order, segment, task code, times and day posted by the page's script in
+        /// labourEdit) for the chosen technician: it goes on in the labour details popup (LaborDetails), which adds it.
+        /// </summary>
+        private void AddLabor()
+        {
+            try
+            {
+                JObject entry = JObject.Parse(Request.Form["labourEdit"]);
+                Employee tech = ChosenTechnician();
+                DateTime start = CommonFunctions.convertStringToDate((string)entry["start"], true);
+                DateTime end = CommonFunctions.convertStringToDate((string)entry["end"], true);
+
+                ServiceOpen("ServiceOrderService");
+                pribeVik.ServiceTechManager.DataContracts.ServiceOrder order = proxyServiceOrder.GetServiceOrder(Authentication.CurrentUser.AccessToken, tech, (string)entry["order"], (string)entry["segment"], start, end, lstCompany.SelectedValue, tech.ServiceCenter, false, false, Authentication.CurrentUser.EmployeeNo);
+                ServiceClose("ServiceOrderService");
+                TaskService.TaskClient proxyTask = new TaskService.TaskClient();
+                pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetEstimatedTasksForSegment(Authentication.CurrentUser.AccessToken, tech, (string)entry["order"], (string)entry["segment"], start, end, lstCompany.SelectedValue, tech.ServiceCenter, Authentication.CurrentUser.EmployeeNo)
+                    .First(t => t.TaskCode.Trim() == (string)entry["task"]);
+                proxyTask.Close();
+
+                Session["AddLaborWithDetails"] = true;
+                Session["TechAuth"] = tech;
+                Session["SelectedOrderLBR"] = order;
+                Session["SelectedTaskLBR"] = new SegmentTask { ServiceOrder = order, Task = task };
+                Session["startTimeLBR"] = Session["startDateLBR"] = start;
+                Session["endTimeLBR"] = Session["endDateLBR"] = end;
+                Session["prcChangedLBR"] = 0;
+                Session["SelectedDateLBR"] = CommonFunctions.convertDateToString(start, false);
+                ScriptManager.RegisterStartupScript(this, GetType(), "AddLabor", "showDialog('LaborDetails.aspx');", true);
+            }
+            catch (Exception ex)
+            {
+                ServiceAbort("ServiceOrderService");
+                ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
+            }
+        }
+
+        /// <summary>
+        /// The technician chosen on the page (hdnEmployee, as the technician lookup keeps him).
+        /// </summary>
+        private Employee ChosenTechnician()
+        {
+            JObject jsonObj = JObject.Parse(hdnEmployee.Value);
+            jsonObj.Descendants().OfType<JProperty>().Where(p => p.Name.ToLower() == "shiftstarttime" || p.Name.ToLower() == "shiftendtime").ToList().ForEach(att => att.Remove());
+            return JsonConvert.DeserializeObject<Employee>(jsonObj.ToString(), new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.IsoDateFormat, DateTimeZoneHandling = DateTimeZoneHandling.Local, DateParseHandling = DateParseHandling.DateTimeOffset });
         }
 
         #endregion

@@ -11,10 +11,11 @@ using Xunit;
 namespace Tests.Services
 {
     /// <summary>
-    /// The manager edits and deletes a technician's labour record as the approval page
+    /// The manager edits and deletes a technician's labour record and adds his labour as the approval page
     /// (ManageLabor, with the LaborDetails popup) calls the services: signed in as MGR01, the
-    /// technician TECH01 as the page's technician lookup gives him, over a record of his booked
-    /// 40 days ago (out of the other tests' periods); the ERP (its stand-in on the services host)
+    /// technician TECH01 as the page's technician lookup gives him, over his records of a day 40 days
+    /// ahead (out of the other tests' periods: a deletion or an addition works out his idle time
+    /// again from that day onward); the ERP (its stand-in on the services host)
     /// keeps the records in erp_LaborTimeRecord.
     /// </summary>
     [Collection("Services")]
@@ -37,20 +38,29 @@ namespace Tests.Services
             new AuthenticationService().Logout("MGR01", Company, Center, "Web");
         }
 
-        /// <summary>Books TECH01's diagnosis on SO100002 from 09:00 to 10:00 of the day; gives the record as the page reads it.</summary>
-        private LaborTimeRecord BookedRecord()
+        /// <summary>Books TECH01's record of the task (segment id) from the hour to the next of the day, alone on that day; gives its id.</summary>
+        private int Book(string task, int segmentId, int hour, int hours)
         {
             using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
             {
                 connection.Open();
                 MySqlCommand insert = new MySqlCommand("DELETE FROM erp_LaborTimeRecord WHERE EmployeeNo = 'TECH01' AND DATE(StartTime) = @day; " +
                     "INSERT INTO erp_LaborTimeRecord (Company, ServiceOrder, SOSegment, TaskCode, EmployeeNo, Shift, StartTime, EndTime, ActualHours, SegmentID, HLT, " +
-                    "ServiceCenter, RoundedStartTime, RoundedEndTime, RoundedDuration) VALUES ('100', 'SO100002', 1, 'DIAG', 'TECH01', 1, @day + INTERVAL 9 HOUR, " +
-                    "@day + INTERVAL 10 HOUR, 1, 10, 'N', 'SC01', @day + INTERVAL 9 HOUR, @day + INTERVAL 10 HOUR, 1); SELECT LAST_INSERT_ID()", connection);
+                    "ServiceCenter, RoundedStartTime, RoundedEndTime, RoundedDuration) VALUES ('100', 'SO100002', 1, @task, 'TECH01', 1, @day + INTERVAL @hour HOUR, " +
+                    "@day + INTERVAL @hour + @hours HOUR, @hours, @segment, 'N', 'SC01', @day + INTERVAL @hour HOUR, @day + INTERVAL @hour + @hours HOUR, @hours); SELECT LAST_INSERT_ID()", connection);
                 insert.Parameters.AddWithValue("@day", day);
-                int id = Convert.ToInt32(insert.ExecuteScalar());
-                return service.GetMatchingLaborTimeRecord(token, technician, day, Company, Center, id, "MGR01");
+                insert.Parameters.AddWithValue("@task", task);
+                insert.Parameters.AddWithValue("@segment", segmentId);
+                insert.Parameters.AddWithValue("@hour", hour);
+                insert.Parameters.AddWithValue("@hours", hours);
+                return Convert.ToInt32(insert.ExecuteScalar());
             }
+        }
+
+        /// <summary>TECH01's diagnosis on SO100002 from 09:00 to 10:00 of the day, as the page reads it.</summary>
+        private LaborTimeRecord BookedRecord()
+        {
+            return service.GetMatchingLaborTimeRecord(token, technician, day, Company, Center, Book("DIAG", 10, 9, 1), "MGR01");
         }
 
         private object[] Record(string condition, int id)
@@ -90,6 +100,22 @@ namespace Tests.Services
 
             Assert.Equal(new object[] { false, "Booked twice", "09:00:00", "10:00:00", 0 }, Record("LaborTimeRecordID = @id", record.LaborTimeRecordID));
             Assert.Null(service.GetMatchingLaborTimeRecord(token, technician, day, Company, Center, record.LaborTimeRecordID, "MGR01"));
+        }
+
+        [Fact]
+        public void LabourAddedForTheTechniciansClockedDayIsBookedOnTheOrderInTheErp()
+        {
+            Book("CLK", -3, 8, 9);
+            DateTime start = day.AddHours(10), end = day.AddHours(11);
+            ServiceOrderService orders = new ServiceOrderService();
+            var order = orders.GetServiceOrder(token, technician, "SO100002", "1", start, end, Company, Center, false, false, "MGR01");
+            // LaborDetails adds it so (the company activates segments, not tasks: the segment's general task).
+            orders.AddLaborManual(token, technician, order, null, start, end, "labordetails_aspx", technician.ServiceCenter, technician.Company, "127.0.0.1", false, 0, "Mary Manager", null, "MGR01", "0");
+
+            // The approval page's list of the day shows it.
+            ApproveLaborDetails added = service.GetALLLaborTimeRecordsForApproveLabor(token, "TECH01", day, day.AddDays(1), Company, "'" + Center + "'", "", "", 1, 20, "en_US", "MGR01")
+                .Single(r => r.SegmentID != "-3" && r.SegmentID != "-4");
+            Assert.Equal(new object[] { "SO100002", start, end, false }, new object[] { added.SONum, added.StartTime, added.EndTime, added.Approved });
         }
     }
 }

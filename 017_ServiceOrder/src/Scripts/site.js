@@ -583,6 +583,19 @@ function EditDeleteLabor(idleMsg, idleHdr, approvedMsg, approvedHdr, selectMsg, 
     return false;
 }
 
+// Add labour of a task for the chosen technician: the order, segment, task code and times (as the
+// grid shows them) are asked for and posted in labourEdit; the page goes on with AddLabor.
+function AddLaborPopup() {
+    var entry = {}, asks = [['order', 'Service order'], ['segment', 'Segment'], ['task', 'Task'], ['start', 'Start'], ['end', 'End']];
+    for (var i = 0; i < asks.length; i++) {
+        entry[asks[i][0]] = prompt(asks[i][1], '');
+        if (!entry[asks[i][0]]) return false;
+    }
+    document.getElementById('labourEdit').value = JSON.stringify(entry);
+    __doPostBack('', 'AddLabor');
+    return false;
+}
+
 // The time card of the chosen technician for a day (the To date unless another is given).
 function TimeCardPopup() {
     var to = document.querySelector('input[id*=ucToDate][id$=txtDate]');
