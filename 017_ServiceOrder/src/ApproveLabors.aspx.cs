@@ -164,6 +164,14 @@ namespace ServiceOrder
                 BindLabors(objEmployee.EmployeeNo, Session["selectedSC"].ToString());
                 hdnValidEmployee.Value = "true";
             }
+            if (eventArgument == "EditLabor" || eventArgument == "DeleteLabor")
+            {
+                EditDeleteLabor(eventArgument == "EditLabor");
+            }
+            if (eventArgument == "AddLabor")
+            {
+                AddLabor();
+            }
             (Master as SiteMaster).setStopEndBreak = Convert.ToBoolean(Authentication.CurrentSettings.ShowStopButton);
             (Master as SiteMaster).ShowButtons();
             if (Convert.ToBoolean(Authentication.CurrentSettings.SendLaborData))
@@ -750,6 +758,113 @@ namespace ServiceOrder
                     ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
                 }
             }
+        }
+
+        /// <summary>
+        /// Edits or deletes the labour record ticked in the grid for the chosen technician (hdnEmployee):
+        /// the page's script posts the record, its day, the new times and task and the reason (labourEdit).
+        /// A deletion is sent at once; an edit goes on in the labour details popup (LaborDetails), which sends it.
+        /// </summary>
+        private void EditDeleteLabor(bool edit)
+        {
+            try
+            {
+                JObject entry = JObject.Parse(Request.Form["labourEdit"]);
+                Employee tech = ChosenTechnician();
+                DateTime workDate = CommonFunctions.convertStringToDate((string)entry["date"], false);
+
+                ServiceOpen("LaborTimeRecordsService");
+                LaborTimeRecord record = proxyLaborTimeRecords.GetMatchingLaborTimeRecord(Authentication.CurrentUser.AccessToken, tech, workDate, lstCompany.SelectedValue, tech.ServiceCenter, (int)entry["id"], Authentication.CurrentUser.EmployeeNo);
+                record.EditedReason = (string)entry["reason"];
+                if (!edit)
+                {
+                    proxyLaborTimeRecords.Delete(Authentication.CurrentUser.AccessToken, tech, GetType().Name, record, lstCompany.SelectedValue, Authentication.CurrentUser.EmployeeName, Authentication.CurrentUser.EmployeeNo);
+                    ServiceClose("LaborTimeRecordsService");
+                    BindLabors(tech.EmployeeNo, Session["selectedSC"].ToString());
+                    return;
+                }
+                ServiceClose("LaborTimeRecordsService");
+
+                // Another task of the record's segment: its code and line.
+                bool isTaskChanged = (string)entry["task"] != record.TaskCode.Trim();
+                if (isTaskChanged)
+                {
+                    TaskService.TaskClient proxyTask = new TaskService.TaskClient();
+                    pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetEstimatedTasksForSegment(Authentication.CurrentUser.AccessToken, tech, record.ServiceOrderNo, record.ServiceOrderSegmentNo, workDate, workDate, lstCompany.SelectedValue, tech.ServiceCenter, Authentication.CurrentUser.EmployeeNo)
+                        .First(t => t.TaskCode.Trim() == (string)entry["task"]);
+                    proxyTask.Close();
+                    record.TaskCode = task.TaskCode;
+                    record.SegmentID = task.SegmentID;
+                }
+                Session["EditLabor"] = record;
+                Session["startDateLBR"] = CommonFunctions.convertStringToDate((string)entry["start"], true);
+                Session["endDateLBR"] = CommonFunctions.convertStringToDate((string)entry["end"], true);
+                Session["milesLBR"] = record.EstimatedMiles;
+                Session["IsTravelMilesLBR"] = false;
+                Session["isTaskChanged"] = isTaskChanged;
+                Session["prcChangedLBR"] = 0;
+                Session["EditedSegmentTask"] = null;
+                Session["Technician"] = tech;
+                Session["isHLTChanged"] = false;
+                Session["isPremiumCodeChanged"] = false;
+                Session["recordTaskCode"] = record.TaskCode;
+                Session["SegmentID"] = record.SegmentID;
+                Session["SelectedDateLBR"] = (string)entry["date"];
+                ScriptManager.RegisterStartupScript(this, GetType(), "EditLabor", "showDialog('LaborDetails.aspx');", true);
+            }
+            catch (Exception ex)
+            {
+                ServiceAbort("LaborTimeRecordsService");
+                ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
+            }
+        }
+
+        /// <summary>
+        /// Adds labour of a task (order, segment, task code, times and day posted by the page's script in
+        /// labourEdit) for the chosen technician: it goes on in the labour details popup (LaborDetails), which adds it.
+        /// </summary>
+        private void AddLabor()
+        {
+            try
+            {
+                JObject entry = JObject.Parse(Request.Form["labourEdit"]);
+                Employee tech = ChosenTechnician();
+                DateTime start = CommonFunctions.convertStringToDate((string)entry["start"], true);
+                DateTime end = CommonFunctions.convertStringToDate((string)entry["end"], true);
+
+                ServiceOpen("ServiceOrderService");
+                pribeVik.ServiceTechManager.DataContracts.ServiceOrder order = proxyServiceOrder.GetServiceOrder(Authentication.CurrentUser.AccessToken, tech, (string)entry["order"], (string)entry["segment"], start, end, lstCompany.SelectedValue, tech.ServiceCenter, false, false, Authentication.CurrentUser.EmployeeNo);
+                ServiceClose("ServiceOrderService");
+                TaskService.TaskClient proxyTask = new TaskService.TaskClient();
+                pribeVik.ServiceTechManager.DataContracts.Task task = proxyTask.GetEstimatedTasksForSegment(Authentication.CurrentUser.AccessToken, tech, (string)entry["order"], (string)entry["segment"], start, end, lstCompany.SelectedValue, tech.ServiceCenter, Authentication.CurrentUser.EmployeeNo)
+                    .First(t => t.TaskCode.Trim() == (string)entry["task"]);
+                proxyTask.Close();
+
+                Session["AddLaborWithDetails"] = true;
+                Session["TechAuth"] = tech;
+                Session["SelectedOrderLBR"] = order;
+                Session["SelectedTaskLBR"] = new SegmentTask { ServiceOrder = order, Task = task };
+                Session["startTimeLBR"] = Session["startDateLBR"] = start;
+                Session["endTimeLBR"] = Session["endDateLBR"] = end;
+                Session["prcChangedLBR"] = 0;
+                Session["SelectedDateLBR"] = CommonFunctions.convertDateToString(start, false);
+                ScriptManager.RegisterStartupScript(this, GetType(), "AddLabor", "showDialog('LaborDetails.aspx');", true);
+            }
+            catch (Exception ex)
+            {
+                ServiceAbort("ServiceOrderService");
+                ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey(ex.Message.Replace("'", "\\'")) + "' , '" + I18NResources.GetContMappByKey("Error").Replace("'", "\\'") + "');</script>", false);
+            }
+        }
+
+        /// <summary>
+        /// The technician chosen on the page (hdnEmployee, as the technician lookup keeps him).
+        /// </summary>
+        private Employee ChosenTechnician()
+        {
+            JObject jsonObj = JObject.Parse(hdnEmployee.Value);
+            jsonObj.Descendants().OfType<JProperty>().Where(p => p.Name.ToLower() == "shiftstarttime" || p.Name.ToLower() == "shiftendtime").ToList().ForEach(att => att.Remove());
+            return JsonConvert.DeserializeObject<Employee>(jsonObj.ToString(), new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.IsoDateFormat, DateTimeZoneHandling = DateTimeZoneHandling.Local, DateParseHandling = DateParseHandling.DateTimeOffset });
         }
 
         #endregion
