@@ -78,7 +78,8 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Status" Visible="false">
                                     <ItemTemplate>
-                                        <asp:ImageButton ID="imgSOStatus" runat="server" ImageUrl="~/Images/complete.png" AlternateText="" OnClientClick="return SegmentStatus(this);" />
+                                        <asp:ImageButton ID="imgSOStatus" runat="server" AlternateText="" OnClientClick="return SegmentStatus(this);" Enabled='<%# IsSegmentStatusEnabled %>'
+                                            ImageUrl='<%# IsSegmentStatusEnabled ? "~/Images/complete.png" : "~/Images/CompleteDisabled.png" %>' />
                                     </ItemTemplate>
                                 </asp:TemplateField>
                             </Columns>

@@ -189,5 +189,25 @@ namespace Tests.Services
             Assert.Equal(new[] { "Approved" }, Logs("-2", start.AddMinutes(30), start.AddMinutes(60)));
             ClockOut(technician, start.AddHours(1));
         }
+
+        /// <summary>The status of segment SO100001-2 as the technician's assigned orders give it.</summary>
+        private OrderStatus? SegmentStatus(Employee technician)
+        {
+            return orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                .Single(order => order.ServiceOrderNo == "SO100001" && order.ServiceOrderSegmentNo == "2").ServiceOrderStatus;
+        }
+
+        [Fact]
+        public void ASegmentIsCompletedFromItsStatusAndReleasedAgain()
+        {
+            Employee technician = SignIn();
+            ServiceOrder order = orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                .Single(o => o.ServiceOrderNo == "SO100001" && o.ServiceOrderSegmentNo == "2");
+
+            Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, true, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
+            Assert.Equal(OrderStatus.Complete, SegmentStatus(technician));
+            Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, false, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
+            Assert.Equal(OrderStatus.Realesed, SegmentStatus(technician));
+        }
     }
 }

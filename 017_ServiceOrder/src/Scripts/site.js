@@ -265,15 +265,16 @@ function AcceptReject(action) {
     return false;
 }
 
-// The status image of a segment row: release (an outbound order) or complete the segment.
+// The status image of a segment row completes the segment, or releases a complete one again.
+// The page reads the row's status and the grid row (rowIndex, counting the header row).
 var pendingStatus = null;
 function SegmentStatus(image) {
     var row = image.parentNode;
     while (row && row.tagName !== 'TR') row = row.parentNode;
-    var action = /release/i.test(image.src) ? 'Release' : 'Complete';
-    var question = document.querySelector('input[id$=' + (action === 'Release' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
+    var state = segmentValue(row, 'hdnStatus');
+    var question = document.querySelector('input[id$=' + (state === 'Complete' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
     if (question && question.value && !confirm(question.value)) return false;
-    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), action, row.rowIndex - 1];
+    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), state, row.rowIndex];
     __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|false');
     return false;
 }
