@@ -3,7 +3,7 @@
 // GetSetServiceText, TextDetails, ESTOpenServiceOrders, ESTOrderLines, ESTUpdateMeterData,
 // QuickAddEquipment, ESTGetTasksSignOffList, EFPServiceHistory), a whole host program that is not
 // rebuilt: every call succeeds, with no messages in its InformationArea; the calls that change an
-// order's lines, a unit or its meters write the ERP's tables (ErpTables), and a labour approval marks
+// order's lines, its labour, a unit or its meters write the ERP's tables (ErpTables), and a labour approval marks
 // the ERP's labour records (erp_LaborTimeRecord) approved.
 using System.Collections.Generic;
 using System.Linq;

@@ -135,6 +135,26 @@ namespace ERPStandIn
                         company, V(item, "ordNo"), V(item, "segNo"), TextType(V(item, "servText")),
                         string.Concat(item.Elements("textDataStr").Select(piece => (string)piece.Element("text") ?? "")), V(item, "technician"));
                     return null;
+                case "addEditDeleteLaborEntry":
+                    // Labour lines: flag 1 books a new record, 2 (its start changed) and 3 (deleted) retire the record of the sequence.
+                    foreach (XElement line in item.Elements("AddEditDeleteData"))
+                    {
+                        if (V(line, "actionFlagLine") != "1")
+                            Run("UPDATE erp_LaborTimeRecord SET IsActive = 0 WHERE Company = @p0 AND LaborTimeRecordID = @p1", company, V(line, "sequence"));
+                        else
+                            Run("INSERT INTO erp_LaborTimeRecord (Company, ServiceOrder, SOSegment, TaskCode, EmployeeNo, Shift, StartTime, EndTime, ActualHours, SegmentID, HLT, " +
+                                "EditedReason, RegistrationDate, CreatedBy, AddedFrom, ServiceCenter, EstimatedStartTime, EstimatedEndTime, TimeLogID, ComponentCode, EmployeeForemen, " +
+                                "OrderForemen, EstimatedHours, RoundedStartTime, RoundedEndTime, RoundedDuration, TimeZone, ParentSeq) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, " +
+                                "STR_TO_DATE(@p6, '%d-%m-%Y %H:%i:%s'), STR_TO_DATE(@p7, '%d-%m-%Y %H:%i:%s'), @p8, @p9, @p10, @p11, UTC_TIMESTAMP(), @p12, @p13, @p14, " +
+                                "STR_TO_DATE(@p15, '%d-%m-%Y %H:%i:%s'), STR_TO_DATE(@p16, '%d-%m-%Y %H:%i:%s'), @p17, @p18, @p19, @p20, @p21, " +
+                                "STR_TO_DATE(@p22, '%d-%m-%Y %H:%i:%s'), STR_TO_DATE(@p23, '%d-%m-%Y %H:%i:%s'), @p24, @p25, @p26)",
+                                company, V(line, "serviceOrder"), D(line, "segmentNo"), V(line, "task"), V(line, "employee"), D(line, "shift"), V(line, "startTime"), V(line, "endTime"),
+                                D(line, "time"), D(line, "lino"), V(line, "hourlyLaborType"), V(line, "editedReason"), V(line, "createdBy"), V(line, "source"), V(line, "mDept"),
+                                V(line, "scheduledStartTime"), V(line, "scheduledEndTime"), D(line, "timeLoginID"), V(line, "componentCode"), V(line, "employeeForeman"),
+                                V(line, "orderForeman"), D(line, "estimatedHours"), V(line, "roundedStartTime"), V(line, "roundedEndTime"), D(line, "roundedHours"),
+                                V(line, "timeZone"), D(line, "parentSeq"));
+                    }
+                    return null;
                 default:
                     return null;
             }

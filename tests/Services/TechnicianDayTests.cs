@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using MySqlConnector;
 using pribeVik.Common.Core;
+using pribeVik.CommonComponents.DataContracts;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
@@ -208,6 +209,32 @@ namespace Tests.Services
             Assert.Equal(OrderStatus.Complete, SegmentStatus(technician));
             Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, false, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
             Assert.Equal(OrderStatus.Realesed, SegmentStatus(technician));
+        }
+
+        [Fact]
+        public void ATaskEndedWithTheLabourDetailsIsBookedAsTheirNormalAndOvertimeLines()
+        {
+            Employee technician = SignIn();
+            DateTime start = DateTime.UtcNow.Date.AddDays(-6).AddHours(9);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ServiceOrder order = AssignedOrder(technician);
+            Task repair = new TaskService().GetEstimatedTasksForSegment(technician.AccessToken, technician, "SO100002", "1", order.EstimatedStartTime, order.EstimatedEndTime, Company, Center, "TECH01")
+                .Single(task => task.TaskCode == "REP");
+            orders.StartTask(technician.AccessToken, technician, repair, order, Company, false, false, start.AddMinutes(10));
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            // The popup's hours: a quarter hour normal time, a quarter hour overtime.
+            KeyValuePair[] details = { new KeyValuePair { Key = "days", Value = "Days" }, new KeyValuePair { Key = "nt", Value = "0.25" }, new KeyValuePair { Key = "ot", Value = "0.25" }, new KeyValuePair { Key = "pt", Value = "0" } };
+
+            orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), details);
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("SELECT GROUP_CONCAT(CONCAT_WS('|', TaskCode, HLT, TIME(StartTime), TIME(EndTime)) ORDER BY StartTime) FROM erp_LaborTimeRecord "
+                + "WHERE EmployeeNo = 'TECH01' AND ServiceOrder = 'SO100002' AND DATE(StartTime) = @day AND IsActive = 1", connection))
+            {
+                command.Parameters.AddWithValue("@day", start.Date);
+                connection.Open();
+                Assert.Equal("REP|N|09:10:00|09:25:00,REP|OT|09:25:00|09:40:00", command.ExecuteScalar());
+            }
+            ClockOut(technician, start.AddHours(1));
         }
     }
 }
