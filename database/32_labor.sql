@@ -263,7 +263,7 @@ BEGIN
      AND (LOWER(IFNULL(ServiceCenter, '')) IN ('', 'all') OR fn_InList(v.ServiceCenter, ServiceCenter))
      AND (IFNULL(IsApproved, '') NOT IN ('0', '1') OR v.Approved = IsApproved)
      AND (IFNULL(serviceOrder, '') = '' OR v.ServiceOrder = serviceOrder)
-     AND (startdate IS NULL OR v.StartTime >= startdate) AND (enddate IS NULL OR v.StartTime < enddate);
+     AND (startdate IS NULL OR v.StartTime >= startdate) AND (enddate IS NULL OR DATE(v.StartTime) <= DATE(enddate));
   SELECT COUNT(*) INTO v_Count FROM tmp_Approval;
   SELECT a.* FROM tmp_Approval a ORDER BY a.EmployeeNo, a.StartTime LIMIT v_Size OFFSET v_Start;
   SELECT v_Count AS RecordCount;

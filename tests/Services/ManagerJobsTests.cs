@@ -49,6 +49,9 @@ namespace Tests.Services
             Assert.Equal(all.Length, list("TECH01", "'SC02','" + Center + "'", "0").Length);
             Assert.Empty(list("TECH01", "'SC02'", ""));
             Assert.Empty(list("MGR01", "'" + Center + "'", ""));
+            // The To date's own day is listed (the seeded labour is yesterday's).
+            DateTime yesterday = DateTime.UtcNow.Date.AddDays(-1);
+            Assert.Contains(service.GetALLLaborTimeRecordsForApproveLabor(token, "All", yesterday, yesterday, Company, "'" + Center + "'", "", "", 1, 20, "en_US", "MGR01"), r => r.TaskCode == "DIAG");
             authentication.Logout("MGR01", Company, Center, "Web");
         }
 
