@@ -227,13 +227,68 @@ namespace Tests.Services
 
             orders.EndTask(technician.AccessToken, technician, running.Task, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), details);
             using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
-            using (MySqlCommand command = new MySqlCommand("SELECT GROUP_CONCAT(CONCAT_WS('|', TaskCode, HLT, TIME(StartTime), TIME(EndTime)) ORDER BY StartTime) FROM erp_LaborTimeRecord "
+            using (MySqlCommand command = new MySqlCommand("SELECT GROUP_CONCAT(CONCAT_WS('|', TaskCode, HLT, TIME(StartTime), TIME(EndTime)) ORDER BY StartTime, TaskCode) FROM erp_LaborTimeRecord "
                 + "WHERE EmployeeNo = 'TECH01' AND ServiceOrder = 'SO100002' AND DATE(StartTime) = @day AND IsActive = 1", connection))
             {
                 command.Parameters.AddWithValue("@day", start.Date);
                 connection.Open();
                 Assert.Equal("REP|N|09:10:00|09:25:00,REP|OT|09:25:00|09:40:00", command.ExecuteScalar());
             }
+            ClockOut(technician, start.AddHours(1));
+        }
+
+        [Fact]
+        public void ClockingOutBooksTheClockPeriodsTimeWithoutWorkAsIdle()
+        {
+            Employee technician = SignIn();
+            DateTime start = DateTime.UtcNow.Date.AddDays(-8).AddHours(9);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            ClockOut(technician, start.AddHours(1));
+
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("SELECT GROUP_CONCAT(CONCAT_WS('|', TaskCode, TIME(StartTime), TIME(EndTime)) ORDER BY StartTime, TaskCode) FROM erp_LaborTimeRecord "
+                + "WHERE EmployeeNo = 'TECH01' AND DATE(StartTime) = @day AND IsActive = 1", connection))
+            {
+                command.Parameters.AddWithValue("@day", start.Date);
+                connection.Open();
+                Assert.Equal("CLK|09:00:00|10:00:00,IDLE|09:00:00|10:00:00", command.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void AnAssignedSegmentIsAcceptedAndRejected()
+        {
+            Employee technician = SignIn();
+            ServiceOrder order = orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                .Single(o => o.ServiceOrderNo == "SO100001" && o.ServiceOrderSegmentNo == "2");
+            EmployeeAction Saved(EmployeeAction action)
+            {
+                order.Action = action;
+                orders.SaveEmployeeAction(technician.AccessToken, technician, order);
+                return orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
+                    .Single(o => o.ServiceOrderNo == "SO100001" && o.ServiceOrderSegmentNo == "2").Action;
+            }
+
+            Assert.Equal(EmployeeAction.SAP_PENDING_ACCEPTED, Saved(EmployeeAction.SAP_PENDING_ACCEPTED));
+            Assert.Equal(EmployeeAction.SAP_PENDING_REJECTED, Saved(EmployeeAction.SAP_PENDING_REJECTED));
+            Saved(EmployeeAction.Unactioned);
+        }
+
+        [Fact]
+        public void StartedOrdersListTheRunningSegmentAndAllOrdersTheServiceCentresOrders()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(79);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, start);
+            orders.StartSegment(technician.AccessToken, technician, AssignedOrder(technician), Company, Center, false, false, start.AddMinutes(10));
+
+            ServiceOrder[] started = orders.GetPagedStartedOrderTasks(technician.AccessToken, technician, Company, Center, 1, 10, "", "", false, false);
+            ServiceOrder[] all = orders.GetPagedServiceOrdersByServiceCenter(technician.AccessToken, technician, Company, Center, 1, 10, "", "", false, false);
+            Assert.Equal(new[] { "SO100002-1" }, started.Select(o => o.ServiceOrderNo + "-" + o.ServiceOrderSegmentNo));
+            Assert.Equal(new[] { "SO100001-1", "SO100001-2", "SO100002-1", "SO100003-1" }, all.Select(o => o.ServiceOrderNo + "-" + o.ServiceOrderSegmentNo).OrderBy(key => key));
+
+            SegmentTask running = orders.GetStartedSegmentTask(technician.AccessToken, technician, Company, Center, false, false);
+            orders.EndSegment(technician.AccessToken, technician, running.ServiceOrder, Center, Company, "Web", "Web", true, false, false, technician.EmployeeName, start.AddMinutes(40), null);
             ClockOut(technician, start.AddHours(1));
         }
     }
