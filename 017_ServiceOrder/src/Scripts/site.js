@@ -267,14 +267,14 @@ function AcceptReject(action) {
 
 // The status image of a segment row completes the segment, or releases a complete one again.
 // The page reads the row's status and the grid row (rowIndex, counting the header row).
-var pendingStatus = null;
 function SegmentStatus(image) {
     var row = image.parentNode;
     while (row && row.tagName !== 'TR') row = row.parentNode;
     var state = segmentValue(row, 'hdnStatus');
     var question = document.querySelector('input[id$=' + (state === 'Complete' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
     if (question && question.value && !confirm(question.value)) return false;
-    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), state, row.rowIndex];
+    var pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), state, row.rowIndex];
+    sessionStorage.setItem('pendingStatus', pendingStatus.join('|')); // the postback reloads the page
     __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|false');
     return false;
 }
@@ -282,9 +282,10 @@ function SegmentStatus(image) {
 // The checks before completing a segment failed: errors only are shown; with warnings only
 // (warningAvailable "True") the user may go on.
 function ValidateSOComplete(message, title, warningAvailable) {
-    if (String(warningAvailable).toLowerCase() === 'true' && pendingStatus) {
+    var pending = sessionStorage.getItem('pendingStatus');
+    if (String(warningAvailable).toLowerCase() === 'true' && pending) {
         jConfirm(message, title, function (yes) {
-            if (yes) __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|true');
+            if (yes) __doPostBack('', 'UpdateStatus|' + pending + '|true');
         });
     } else {
         jAlert(message, title);
