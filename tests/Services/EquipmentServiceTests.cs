@@ -1,4 +1,5 @@
 using System;
+using MySqlConnector;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
 using Xunit;
@@ -39,6 +40,13 @@ namespace Tests.Services
 
             Assert.StartsWith("U-", unit.UnitNumber);
             Assert.Equal("PG500-26-0001 PG-500", unit.SerialNo + " " + unit.ModelCode);
+            using (MySqlConnection connection = new MySqlConnection(pribeVik.Common.Core.ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("DELETE FROM erp_Unit WHERE UnitNo = @unit", connection))
+            {
+                command.Parameters.AddWithValue("@unit", unit.UnitNumber);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
         }
     }
 }

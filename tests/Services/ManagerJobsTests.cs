@@ -49,6 +49,9 @@ namespace Tests.Services
             Assert.Equal(all.Length, list("TECH01", "'SC02','" + Center + "'", "0").Length);
             Assert.Empty(list("TECH01", "'SC02'", ""));
             Assert.Empty(list("MGR01", "'" + Center + "'", ""));
+            // The To date's own day is listed (the seeded labour is yesterday's).
+            DateTime yesterday = DateTime.UtcNow.Date.AddDays(-1);
+            Assert.Contains(service.GetALLLaborTimeRecordsForApproveLabor(token, "All", yesterday, yesterday, Company, "'" + Center + "'", "", "", 1, 20, "en_US", "MGR01"), r => r.TaskCode == "DIAG");
             authentication.Logout("MGR01", Company, Center, "Web");
         }
 
@@ -94,7 +97,8 @@ namespace Tests.Services
         {
             Employee manager = SignIn("MGR01", "Manager#2024");
             LaborTimeRecordsService service = new LaborTimeRecordsService();
-            DateTime from = DateTime.UtcNow.Date.AddDays(-3), to = DateTime.UtcNow.Date;
+            // The seeded day alone: the technician's day tests book labour of their own some days back.
+            DateTime from = DateTime.UtcNow.Date.AddDays(-1), to = from;
 
             // LaborReportParameterForm sends the chosen technicians quoted; LaborDetailReport one of them and a record type.
             var summary = service.GetLaborSummaryRecords(manager.AccessToken, manager, from, to, "'TECH01','MGR01'").Single();

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MySqlConnector;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
@@ -27,9 +28,17 @@ namespace Tests.Services
             configs.eSchedulerAssignment = false;
         }
 
+        /// <summary>The orders, assignments and customers stay as seeded for the other tests.</summary>
         public void Dispose()
         {
             configs.eSchedulerAssignment = schedulerAssigns;
+            using (MySqlConnection connection = new MySqlConnection(pribeVik.Common.Core.ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("DELETE FROM erp_SegmentAssignment WHERE ServiceOrder = 'SO100003' AND Segment > 1; " +
+                "DELETE FROM erp_ServiceOrderSegment WHERE ServiceOrder = 'SO100003' AND Segment > 1; DELETE FROM erp_Customer WHERE Name = 'Lakeside Bakery'", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
         }
 
         [Fact]

@@ -267,17 +267,16 @@ function AcceptReject(action) {
     return false;
 }
 
-// The status image of a segment row: release (an outbound order) or complete the segment. The
-// page's code completes unless it is sent 'Complete' (the release image), and takes the row's
-// index in the table (the header row is 0).
-var pendingStatus = null;
+// The status image of a segment row completes the segment, or releases a complete one again.
+// The page reads the row's status and the grid row (rowIndex, counting the header row).
 function SegmentStatus(image) {
     var row = image.parentNode;
     while (row && row.tagName !== 'TR') row = row.parentNode;
-    var release = /release/i.test(image.src);
-    var question = document.querySelector('input[id$=' + (release ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
+    var state = segmentValue(row, 'hdnStatus');
+    var question = document.querySelector('input[id$=' + (state === 'Complete' ? 'hdnMsgRelCnrm' : 'hdnMsgComCnrm') + ']');
     if (question && question.value && !confirm(question.value)) return false;
-    pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), release ? 'Complete' : 'Released', row.rowIndex];
+    var pendingStatus = [segmentValue(row, 'hdnCompany'), segmentValue(row, 'hdnSO'), segmentValue(row, 'hdnSeg'), state, row.rowIndex];
+    sessionStorage.setItem('pendingStatus', pendingStatus.join('|')); // the postback reloads the page
     __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|false');
     return false;
 }
@@ -285,9 +284,10 @@ function SegmentStatus(image) {
 // The checks before completing a segment failed: errors only are shown; with warnings only
 // (warningAvailable "True") the user may go on.
 function ValidateSOComplete(message, title, warningAvailable) {
-    if (String(warningAvailable).toLowerCase() === 'true' && pendingStatus) {
+    var pending = sessionStorage.getItem('pendingStatus');
+    if (String(warningAvailable).toLowerCase() === 'true' && pending) {
         jConfirm(message, title, function (yes) {
-            if (yes) __doPostBack('', 'UpdateStatus|' + pendingStatus.join('|') + '|true');
+            if (yes) __doPostBack('', 'UpdateStatus|' + pending + '|true');
         });
     } else {
         jAlert(message, title);
@@ -569,6 +569,44 @@ function ApproveSelected() {
     return false;
 }
 
+// Edit (isEdit '1') or delete one ticked labour record: idle time is neither edited nor deleted,
+// clock and meal records only where the company allows (allowClock/allowLunch 'True'). The new
+// times (as the grid shows them), the task code and the reason are asked for and posted in
+// labourEdit with the record and its day; the page goes on with EditLabor / DeleteLabor.
+function EditDeleteLabor(idleMsg, idleHdr, approvedMsg, approvedHdr, selectMsg, selectHdr, cantDeleteIdleMsg, cantDeleteIdleHdr, allowClock, allowLunch, noRightsMsg, noRightsHdr, isEdit) {
+    var boxes = selectedLaborBoxes();
+    if (boxes.length !== 1) { jAlert(selectMsg, selectHdr); return false; }
+    var row = boxes[0].closest('tr'), field = function (id) { return row.querySelector('[id*=' + id + ']'); };
+    var segment = field('hdnsegmentid').value.trim();
+    if (segment === '-4') { jAlert(isEdit === '1' ? idleMsg : cantDeleteIdleMsg, isEdit === '1' ? idleHdr : cantDeleteIdleHdr); return false; }
+    if ((segment === '-3' && allowClock !== 'True') || (segment === '-2' && allowLunch !== 'True')) { jAlert(noRightsMsg, noRightsHdr); return false; }
+    var entry = { id: field('hdnlaborid').value, date: field('lblWorkDateData').textContent.trim() };
+    if (isEdit === '1') {
+        entry.start = prompt('Start', field('lblStartTimeData').textContent.trim());
+        entry.end = entry.start && prompt('End', field('lblEndDateData').textContent.trim());
+        entry.task = entry.end && prompt('Task', field('hdntaskcode').value.trim());
+        if (!entry.task) return false;
+    }
+    entry.reason = prompt('Reason', '');
+    if (entry.reason === null) return false;
+    document.getElementById('labourEdit').value = JSON.stringify(entry);
+    __doPostBack('', isEdit === '1' ? 'EditLabor' : 'DeleteLabor');
+    return false;
+}
+
+// Add labour of a task for the chosen technician: the order, segment, task code and times (as the
+// grid shows them) are asked for and posted in labourEdit; the page goes on with AddLabor.
+function AddLaborPopup() {
+    var entry = {}, asks = [['order', 'Service order'], ['segment', 'Segment'], ['task', 'Task'], ['start', 'Start'], ['end', 'End']];
+    for (var i = 0; i < asks.length; i++) {
+        entry[asks[i][0]] = prompt(asks[i][1], '');
+        if (!entry[asks[i][0]]) return false;
+    }
+    document.getElementById('labourEdit').value = JSON.stringify(entry);
+    __doPostBack('', 'AddLabor');
+    return false;
+}
+
 // The time card of the chosen technician for a day (the To date unless another is given).
 function TimeCardPopup() {
     var to = document.querySelector('input[id*=ucToDate][id$=txtDate]');
@@ -623,3 +661,68 @@ function LoadNlog(start) {
     xhr.send();
     return false;
 }
+
+// ViewManageSetup: the companies, application configuration and application versions come from
+// the page's page methods into a table each; a row clicked fills the form under it for a change.
+function vmsTable(boxId, rows, columns, pick) {
+    var table = document.createElement('table'), head = document.createElement('tr');
+    table.className = 'grid';
+    columns.forEach(function (c) { head.appendChild(document.createElement('th')).textContent = c; });
+    table.appendChild(head);
+    (rows || []).forEach(function (r) {
+        var row = table.appendChild(document.createElement('tr'));
+        columns.forEach(function (c) { row.appendChild(document.createElement('td')).textContent = r[c] == null ? '' : r[c]; });
+        row.onclick = function () { pick(r); };
+    });
+    var box = document.getElementById(boxId);
+    box.innerHTML = '';
+    box.appendChild(table);
+}
+function vmsField(id) { return document.querySelector('[id$=' + id + ']'); }
+function vmsFailed(error) { jAlert(error.get_message ? error.get_message() : String(error), ''); }
+function vmsLoad() {
+    PageMethods.LoadCompanyData(function (rows) {
+        vmsTable('divCompanies', rows, ['Company', 'OTCalType', 'OTCalHours'], function (r) {
+            vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = r.Company;
+            vmsField('ddlOTCalType').value = r.OTCalType; vmsField('txtOTCalHours').value = r.OTCalHours; vmsField('btnSave').value = 'Update';
+        });
+    }, vmsFailed);
+    PageMethods.LoadAppConfigData(function (rows) {
+        vmsTable('divConfig', rows, ['ID', 'MasterKey', 'MasterValue', 'ModifiedBy', 'ModifiedOn'], function (r) {
+            vmsConfigId = String(r.ID); vmsField('txtMasterKey').value = r.MasterKey; vmsField('txtMasterValue').value = r.MasterValue;
+        });
+    }, vmsFailed);
+    PageMethods.LoadAppVersionData(function (rows) {
+        vmsTable('divVersions', rows, ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarning', 'UpdateMandatory', 'VersionMisMatch', 'AppDownloadURL'], function (r) {
+            vmsVersionId = String(r.AppVersionId);
+            ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarn', 'UpdateMandatory', 'VersionMismatch', 'DownLoadURL'].forEach(function (f, i) {
+                vmsField((/^(AppPlatform|IsActive|UpdateWarn|UpdateMandatory|VersionMismatch)$/.test(f) ? 'ddl' : 'txt') + f).value =
+                    String([r.AppPlatform, r.VersionId, r.BuildNo, r.IsActive, r.UpdateWarning, r.UpdateMandatory, r.VersionMisMatch, r.AppDownloadURL][i]);
+            });
+        });
+    }, vmsFailed);
+}
+var vmsConfigId = '', vmsVersionId = '';
+function vmsSaveConfig(entityType) {
+    PageMethods.AppConfigDataCRUD(vmsConfigId, vmsField('txtMasterKey').value, vmsField('txtMasterValue').value, 'ViewManageSetup', entityType || 'save',
+        function () { vmsConfigId = ''; vmsField('txtMasterKey').value = vmsField('txtMasterValue').value = ''; vmsLoad(); }, vmsFailed);
+}
+function vmsSaveVersion(entityType) {
+    var v = function (id) { return vmsField(id).value; };
+    PageMethods.AppVersionDataCRUD(vmsVersionId, v('ddlAppPlatform'), v('txtVersionId'), v('txtBuildNo'), v('ddlIsActive'), v('ddlUpdateWarn'),
+        v('ddlUpdateMandatory'), v('ddlVersionMismatch'), v('txtDownLoadURL'), 'ViewManageSetup', entityType || 'add',
+        function () { vmsVersionId = ''; vmsLoad(); }, vmsFailed);
+}
+function vmsClearCompany() {
+    vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = vmsField('txtOTCalHours').value = '';
+    vmsField('btnSave').value = 'Add';
+    return false;
+}
+// btnDelete_Click deletes only when the form's confirm_value says Yes.
+function vmsConfirmDelete() {
+    var answer = document.querySelector('input[name=confirm_value]') || document.forms[0].appendChild(document.createElement('input'));
+    answer.type = 'hidden'; answer.name = 'confirm_value';
+    answer.value = confirm('Delete the company ' + vmsField('txtCompanyNo').value + '?') ? 'Yes' : 'No';
+    return true;
+}
+window.addEventListener('load', function () { if (document.getElementById('divCompanies') && typeof PageMethods !== 'undefined') vmsLoad(); });
