@@ -136,7 +136,8 @@ INSERT INTO SmtpSetting (`Key`, Value) VALUES
 
 INSERT INTO NotificationTemplate (ResourceKey, CultureID, Company, ServiceCenter, SendMail, Subject, Body, RecipientTo, RecipientCC,
                                   FunctionalPointCode, ModuleName) VALUES
-  ('WOCompleted', 1, '', '', 1, 'Work order <%SERVICE_ORDER%> completed', 'The work on order <%SERVICE_ORDER%> is completed.', '', '', 'WOCompleted', 'ServiceOrder'),
+  ('WorkOrderCompleteTemplate', 1, '', '', 1, 'Work order completed', 'The work on order &lt;%WorkOrder%&gt; for &lt;%Customer%&gt; is completed by &lt;%Employee%&gt;.',
+   'service@example.com', '', 'WorkOrderCompleted', 'ServiceOrder'),
   ('TechnicianOnTheWay', 1, '', '', 1, 'Our technician is on the way', 'Our technician is on the way to you for order <%SERVICE_ORDER%>.', '', '',
    'TechnicianOnTheWay', 'ServiceOrder'),
   ('ServiceQuote', 1, '', '', 1, 'Service quote request', 'A service quote was requested.', 'service@example.com', '', 'ServiceQuote', 'ServiceQuote');
