@@ -16,6 +16,8 @@
             <asp:HiddenField ID="hdnOldCompanyName" runat="server" />
             <asp:HiddenField ID="hdnEnableAzureKV" runat="server" />
             <asp:ScriptManager ID="smViewManageSetup" runat="server" EnablePageMethods="true" />
+            <div id="divSecretKey">Secret key <input type="password" id="txtSecretKey" /> <input type="button" value="Open" onclick="return vmsValidateKey();" /></div>
+            <div id="divConsole" style="display:none">
             <ajaxToolkit:TabContainer ID="tcViewManageSetup" runat="server">
             <ajaxToolkit:TabPanel ID="tpManageNLog" runat="server" HeaderText="Logs"><ContentTemplate>
             <asp:UpdatePanel ID="upManageNLog" runat="server"><ContentTemplate>
@@ -93,6 +95,7 @@
             <asp:Button ID="btnRecycleAppPool" runat="server" Text="Recycle" OnClick="btnRecycleAppPool_Click" />
             </ContentTemplate></ajaxToolkit:TabPanel>
             </ajaxToolkit:TabContainer>
+            </div>
     </form>
 </body>
 </html>

@@ -725,4 +725,16 @@ function vmsConfirmDelete() {
     answer.value = confirm('Delete the company ' + vmsField('txtCompanyNo').value + '?') ? 'Yes' : 'No';
     return true;
 }
-window.addEventListener('load', function () { if (document.getElementById('divCompanies') && typeof PageMethods !== 'undefined') vmsLoad(); });
+// The console opens once ValidateSecretKey finds the secret key (1); hdnValidEmployee keeps it open after a postback.
+function vmsValidateKey() {
+    PageMethods.ValidateSecretKey(document.getElementById('txtSecretKey').value, function (valid) {
+        if (valid === 1) { vmsField('hdnValidEmployee').value = 'true'; vmsOpenConsole(); } else jAlert('The secret key is not valid.', '');
+    }, vmsFailed);
+    return false;
+}
+function vmsOpenConsole() {
+    document.getElementById('divSecretKey').style.display = 'none';
+    document.getElementById('divConsole').style.display = '';
+    vmsLoad();
+}
+window.addEventListener('load', function () { if (document.getElementById('divConsole') && vmsField('hdnValidEmployee').value === 'true') vmsOpenConsole(); });
