@@ -198,6 +198,17 @@ namespace Tests.Services
                 .Single(order => order.ServiceOrderNo == "SO100001" && order.ServiceOrderSegmentNo == "2").ServiceOrderStatus;
         }
 
+        private static void SetSmtpPort(string port)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+            using (MySqlCommand command = new MySqlCommand("UPDATE SmtpSetting SET Value = @port WHERE `Key` = 'SMTPPort'", connection))
+            {
+                command.Parameters.AddWithValue("@port", port);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
         [Fact]
         public void ASegmentIsCompletedFromItsStatusAndReleasedAgain()
         {
@@ -205,7 +216,22 @@ namespace Tests.Services
             ServiceOrder order = orders.GetAssignedServiceOrders(technician.AccessToken, technician, Company, Center, null, false, false)
                 .Single(o => o.ServiceOrderNo == "SO100001" && o.ServiceOrderSegmentNo == "2");
 
-            Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, true, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
+            // The completion mail goes to the mail server of the mail settings (here one of the test's own).
+            using (OneMailServer mailServer = new OneMailServer(47325))
+            {
+                SetSmtpPort("47325");
+                try
+                {
+                    Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, true, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
+                    string mail = mailServer.Mail;
+                    Assert.Contains("Subject: Work order completed", mail);
+                    Assert.Contains("The work on order SO100001 for Acme Manufacturing is completed by Tom Technician [TECH01].", mail);
+                }
+                finally
+                {
+                    SetSmtpPort("8025");
+                }
+            }
             Assert.Equal(OrderStatus.Complete, SegmentStatus(technician));
             Assert.Equal("", orders.UpdateSOSStatus(technician.AccessToken, Company, false, "TECH01", technician.EmployeeForeman, technician.EmployeeName, 1, order, "en_US", false));
             Assert.Equal(OrderStatus.Realesed, SegmentStatus(technician));
