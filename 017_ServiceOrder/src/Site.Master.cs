@@ -288,7 +288,7 @@ namespace ServiceOrder
         {
             if (Authentication.CurrentUser != null)
             {
-                AuthenticationService.AuthenticationClient proxyAuthentication = new AuthenticationService.AuthenticationClient();
+                proxyAuthentication = new AuthenticationService.AuthenticationClient();
                 proxyAuthentication.Open();
                 proxyAuthentication.Logout(Authentication.CurrentUser.EmployeeNo, Authentication.CurrentSettings.CompanyName, Authentication.CurrentSettings.ApplicationServiceCenter, "Web");
                 proxyAuthentication.Close();

@@ -88,10 +88,10 @@ namespace ERPStandIn
         private static object ApproveLabor(XElement approval)
         {
             return approval.Elements("ESTLaborEntryApprovalLines").Select(line =>
-                new XElement("ESTLaborEntryApprovalLines", new XElement("message", ErpTables.Execute(
-                    "UPDATE erp_LaborTimeRecord SET IsApproved = 1, ApprovedBy = @by, ApprovedOn = UTC_TIMESTAMP() " +
-                    "WHERE Company = @company AND LaborTimeRecordID = @seq AND IsActive = 1",
-                    ("@by", (string)approval.Element("approveBy")), ("@company", (string)approval.Element("companyID")), ("@seq", (string)line.Element("seqNo"))) == 0
+                new XElement("ESTLaborEntryApprovalLines", new XElement("message", System.Convert.ToInt32(ErpTables.Run(
+                    "UPDATE erp_LaborTimeRecord SET IsApproved = 1, ApprovedBy = @p0, ApprovedOn = UTC_TIMESTAMP() " +
+                    "WHERE Company = @p1 AND LaborTimeRecordID = @p2 AND IsActive = 1; SELECT ROW_COUNT()",
+                    (string)approval.Element("approveBy"), (string)approval.Element("companyID"), (string)line.Element("seqNo"))) == 0
                     ? "Record Not Found" : "Approved")));
         }
 

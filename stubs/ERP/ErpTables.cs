@@ -13,19 +13,6 @@ namespace ERPStandIn
 {
     internal static class ErpTables
     {
-        /// <summary>Runs one statement with its parameters on the database of the connection string "ERP"; gives the rows changed.</summary>
-        public static int Execute(string sql, params (string Name, string Value)[] parameters)
-        {
-            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ERP"].ConnectionString))
-            using (MySqlCommand command = new MySqlCommand(sql, connection))
-            {
-                foreach ((string name, string value) in parameters)
-                    command.Parameters.AddWithValue(name, value);
-                connection.Open();
-                return command.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>The company of a SOAP call: its Activation header.</summary>
         public static string Company(XDocument envelope)
         {
@@ -51,7 +38,7 @@ namespace ERPStandIn
         }
 
         /// <summary>Runs one statement; @p0, @p1 … take the values. Gives the first column of the first row, if any.</summary>
-        private static object Run(string sql, params object[] values)
+        public static object Run(string sql, params object[] values)
         {
             using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ERP"].ConnectionString))
             using (MySqlCommand command = new MySqlCommand(sql, connection))

@@ -489,7 +489,7 @@ function findEquipment(text) {
         if (!list || list.length === 0) { jAlert('No equipment found for ' + text + '.', ''); return; }
         document.getElementById('hdnEquipmentInfo').value = JSON.stringify(list[0]);
         __doPostBack('', 'BindEquipmentInfo');
-    }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
+    }, pageFailure);
 }
 function failureAlert(message, title) { jAlert(message, title); }
 
@@ -548,7 +548,7 @@ function FindTechnician(box, command) {
         pageField('hdnEmployee').value = JSON.stringify(match);
         pageField('hdnValidEmployee').value = 'true';
         if (command) __doPostBack('', command);
-    }, function (error) { jAlert(error.get_message ? error.get_message() : String(error), ''); });
+    }, pageFailure);
 }
 
 // ApproveLabors: the ticked (not yet approved) records of the grid.
@@ -678,58 +678,56 @@ function vmsTable(boxId, rows, columns, pick) {
     box.innerHTML = '';
     box.appendChild(table);
 }
-function vmsField(id) { return document.querySelector('[id$=' + id + ']'); }
-function vmsFailed(error) { jAlert(error.get_message ? error.get_message() : String(error), ''); }
 function vmsLoad() {
     PageMethods.LoadCompanyData(function (rows) {
         vmsTable('divCompanies', rows, ['Company', 'OTCalType', 'OTCalHours'], function (r) {
-            vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = r.Company;
-            vmsField('ddlOTCalType').value = r.OTCalType; vmsField('txtOTCalHours').value = r.OTCalHours; vmsField('btnSave').value = 'Update';
+            pageField('hdnOldCompanyName').value = pageField('txtCompanyNo').value = r.Company;
+            pageField('ddlOTCalType').value = r.OTCalType; pageField('txtOTCalHours').value = r.OTCalHours; pageField('btnSave').value = 'Update';
         });
-    }, vmsFailed);
+    }, pageFailure);
     PageMethods.LoadAppConfigData(function (rows) {
         vmsTable('divConfig', rows, ['ID', 'MasterKey', 'MasterValue', 'ModifiedBy', 'ModifiedOn'], function (r) {
-            vmsConfigId = String(r.ID); vmsField('txtMasterKey').value = r.MasterKey; vmsField('txtMasterValue').value = r.MasterValue;
+            vmsConfigId = String(r.ID); pageField('txtMasterKey').value = r.MasterKey; pageField('txtMasterValue').value = r.MasterValue;
         });
-    }, vmsFailed);
+    }, pageFailure);
     PageMethods.LoadAppVersionData(function (rows) {
         vmsTable('divVersions', rows, ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarning', 'UpdateMandatory', 'VersionMisMatch', 'AppDownloadURL'], function (r) {
             vmsVersionId = String(r.AppVersionId);
             ['AppPlatform', 'VersionId', 'BuildNo', 'IsActive', 'UpdateWarn', 'UpdateMandatory', 'VersionMismatch', 'DownLoadURL'].forEach(function (f, i) {
-                vmsField((/^(AppPlatform|IsActive|UpdateWarn|UpdateMandatory|VersionMismatch)$/.test(f) ? 'ddl' : 'txt') + f).value =
+                pageField((/^(AppPlatform|IsActive|UpdateWarn|UpdateMandatory|VersionMismatch)$/.test(f) ? 'ddl' : 'txt') + f).value =
                     String([r.AppPlatform, r.VersionId, r.BuildNo, r.IsActive, r.UpdateWarning, r.UpdateMandatory, r.VersionMisMatch, r.AppDownloadURL][i]);
             });
         });
-    }, vmsFailed);
+    }, pageFailure);
 }
 var vmsConfigId = '', vmsVersionId = '';
 function vmsSaveConfig(entityType) {
-    PageMethods.AppConfigDataCRUD(vmsConfigId, vmsField('txtMasterKey').value, vmsField('txtMasterValue').value, 'ViewManageSetup', entityType || 'save',
-        function () { vmsConfigId = ''; vmsField('txtMasterKey').value = vmsField('txtMasterValue').value = ''; vmsLoad(); }, vmsFailed);
+    PageMethods.AppConfigDataCRUD(vmsConfigId, pageField('txtMasterKey').value, pageField('txtMasterValue').value, 'ViewManageSetup', entityType || 'save',
+        function () { vmsConfigId = ''; pageField('txtMasterKey').value = pageField('txtMasterValue').value = ''; vmsLoad(); }, pageFailure);
 }
 function vmsSaveVersion(entityType) {
-    var v = function (id) { return vmsField(id).value; };
+    var v = function (id) { return pageField(id).value; };
     PageMethods.AppVersionDataCRUD(vmsVersionId, v('ddlAppPlatform'), v('txtVersionId'), v('txtBuildNo'), v('ddlIsActive'), v('ddlUpdateWarn'),
         v('ddlUpdateMandatory'), v('ddlVersionMismatch'), v('txtDownLoadURL'), 'ViewManageSetup', entityType || 'add',
-        function () { vmsVersionId = ''; vmsLoad(); }, vmsFailed);
+        function () { vmsVersionId = ''; vmsLoad(); }, pageFailure);
 }
 function vmsClearCompany() {
-    vmsField('hdnOldCompanyName').value = vmsField('txtCompanyNo').value = vmsField('txtOTCalHours').value = '';
-    vmsField('btnSave').value = 'Add';
+    pageField('hdnOldCompanyName').value = pageField('txtCompanyNo').value = pageField('txtOTCalHours').value = '';
+    pageField('btnSave').value = 'Add';
     return false;
 }
 // btnDelete_Click deletes only when the form's confirm_value says Yes.
 function vmsConfirmDelete() {
     var answer = document.querySelector('input[name=confirm_value]') || document.forms[0].appendChild(document.createElement('input'));
     answer.type = 'hidden'; answer.name = 'confirm_value';
-    answer.value = confirm('Delete the company ' + vmsField('txtCompanyNo').value + '?') ? 'Yes' : 'No';
+    answer.value = confirm('Delete the company ' + pageField('txtCompanyNo').value + '?') ? 'Yes' : 'No';
     return true;
 }
 // The console opens once ValidateSecretKey finds the secret key (1); hdnValidEmployee keeps it open after a postback.
 function vmsValidateKey() {
     PageMethods.ValidateSecretKey(document.getElementById('txtSecretKey').value, function (valid) {
-        if (valid === 1) { vmsField('hdnValidEmployee').value = 'true'; vmsOpenConsole(); } else jAlert('The secret key is not valid.', '');
-    }, vmsFailed);
+        if (valid === 1) { pageField('hdnValidEmployee').value = 'true'; vmsOpenConsole(); } else jAlert('The secret key is not valid.', '');
+    }, pageFailure);
     return false;
 }
 function vmsOpenConsole() {
@@ -737,4 +735,4 @@ function vmsOpenConsole() {
     document.getElementById('divConsole').style.display = '';
     vmsLoad();
 }
-window.addEventListener('load', function () { if (document.getElementById('divConsole') && vmsField('hdnValidEmployee').value === 'true') vmsOpenConsole(); });
+window.addEventListener('load', function () { if (document.getElementById('divConsole') && pageField('hdnValidEmployee').value === 'true') vmsOpenConsole(); });
