@@ -46,8 +46,7 @@
             <asp:TextBox ID="txtSalesPrice" runat="server" />
             <asp:Label ID="lblWarehouse" runat="server" />
             <asp:DropDownList ID="ddlWarehouse" runat="server" AppendDataBoundItems="true" onchange="document.getElementById('hdnWarehouse').value = this.value;" />
-            <asp:HyperLink ID="hlnkViewInv" runat="server" NavigateUrl="#" onclick="return viewInventory();" />
-            <div id="spanInventory" runat="server" onclick="return viewInventory();" style="cursor:pointer;text-decoration:underline"></div>
+            <asp:HyperLink ID="hlnkViewInv" runat="server" NavigateUrl="#" onclick="return viewInventory();"><span id="spanInventory" runat="server"></span></asp:HyperLink>
             <asp:Button ID="btnSaveNew" runat="server" OnClick="btnSaveNew_Click" OnClientClick="return validQuantity();" />
             <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" OnClientClick="return validQuantity();" />
             <br />
