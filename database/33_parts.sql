@@ -140,7 +140,8 @@ BEGIN
 END //
 
 -- Parts sent back from the punch-out catalogue: PartList is "CODE|QTY,CODE|QTY" (or codes
--- alone), SegmentLength cuts the catalogue code to the ERP's length (0: whole code).
+-- alone), SegmentLength cuts the catalogue code to the ERP's length (0: whole code). The caller
+-- matches the catalogue's manufacturer name against ManufacturerDescriptionLower.
 CREATE PROCEDURE pribeVik_GetPartsDetails_v1(IN CompanyName VARCHAR(20), IN BusinessPartnerId VARCHAR(20), IN PartList TEXT, IN SegmentLength INT)
 BEGIN
   DECLARE v_Rest TEXT DEFAULT IFNULL(PartList, '');
@@ -159,7 +160,7 @@ BEGIN
     END IF;
   END WHILE;
   SELECT t.PartCodeWS, p.PartCode, p.Description AS PartDescription, p.ManufacturerCode, IFNULL(m.Description, '') AS ManufacturerDescription,
-         p.Unit AS UnitCode, t.Qty, p.SalesPrice
+         LOWER(IFNULL(m.Description, '')) AS ManufacturerDescriptionLower, p.Unit AS UnitCode, t.Qty, p.SalesPrice
     FROM tmp_Parts t
     JOIN erp_Part p ON p.Company = CompanyName
      AND p.PartCode = IF(IFNULL(SegmentLength, 0) > 0, LEFT(t.PartCodeWS, SegmentLength), t.PartCodeWS)

@@ -36,12 +36,17 @@ INSERT INTO `Break` (ShiftId, BreakName, BreakStartTime, BreakEndTime, BreakType
 
 INSERT INTO Employee (EmployeeID, EmployeeNo, EmployeeName, Company, ServiceCenter, OrderServiceCenter, PassKey, IsForeman, IsAdministrator,
                       IsActive, Shift, SelectedTheme, EmployeeTimeZone, CultureID, MobileView, RoleName, ERPDataLang, LicenseTypeID,
-                      LicenseActiveStatus, CreatedDate, CreatedBy) VALUES
+                      LicenseActiveStatus, CreatedDate, CreatedBy, IxberiaUserId, IxberiaDistributerId) VALUES
   (1, 'MGR01', 'Mary Manager', '100', 'SC01', 'SC01', 'Manager#2024', 1, 1, 1, 1, 'Blue', 'UTC', 1, 0,
-   'Administrator', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed'),
+   'Administrator', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed', NULL, NULL),
   (2, 'TECH01', 'Tom Technician', '100', 'SC01', 'SC01', 'Tech#2024', 0, 0, 1, 1, 'Blue', 'UTC', 1, 0,
-   'Technician', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed');
+   'Technician', 'en_US', 3, 1, UTC_TIMESTAMP(), 'seed', 'tom.technician', 'Ixberia Parts');
 INSERT INTO EmployeeCompanyServiceCenter (EmployeeID, Company, ServiceCenter) VALUES (1, '100', 'SC01'), (1, '100', 'SC02'), (2, '100', 'SC01');
+
+-- The Ixberia distributor whose punch-out catalogue (stubs/Ixberia/catalogue.py) TECH01 orders from
+-- (Employee.IxberiaDistributerId names its Distributer); the catalogue returns to the sign-in page.
+INSERT INTO IxberiaSetup (Distributer, DistributerId, DistributerPassword, CSSUrl, CallbackUrl, LastModifiedBy, LastModifiedDate) VALUES
+  ('Ixberia Parts', 'PVK-BUYER', 'Buyer#2024', 'http://127.0.0.1:8094/punchout', 'http://127.0.0.1:8080/LoginForm.aspx', 'seed', UTC_TIMESTAMP());
 
 INSERT INTO SegmentGridColumnDefault (ColumnValue, ColumnName, ColumnOrder, Visibility) VALUES
   ('ServiceOrderNo', '_SONumber_', 1, 1), ('ServiceOrderSegmentNo', '_SegNo_', 2, 1),
@@ -358,8 +363,8 @@ INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VAL
   ('IsTravelinHours', 'True', 'seed', UTC_TIMESTAMP()),
   ('IsTravelinMiles', 'False', 'seed', UTC_TIMESTAMP()),
   ('IsWebAppEnabled', 'True', 'seed', UTC_TIMESTAMP()),
-  ('Ixberia', 'False', 'seed', UTC_TIMESTAMP()),
-  ('IxberiaViewStateID', '', 'seed', UTC_TIMESTAMP()),
+  ('Ixberia', 'True', 'seed', UTC_TIMESTAMP()),
+  ('IxberiaViewStateID', 'cxml-urlencoded', 'seed', UTC_TIMESTAMP()),
   ('LaborEntry', 'http://127.0.0.1:8081/c4ws/services/AddEditDelete/eST_Default', 'seed', UTC_TIMESTAMP()),
   ('LDAPPath', '5wIHjaF0r+1l56QZr7ZGQA==', 'seed', UTC_TIMESTAMP()),
   ('LDAPValidateBy', 'EmployeeNo', 'seed', UTC_TIMESTAMP()),

@@ -26,6 +26,8 @@ namespace ServiceOrder
                         ServiceOrderParts[] serviceOrderParts = (ServiceOrderParts[])Session["IXBERIA_PARTS_DATA"];
                         grdIxberiaParts.DataSource = serviceOrderParts;
                         grdIxberiaParts.DataBind();
+                        // The catalogue's return is handled: WorkOrders opens this popup no more.
+                        Session["IXBERIA_REQUEST"] = "false";
                     }
                     for (int i = 0; i < grdIxberiaParts.Rows.Count; i++)
                     {

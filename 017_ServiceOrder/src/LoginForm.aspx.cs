@@ -480,7 +480,7 @@ namespace ServiceOrder
             
                 empLogin = proxyAuthentication.Authenticate(userId, password,
                     Authentication.CurrentSettings.CompanyName, Authentication.CurrentSettings.ApplicationServiceCenter,
-                    "Web", Authentication.CurrentTime, Authentication.CurrentSettings.TechnicianAcrossTheCompanies, Authentication.CurrentSettings.LicenseType.ToLower(),"Web","");
+                    Authentication.CurrentUserIPAddress, Authentication.CurrentTime, Authentication.CurrentSettings.TechnicianAcrossTheCompanies, Authentication.CurrentSettings.LicenseType.ToLower(),"Web","");
                 ServiceClose("AuthenticationService,SettingsService");
                 Authentication.CurrentSettings.ApplicationServiceCenter = ServiceCenter;
                 Authentication.CurrentSettings.CompanyName = Company;
@@ -497,7 +497,7 @@ namespace ServiceOrder
             if (empLogin != null)
             {
                 ServiceOpen("EmployeeService");
-                Authentication.AccessRights = proxyEmployee.GetAccessRightsByRole(Authentication.CurrentUser.AccessToken, empLogin.RoleName, Authentication.CurrentUser.EmployeeNo).ToList();
+                Authentication.AccessRights = proxyEmployee.GetAccessRightsByRole(empLogin.AccessToken, empLogin.RoleName, empLogin.EmployeeNo).ToList();
                 ServiceClose("EmployeeService");
                 SaveConfigSettings saveConfigSettings = new SaveConfigSettings(LoadServiceTextConfig);
                 saveConfigSettings.BeginInvoke(null, null);

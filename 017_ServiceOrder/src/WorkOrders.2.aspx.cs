@@ -85,6 +85,7 @@ namespace ServiceOrder
 
                     if (Session["IXBERIA_REQUEST"] != null && Session["IXBERIA_REQUEST"].ToString() == "true")
                     {
+                        ValidateIxberiaParts();
                         ScriptManager.RegisterStartupScript(this, this.GetType(), "loaddata", "AddPartPopup();", true);
                     }
 

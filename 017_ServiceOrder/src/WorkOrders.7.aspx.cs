@@ -185,6 +185,34 @@ namespace ServiceOrder
 		}
 
 
+		/// <summary>
+		/// Back from the catalogue: the cart it sent (LoginForm keeps it in Session["XML"]) is read
+		/// into its items, which the service validates into parts for the customer of the order the
+		/// punch-out was started from (the SODetails cookie); IxberiaInterface lists them from
+		/// Session["IXBERIA_PARTS_DATA"].
+		/// </summary>
+		private void ValidateIxberiaParts()
+		{
+			HttpCookie soDetails = Request.Cookies["SODetails"];
+			string statusCode, statusMessage;
+			DataContracts.IxberiaSetup.Items[] items = null;
+			if (Convert.ToString(Session["XML"]) != string.Empty && soDetails != null)
+			{
+				items = IxberiaXMLHelper.GetItemsFromCart(Session["XML"].ToString(), Server.MapPath("cXML/cXML.dtd"), out statusCode, out statusMessage);
+			}
+			if (items == null)
+			{
+				Session["IXBERIA_PARTS_DATA"] = null;
+				return;
+			}
+			string partList = string.Join(",", items.Select(item => item.SupplierPartID.Trim() + "|" + item.Quantity));
+			this.ServiceOpen("IxberiaService");
+			Session["IXBERIA_PARTS_DATA"] = proxyIxberiaService.ValidatePartsFromIxberia(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser.EmployeeNo,
+				Authentication.CurrentUser.Company, soDetails["customercode"], soDetails["customercurrency"], partList, items, Convert.ToString(Session["IXBERIA_SESSION"]),
+				Session.SessionID, Convert.ToString(Session["IXBERIA_USER"]), Authentication.CurrentSettings.PartSegmentLength, Authentication.CurrentUser.ERPDataLang);
+			this.ServiceClose("IxberiaService");
+		}
+
 		#endregion
 		#region Utility Methods for Work Orders Page
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Xml;
 using System.Web;
 
@@ -20,6 +22,21 @@ namespace ServiceOrder
         public cXMLResolver(string dtdfilepath)
         {
             DTDfilepath = dtdfilepath;
+        }
+
+        /// <summary>
+        /// The cXML DTD that a document names (DOCTYPE) is read from the site's own copy at
+        /// DTDfilepath, kept in the cache under cacheName, instead of being fetched from its URL.
+        /// </summary>
+        public override object GetEntity(Uri absoluteUri, string role, Type ofObjectToReturn)
+        {
+            byte[] dtd = HttpRuntime.Cache[cacheName] as byte[];
+            if (dtd == null)
+            {
+                dtd = File.ReadAllBytes(DTDfilepath);
+                HttpRuntime.Cache.Insert(cacheName, dtd, new System.Web.Caching.CacheDependency(DTDfilepath));
+            }
+            return new MemoryStream(dtd);
         }
     }
 }

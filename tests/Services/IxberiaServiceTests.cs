@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using pribeVik.IxberiaSetup.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using Xunit;
@@ -21,16 +22,17 @@ namespace Tests.Services
         {
             Ixberia service = new Ixberia();
             service.SaveIxberiaDetails(token, "MGR01", "", "Parts Direct", "secret", "http://127.0.0.1/cb", "PD1", "http://127.0.0.1/css", "MGR01");
-            IxberiaDetails listed = Assert.Single(service.GetAllIxberiaDetails(token, "MGR01"));
+            // The seed's distributor is listed beside it.
+            IxberiaDetails listed = Assert.Single(service.GetAllIxberiaDetails(token, "MGR01"), d => d.Distributer == "Parts Direct");
             Assert.Equal("******", listed.DistributerPassword);
 
             IxberiaDetails edited = service.GetIxberiaDetails(token, "MGR01", listed.IxberiaDistributerId);
             Assert.Equal("secret", edited.DistributerPassword);
             service.SaveIxberiaDetails(token, "MGR01", listed.IxberiaDistributerId, edited.Distributer, edited.DistributerPassword, edited.CallbackUrl, "PD2", edited.CSSUrl, "MGR01");
-            Assert.Equal("PD2", Assert.Single(service.GetAllIxberiaDetails(token, "MGR01")).DistributerId);
+            Assert.Equal("PD2", Assert.Single(service.GetAllIxberiaDetails(token, "MGR01"), d => d.Distributer == "Parts Direct").DistributerId);
 
             service.DeleteIxberiaDetails(token, "MGR01", listed.IxberiaDistributerId);
-            Assert.Empty(service.GetAllIxberiaDetails(token, "MGR01") ?? new IxberiaDetails[0]);
+            Assert.DoesNotContain(service.GetAllIxberiaDetails(token, "MGR01"), d => d.Distributer == "Parts Direct");
         }
 
         public void Dispose()

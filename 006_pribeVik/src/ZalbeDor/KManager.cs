@@ -344,8 +344,8 @@ namespace pribeVik.ZalbeDor
                                                   select myRow;
                                 if (filteredRow.Count() > 0)
                                 {
-                                    DataView dv = filteredRow.AsDataView();
-                                    serviceOrderPartDetails[index].SalesPrice = Convert.ToDecimal(dv[0]["YourPrice"].ToString());
+                                    // The first matching row is read itself: Mono has no DataView over a row query (AsDataView).
+                                    serviceOrderPartDetails[index].SalesPrice = Convert.ToDecimal(filteredRow.First()["YourPrice"].ToString());
                                 }
                             }
                             else

@@ -339,7 +339,18 @@ function TaskPercentagePopup(link) {
 }
 
 // Popups that the page's code opens.
-function AddPartPopup() { return SegmentPopup('IxberiaInterface.aspx'); }
+// AddPartPopup: back from the Ixberia catalogue, the parts of its cart for the order the punch-out
+// was started from, whose values the Ixberia button kept in the SODetails cookie.
+function AddPartPopup() {
+    var cookie = ('; ' + document.cookie).split('; SODetails=')[1];
+    if (!cookie) return false;
+    var query = cookie.split(';')[0].split('&').map(function (pair) {
+        var at = pair.indexOf('=');
+        return pair.substring(0, at) + '=' + encodeURIComponent(decodeURIComponent(pair.substring(at + 1).replace(/\+/g, ' ')));
+    });
+    return showDialog('IxberiaInterface.aspx?' + query.join('&'));
+}
+
 // TechnicianStatus passes 'true': the labour details of a technician clocked out by the manager.
 function LaborDetailsPopup(techStatusClockOut) { return showDialog('LaborDetails.aspx?indx=0' + (techStatusClockOut === 'true' ? '&TechStatusClockOut=true' : '')); }
 function Travelmap() { return SegmentPopup('Travel.aspx'); }
