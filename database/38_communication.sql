@@ -47,8 +47,8 @@ BEGIN
    LIMIT v_Size OFFSET v_Start;
 END //
 
--- Starts a call (CommunicationId 0) or records its outcome; the row gives the call's id and what
--- was done.
+-- Starts a call (CommunicationId 0) or records its outcome (the row keeps what was done); answers
+-- the call's id and ActionPerformed 'True', on which CommunicationManager sends the call's push.
 CREATE PROCEDURE pribeVik_SaveCallHistory_v1(IN Caller VARCHAR(50), IN Receiver VARCHAR(50), IN CommunicationType VARCHAR(50),
   IN CallerDeviceInfo VARCHAR(400), IN ReceiverDeviceInfo VARCHAR(400), IN CommunicationId INT, IN Status VARCHAR(50), IN Company VARCHAR(20),
   IN ServiceOrder VARCHAR(20), IN ServiceSegment VARCHAR(10))
@@ -67,7 +67,7 @@ BEGIN
             v_Action, IFNULL(Company, ''), IFNULL(ServiceOrder, ''), IFNULL(ServiceSegment, ''), UTC_TIMESTAMP());
     SET v_Id = LAST_INSERT_ID();
   END IF;
-  SELECT v_Id AS CommunicationID, v_Action AS ActionPerformed;
+  SELECT v_Id AS CommunicationID, 'True' AS ActionPerformed;
 END //
 
 -- Device tokens of an employee (push notifications for calls).

@@ -226,7 +226,7 @@ INSERT INTO AccessRights (RoleName, MenuCode, `View`, `New`, `Edit`, `Delete`, `
   ('Administrator', 'ixberiadistributers', 1, 1, 1, 1, 1, 'seed', UTC_TIMESTAMP());
 
 INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VALUES
-  ('AccountSID', '', 'seed', UTC_TIMESTAMP()),
+  ('AccountSID', 'AC0123456789abcdef0123456789abcdef', 'seed', UTC_TIMESTAMP()),
   ('ADCheck', 'localdb', 'seed', UTC_TIMESTAMP()),
   ('AddBreakInConsolidatedTime', 'False', 'seed', UTC_TIMESTAMP()),
   ('ADFilter', '', 'seed', UTC_TIMESTAMP()),
@@ -236,18 +236,18 @@ INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VAL
   ('AllSegmentTextCaps', 'False', 'seed', UTC_TIMESTAMP()),
   ('AllTechInSignoff', 'False', 'seed', UTC_TIMESTAMP()),
   ('AndroidNotifyURL', '', 'seed', UTC_TIMESTAMP()),
-  ('APIKey', '', 'seed', UTC_TIMESTAMP()),
+  ('APIKey', 'SK0123456789abcdef0123456789abcdef', 'seed', UTC_TIMESTAMP()),
   ('APIKeyAndroid', '', 'seed', UTC_TIMESTAMP()),
   ('APIKeyiOS', '', 'seed', UTC_TIMESTAMP()),
   ('APIKeyWeb', '', 'seed', UTC_TIMESTAMP()),
-  ('APISecret', '', 'seed', UTC_TIMESTAMP()),
+  ('APISecret', 'test-api-secret-0123456789abcdef', 'seed', UTC_TIMESTAMP()),
   ('ApplicationIdMeterReadingBDE', '1', 'seed', UTC_TIMESTAMP()),
   ('ApproveLabor', 'http://127.0.0.1:8081/c4ws/services/ESTLaborEntryApproval/eST_Default', 'seed', UTC_TIMESTAMP()),
   ('ApproveLaborPageSize', '20', 'seed', UTC_TIMESTAMP()),
   ('ARAssistEnabled', 'False', 'seed', UTC_TIMESTAMP()),
   ('AssignedOrderDateRangeForOfflineDownload', '7|7', 'seed', UTC_TIMESTAMP()),
   ('AsynchronousSetSegmentText', 'False', 'seed', UTC_TIMESTAMP()),
-  ('AuthToken', '', 'seed', UTC_TIMESTAMP()),
+  ('AuthToken', 'test-auth-token-0123456789abcdef', 'seed', UTC_TIMESTAMP()),
   ('AutoClockIn', 'False', 'seed', UTC_TIMESTAMP()),
   ('AutoMealBreak', 'False', 'seed', UTC_TIMESTAMP()),
   ('AutoPopulatEmailonSignoff', 'False', 'seed', UTC_TIMESTAMP()),
@@ -489,6 +489,9 @@ INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VAL
   ('VideosChunkSize', '1048576', 'seed', UTC_TIMESTAMP()),
   ('videosext', 'mp4,mov,avi,wmv', 'seed', UTC_TIMESTAMP()),
   ('XAPPSInterfaceID', 'XAPPS', 'seed', UTC_TIMESTAMP());
+
+-- The video service's address (the video call's rooms): its stand-in stubs/Video on this machine.
+INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VALUES ('VideoServiceURL', 'http://127.0.0.1:8093', 'seed', UTC_TIMESTAMP());
 
 INSERT INTO ContentMapping (CultureID, ResourceKey, ResourceType, ResourceValue) VALUES
   (1, 'ADMappingValidationMsg', 'Label', 'AD Mapping Validation'),

@@ -836,6 +836,7 @@ namespace pribeVik.Settings
                 appConfigs.AuthToken = configurations["AuthToken"];
                 appConfigs.APIKey = configurations["APIKey"];
                 appConfigs.APISecret = configurations["APISecret"];
+                appConfigs.VideoServiceURL = configurations["VideoServiceURL"];
                 appConfigs.IsWebAppEnabled = Convert.ToBoolean(configurations["IsWebAppEnabled"] ?? "false");
                 appConfigs.TravelDelayEnabled = Convert.ToBoolean(configurations["TravelDelayEnabled"] ?? "false");
                 appConfigs.SendEmpCodeForOthersBDE = configurations["SendEmpCodeForOthersBDE"];

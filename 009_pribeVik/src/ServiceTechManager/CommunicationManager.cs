@@ -340,7 +340,8 @@ namespace pribeVik.ServiceTechManager
                 var roomName = RoomName;
                 var createRoomOptions = new RoomResource.RoomTypeEnum();
                 createRoomOptions = RoomResource.RoomTypeEnum.PeerToPeer;
-                var room = RoomResource.Create(uniqueName: roomName, type: createRoomOptions);
+                var videoService = new Twilio.Clients.TwilioRestClient(AccountSID, AuthToken, httpClient: new SystemNetHttpClient(new System.Net.Http.HttpClient(new VideoServiceHandler(CommonCore.ApplicationParameters.Instance.AppConfigs.VideoServiceURL))));
+                var room = RoomResource.Create(uniqueName: roomName, type: createRoomOptions, client: videoService);
 
                 var identity = fromEmployeeCode;
                 var grant1 = new VideoGrant();
@@ -759,5 +760,22 @@ namespace pribeVik.ServiceTechManager
         }
 
 
+    }
+
+    /// <summary>Sends the video service's requests to its address in the setting VideoServiceURL.</summary>
+    internal class VideoServiceHandler : System.Net.Http.HttpClientHandler
+    {
+        private readonly string serviceURL;
+
+        public VideoServiceHandler(string serviceURL)
+        {
+            this.serviceURL = serviceURL;
+        }
+
+        protected override System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> SendAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
+        {
+            request.RequestUri = new Uri(new Uri(serviceURL), request.RequestUri.PathAndQuery);
+            return base.SendAsync(request, cancellationToken);
+        }
     }
 }

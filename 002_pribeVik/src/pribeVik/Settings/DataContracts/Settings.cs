@@ -772,6 +772,9 @@ namespace pribeVik.Settings.DataContracts
         public String APISecret { get; set; }
 
         [DataMember]
+        public String VideoServiceURL { get; set; }
+
+        [DataMember]
         public String SendEmpCodeForOthersBDE { get; set; }
 
         [DataMember]
