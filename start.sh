@@ -16,7 +16,7 @@ dotnet build "$ROOT/pribeVik.sln" -v q -nologo >"$RUN/build.log" 2>&1 || { tail 
 
 # Stop what an earlier start left running.
 [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
-for app in site services smtp; do
+for app in site services smtp push sms; do
   [ -f "$RUN/$app.pid" ] && kill "$(cat "$RUN/$app.pid")" 2>/dev/null || true
 done
 sleep 1
@@ -29,6 +29,12 @@ start_app() { # name, application root, fastcgi port[, further ",/vpath:root" ap
 # The mail server of the mail settings (SmtpSetting: 127.0.0.1:8025): Debian's aiosmtpd, printing each mail to .run/smtp.log.
 nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:8025 >"$RUN/smtp.log" 2>&1 &
 echo $! >"$RUN/smtp.pid"
+# The push service of AndroidNotifyURL (127.0.0.1:8091) and the SMS gateway of IdmTokenAttributeService (127.0.0.1:8092):
+# stand-ins printing what they receive to .run/push.log and .run/sms.log.
+nohup /usr/bin/python3 -u "$ROOT/stubs/Push/push.py" 8091 >"$RUN/push.log" 2>&1 &
+echo $! >"$RUN/push.pid"
+nohup /usr/bin/python3 -u "$ROOT/stubs/SMS/sms.py" 8092 >"$RUN/sms.log" 2>&1 &
+echo $! >"$RUN/sms.pid"
 start_app services "$ROOT/001_pribeVik/src" $((SERVICES_PORT + 1000)) ",/c4ws:$ROOT/stubs/ERP" # with the ERP stand-in
 start_app site "$ROOT/017_ServiceOrder/src" $((SITE_PORT + 1000))
 

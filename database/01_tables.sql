@@ -195,6 +195,7 @@ CREATE TABLE AccessToken (
 CREATE TABLE DeviceToken (
   DeviceTokenID  INT AUTO_INCREMENT PRIMARY KEY,
   DeviceToken    VARCHAR(500) NOT NULL,
+  NewDeviceToken VARCHAR(500) NULL,
   EmployeeNo     VARCHAR(50)  NOT NULL,
   Company        VARCHAR(20)  NULL,
   DeviceType     VARCHAR(50)  NULL,

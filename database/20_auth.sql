@@ -174,11 +174,10 @@ CREATE PROCEDURE pribeVik_SaveDeviceTokenDetails_v1(IN DeviceToken VARCHAR(500),
 BEGIN
   DELETE d FROM DeviceToken d
    WHERE d.EmployeeNo = employeeno AND IFNULL(d.Company, '') = IFNULL(company, '')
-     AND (d.DeviceToken = DeviceToken OR d.DeviceToken = IFNULL(NewDeviceToken, ''));
+     AND (d.DeviceToken = DeviceToken OR d.NewDeviceToken = NULLIF(NewDeviceToken, ''));
   IF IFNULL(Status, 0) <> 0 THEN
-    INSERT INTO DeviceToken (DeviceToken, EmployeeNo, Company, DeviceType, Status, Model, OS, MoreInfo, ModifiedOn)
-    VALUES (IF(IFNULL(NewDeviceToken, '') <> '', NewDeviceToken, DeviceToken), employeeno, company, DeviceType, Status,
-            Model, OS, MoreInfo, UTC_TIMESTAMP());
+    INSERT INTO DeviceToken (DeviceToken, NewDeviceToken, EmployeeNo, Company, DeviceType, Status, Model, OS, MoreInfo, ModifiedOn)
+    VALUES (DeviceToken, NULLIF(NewDeviceToken, ''), employeeno, company, DeviceType, Status, Model, OS, MoreInfo, UTC_TIMESTAMP());
   END IF;
 END //
 

@@ -70,10 +70,10 @@ BEGIN
   SELECT v_Id AS CommunicationID, v_Action AS ActionPerformed;
 END //
 
--- Device tokens of an employee (push notifications for calls).
+-- Device tokens of an employee: DeviceToken for pushes, NewDeviceToken the VoIP token of an iOS device (call pushes).
 CREATE PROCEDURE pribeVik_GetDevice_v1(IN ResourceId VARCHAR(50))
 BEGIN
-  SELECT d.DeviceToken, IFNULL(d.DeviceToken, '') AS NewDeviceToken, d.DeviceType FROM DeviceToken d
+  SELECT d.DeviceToken, IFNULL(d.NewDeviceToken, '') AS NewDeviceToken, d.DeviceType FROM DeviceToken d
    WHERE d.EmployeeNo = ResourceId AND d.Status <> 0 ORDER BY d.ModifiedOn DESC;
 END //
 

@@ -142,8 +142,24 @@ INSERT INTO NotificationTemplate (ResourceKey, CultureID, Company, ServiceCenter
    'TechnicianOnTheWay', 'ServiceOrder'),
   ('ServiceQuote', 1, '', '', 1, 'Service quote request', 'A service quote was requested.', 'service@example.com', '', 'ServiceQuote', 'ServiceQuote');
 
+-- The service quote request's mail and SMS (ServiceQuoteDAL's keys), for existing and for new equipment.
+INSERT INTO NotificationTemplate (ResourceKey, CultureID, Company, ServiceCenter, SendMail, Subject, Body, RecipientTo, RecipientCC,
+                                  FunctionalPointCode, ModuleName, SendToName, Type) VALUES
+  ('ServiceQuoteRequestNotifyForExistEquipTemplate', 1, '', '', 1, 'Service quote request: <%Customer%>, unit <%UnitNumber%>',
+   '<p>&lt;%Employee%&gt; asks for a quote for &lt;%Customer%&gt; (contact &lt;%CustomerContact%&gt;, &lt;%CustomerEmail%&gt;).</p><p>Unit &lt;%UnitNumber%&gt;, model &lt;%Model%&gt;, serial &lt;%SerialNumber%&gt;, made by &lt;%Manufacturer%&gt;; order &lt;%WorkOrder%&gt;.</p><p>&lt;%PartDetails%&gt;</p><p>&lt;%LaborDetails%&gt;</p><p>Notes: &lt;%Notes%&gt;</p>',
+   'service@example.com', '', 'ServiceQuoteRequestExistEquip', 'ServiceQuote', 'Technician', 'Email'),
+  ('ServiceQuoteRequestNotifyForNewEquipTemplate', 1, '', '', 1, 'Service quote request: <%Customer%>, new equipment <%UnitNumber%>',
+   '<p>&lt;%Employee%&gt; asks for a quote for &lt;%Customer%&gt; (contact &lt;%CustomerContact%&gt;, &lt;%CustomerEmail%&gt;).</p><p>New equipment &lt;%EquipmentDetails%&gt;; order &lt;%WorkOrder%&gt;.</p><p>&lt;%PartDetails%&gt;</p><p>&lt;%LaborDetails%&gt;</p><p>Notes: &lt;%Notes%&gt;</p>',
+   'service@example.com', '', 'ServiceQuoteRequestNewEquip', 'ServiceQuote', 'Technician', 'Email'),
+  ('ServiceQuoteRequestNotifyForExistEquipTemplateSMS', 1, '', '', 1, '',
+   'Quote request from &lt;%Employee%&gt; for &lt;%Customer%&gt; (&lt;%CustomerContact%&gt;): unit &lt;%UnitNumber%&gt;, serial &lt;%SerialNumber%&gt;, &lt;%Manufacturer%&gt;, order &lt;%WorkOrder%&gt;. &lt;%PartDetails%&gt;&lt;%LaborDetails%&gt;',
+   '', '', 'ServiceQuoteRequestExistEquip', 'ServiceQuote', 'Technician', 'SMS'),
+  ('ServiceQuoteRequestNotifyForNewEquipTemplateSMS', 1, '', '', 1, '',
+   'Quote request from &lt;%Employee%&gt; for &lt;%Customer%&gt; (&lt;%CustomerContact%&gt;): new equipment &lt;%EquipmentDetails%&gt;, order &lt;%WorkOrder%&gt;. &lt;%PartDetails%&gt; &lt;%LaborDetails%&gt;',
+   '', '', 'ServiceQuoteRequestNewEquip', 'ServiceQuote', 'Technician', 'SMS');
+
 INSERT INTO ServiceQuoteSetting (Company, ServiceCenter, TemplateType, TemplateName, Flag) VALUES
-  ('', '', 'Email', 'ServiceQuote', 1), ('', '', 'SMS', 'ServiceQuote', 0);
+  ('', '', 'Email', 'ServiceQuote', 1), ('', '', 'SMS', 'ServiceQuote', 1);
 
 INSERT INTO Dispatcher (EmployeeCode, Company, ServiceCenter, Name) VALUES ('MGR01', '100', 'SC01', 'Mary Manager');
 

@@ -9,10 +9,15 @@ namespace DataContracts.ServiceManager.DataContracts
     [DataContract]
     public class DownloadUrl
     {
+        [DataMember]
         public string filename { get; set; }
+        [DataMember]
         public string fileurl { get; set; }
+        [DataMember]
         public string reportName { get; set; }
+        [DataMember]
         public string reportPid { get; set; }
+        [DataMember]
         public string transactionId { get; set; }
     }
 }
