@@ -258,11 +258,6 @@ CREATE TABLE MonthlyWorkOrder (
   PRIMARY KEY (Company, ServiceCenter, TravelMode)
 );
 
-CREATE TABLE BreakCode (
-  ID            INT NOT NULL PRIMARY KEY DEFAULT 1,
-  BreakTaskCode VARCHAR(50) NOT NULL DEFAULT ''
-);
-
 CREATE TABLE AppVersion (
   AppVersionId    INT AUTO_INCREMENT PRIMARY KEY,
   AppPlatform     VARCHAR(20)  NOT NULL,

@@ -279,16 +279,14 @@ BEGIN
   ON DUPLICATE KEY UPDATE MWONo = VALUES(MWONo), MWOSeg = VALUES(MWOSeg);
 END //
 
--- Paid break task code.
+-- Paid break task code: the master-configuration row BreakTaskCode.
 CREATE PROCEDURE pribeVik_GetBreakCode_v1()
 BEGIN
-  SELECT b.BreakTaskCode FROM BreakCode b WHERE b.ID = 1;
+  SELECT m.Attrib1 AS BreakTaskCode FROM MasterConfiguration m WHERE m.MasterKey = 'BreakTaskCode';
 END //
 
 CREATE PROCEDURE pribeVik_SaveBreakTaskCode_v1(IN TaskCode VARCHAR(50), OUT Output INT)
 BEGIN
-  INSERT INTO BreakCode (ID, BreakTaskCode) VALUES (1, IFNULL(TaskCode, ''))
-  ON DUPLICATE KEY UPDATE BreakTaskCode = VALUES(BreakTaskCode);
   INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedOn) VALUES ('BreakTaskCode', IFNULL(TaskCode, ''), UTC_TIMESTAMP())
   ON DUPLICATE KEY UPDATE Attrib1 = VALUES(Attrib1), ModifiedOn = VALUES(ModifiedOn);
   SET Output = 1;

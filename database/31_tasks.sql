@@ -213,12 +213,12 @@ BEGIN
    WHERE s.Company = Company AND s.ServiceOrder = ServiceOrder AND CAST(s.Segment AS CHAR) = ServiceSegment;
 END //
 
--- Does the segment have task line task with this task code (1/0)?
+-- Does the segment have task line task with this task code (1/0)? An empty code: the line alone.
 CREATE PROCEDURE pribeVik_IsTaskExists_v1(IN Company VARCHAR(20), IN ServiceOrder VARCHAR(20), IN ServiceSegment VARCHAR(10), IN task VARCHAR(20),
   IN TaskCode VARCHAR(20))
 BEGIN
   SELECT EXISTS (SELECT 1 FROM erp_SegmentTask t WHERE t.Company = Company AND t.ServiceOrder = ServiceOrder
-                    AND CAST(t.Segment AS CHAR) = ServiceSegment AND t.TaskCode = TaskCode
+                    AND CAST(t.Segment AS CHAR) = ServiceSegment AND (IFNULL(TaskCode, '') = '' OR t.TaskCode = TaskCode)
                     AND (IFNULL(task, '') = '' OR CAST(t.LineNo AS CHAR) = task)) AS TaskExists;
 END //
 
@@ -499,11 +499,11 @@ BEGIN
   CALL pribeVik_GetServiceOrderOtherInfo_v1(Company, SONumber, SOSegment, DLCode);
 END //
 
--- Segment numbers of an order ("1,2,3").
+-- Segment numbers of an order, one row per segment.
 CREATE PROCEDURE pribeVik_GetServiceorderSegments_v1(IN CompanyName VARCHAR(20), IN ServiceOrder VARCHAR(20))
 BEGIN
-  SELECT GROUP_CONCAT(s.Segment ORDER BY s.Segment SEPARATOR ',') AS Segments FROM erp_ServiceOrderSegment s
-   WHERE s.Company = CompanyName AND s.ServiceOrder = ServiceOrder;
+  SELECT s.Segment AS Segments FROM erp_ServiceOrderSegment s
+   WHERE s.Company = CompanyName AND s.ServiceOrder = ServiceOrder ORDER BY s.Segment;
 END //
 
 -- Orders and segments found by number or description.

@@ -18,7 +18,6 @@ INSERT INTO ShiftMaster (Attrib1) VALUES ('Day'), ('Evening'), ('Night');
 INSERT INTO TravelSetting (ID, IsTravel, IsTravelinHours, IsTravelinMiles, TravelTaskCode, TravelTaskDesc, CostCompCode, CostCompDesc,
                            IsHoursWOS, IsHoursMOS, IsMilesWOS, IsMilesMOS, DistanceUnit, IsDefaultEquipmentAddress, DefaultWeatherUnit)
 VALUES (1, 1, 1, 0, 'TRV', 'Travel', 'TRV', 'Travel', 1, 0, 0, 0, 'mi', 0, 'F');
-INSERT INTO BreakCode (ID, BreakTaskCode) VALUES (1, 'MEAL');
 
 -- Licence seats held per type (LicenseTypeID is the program's Employee.licenseType value).
 INSERT INTO LicenseType (LicenseTypeID, LicenseType, Description, LicenseCount) VALUES
