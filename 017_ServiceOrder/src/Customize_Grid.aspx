@@ -17,16 +17,16 @@
             <asp:HiddenField ID="hdnFldhdncol" runat="server" />
             <asp:ListView ID="lstboxhiddencolumn" runat="server" OnSelectedIndexChanging="lstboxhiddencolumn_SelectedIndexChanging">
                 <LayoutTemplate><ul class="columnList"><asp:PlaceHolder ID="itemPlaceholder" runat="server" /></ul></LayoutTemplate>
-                <ItemTemplate><li><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnValue") %>' Text='<%# ServiceOrder.I18NResources.GetContMappByKey(Convert.ToString(Eval("ColumnName"))) %>' /></li></ItemTemplate>
-                <SelectedItemTemplate><li class="selectedItem"><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnValue") %>' Text='<%# ServiceOrder.I18NResources.GetContMappByKey(Convert.ToString(Eval("ColumnName"))) %>' /></li></SelectedItemTemplate>
+                <ItemTemplate><li><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnName") %>' Text='<%# Eval("ColumnValue") %>' /></li></ItemTemplate>
+                <SelectedItemTemplate><li class="selectedItem"><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnName") %>' Text='<%# Eval("ColumnValue") %>' /></li></SelectedItemTemplate>
             </asp:ListView>
             <asp:ImageButton ID="imgbtnRemove" runat="server" ImageUrl="~/Images/blank.png" OnClick="imgbtnRemove_Click" />
             <asp:ImageButton ID="imgbtnInsert" runat="server" ImageUrl="~/Images/blank.png" OnClick="imgbtnInsert_Click" />
             <asp:HiddenField ID="hdnfldVisiblecol" runat="server" />
             <asp:ListView ID="lstboxvisiblecolumn" runat="server" OnSelectedIndexChanging="lstboxvisiblecolumn_SelectedIndexChanging" OnItemDataBound="lstboxvisiblecolumn_ItemDataBound">
                 <LayoutTemplate><ul class="columnList"><asp:PlaceHolder ID="itemPlaceholder" runat="server" /></ul></LayoutTemplate>
-                <ItemTemplate><li><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnValue") %>' Text='<%# ServiceOrder.I18NResources.GetContMappByKey(Convert.ToString(Eval("ColumnName"))) %>' /></li></ItemTemplate>
-                <SelectedItemTemplate><li class="selectedItem"><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnValue") %>' Text='<%# ServiceOrder.I18NResources.GetContMappByKey(Convert.ToString(Eval("ColumnName"))) %>' /></li></SelectedItemTemplate>
+                <ItemTemplate><li><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnName") %>' Text='<%# Eval("ColumnValue") %>' /></li></ItemTemplate>
+                <SelectedItemTemplate><li class="selectedItem"><asp:LinkButton ID="lnkSelect" runat="server" CommandName="Select" CommandArgument='<%# Eval("ColumnName") %>' Text='<%# Eval("ColumnValue") %>' /></li></SelectedItemTemplate>
             </asp:ListView>
             <asp:ImageButton ID="imgbtnMoveUp" runat="server" ImageUrl="~/Images/blank.png" OnClick="imgbtnMoveUp_Click" />
             <asp:ImageButton ID="imgbtnMoveDown" runat="server" ImageUrl="~/Images/blank.png" OnClick="imgbtnMoveDown_Click" />
