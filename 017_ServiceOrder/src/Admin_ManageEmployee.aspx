@@ -1,4 +1,7 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_ManageEmployee.aspx.cs" Inherits="ServiceOrder.Admin_ManageEmployee" MasterPageFile="~/Site.Master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_ManageEmployee.aspx.cs" Inherits="ServiceOrder.Admin_ManageEmployee" MasterPageFile="~/Site.Master" EnableEventValidation="false" %>
+<%-- No event validation: Mono's RadioButton validates its group's posted value even when no button
+     of the group is ticked (the travel set-up's miles work-order choice, empty until one is chosen,
+     once "capture travel in miles" enables it), which event validation refuses. --%>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <asp:Content ID="Admin_ManageEmployeeContent" ContentPlaceHolderID="MainContent" runat="server">
             <asp:HiddenField ID="hdnYesTitle" runat="server" />
