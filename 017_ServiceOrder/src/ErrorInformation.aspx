@@ -10,8 +10,8 @@
     <form id="form1" runat="server" class="popup">
         <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
             <asp:Label ID="lblErrorMessage" runat="server" />
-            <asp:Button ID="btnShowDetail" runat="server" OnClick="btnShowDetail_Click" />
-            <asp:Button ID="btnBack" runat="server" OnClick="btnBack_Click" />
+            <asp:Button ID="btnShowDetail" runat="server" Text="Show Details" OnClick="btnShowDetail_Click" />
+            <asp:Button ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" />
             <table><tr><td id="tdDetailError" runat="server"></td></tr></table>
     </form>
 </body>

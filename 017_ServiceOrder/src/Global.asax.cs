@@ -26,11 +26,20 @@ namespace ServiceOrder
 			{
 				Exception exc = Server.GetLastError();
 				// An exception whose base message contains AUTHORIZATIONFAILED sends the user to
-				// the forms login page; other errors fall through to normal error handling.
+				// the forms login page; other errors are shown by ErrorInformation, which reads
+				// Server.GetLastError() and the signed-in user's session, so it runs in place of
+				// the failed page while both are still there. An UpdatePanel's postback keeps the
+				// error its ScriptManager answers with.
+				System.Web.UI.Page page = Context.Handler as System.Web.UI.Page;
 				if (exc.GetBaseException().Message.Contains("AUTHORIZATIONFAILED"))
 				{
 					string returnUrl = FormsAuthentication.LoginUrl;
 					Response.Redirect(returnUrl, true);
+				}
+				else if (page == null || System.Web.UI.ScriptManager.GetCurrent(page) == null || !System.Web.UI.ScriptManager.GetCurrent(page).IsInAsyncPostBack)
+				{
+					Response.Clear();
+					Server.Transfer("~/ErrorInformation.aspx", false);
 				}
 			}
 			catch (Exception ex)
