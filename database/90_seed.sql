@@ -233,7 +233,7 @@ INSERT INTO MasterConfiguration (MasterKey, Attrib1, ModifiedBy, ModifiedOn) VAL
   ('ADRoot', '', 'seed', UTC_TIMESTAMP()),
   ('ADUser', '5wIHjaF0r+1l56QZr7ZGQA==', 'seed', UTC_TIMESTAMP()),
   ('AllSegmentTextCaps', 'False', 'seed', UTC_TIMESTAMP()),
-  ('AllTechInSignoff', 'False', 'seed', UTC_TIMESTAMP()),
+  ('AllTechInSignoff', 'True', 'seed', UTC_TIMESTAMP()),
   ('AndroidNotifyURL', 'http://127.0.0.1:8091/send', 'seed', UTC_TIMESTAMP()),
   ('APIKey', 'SK0123456789abcdef0123456789abcdef', 'seed', UTC_TIMESTAMP()),
   ('APIKeyAndroid', '', 'seed', UTC_TIMESTAMP()),

@@ -13,7 +13,7 @@
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <table>
             <tr>
-                <td><asp:Label ID="lblFromDate" runat="server" AssociatedControlID="txtFromDate" /></td>
+                <td><asp:Label ID="lblFromDate" runat="server" AssociatedControlID="txtFromDate" Text="From date" /></td>
                 <td>
                     <asp:TextBox ID="txtFromDate" runat="server" Width="90px" />
                     <asp:ImageButton ID="FromDateImageButton" runat="server" ImageUrl="~/Images/calendar.png" AlternateText="" OnClientClick="return pickDate('txtFromDate');" />
@@ -23,7 +23,7 @@
                 </td>
             </tr>
             <tr>
-                <td><asp:Label ID="lblToDate" runat="server" AssociatedControlID="txtToDate" /></td>
+                <td><asp:Label ID="lblToDate" runat="server" AssociatedControlID="txtToDate" Text="To date" /></td>
                 <td>
                     <asp:TextBox ID="txtToDate" runat="server" Width="90px" />
                     <asp:ImageButton ID="ToDateImageButton" runat="server" ImageUrl="~/Images/calendar.png" AlternateText="" OnClientClick="return pickDate('txtToDate');" />
@@ -33,12 +33,12 @@
                 </td>
             </tr>
             <tr id="trTechnician" runat="server">
-                <td><asp:Label ID="lblTechnicians" runat="server" AssociatedControlID="lstTechnicians" /></td>
+                <td><asp:Label ID="lblTechnicians" runat="server" AssociatedControlID="lstTechnicians" Text="Technicians" /></td>
                 <td><asp:ListBox ID="lstTechnicians" runat="server" SelectionMode="Multiple" Rows="6" /></td>
             </tr>
         </table>
         <div class="buttons">
-            <asp:Button ID="btnView" runat="server" OnClick="btnView_Click" />
+            <asp:Button ID="btnView" runat="server" Text="View" OnClick="btnView_Click" />
             <asp:LinkButton ID="lnkTest" runat="server" Visible="false" />
         </div>
         <rsweb:ReportViewer ID="rvLaborSummary" runat="server" />

@@ -50,7 +50,6 @@ namespace ServiceOrder
                     // The viewer stays hidden until a successful View click, because BindReport is
                     // the only place that shows it.
                     rvLaborSummary.Visible = false; // Not visible to begin with            
-                    ApplyCultureSpecificNames();
                     // Both dates default to the current server time, so a first View click reports
                     // a same-day range and passes the from/to check.
                     txtFromDate.Text = DateTime.Now.ToString();
@@ -71,14 +70,6 @@ namespace ServiceOrder
         }
         #endregion
         #region Private Methods
-        private void ApplyCultureSpecificNames()
-        {
-            lblFromDate.Text = I18NResources.GetContMappByKey("_FromDate_");
-            lblToDate.Text = I18NResources.GetContMappByKey("_ToDate_");
-            lblTechnicians.Text = I18NResources.GetContMappByKey("_Technician_");
-            btnView.Text = I18NResources.GetContMappByKey("_View_");
-        }
-
         private void BindTechnicians()
         {
             try
