@@ -9,7 +9,7 @@
             <asp:HiddenField ID="hdnFromDate" runat="server" />
             <asp:HiddenField ID="hdnToDate" runat="server" />
             <asp:HiddenField ID="hdnViewAllSC" runat="server" />
-            <asp:HiddenField ID="hdnViewAllTech" runat="server" />
+            <asp:HiddenField ID="hdnViewAllTech" runat="server" Value="false" />
             <asp:HiddenField ID="hdnvalidEmp" runat="server" />
             <asp:HiddenField ID="hdnenterEmp" runat="server" />
             <asp:HiddenField ID="hdnalert" runat="server" />

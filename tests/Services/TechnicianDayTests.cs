@@ -281,6 +281,24 @@ namespace Tests.Services
             }
         }
 
+        /// <summary>
+        /// Starting a segment of company 100 while not clocked in (no clock-in company yet): the
+        /// work orders page clocks out and in (ClockOutClockIn) first, which has nothing to end and
+        /// clocks the technician in.
+        /// </summary>
+        [Fact]
+        public void ClockOutClockInOfATechnicianNotClockedInClocksIn()
+        {
+            Employee technician = SignIn();
+            DateTime start = HoursAgo(81);
+
+            technician = authentication.ClockOutClockIn(technician.AccessToken, technician, "WorkOrders", "Web", Center, Company, Center, technician.EmployeeName, start);
+            Assert.Equal(Company, technician.ClockInCompany);
+            technician = SignIn();
+            Assert.Equal(start, technician.ClockInTime);
+            ClockOut(technician, start.AddHours(1));
+        }
+
         [Fact]
         public void AnAssignedSegmentIsAcceptedAndRejected()
         {

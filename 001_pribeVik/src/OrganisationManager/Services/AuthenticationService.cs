@@ -609,7 +609,8 @@ namespace pribeVik.OrganisationManager.Services
 
                 CurrentContext.SetEmployeeTimeZone(currentuser.EmployeeNo, currentuser.Company, currentuser.ServiceCenter, currentuser.EmployeeTimeZone);
                 DateTime currentTime = CurrentContext.GetLocaltime(dtUTCInOutTime, currentuser.EmployeeNo, currentuser.Company, currentuser.ServiceCenter, currentuser.EmployeeTimeZone);
-                ServiceOrderManager.ClockOut(outFrom, currentuser, currentuser.ClockInCompany, currentuser.ClockInServiceCenter, computername, currentTime, MealIdleServiceCenter, createdBy);
+                if (currentuser.IsClockedIn)
+                    ServiceOrderManager.ClockOut(outFrom, currentuser, currentuser.ClockInCompany, currentuser.ClockInServiceCenter, computername, currentTime, MealIdleServiceCenter, createdBy);
                 ServiceOrderManager.ClockIn(currentuser, newClockInCompany, newClockInServiceCenter, currentTime);
                 #region LOGGING
                 if (Iflog)
