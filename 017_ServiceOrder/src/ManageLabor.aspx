@@ -22,7 +22,7 @@
             <asp:HiddenField ID="hdnCancel" runat="server" />
             <asp:HiddenField ID="hdnSelectedEntriesLabel" runat="server" />
             <asp:HiddenField ID="hdnSendLaborData" runat="server" />
-            <asp:HiddenField ID="hdnAccessViewAllTech" runat="server" />
+            <asp:HiddenField ID="hdnAccessViewAllTech" runat="server" Value="false" />
             <input type="hidden" name="labourEdit" id="labourEdit" />
             <asp:Label ID="lblCompany" runat="server" />
             <asp:DropDownList ID="lstCompany" runat="server" OnSelectedIndexChanged="lstCompany_SelectedIndexChanged" AutoPostBack="true" />
@@ -34,7 +34,7 @@
             <asp:Label ID="lblViewAllSC" runat="server" />
             <asp:Label ID="lblTechnician" runat="server" />
             <input type="text" id="txtTechnician" runat="server" onchange="FindTechnician(this, 'BindLabors');" />
-            <input type="checkbox" id="chkViewAllTech" runat="server" onclick="ViewAllTech(this);" />
+            <input type="checkbox" id="chkViewAllTech" runat="server" disabled="disabled" onclick="ViewAllTech(this);" />
             <asp:Label ID="lblViewAllTech" runat="server" />
             <asp:Label ID="lblApprove" runat="server" />
             <asp:DropDownList ID="ddlStatus" runat="server">
@@ -87,11 +87,11 @@
             <asp:Button ID="btnMoreInfo" runat="server" />
             <asp:Button ID="btnLaborInfo" runat="server" />
             <asp:Label ID="lblCount" runat="server" />
-            <asp:Button ID="btnApprove" runat="server" OnClick="btnApprove_Click" OnClientClick="return ApproveSelected();" />
-            <asp:Button ID="btnAddClock" runat="server" />
-            <asp:Button ID="btnAddLabor" runat="server" />
-            <asp:Button ID="btnEditLabor" runat="server" />
-            <asp:Button ID="btnDeleteLabor" runat="server" />
+            <asp:Button ID="btnApprove" runat="server" Visible="false" OnClick="btnApprove_Click" OnClientClick="return ApproveSelected();" />
+            <asp:Button ID="btnAddClock" runat="server" Visible="false" />
+            <asp:Button ID="btnAddLabor" runat="server" Visible="false" />
+            <asp:Button ID="btnEditLabor" runat="server" Visible="false" />
+            <asp:Button ID="btnDeleteLabor" runat="server" Visible="false" />
             <input type="button" value="Time card" onclick="return TimeCardPopup();" />
             <asp:Timer ID="dummyTimer" runat="server" Interval="100" OnTick="dummyTimer_Tick" />
             <br />
