@@ -16,7 +16,7 @@ dotnet build "$ROOT/pribeVik.sln" -v q -nologo >"$RUN/build.log" 2>&1 || { tail 
 
 # Stop what an earlier start left running.
 [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
-for app in site services smtp catalogue; do
+for app in site services smtp video push sms catalogue; do
   [ -f "$RUN/$app.pid" ] && kill "$(cat "$RUN/$app.pid")" 2>/dev/null || true
 done
 sleep 1
@@ -29,6 +29,15 @@ start_app() { # name, application root, fastcgi port[, further ",/vpath:root" ap
 # The mail server of the mail settings (SmtpSetting: 127.0.0.1:8025): Debian's aiosmtpd, printing each mail to .run/smtp.log.
 nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:8025 >"$RUN/smtp.log" 2>&1 &
 echo $! >"$RUN/smtp.pid"
+# The video service stand-in (setting VideoServiceURL: 127.0.0.1:8093), printing each room it creates to .run/video.log.
+nohup /usr/bin/python3 -u "$ROOT/stubs/Video/video.py" >"$RUN/video.log" 2>&1 &
+echo $! >"$RUN/video.pid"
+# The push service of AndroidNotifyURL (127.0.0.1:8091) and the SMS gateway of IdmTokenAttributeService (127.0.0.1:8092):
+# stand-ins printing what they receive to .run/push.log and .run/sms.log.
+nohup /usr/bin/python3 -u "$ROOT/stubs/Push/push.py" 8091 >"$RUN/push.log" 2>&1 &
+echo $! >"$RUN/push.pid"
+nohup /usr/bin/python3 -u "$ROOT/stubs/SMS/sms.py" 8092 >"$RUN/sms.log" 2>&1 &
+echo $! >"$RUN/sms.pid"
 # The Ixberia distributor's punch-out catalogue (the seed's IxberiaSetup CSSUrl: 127.0.0.1:8094).
 nohup /usr/bin/python3 -u "$ROOT/stubs/Ixberia/catalogue.py" 8094 >"$RUN/catalogue.log" 2>&1 &
 echo $! >"$RUN/catalogue.pid"

@@ -195,6 +195,7 @@ CREATE TABLE AccessToken (
 CREATE TABLE DeviceToken (
   DeviceTokenID  INT AUTO_INCREMENT PRIMARY KEY,
   DeviceToken    VARCHAR(500) NOT NULL,
+  NewDeviceToken VARCHAR(500) NULL,
   EmployeeNo     VARCHAR(50)  NOT NULL,
   Company        VARCHAR(20)  NULL,
   DeviceType     VARCHAR(50)  NULL,
@@ -256,11 +257,6 @@ CREATE TABLE MonthlyWorkOrder (
   MWONo         VARCHAR(20) NOT NULL DEFAULT '',
   MWOSeg        VARCHAR(10) NOT NULL DEFAULT '',
   PRIMARY KEY (Company, ServiceCenter, TravelMode)
-);
-
-CREATE TABLE BreakCode (
-  ID            INT NOT NULL PRIMARY KEY DEFAULT 1,
-  BreakTaskCode VARCHAR(50) NOT NULL DEFAULT ''
 );
 
 CREATE TABLE AppVersion (

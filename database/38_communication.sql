@@ -47,8 +47,8 @@ BEGIN
    LIMIT v_Size OFFSET v_Start;
 END //
 
--- Starts a call (CommunicationId 0) or records its outcome; the row gives the call's id and what
--- was done.
+-- Starts a call (CommunicationId 0) or records its outcome (the row keeps what was done); answers
+-- the call's id and ActionPerformed 'True', on which CommunicationManager sends the call's push.
 CREATE PROCEDURE pribeVik_SaveCallHistory_v1(IN Caller VARCHAR(50), IN Receiver VARCHAR(50), IN CommunicationType VARCHAR(50),
   IN CallerDeviceInfo VARCHAR(400), IN ReceiverDeviceInfo VARCHAR(400), IN CommunicationId INT, IN Status VARCHAR(50), IN Company VARCHAR(20),
   IN ServiceOrder VARCHAR(20), IN ServiceSegment VARCHAR(10))
@@ -67,13 +67,13 @@ BEGIN
             v_Action, IFNULL(Company, ''), IFNULL(ServiceOrder, ''), IFNULL(ServiceSegment, ''), UTC_TIMESTAMP());
     SET v_Id = LAST_INSERT_ID();
   END IF;
-  SELECT v_Id AS CommunicationID, v_Action AS ActionPerformed;
+  SELECT v_Id AS CommunicationID, 'True' AS ActionPerformed;
 END //
 
--- Device tokens of an employee (push notifications for calls).
+-- Device tokens of an employee: DeviceToken for pushes, NewDeviceToken the VoIP token of an iOS device (call pushes).
 CREATE PROCEDURE pribeVik_GetDevice_v1(IN ResourceId VARCHAR(50))
 BEGIN
-  SELECT d.DeviceToken, IFNULL(d.DeviceToken, '') AS NewDeviceToken, d.DeviceType FROM DeviceToken d
+  SELECT d.DeviceToken, IFNULL(d.NewDeviceToken, '') AS NewDeviceToken, d.DeviceType FROM DeviceToken d
    WHERE d.EmployeeNo = ResourceId AND d.Status <> 0 ORDER BY d.ModifiedOn DESC;
 END //
 
