@@ -27,7 +27,9 @@ start_app() { # name, application root, fastcgi port[, further ",/vpath:root" ap
   echo $! >"$RUN/$1.pid"
 }
 # The mail server of the mail settings (SmtpSetting: 127.0.0.1:8025): Debian's aiosmtpd, printing each mail to .run/smtp.log.
-nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:8025 >"$RUN/smtp.log" 2>&1 &
+# Its line-length limit is raised, as common mail servers accept the long lines of the program's HTML mails.
+nohup /usr/bin/python3 -u -c 'import sys, aiosmtpd.main, aiosmtpd.smtp; aiosmtpd.smtp.SMTP.line_length_limit = 1 << 20; aiosmtpd.main.main(sys.argv[1:])' \
+  -n -l 127.0.0.1:8025 >"$RUN/smtp.log" 2>&1 &
 echo $! >"$RUN/smtp.pid"
 # The video service stand-in (setting VideoServiceURL: 127.0.0.1:8093), printing each room it creates to .run/video.log.
 nohup /usr/bin/python3 -u "$ROOT/stubs/Video/video.py" >"$RUN/video.log" 2>&1 &

@@ -52,7 +52,8 @@ BEGIN
 END //
 
 -- Before a start: the technician's open logs on the same task (TaskStatus WIP means it runs
--- already). With txtype delete the logs listed in TimeLogID ("1,2,") are removed.
+-- already); a range given with its end (a manual entry) meets only the open logs begun by that end.
+-- With txtype delete the logs listed in TimeLogID ("1,2,") are removed.
 CREATE PROCEDURE pribeVik_ValidateTimeLogEntry_v1(IN employeeno VARCHAR(50), IN serviceorder VARCHAR(20), IN SOSegment VARCHAR(10), IN task VARCHAR(20),
   IN shift INT, IN starttime DATETIME, IN endtime DATETIME, IN txtype VARCHAR(50), IN editedreason VARCHAR(400),
   IN EstimatedStartTime DATETIME, IN EstimatedEndTime DATETIME, IN TaskServiceCenter VARCHAR(20), IN TaskCompany VARCHAR(20),
@@ -63,7 +64,7 @@ BEGIN
   ELSE
     SELECT t.TaskStatus, t.TimeLogID FROM TimeLog t
      WHERE t.Technician = employeeno AND t.ServiceOrder = IFNULL(serviceorder, '') AND t.SOSegment = IFNULL(SOSegment, '')
-       AND t.Task = IFNULL(task, '') AND t.EndTime IS NULL;
+       AND t.Task = IFNULL(task, '') AND t.EndTime IS NULL AND (endtime IS NULL OR endtime < '1970-01-03' OR t.StartTime <= endtime);
   END IF;
 END //
 

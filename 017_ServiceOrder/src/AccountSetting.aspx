@@ -19,7 +19,7 @@
             <asp:Label ID="lblThemesHdr" runat="server" />
             <asp:Label ID="lblChangeTheme" runat="server" />
             <asp:ListBox ID="lstboxSelectTheme" runat="server" DataTextField="Key" DataValueField="Key" />
-            <asp:Button ID="btnChangeTheme" runat="server" OnClick="btnChangeTheme_Click" />
+            <asp:Button ID="btnChangeTheme" runat="server" Text="Save" OnClick="btnChangeTheme_Click" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAccountSetting" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
 </asp:Content>

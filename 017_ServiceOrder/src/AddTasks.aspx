@@ -10,7 +10,7 @@
     <form id="form1" runat="server" class="popup">
             <asp:HiddenField ID="hdnSearchSeparate" runat="server" />
             <asp:HiddenField ID="hdnQueryString" runat="server" />
-            <asp:HiddenField ID="hdnIsSelected" runat="server" />
+            <asp:HiddenField ID="hdnIsSelected" runat="server" Value="false" />
             <asp:HiddenField ID="hdntaskaddedSuccess" runat="server" />
             <asp:HiddenField ID="hdnSuccessHdr" runat="server" />
             <asp:HiddenField ID="hdnServiceOrder" runat="server" />

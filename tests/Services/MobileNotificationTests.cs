@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
 using pribeVik.Common.Core;
@@ -12,8 +14,8 @@ using Xunit;
 namespace Tests.Services
 {
     /// <summary>
-    /// The mobile app's push and service quote jobs of TECH01, with the push service, the SMS
-    /// gateway and the mail server of the seed's settings replaced by the tests' own on 127.0.0.1.
+    /// The mobile app's push and service quote jobs of TECH01, with the push service and the SMS
+    /// gateway of the seed's settings replaced by the tests' own on 127.0.0.1.
     /// </summary>
     [Collection("Services")]
     public class MobileNotificationTests
@@ -70,29 +72,45 @@ namespace Tests.Services
         {
             Employee technician = new AuthenticationService().Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
             string smsUrl = configs.IdmTokenAttributeService;
+            string mailLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.run/smtp.log");
+            long logged = new FileInfo(mailLog).Length;
             try
             {
-                using (var mail = new OneMailServer(47342))
+                // The mail goes to the mail server that start.sh starts (seed's SMTPPort 8025), which logs it.
                 using (var sms = new OneRequestServer("http://127.0.0.1:47343/", "application/json", "{\"messageStatus\":[{\"receiverNumber\":\"5551234\",\"message\":\"\"}]}"))
                 {
-                    Sql("UPDATE SmtpSetting SET Value = '47342' WHERE `Key` = 'SMTPPort'");
                     configs.IdmTokenAttributeService = "http://127.0.0.1:47343";
                     var unit = new UnitDetails { UnitNo = "U-1002", SerialNo = "AF75-21-0007", ModelCode = "AF-75", Manufacturer = "Atlas", ManufacturerCode = "AT" };
                     var customer = new CustomerDetails { CustomerID = "C1001", CustomerName = "Acme Manufacturing" };
-                    var items = new[] { new ItemDetails { ItemCode = "P-BELT-75", ItemDescription = "Belt", ItemType = "parts", Quantity = 2 } };
+                    // Three items: the mail's item tables then stand on one line of over 1,000 characters.
+                    var items = new[]
+                    {
+                        new ItemDetails { ItemCode = "P-BELT-75", ItemDescription = "Belt", ItemType = "parts", Quantity = 2 },
+                        new ItemDetails { ItemCode = "P-FILT-10", ItemDescription = "Filter", ItemType = "parts", Quantity = 1 },
+                        new ItemDetails { ItemCode = "REP", ItemDescription = "Repair", ItemType = "labors", Quantity = 3 }
+                    };
 
                     new ServiceOrderService().SaveServiceQuoteRequest(technician.AccessToken, unit, customer, "5551234", "buyer@example.com", "Quote test", technician, true, items, null);
                     Assert.Contains("Quote request from Tom Technician for Acme Manufacturing", sms.RequestBody);
-                    string text = mail.Mail;
-                    Assert.Contains("To: buyer@example.com", text);
-                    Assert.Contains("Subject: Service quote request: Acme Manufacturing, unit U-1002", text);
-                    Assert.Contains("P-BELT-75-Belt", text);
                 }
+                string text = "";
+                for (int wait = 0; wait < 30 && !text.Contains("P-FILT-10"); wait++, Thread.Sleep(500))
+                {
+                    using (var log = new FileStream(mailLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        log.Seek(logged, SeekOrigin.Begin);
+                        text = new StreamReader(log).ReadToEnd();
+                    }
+                }
+                Assert.Contains("To: buyer@example.com", text);
+                Assert.Contains("Subject: Service quote request: Acme Manufacturing, unit U-1002", text);
+                Assert.Contains("P-BELT-75-Belt", text);
+                Assert.Contains("P-FILT-10-Filter", text);
+                Assert.Contains("REP-Repair", text);
             }
             finally
             {
                 configs.IdmTokenAttributeService = smsUrl;
-                Sql("UPDATE SmtpSetting SET Value = '8025' WHERE `Key` = 'SMTPPort'");
                 Sql("DELETE i FROM ServiceQuoteItem i JOIN ServiceQuote q ON q.SQRID = i.SQRID WHERE q.Notes = 'Quote test'; DELETE FROM ServiceQuote WHERE Notes = 'Quote test'");
             }
         }

@@ -179,6 +179,26 @@ namespace Tests.Services
             Assert.False(SignIn().IsClockedIn);
         }
 
+        /// <summary>
+        /// While the technician is clocked in, a clock period added by hand on an earlier day is
+        /// booked and the open clock log stays; one that touches the open shift is refused.
+        /// </summary>
+        [Fact]
+        public void AClockPeriodAddedByHandWhileClockedInIsBookedUnlessItTouchesTheOpenShift()
+        {
+            Employee technician = SignIn();
+            DateTime clockIn = HoursAgo(77), earlier = HoursAgo(120);
+            technician = authentication.ClockIn(technician.AccessToken, technician, Company, Center, clockIn);
+
+            orders.CreateClockInOutTaskManual(technician.AccessToken, technician, earlier, earlier.AddHours(2), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01");
+            Assert.Equal(new[] { "Approved" }, Logs("-3", earlier, earlier.AddHours(2)));
+            technician = SignIn();
+            Assert.Equal(clockIn, technician.ClockInTime);
+            Exception refused = Assert.Throws<Exception>(() => orders.CreateClockInOutTaskManual(technician.AccessToken, technician, clockIn.AddHours(-1), clockIn.AddMinutes(30), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01"));
+            Assert.Equal("CURRENTLYCLOCKEDIN", refused.Message);
+            ClockOut(technician, clockIn.AddHours(1));
+        }
+
         [Fact]
         public void AMealAddedByHandInsideTheOpenClockPeriodIsBookedAsAnEndedMealLog()
         {
