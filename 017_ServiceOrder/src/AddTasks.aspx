@@ -43,8 +43,8 @@
             <asp:TextBox ID="txtDescription" runat="server" />
             <asp:Label ID="lblEstimatedHours" runat="server" />
             <asp:TextBox ID="txtEstimatedHours" runat="server" />
-            <asp:Button ID="btnSaveNew" runat="server" OnClick="btnSaveNew_Click" />
-            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" />
+            <asp:Button ID="btnSaveNew" runat="server" OnClick="btnSaveNew_Click" OnClientClick="return validTask();" />
+            <asp:Button ID="btnSaveClose" runat="server" OnClick="btnSaveClose_Click" OnClientClick="return validTask();" />
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdateProgress ID="UpdateProgressAddTask" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
     </form>
@@ -62,6 +62,22 @@
             PageMethods.GetTaskEstimatedHours(field('hdnServiceOrder').value, field('hdnServiceOrderSegment').value, task.TaskCode,
                 function (hours) { field('txtEstimatedHours').value = hours; }, pageFailure);
         });
+        function validTask() {
+            var hours = Number(field('txtEstimatedHours').value);
+            if (field('hdnIsSelected').value !== 'true' || field('txtTaskCode').value === '') {
+                jAlert(JSMessage.prototype.InvalidTaskMsg, JSMessage.prototype.InvalidTaskHdr);
+                return false;
+            }
+            if (field('txtEstimatedHours').value === '') {
+                jAlert(JSMessage.prototype.TaskEstimatedHoursMsg, JSMessage.prototype.InvalidEstimatedHoursHdr);
+                return false;
+            }
+            if (isNaN(hours) || hours <= 0) {
+                jAlert(JSMessage.prototype.InvalidEstimatedHoursMsg, JSMessage.prototype.InvalidEstimatedHoursHdr);
+                return false;
+            }
+            return true;
+        }
     </script>
 </body>
 </html>
