@@ -392,8 +392,8 @@ namespace pribeVik.OrganisationManager.Services
 
                 if (returnObj != null)
                 {
-                    return returnObj.Where(records => records.EmployeeNo.ToLower().Contains(searchText)
-                                       || records.EmployeeName.ToLower().Contains(searchText)).OrderBy(records => records.EmployeeID).OrderBy(x => x.EmployeeNo).ToArray();
+                    return returnObj.Where(records => records.EmployeeNo.ToLower().Contains(searchText.ToLower())
+                                       || records.EmployeeName.ToLower().Contains(searchText.ToLower())).OrderBy(records => records.EmployeeID).OrderBy(x => x.EmployeeNo).ToArray();
                 }
 
                 return null;
@@ -450,8 +450,8 @@ namespace pribeVik.OrganisationManager.Services
 
                 if (returnObj != null)
                 {
-                    return returnObj.Where(records => records.EmployeeNo.ToLower().Contains(searchText)
-                                       || records.EmployeeName.ToLower().Contains(searchText)).OrderBy(records => records.EmployeeID).OrderBy(x => x.EmployeeNo).ToArray();
+                    return returnObj.Where(records => records.EmployeeNo.ToLower().Contains(searchText.ToLower())
+                                       || records.EmployeeName.ToLower().Contains(searchText.ToLower())).OrderBy(records => records.EmployeeID).OrderBy(x => x.EmployeeNo).ToArray();
                 }
 
                 return null;
