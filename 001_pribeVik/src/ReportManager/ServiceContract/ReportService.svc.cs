@@ -339,7 +339,7 @@ namespace pribeVik.ReportManager.ServiceContract
                 DataSet ERPCulture = SettingsClass.GetERPCultureID();
                 var CPCode = (from a in ERPCulture.Tables[0].AsEnumerable() where a.Field<int>("CultureID").ToString() == currentEmployee.CultureID.ToString() select a.Field<object>("ERPCultureID").ToString()).Select(a => a);
 
-                Byte[] report = reportManager.getTimeCardReport(companyName, currentEmployee.EmployeeNo.Trim(), date, currentEmployee.CultureID.ToString(), CPCode.FirstOrDefault().ToString(), HostingEnvironment.MapPath("~" + "\\XMLFiles\\" + "PdfTag.xml"), HostingEnvironment.MapPath("~" + "\\XMLFiles\\" + "PdfConfig.xml"), headerpdf, HostingEnvironment.MapPath("~" + "\\tempFiles\\" + currentEmployee.EmployeeNo.Trim() + "\\TimeCardReport\\" + date.ToString("dd-MMM-yyyy") + ".pdf"), currentEmployee.ERPDataLang);
+                Byte[] report = reportManager.getTimeCardReport(companyName, currentEmployee.EmployeeNo.Trim(), date, currentEmployee.CultureID.ToString(), CPCode.FirstOrDefault().ToString(), HostingEnvironment.MapPath("~" + "\\XMLFiles\\" + "PdfTag.xml"), HostingEnvironment.MapPath("~" + "\\XMLFiles\\" + "PdfConfig.xml"), headerpdf, MapPathWithin("~" + "\\tempFiles", currentEmployee.EmployeeNo.Trim() + "\\TimeCardReport\\" + date.ToString("dd-MMM-yyyy") + ".pdf"), currentEmployee.ERPDataLang);
                 if (traceLogEnabled)
                 {
                     LogUtility.AddLogDetails(loggedInEmployeeNo, methodName, LoggingConstants.MSG_METHOD_END, "", "", "", "");
