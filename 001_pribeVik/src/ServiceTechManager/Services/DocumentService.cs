@@ -44,7 +44,7 @@ namespace pribeVik.ServiceTechManager.Services
             string ext = string.Empty;
             string filetype = string.Empty;
             ext = Path.GetExtension(filesUrl);
-            ext = ext.Replace(".", "");
+            ext = ext.Replace(".", "").ToLower();
             string imgext = ApplicationParameters.Instance.AppConfigs.ImagesExt.ToString();
             string vedioext = ApplicationParameters.Instance.AppConfigs.VideosExt.ToString();
             string othersext = ApplicationParameters.Instance.AppConfigs.OthersExt.ToString();
