@@ -429,10 +429,10 @@ namespace pribeVik.ServiceTechManager.Services
 					foreach(string value in splitEmailno)
 					{
 						Regex emailRegex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
-						// Every piece, including empty pieces between adjacent separators, must
-						// match. The first mismatch aborts the whole request before anything is
-						// saved.
-						if(!(emailRegex.Match(value).Success))
+						// Every non-empty piece must match. Empty pieces between adjacent
+						// separators are skipped. The first mismatch aborts the whole request
+						// before anything is saved.
+						if(value.Length > 0 && !(emailRegex.Match(value).Success))
 						{
 							throw new Exception("Email Id " + value + " is not valid ");
 
