@@ -166,9 +166,9 @@ namespace pribeVik.ServiceText.Services
 
                     if (!Security.ValidateAccessToken(employeeNo, accesstoken))
                         throw new System.UnauthorizedAccessException("AUTHORIZATIONFAILED");
-                    // The save is attributed to text.EmployeeNo, while the token was validated
-                    // against the employeeNo parameter; the two are not compared here.
-                    ServiceTextManager.SaveMiscellaneousDetailstoBDE(companyNo, text.SONo, text.SOSegmentNo, text.Language, text, text.EmployeeNo);
+                    // The save is attributed to the employeeNo parameter, the same employee the
+                    // token was validated against.
+                    ServiceTextManager.SaveMiscellaneousDetailstoBDE(companyNo, text.SONo, text.SOSegmentNo, text.Language, text, employeeNo);
                     // True only means the manager call returned without throwing; any failure goes
                     // through the catch blocks and is rethrown as a generic code.
                     flag = true;
