@@ -20,8 +20,7 @@ namespace pribeVik.OrganisationManager.DataContracts
         private DateTime shiftStart;
         private DateTime shiftEnd;
         /// <summary>
-        /// Starts as an empty list and the EmployeeBreaks setter ignores assignments, so callers
-        /// add to this one instance.
+        /// Starts as an empty list; the EmployeeBreaks setter replaces it with the list it is given.
         /// </summary>
         private List<pribeVik.OrganisationManager.DataContracts.Break> employeeBreaks = new List<pribeVik.OrganisationManager.DataContracts.Break>();
 
@@ -113,8 +112,7 @@ namespace pribeVik.OrganisationManager.DataContracts
         public string ShiftEndTimeString { get { return this.ShiftEnd.ToShortTimeString(); } set { } }
 
         /// <summary>
-        /// Deserialization can set this property, but the setter discards what it gets, so the
-        /// contents depend on how the serializer fills the list.
+        /// Deserialization can set this property, and the setter keeps the list it gets.
         /// </summary>
         [DataMember]
         public List<pribeVik.OrganisationManager.DataContracts.Break> EmployeeBreaks
@@ -125,6 +123,7 @@ namespace pribeVik.OrganisationManager.DataContracts
             }
             set
             {
+                this.employeeBreaks = value;
             }
         }
 
