@@ -197,14 +197,14 @@ namespace pribeVik.ServiceTechManager.DataContracts
         public string EditedReasonCode { get; set; }
 
         /// <summary>
-        /// The setter doubles every single quote, e.g. O'Neil is stored as O''Neil, and the getter
-        /// returns the doubled form; a null value throws in Replace.
+        /// The setter stores the text as given, e.g. O'Neil stays O'Neil; a null value is stored as
+        /// an empty string.
         /// </summary>
         [DataMember]
         public string EditedReason
         {
             get { return this.editedReason; }
-            set { editedReason = value.Replace("'", "''"); }
+            set { editedReason = value ?? ""; }
         }
 
         [DataMember]
