@@ -126,11 +126,10 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [DataMember]
         public String EditedReasonCode { get; set; }
         /// <summary>
-        /// Single quotes are doubled on set; a null value throws NullReferenceException from
-        /// Replace.
+        /// Single quotes are doubled on set; a null value is stored as null.
         /// </summary>
         [DataMember]
-        public String EditedReason { get { return editedReason; } set { editedReason = value.Replace("'", "''"); } }
+        public String EditedReason { get { return editedReason; } set { editedReason = value == null ? null : value.Replace("'", "''"); } }
         [DataMember]
         public String CreatedBy { get; set; }
         [DataMember]
@@ -139,15 +138,15 @@ namespace pribeVik.ServiceTechManager.DataContracts
         public String SegmentType { get; set; }
         /// <summary>
         /// Prefers the task component when it has non-blank text, else falls back to ComponentCode;
-        /// a null TaskComponentCode throws on Trim.
+        /// a null TaskComponentCode also falls back.
         /// </summary>
         [DataMember]
-        public String LaborComponentCode { get { if (TaskComponentCode.Trim() != "") return TaskComponentCode; else return ComponentCode; } set { } }
+        public String LaborComponentCode { get { if (TaskComponentCode != null && TaskComponentCode.Trim() != "") return TaskComponentCode; else return ComponentCode; } set { } }
         /// <summary>
         /// Same fallback as LaborComponentCode, for the descriptions.
         /// </summary>
         [DataMember]
-        public String LaborComponentDescription { get { if (TaskComponentDescription.Trim() != "") return TaskComponentDescription; else return ComponentDescription; } set { } }
+        public String LaborComponentDescription { get { if (TaskComponentDescription != null && TaskComponentDescription.Trim() != "") return TaskComponentDescription; else return ComponentDescription; } set { } }
         [DataMember]
         public String ErrorDescription { get; set; }
         [DataMember]
