@@ -11,24 +11,24 @@ namespace pribeVik.ServiceTechManager.DataContracts
     public enum SegmentCompleteValidationKeys
     {
         [EnumMember]
-        SegCom_ImgsCount,
+        SegCom_ImgsCount = 1,
         [EnumMember]
-        SegCom_IncludeERPImages,
+        SegCom_IncludeERPImages = 2,
         [EnumMember]
-        SegCom_ComplainText,
+        SegCom_ComplainText = 4,
         [EnumMember]
-        SegCom_CauseText,
+        SegCom_CauseText = 8,
         [EnumMember]
-        SegCom_CorrectionText,
+        SegCom_CorrectionText = 16,
         [EnumMember]
-        SegCom_CoverageText,
+        SegCom_CoverageText = 32,
         [EnumMember]
-        SegCom_GeneralText,
+        SegCom_GeneralText = 64,
         [EnumMember]
-        SegCom_MeterReading,
+        SegCom_MeterReading = 128,
         [EnumMember]
-        SegCom_Pictures,
+        SegCom_Pictures = 256,
         [EnumMember]
-        SegCom_SignOffReport
+        SegCom_SignOffReport = 512
     }
 }
