@@ -52,11 +52,11 @@ namespace pribeVik.ServiceTechManager.DataContracts
         [DataMember()]
         public string SegmentID
         {
-             // Trims on every read, so segmentid must be assigned before it is read, including
-             // before the object is serialized.
+             // Trims on every read; an unassigned segmentid reads as null, including when the
+             // object is serialized.
              get
             {
-                   return segmentid.Trim();
+                   return segmentid == null ? null : segmentid.Trim();
             }
             set
             {
