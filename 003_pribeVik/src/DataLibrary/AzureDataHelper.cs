@@ -86,11 +86,10 @@ namespace pribeVik.DataLibrary
             {
                 string result;
                 // The cache field is initialized to an empty dictionary and only replaced by
-                // GetKeyVaultAppConfig, so this branch is taken even before any load; a key that
-                // is absent then throws KeyNotFoundException rather than falling back to the vault
-                // lookup.
-                if (keyVaultDictionary != null) result = keyVaultDictionary[key];
-                else result = new KeyVaultManager(EncryptString(tenantConnection), ProductName, EnvironmentName, "", 0, "").GetSecretByName(key);
+                // GetKeyVaultAppConfig; a key that is absent from it, including before any load,
+                // falls back to the vault lookup.
+                if (keyVaultDictionary == null || !keyVaultDictionary.TryGetValue(key, out result))
+                    result = new KeyVaultManager(EncryptString(tenantConnection), ProductName, EnvironmentName, "", 0, "").GetSecretByName(key);
                 return result;
             }
             catch (Exception)
