@@ -64,8 +64,8 @@ namespace pribeVik.Settings
 
         /// <summary>
         /// Looks up in order of widening match: exact employee, company and service center; then
-        /// the newest entry for employee and company; then the newest for the employee; then the
-        /// newest cached entry overall; and only then the database. Any exception is swallowed and
+        /// the newest entry for employee and company; then the newest for the employee; then, when
+        /// no employee is given, the newest cached entry overall; and only then the database. Any exception is swallowed and
         /// an empty string is returned, so callers treat empty as "no zone known".
         /// </summary>
         public static string GetEmployeeTimeZone(string employeeNo, string company = "", string serviceCenter = "")
@@ -103,10 +103,9 @@ namespace pribeVik.Settings
                             timeZone = timeZoneObj.TimeZone;
                     }
                 }
-                // Last resort before the database: takes the most recently saved zone of any
-                // employee at all, so an unknown employee gets whatever zone was cached last
-                // whenever the cache is non-empty.
-                if (timeZone == "")
+                // Last resort before the database when no employee is given: takes the most
+                // recently saved zone of any employee at all.
+                if (timeZone == "" && employeeNo == "")
                 {
                     lock (_sync)
                     {
