@@ -1060,9 +1060,9 @@ namespace pribeVik.Settings
                         companyParameters.OtherFolderPath = configurations.ContainsKey("OtherFolderPath" + company) ? configurations["OtherFolderPath" + company].ToString() : string.Empty;
                     }
                     // GetHourlyLabourType returns null when the company has no HLT rows, and
-                    // List.AddRange throws ArgumentNullException on null. Each company therefore
-                    // needs at least one HLT row.
-                    companyParameters.HLT.AddRange(GetHourlyLabourType(company));
+                    // List.AddRange throws ArgumentNullException on null, so a null result is
+                    // replaced by an empty list.
+                    companyParameters.HLT.AddRange(GetHourlyLabourType(company) ?? new List<string>());
                     // GetReasonCodes swallows its own errors, so this step never aborts the
                     // company loop.
                     companyParameters.EditedReasonCode.AddRange(GetReasonCodes(company));
