@@ -168,8 +168,8 @@ namespace pribeVik.ZalbeDorDAL
         {
             int result = 0;
             TraceUtils.TraceMethodEntry("SaveUserSessionID");
-            // Session ids are written to the trace in plain text here.
-            TraceUtils.TraceInformation("Parameters - userSessionId:" + userSessionId + Environment.NewLine + "employeeId:" + employeeId + Environment.NewLine);
+            // Session ids are masked here so they never reach the trace output.
+            TraceUtils.TraceInformation("Parameters - userSessionId:" + "********" + Environment.NewLine + "employeeId:" + employeeId + Environment.NewLine);
             try
             {
                 SqlParameter[] arParms = new SqlParameter[2];
@@ -193,7 +193,7 @@ namespace pribeVik.ZalbeDorDAL
         {
             DataSet result = null;
             TraceUtils.TraceMethodEntry("GetUser");
-            TraceUtils.TraceInformation("Parameters - userSessionId:" + userSessionId + Environment.NewLine);
+            TraceUtils.TraceInformation("Parameters - userSessionId:" + "********" + Environment.NewLine);
             try
             {
                 SqlParameter[] arParms = new SqlParameter[1];
