@@ -15,6 +15,7 @@ namespace pribeVik.Logging
         private static readonly Logger fileLogger = LogManager.GetLogger("fileLogger");
         private static readonly Logger dbLogger = LogManager.GetLogger("dbLogger");
         private static readonly Logger dbLogMethodEntryExit = LogManager.GetLogger("dbLogMethodEntryExit");
+        private static readonly object dbLogLock = new object();
         public static bool EnableLog = Convert.ToBoolean(ApplicationParameters.Instance.AppConfigs.EnableNlog);
         private static string logDate;
         private static Dictionary<string, string> TraceEmp;
@@ -74,8 +75,8 @@ namespace pribeVik.Logging
         }
 
         /// <summary>
-        /// These values are set on the shared dbLogger, so concurrent callers can overwrite each
-        /// other's properties before the Info call writes them.
+        /// These values are set on the shared dbLogger, so callers hold dbLogLock until the Info
+        /// call writes them.
         /// </summary>
         private static void InitializeLoggingVariables(string userName, string methodName,
                                                     string type, string exceptionMsg,
@@ -205,10 +206,13 @@ namespace pribeVik.Logging
         {
             try
             {
-                InitializeLoggingVariables(userName, methodName, type, exceptionMsg, exceptionDetails, otherInfo);
-                // The input info goes in as the log message; with the default it is an empty
-                // message that still carries the properties.
-                dbLogger.Info(methodInputInfo);
+                lock (dbLogLock)
+                {
+                    InitializeLoggingVariables(userName, methodName, type, exceptionMsg, exceptionDetails, otherInfo);
+                    // The input info goes in as the log message; with the default it is an empty
+                    // message that still carries the properties.
+                    dbLogger.Info(methodInputInfo);
+                }
             }
             catch (Exception ex)
             {
