@@ -553,7 +553,7 @@ namespace pribeVik.OrganisationManager
                     case LDAPErrors.ERROR_LOGON_FAILURE:
                         throw new Exception("Invalid AD Password");
                     default:
-                        break;
+                        throw;
                 }
             }
             catch (Exception ex)
@@ -1134,8 +1134,7 @@ namespace pribeVik.OrganisationManager
                     ValidAudience = audience,
                     ValidIssuer = issuer,
                     IssuerSigningKeys = config.SigningKeys,
-                    ValidateLifetime=true,
-                    IssuerSigningKey=signingKey
+                    ValidateLifetime=true
                 };
                 // ValidateToken checks the audience, the issuer, the signature and the expiry. It
                 // throws on any failure and on a token that is null or malformed.
