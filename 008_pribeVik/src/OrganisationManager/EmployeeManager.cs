@@ -28,6 +28,11 @@ namespace pribeVik.OrganisationManager
         /// </summary>
         private static string className = "EmployeeManager";
 
+        /// <summary>
+        /// Serialises use of the static EmployeeDAL employee and technician lists.
+        /// </summary>
+        private static readonly object employeeListLock = new object();
+
         #endregion
 
         #region "Private Methods"
@@ -394,9 +399,12 @@ namespace pribeVik.OrganisationManager
                     endWorkDate = endWorkDate.AddDays(1);
                     emp.CurrentShift = GetEmployeeShift(endWorkDate.AddSeconds(-1), emp, servicecenter, company);
                 }
-                // CurrentShift must be non-null here, or a NullReferenceException is thrown.
-                // GetEmployeeShift returns null when no shift row exists.
-                emp.EmployeeShiftID = emp.CurrentShift.ShiftID;
+                // GetEmployeeShift returns null when no shift row exists, so the shift ID is set
+                // only when a shift was found.
+                if (emp.CurrentShift != null)
+                {
+                    emp.EmployeeShiftID = emp.CurrentShift.ShiftID;
+                }
 
                 // With MaintainExtendShift on, the ERP details are loaded again after the shift
                 // was resolved.
@@ -638,22 +646,25 @@ namespace pribeVik.OrganisationManager
                     LogUtility.AddLogDetails(employeeNo, methodname, LoggingConstants.MSG_METHOD_START, inputstring, "", "", "");
                 }
 
-                emparrExtend = getTechnicianListFromeXtend(company, servicecenter, employeeNo, searchText);
                 List<Employee> empListExtend = null;
-
-                if (emparrExtend != null)
+                lock (employeeListLock)
                 {
-                    empListExtend = emparrExtend.ToList();
-                }
+                    emparrExtend = getTechnicianListFromeXtend(company, servicecenter, employeeNo, searchText);
 
-                // EmployeeDAL.strTechnician is a static comma-separated list filled by the
-                // technician fetch above, so this call must come after it. The trailing comma is
-                // trimmed first, so "T1,T2," becomes "T1,T2". Because the field is static, it is
-                // shared by every caller of EmployeeDAL.
-                EmployeeDAL.strTechnician = EmployeeDAL.strTechnician.TrimEnd(',');
-                // Only the technicians returned by the ERP are looked up locally, through the list
-                // built above.
-                emparrServiceTech = getActiveEmployeeList(company, servicecenter, EmployeeDAL.strTechnician, employeeNo);
+                    if (emparrExtend != null)
+                    {
+                        empListExtend = emparrExtend.ToList();
+                    }
+
+                    // EmployeeDAL.strTechnician is a static comma-separated list filled by the
+                    // technician fetch above, so this call must come after it. The trailing comma is
+                    // trimmed first, so "T1,T2," becomes "T1,T2". Because the field is static, it is
+                    // shared by every caller of EmployeeDAL.
+                    EmployeeDAL.strTechnician = EmployeeDAL.strTechnician.TrimEnd(',');
+                    // Only the technicians returned by the ERP are looked up locally, through the list
+                    // built above.
+                    emparrServiceTech = getActiveEmployeeList(company, servicecenter, EmployeeDAL.strTechnician, employeeNo);
+                }
                 
                 if (empListExtend == null)
                 {
@@ -681,7 +692,10 @@ namespace pribeVik.OrganisationManager
                                 endWorkDate = endWorkDate.AddDays(1);
                                 employee.CurrentShift = GetEmployeeShift(endWorkDate.AddSeconds(-1), employee, servicecenter, company);
                             }
-                            employee.EmployeeShiftID = employee.CurrentShift.ShiftID;
+                            if (employee.CurrentShift != null)
+                            {
+                                employee.EmployeeShiftID = employee.CurrentShift.ShiftID;
+                            }
                             employee.IsForeMan = emp.IsForeMan;
                             employee.Company = emp.Company;
                             employee.IsActive = emp.IsActive;
@@ -814,16 +828,19 @@ namespace pribeVik.OrganisationManager
                 // Local active employees are searched first. Their numbers, collected in the
                 // static EmployeeDAL.strEmployee, then restrict the ERP search, so this order must
                 // be kept.
-                employees = getActiveSearchEmployees(company, servicecenter, searchText, employeeNo);
-                if (employees != null)
+                lock (employeeListLock)
                 {
-                    // The trailing comma is removed from the static list before it is passed on,
-                    // so "E1,E2," becomes "E1,E2".
-                    EmployeeDAL.strEmployee = EmployeeDAL.strEmployee.TrimEnd(',');
-                    Employee[] empExtend = getSearchedEmployeeFromeXtend(company, servicecenter, EmployeeDAL.strEmployee, DataLanguage);
-                    if (empExtend != null)
+                    employees = getActiveSearchEmployees(company, servicecenter, searchText, employeeNo);
+                    if (employees != null)
                     {
-                        empListExtend = empExtend.ToList();
+                        // The trailing comma is removed from the static list before it is passed on,
+                        // so "E1,E2," becomes "E1,E2".
+                        EmployeeDAL.strEmployee = EmployeeDAL.strEmployee.TrimEnd(',');
+                        Employee[] empExtend = getSearchedEmployeeFromeXtend(company, servicecenter, EmployeeDAL.strEmployee, DataLanguage);
+                        if (empExtend != null)
+                        {
+                            empListExtend = empExtend.ToList();
+                        }
                     }
                 }
 
@@ -1138,6 +1155,8 @@ namespace pribeVik.OrganisationManager
                                     empshiftStartTime = empshiftStartTime + dr["StartTime"].ToString().PadLeft(4, '0').Substring(2, 2) + ":00";
                                     empshiftEndTime = dr["EndTime"].ToString().PadLeft(4, '0').Substring(0, 2) + ":";
                                     empshiftEndTime = empshiftEndTime + dr["EndTime"].ToString().PadLeft(4, '0').Substring(2, 2) + ":00";
+                                    if (Convert.ToInt32(dr["EndTime"].ToString().PadLeft(4, '0').Substring(0, 2)) >= 24)
+                                        empshiftEndTime = "23:59:00";
                                     shiftList[i].ShiftStart = Convert.ToDateTime(empshiftStartTime);
                                     shiftList[i].ShiftEnd = Convert.ToDateTime(empshiftEndTime);
 
@@ -1160,6 +1179,8 @@ namespace pribeVik.OrganisationManager
                             // shift's ShiftStartTime and ShiftEndTime.
                             shift.ShiftEnd = Convert.ToDateTime(workdate.ToShortDateString() + " " + shift.ShiftEndTime.ToString());
                             shift.ShiftStart = Convert.ToDateTime(workdate.ToShortDateString() + " " + shift.ShiftStartTime.ToString());
+                            if (shift.ShiftEnd < shift.ShiftStart)
+                                shift.ShiftEnd = shift.ShiftEnd.AddDays(1);
                         }
 
                         if (LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employee.EmployeeNo))
@@ -1462,10 +1483,13 @@ namespace pribeVik.OrganisationManager
 
                                     endendtime = empextendData[0]["t_entm"].ToString().PadLeft(4, '0').Substring(0, 2) + ":";
                                     endendtime = endendtime + empextendData[0]["t_entm"].ToString().PadLeft(4, '0').Substring(2, 2) + ":00";
+                                    if (Convert.ToInt32(empextendData[0]["t_entm"].ToString().PadLeft(4, '0').Substring(0, 2)) >= 24)
+                                        endendtime = "23:59:00";
                                     employeeShift.ShiftEnd = Convert.ToDateTime(endendtime);
 
                                     if (employeeShift.ShiftEnd < employeeShift.ShiftStart)
                                         employeeShift.ShiftEnd = employeeShift.ShiftEnd.AddDays(1);
+                                    employee.CurrentShift = employeeShift;
                                 }
                             }
                             else
@@ -1540,7 +1564,7 @@ namespace pribeVik.OrganisationManager
 
                     // FindSystemTimeZoneById expects a Windows time zone ID and throws
                     // TimeZoneNotFoundException for an unknown one.
-                    LocalTime = TimeZoneInfo.ConvertTimeToUtc(dateTime, TimeZoneInfo.FindSystemTimeZoneById(timeZone));
+                    LocalTime = TimeZoneInfo.ConvertTimeToUtc(dTime, TimeZoneInfo.FindSystemTimeZoneById(timeZone));
                 }
             }
             catch (TimeZoneNotFoundException e)
@@ -2561,9 +2585,13 @@ namespace pribeVik.OrganisationManager
                         return empListExtend.ToArray();
                     }
 
-                    // With the foreman filter, emparrServiceTech must not be null, because its
-                    // Length is read here.
+                    // With the foreman filter, a null local or ERP list returns null before its
+                    // Length is read.
                     emparrServiceTech = getEmployeeListTechStatus(company, servicecenter, employeeNo, activeEmpFilterType, employeeId, empStatusfilter, serviceorder);
+                    if (emparrServiceTech == null || empListExtend == null)
+                    {
+                        return null;
+                    }
 
                     total = emparrServiceTech.Length;
 
