@@ -209,7 +209,7 @@ namespace pribeVik.OrganisationManagerDAL
                 SqlParameter[] arParams = new SqlParameter[3];
                 arParams[0] = new SqlParameter(LocalDBProperties.Param_employeeno, employeeno);
                 arParams[1] = new SqlParameter(LocalDBProperties.Param_selectedtheme, selectedtheme);
-                arParams[2] = new SqlParameter(LocalDBProperties.Param_employeeno, company);
+                arParams[2] = new SqlParameter(LocalDBProperties.Param_Company, company);
                 SqlHelper.ExecuteNonQuery(ApplicationParameters.Instance.pribeVikConnectionString, LocalDBProperties.CHANGE_THEME, arParams);
                 if (TraceControlInfo)
                 {
