@@ -346,11 +346,10 @@ namespace pribeVik.OrganisationManagerDAL
                         shiftlist[index].ShiftName = row["ShiftName"].ToString();
 
                         // HHMM text gets a colon after two digits: 800 pads to "0800" and becomes
-                        // "08:00:00". Unlike GetAllShiftsFromExtend, an hour of 24 is not clamped,
-                        // so Convert.ToDateTime throws on it and the general catch logs and
-                        // rethrows.
-                        sstarttime = row["STartTime"].ToString().PadLeft(4, '0').Insert(2, ":") + ":00";
-                        estarttime = row["EndTime"].ToString().PadLeft(4, '0').Insert(2, ":") + ":00";
+                        // "08:00:00". As in GetAllShiftsFromExtend, an hour of 24 or more is
+                        // clamped to "23:59:00" because Convert.ToDateTime rejects hour 24.
+                        sstarttime = Convert.ToInt32(row["STartTime"].ToString().PadLeft(4, '0').Substring(0, 2)) >= 24 ? "23:59:00" : row["STartTime"].ToString().PadLeft(4, '0').Insert(2, ":") + ":00";
+                        estarttime = Convert.ToInt32(row["EndTime"].ToString().PadLeft(4, '0').Substring(0, 2)) >= 24 ? "23:59:00" : row["EndTime"].ToString().PadLeft(4, '0').Insert(2, ":") + ":00";
 
                         shiftlist[index].ShiftStart = Settings.CurrentContext.GetLocaltime(Convert.ToDateTime(sstarttime), employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         shiftlist[index].ShiftEnd = Settings.CurrentContext.GetLocaltime(Convert.ToDateTime(estarttime), employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
