@@ -876,11 +876,13 @@ namespace pribeVik.ServiceTechManager
                 }
                 // A date on 1970-01-01 means "no date". It is sent as an empty string so the
                 // search ignores that bound.
+                strFromDate = (FromDate == null ? string.Empty : ((DateTime)FromDate).ToString("yyyy-MM-ddTHH:mm:ssZ"));
                 if (strFromDate.Contains("1970-1-1") || strFromDate.Contains("1970-01-01"))
                     strFromDate = "";
                 else
                     strFromDate = (FromDate == null ? string.Empty : ((DateTime)FromDate).ToString("yyyy-MM-ddTHH:mm:ssZ"));
 
+                strToDate = (ToDate == null ? string.Empty : ((DateTime)ToDate).ToString("yyyy-MM-ddTHH:mm:ssZ"));
                 if (strToDate.Contains("1970-1-1") || strToDate.Contains("1970-01-01"))
                     strToDate = "";
                 else
@@ -995,9 +997,11 @@ namespace pribeVik.ServiceTechManager
                 {
                     objEquipmentDAL = new EquipmentDAL();
                 }
+                strFromDate = (FromDate == null ? string.Empty : ((DateTime)FromDate).ToString("yyyy-MM-ddTHH:mm:ssZ"));
                 if (strFromDate.Contains("1970-1-1") || strFromDate.Contains("1970-01-01"))
                     strFromDate = "";
 
+                strToDate = (ToDate == null ? string.Empty : ((DateTime)ToDate).ToString("yyyy-MM-ddTHH:mm:ssZ"));
                 if (strToDate.Contains("1970-1-1") || strToDate.Contains("1970-01-01"))
                     strToDate = "";
 
