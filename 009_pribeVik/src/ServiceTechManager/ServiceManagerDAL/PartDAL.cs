@@ -1132,7 +1132,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
             // before the first initialisation. After that, values written by an earlier
             // ReturnParts or CreatePartsReceipt call stay in place. When this method is called
             // from ReturnParts, that keeps the return status just written.
-            if (keyValuePair.Any(s => s == null))
+            if (keyValuePair == null || keyValuePair.Any(s => s == null))
             { InitializePartReturnReceiptKeyValuePair(); }
             serviceSO.Url = ApplicationParameters.Instance.AppConfigs.BDEServiceOrderService;
             serviceSO.Timeout = EstConstants.BDETimeout;
@@ -1200,12 +1200,13 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
         }
 
         /// <summary>
-        /// Shared by every PartDAL instance and every thread, because the field is static.
+        /// Held per thread, so concurrent requests do not share it.
         /// ReturnParts and CreatePartsReceipt write their status and message into it and return
         /// this same array rather than a copy. Slots 0 and 1 hold the return result and slots 2 and
         /// 3 hold the receipt result. Each slot is found by its Key text, so the spellings here
         /// must match the lookups exactly.
         /// </summary>
+        [ThreadStatic]
         private static KeyValuePair[] keyValuePair = new KeyValuePair[4];
         /// <summary>
         /// Replaces all four slots with fresh KeyValuePair objects whose Key is set and whose Value
@@ -1215,6 +1216,7 @@ namespace pribeVik.ServiceTechManager.ServiceManagerDAL
         /// </summary>
         public static void InitializePartReturnReceiptKeyValuePair()//Setting Up to return Key Value pair - SO Level message in array
         {
+            keyValuePair = new KeyValuePair[4];
             keyValuePair[0] = new KeyValuePair() { Key = "PartReturnStaus" };
             keyValuePair[1] = new KeyValuePair() { Key = "PartReturnMsg" };
             keyValuePair[2] = new KeyValuePair() { Key = "PartReceiptStaus" };
