@@ -86,9 +86,8 @@ namespace pribeVik.ServiceTechManager
                     SMSBody = SMSBody.Replace("&nbsp", "");
                     SMSBody = SMSBody.Replace("\"", "");
                     SMSBody = SMSBody.Replace("/", "");
-                    // The employee lookup result is indexed at [0], so a foreman code with no
-                    // matching employee raises IndexOutOfRangeException, which the catch below
-                    // logs and rethrows.
+                    // The first employee lookup result is used, so a foreman code with no
+                    // matching employee leaves MobileNumber empty.
                     pribeVik.OrganisationManagerDAL.EmployeeDAL objEmployeeDAL = new pribeVik.OrganisationManagerDAL.EmployeeDAL();
                     IdmFileManager objIDM = new IdmFileManager();
                     string MobileNumber = "";
@@ -96,7 +95,9 @@ namespace pribeVik.ServiceTechManager
                     // EmployeeName throws here.
                     if (ForemanCode != null && EmployeeName.Trim() != "" && Company != null)
                     {
-                        MobileNumber = objEmployeeDAL.Searchdemployee(Company, ForemanCode, "1", DataLanguage)[0].Telephone;
+                        var foremanRecords = objEmployeeDAL.Searchdemployee(Company, ForemanCode, "1", DataLanguage);
+                        if (foremanRecords != null && foremanRecords.Length > 0)
+                            MobileNumber = foremanRecords[0].Telephone;
 
                     }
                     // In integrated mode the foreman text and the general recipients are sent
