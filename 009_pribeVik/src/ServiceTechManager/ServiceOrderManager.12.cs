@@ -308,7 +308,7 @@ namespace pribeVik.ServiceTechManager
                         // Segment "0" is left out of the list. For example, segments "0", "10" and
                         // "20" give "10, 20". The same string serves as the segment number for
                         // both actions.
-                        allsegmentNo = string.Join(", ", serviceOrderResponse.SegmentDetails.Where(seg => seg.SegmentNo != "0").Select(seg => seg.SegmentNo));
+                        allsegmentNo = serviceOrderResponse.SegmentDetails == null ? string.Empty : string.Join(", ", serviceOrderResponse.SegmentDetails.Where(seg => seg.SegmentNo != "0").Select(seg => seg.SegmentNo));
                         serviceOrderNew.AllSoSegmentNo = allsegmentNo;
 
                         if (serviceOrder.OrderCreationAction == OrderCreationAction.SegmentAdd)
@@ -714,7 +714,7 @@ namespace pribeVik.ServiceTechManager
                     // header may not carry one on failure.
                     string soSegmentNo = string.Format(cultureInfo.Where(x => x.ResourceKey == "SOSMSG_SOS").FirstOrDefault().ResourceValue, serviceOrder.ServiceOrderNo, allsegmentNo);
 
-                    LogSOCreationStatus(serviceOrderResponse.HeaderDetails.OrderNo, allsegmentNo, serviceOrder.Company, serviceOrder.ServiceCenter, employee.EmployeeNo, serviceOrder.OrderCreationAction.ToString(), serviceOrderResponse.SegmentDetails.First().Status);
+                    LogSOCreationStatus(serviceOrderResponse.HeaderDetails != null ? serviceOrderResponse.HeaderDetails.OrderNo : serviceOrder.ServiceOrderNo, allsegmentNo, serviceOrder.Company, serviceOrder.ServiceCenter, employee.EmployeeNo, serviceOrder.OrderCreationAction.ToString(), serviceOrderResponse.SegmentDetails.First().Status);
                     if (serviceOrderResponse.Action == OrderCreationAction.SegmentAdd.ToString())
                     {
                         throw new Exception("SEGMENTCREATIONFAILED^" + strERPError + serviceOrderResponse.SegmentDetails.First().ErrorMessage);
