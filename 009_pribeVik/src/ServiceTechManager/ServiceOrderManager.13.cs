@@ -71,9 +71,8 @@ namespace pribeVik.ServiceTechManager
                 #region Culture Info
                 DataSet ds = pribeVik.Settings.SettingsClass.GetERPCultureID();
                 // The query is deferred and runs when FirstOrDefault is called further down. A
-                // null cultureID reaches this point and throws here, even though line 56 allowed
-                // it.
-                var sysCultureID = ds.Tables[0].AsEnumerable().Where(a => a.Field<int>("CultureID").ToString() == cultureID.ToString()).Select(a => a.Field<object>("ERPCultureID").ToString());
+                // null cultureID is read as culture 1 here, as for cultureInfo above.
+                var sysCultureID = ds.Tables[0].AsEnumerable().Where(a => a.Field<int>("CultureID").ToString() == (cultureID ?? "1")).Select(a => a.Field<object>("ERPCultureID").ToString());
                 string ERPDataLang = "";
                 // The data language falls back to en_US when the caller sends none. With no match
                 // in the table, the FirstOrDefault calls further down get null and throw.
@@ -273,6 +272,10 @@ namespace pribeVik.ServiceTechManager
                         if (response != null && response.HeaderDetails != null && response.HeaderDetails.Status == "Failure")
                         {
                             throw new Exception("HEADERRELEASEFAILED^" + strERPError + response.HeaderDetails.ErrorMessage);
+                        }
+                        if (response != null && response.SegmentDetails != null && response.SegmentDetails.Any() && response.SegmentDetails.First().Status == "Failure")
+                        {
+                            throw new Exception("SEGMENTRELEASEFAILED^" + cultureInfo.FirstOrDefault(x => x.ResourceKey == "SOSMSG_OPERATIONFAIL").ResourceValue + string.Join("|", response.SegmentDetails.Select(seg => seg.SegmentNo + ": " + seg.ErrorMessage)));
                         }
                     }
 
