@@ -251,7 +251,7 @@ namespace pribeVik.ServiceTechManager
             string deviceType = string.Empty, deviceToken = string.Empty;
             string msgHeader = string.Empty, msgDisplay = string.Empty;
             KeyValuePair[] arrStatus = null;
-            List<KeyValuePair> lstStatus = null;
+            List<KeyValuePair> lstStatus = new List<KeyValuePair>();
             string logDetails = string.Empty;
 
             try
