@@ -42,12 +42,12 @@ namespace pribeVik.ServiceTechManager
 
                 if (traceLog)
                 {
-                    // ToString is called on model and manufacturer, so both must be non-null here
-                    // and again in the catch block.
+                    // model and manufacturer are concatenated directly, so null values are traced
+                    // as empty here and again in the catch block.
                     strTraceMessage = "Parameters - employeeNo:" + employeeNo + Environment.NewLine +
                         "byModel:" + byModel.ToString() + Environment.NewLine +
-                        "model:" + model.ToString() + Environment.NewLine +
-                        "manufacturer:" + manufacturer.ToString() + Environment.NewLine +
+                        "model:" + model + Environment.NewLine +
+                        "manufacturer:" + manufacturer + Environment.NewLine +
                         "company:" + company + Environment.NewLine +
                         "searchText:" + searchText;
 
@@ -70,8 +70,8 @@ namespace pribeVik.ServiceTechManager
                 {
                     strTraceMessage = "Parameters - employeeNo:" + employeeNo + Environment.NewLine +
                         "byModel:" + byModel.ToString() + Environment.NewLine +
-                        "model:" + model.ToString() + Environment.NewLine +
-                        "manufacturer:" + manufacturer.ToString() + Environment.NewLine +
+                        "model:" + model + Environment.NewLine +
+                        "manufacturer:" + manufacturer + Environment.NewLine +
                         "company:" + company + Environment.NewLine +
                         "searchText:" + searchText;
                 }
