@@ -157,7 +157,7 @@ namespace pribeVik.ServiceTechManager
                                 (int)EmployeeAction.Started);
                     }
 
-                    if (starttask.SegmentID != "-2" || starttask.SegmentID != "-3")
+                    if (starttask.SegmentID != "-2" && starttask.SegmentID != "-3")
                     {
                         objServiceOrderDal.LockSOS(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo,
                             objServiceOrder.ServiceOrderSegmentNo, starttask.TaskCode, "1", Convert.ToString(starttask.SegmentID));
@@ -492,7 +492,7 @@ namespace pribeVik.ServiceTechManager
                     map.ServiceOrderSegment = objServiceOrder.ServiceOrderSegmentNo;
                     // Under miles-based travel on a separate order, the map is filed under the
                     // travel order instead of the current one.
-                    if ((travelDetails.IsTravelinMiles == true) && (travelDetails.IsHoursMOS == true) && (travelDetails.IsMilesWOS == true) && Triinfo.TravelSONumber != null && Triinfo.TravelSOSNumber != null)
+                    if ((travelDetails.IsTravelinMiles == true) && (travelDetails.IsHoursMOS == true) && (travelDetails.IsMilesWOS == true) && Triinfo != null && Triinfo.TravelSONumber != null && Triinfo.TravelSOSNumber != null)
                     {
                         map.ServiceOrderNumber = Triinfo.TravelSONumber;
                         map.ServiceOrderSegment = Triinfo.TravelSOSNumber;
@@ -537,7 +537,7 @@ namespace pribeVik.ServiceTechManager
                 // the travel order, which is reloaded for its assigned flag. Otherwise it is
                 // recorded against the current order. In both cases it is recorded only when that
                 // order is assigned.
-                if ((travelDetails.IsTravelinMiles == true) && (travelDetails.IsHoursMOS == true) && (travelDetails.IsMilesWOS == true))
+                if ((travelDetails.IsTravelinMiles == true) && (travelDetails.IsHoursMOS == true) && (travelDetails.IsMilesWOS == true) && Triinfo != null)
                 {
                     objOrder = GetServiceOrder(employee, Triinfo.TravelSONumber, Triinfo.TravelSOSNumber,
                         Triinfo.TravelEstimatedStartTime, Triinfo.TravelEstimatedEndTime,
