@@ -378,7 +378,7 @@ namespace pribeVik.ServiceTechManager
 
                 // The segment is locked with the task code and segment ID after approval and
                 // actions have been handled.
-                if ((endtask.SegmentID != "-2" || endtask.SegmentID != "-3"))
+                if ((endtask.SegmentID != "-2" && endtask.SegmentID != "-3"))
                 {
                     objServiceOrderDAL.LockSOS(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, endtask.TaskCode, "0", Convert.ToString(endtask.SegmentID));
                 }
