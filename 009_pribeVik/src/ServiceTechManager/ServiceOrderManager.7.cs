@@ -335,9 +335,8 @@ namespace pribeVik.ServiceTechManager
                     erroCode = "End_Travel";
                     objServiceorderManager.EndTask(objEmployee, objTask, endTime, objServiceOrder, companyName, servicecenter,
                                             computerName, clockInServiceCenter, createdBy, laborData, insln, prcChanged, "");
-                    // By C# precedence this reads (miles order exists and hours are WOS) or miles
-                    // are WOS.
-                    if ((mwoforTravelMiles != null && travelInfo.IsHoursWOS || travelInfo.IsMilesWOS))
+                    // This runs only when a miles order exists and hours or miles are WOS.
+                    if (mwoforTravelMiles != null && (travelInfo.IsHoursWOS || travelInfo.IsMilesWOS))
                     {
                         myServiceOrderDAL.SaveEmployeeAction(companyName, objEmployee.EmployeeNo,
                                                             mwoforTravelMiles.ServiceOrderNo,
