@@ -30,8 +30,8 @@ namespace pribeVik.ServiceTechManager
         public static ServiceOrder[] GetStartedOrderTasks(Employee employee, string companyName, string serviceCenter, bool loadImageCount, bool loadTPOCount)
         {
             // Each company and extended service centre pair is queried separately. Orders found
-            // for all pairs collect into serviceorders. The early return below can stop the loop
-            // before every pair is visited.
+            // for all pairs collect into serviceorders. Every pair is visited before the method
+            // returns.
             string methodName = className + "." + nameof(GetStartedOrderTasks);
             string logMessage = string.Empty;
             ServiceOrder[] serviceorders = null;
@@ -49,8 +49,8 @@ namespace pribeVik.ServiceTechManager
 
                 // index points into serviceorders and rises once per order visited in the
                 // assigned-order pass. A travel segment is written at serviceorders[index],
-                // replacing whatever order sits in that slot. index is never reset, so it keeps
-                // counting across tasks and company pairs.
+                // replacing whatever order sits in that slot. index is reset before each pass, so it
+                // matches the position of the order being visited.
                 int index = 0;
                 // Distinct on the anonymous type compares Company and ExtendServiceCenter by
                 // value. An employee mapped to the same pair more than once therefore triggers
@@ -111,6 +111,7 @@ namespace pribeVik.ServiceTechManager
                                         // Every order collected so far is walked again on each
                                         // matching task, not just the orders added now. Flags set
                                         // by earlier passes can be overwritten by later ones.
+                                        index = 0;
                                         foreach (ServiceOrder serviceOrder in serviceorders)
                                         {
                                             // The task's numbers are trimmed before comparing, but
@@ -131,12 +132,12 @@ namespace pribeVik.ServiceTechManager
                                                 serviceOrder.EstimatedEndTime = regularTask.ElementAt(0).EstimatedEndTime;
                                             }
                                             //travel
-                                            IEnumerable<Task> travelTask = startedTasks.Where(tasks => tasks.SegmentID.Trim() == ServiceSettings.TravelSegmentID);
+                                            IEnumerable<Task> travelTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == ServiceSettings.TravelSegmentID);
                                             // travelTask is never null here, because Where returns
                                             // an empty sequence rather than null. Only the Count
-                                            // check matters. The travel filter does not look at
-                                            // SO/SOS, so every order in the loop sees the same
-                                            // first travel task.
+                                            // check matters. The travel filter also matches the
+                                            // order's SO/SOS, so each order only sees its own
+                                            // travel task.
                                             if (travelTask != null && travelTask.Count() > 0)
                                             {
 
@@ -151,10 +152,10 @@ namespace pribeVik.ServiceTechManager
                                                 // is merged into that order.
                                                 if (_aTr.IsHoursMOS && _aTr.IsTravelinMiles && _aTr.IsMilesWOS)
                                                 {
-                                                    // TravelSos is never cleared inside the loop, so
-                                                    // each pass appends another key. The lookup then
-                                                    // receives every key gathered so far, for example
-                                                    // "T1-1,T1-1," becomes "T1-1,T1-1".
+                                                    // TravelSos is cleared before each append, so the
+                                                    // lookup receives only this order's travel key,
+                                                    // for example "T1-1," becomes "T1-1".
+                                                    TravelSos.Clear();
                                                     TravelSos.Append(travelTask.ElementAt(0).travelinfo.TravelSONumber.Trim() + "-" +
                                                     travelTask.ElementAt(0).travelinfo.TravelSOSNumber.Trim() + ",");
 
@@ -350,13 +351,8 @@ namespace pribeVik.ServiceTechManager
 
                                 }
 
-                                // The method returns as soon as one company pair yields rows from
-                                // the not-assigned lookup. Any remaining pairs are not queried.
-                                if (bReadLog)
-                                {
-                                    LogUtility.AddLogDetails(employee.EmployeeNo, methodName, LoggingConstants.MSG_METHOD_END, string.Empty, string.Empty, string.Empty, string.Empty);
-                                }
-                                return serviceorders;
+                                // Once one company pair yields rows from the not-assigned lookup,
+                                // the loop goes on to the remaining pairs.
                             }
                         }
 
@@ -367,8 +363,8 @@ namespace pribeVik.ServiceTechManager
                 }
 
 
-                // This is reached when no pair returned not-assigned rows. serviceorders then
-                // holds only assigned-order results, or null if there were none.
+                // This is reached after every pair has been visited. serviceorders then holds
+                // the orders collected for all pairs, or null if there were none.
                 if (bReadLog)
                 {
                     LogUtility.AddLogDetails(employee.EmployeeNo, methodName, LoggingConstants.MSG_METHOD_END, string.Empty, string.Empty, string.Empty, string.Empty);
@@ -501,7 +497,7 @@ namespace pribeVik.ServiceTechManager
                     serviceorders = AssignedServiceOrders.Union(ResultedServiceOrders).ToArray();
 
                 }
-                else if (ResultedServiceOrders != null)
+                else if (ResultedServiceOrders != null && (AssignedServiceOrders == null || AssignedServiceOrders.Length == 0))
                 {
                     serviceorders = ResultedServiceOrders;
                 }
