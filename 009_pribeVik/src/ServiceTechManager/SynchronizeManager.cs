@@ -371,9 +371,9 @@ namespace pribeVik.ServiceTechManager
                             TravelMilesEnd = 0;
                         }
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
-                        // This path reads Triinfo without a null check, so it needs trip info
-                        // whenever all three travel flags are set.
-                        if (travelDetails.IsTravelinMiles && travelDetails.IsHoursMOS && travelDetails.IsMilesWOS)
+                        // This path needs trip info. Without it, travel is booked against the job
+                        // order even when all three travel flags are set.
+                        if (travelDetails.IsTravelinMiles && travelDetails.IsHoursMOS && travelDetails.IsMilesWOS && ObjOffline_SyncTimeLog[i].Triinfo != null)
                         {
                             NewSchedule = ServiceOrderManager.GetServiceOrder(employee, ObjOffline_SyncTimeLog[i].Triinfo.TravelSONumber, ObjOffline_SyncTimeLog[i].Triinfo.TravelSOSNumber, Settings.CurrentContext.GetLocaltime(ObjOffline_SyncTimeLog[i].Triinfo.TravelEstimatedStartTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(ObjOffline_SyncTimeLog[i].Triinfo.TravelEstimatedEndTime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc, false, false);
                         }
@@ -1177,15 +1177,8 @@ namespace pribeVik.ServiceTechManager
                         parameters = "Parameters -" + "Company: " + ObjEmployee.Company + ", Employee: " + ObjEmployee.EmployeeNo + ", SO: " + signoffreport.ServiceOrderNumber + "SOS: " + signoffreport.ServiceOrderSegment;
                         LogUtility.AddLogDetails(ObjEmployee.EmployeeNo, methodName, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                     }
-                    // The loop runs once per "_" part of the segment string, and each pass
-                    // attaches the same report. Only the last pass sets actresult.
-                    string[] paths = signoffreport.ServiceOrderSegment.Split('_');
-                    int actresult = 0;
-
-                    foreach (string relpath in paths)
-                    {
-                        actresult = ObjDocControl.AttachFileToServiceOrder(signoffreport);
-                    }
+                    // The report is attached once, whatever "_" parts the segment string holds.
+                    int actresult = ObjDocControl.AttachFileToServiceOrder(signoffreport);
 
 
                     // The notification is sent whether or not the attach succeeded.
