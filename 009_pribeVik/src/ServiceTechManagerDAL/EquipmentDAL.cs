@@ -1102,8 +1102,8 @@ namespace pribeVik.ServiceTechManagerDAL
                requestDataArea[0].dataLanguage = dataLang.FirstOrDefault().ToString();
                quickAddEquipmentRequestType.DataArea = requestDataArea;
                quickAddEquipmentResponseType = quickAddEquipmentService.quickAddEquipment(quickAddEquipmentRequestType);
-               // When InformationArea holds any message, even one that is not an error, the
-               // DataArea branch is skipped and the method returns null without throwing.
+               // Error messages in InformationArea throw; other messages are passed over and the
+               // DataArea is read next.
                if (quickAddEquipmentResponseType.InformationArea != null && quickAddEquipmentResponseType.InformationArea.Length > 0)
                {
                    foreach (QuickAddEquipmentService.InformationMessage informationMessage in quickAddEquipmentResponseType.InformationArea)
@@ -1121,7 +1121,7 @@ namespace pribeVik.ServiceTechManagerDAL
                        }
                    }
                }
-               else if (quickAddEquipmentResponseType != null && quickAddEquipmentResponseType.DataArea.Length > 0)
+               if (quickAddEquipmentResponseType != null && quickAddEquipmentResponseType.DataArea.Length > 0)
                {
                    equipmentInfoReturn = new STDataContracts.EquipmentInfo();
                    responseDataArea[0] = new QuickAddEquipmentService.quickAddEquipmentResponseTypeQuickAddEquipment();
@@ -1146,8 +1146,8 @@ namespace pribeVik.ServiceTechManagerDAL
            {
                // Exceptions are turned into message keys the caller recognises.
                // "AddEquipmentFailed^..." carries a key before the "^" and display text after it.
-               // An exception whose Source is "eXtend" is logged nowhere and swallowed here, so
-               // the method returns null for it.
+               // An exception whose Source is "eXtend" is logged and its text is passed on after
+               // a "|".
                if (ex.Message.ToLower().Contains("createmanagedconnection"))
                {
                    throw new Exception("GenericBDEError");
@@ -1162,6 +1162,8 @@ namespace pribeVik.ServiceTechManagerDAL
                {
                    throw new Exception("GenericBDEError");
                }
+               SF.LogUtility.AddLogDetails(EmployeeNo, className + ".AddEquipment", SF.LoggingConstants.MSG_METHOD_EXCEPTION, arguments, "", ex.Message, ex.StackTrace);
+               throw new Exception("AddEquipmentFailed^Add Equipment Failed|" + ex.Message);
            }
            finally
            {
