@@ -147,6 +147,7 @@ namespace pribeVik.ServiceTechManagerDAL
                     _logParam = "Parameters - companyName:" + companyName + Environment.NewLine + "SOS:" + SOSNumber + Environment.NewLine + "SONumbers:" + SONumber;
                 }
                 LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_EXCEPTION, _logParam, "", ex.Message, ex.StackTrace);
+                throw;
             }
             return SosStatus;
         }
