@@ -414,13 +414,13 @@ namespace pribeVik.ServiceTechManagerDAL
                 // the other lookups.
                 if (LoggingConstants.EnableLog && LogUtility.GetEmpForTraceLog(employeeNo))
                 {
-                    // Model and manufacturer are read with ToString, so a null value throws
-                    // NullReferenceException here when tracing is on, and again in the catch block
+                    // Model and manufacturer are concatenated directly, so a null value is written
+                    // as empty text here when tracing is on, and again in the catch block
                     // below.
                     parameters = "Parameters - employeeNo:" + employeeNo + Environment.NewLine
                                      + "byModel:" + byModel.ToString() + Environment.NewLine
-                                     + "model:" + model.ToString() + Environment.NewLine
-                                     + "manufacturer:" + manufacturer.ToString() + Environment.NewLine
+                                     + "model:" + model + Environment.NewLine
+                                     + "manufacturer:" + manufacturer + Environment.NewLine
                                      + "company:" + company + Environment.NewLine
                                      + "searchText:" + searchText;
                     LogUtility.AddLogDetails(employeeNo, functionname, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
@@ -457,8 +457,8 @@ namespace pribeVik.ServiceTechManagerDAL
                 {
                     parameters = "Parameters - employeeNo:" + employeeNo + Environment.NewLine
                                      + "byModel:" + byModel.ToString() + Environment.NewLine
-                                     + "model:" + model.ToString() + Environment.NewLine
-                                     + "manufacturer:" + manufacturer.ToString() + Environment.NewLine
+                                     + "model:" + model + Environment.NewLine
+                                     + "manufacturer:" + manufacturer + Environment.NewLine
                                      + "company:" + company + Environment.NewLine
                                      + "searchText:" + searchText;
                 }
