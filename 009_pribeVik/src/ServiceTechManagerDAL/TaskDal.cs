@@ -944,7 +944,7 @@ namespace pribeVik.ServiceTechManagerDAL
                 // means the ERP added no line, so only then are its error messages collected and
                 // thrown. A positive line number is returned as is, even if error messages came
                 // with it.
-                if (Convert.ToInt32(error) <= 0 && objInsertOtherDetailsResponseType != null
+                if ((string.IsNullOrEmpty(error) || Convert.ToInt32(error) <= 0) && objInsertOtherDetailsResponseType != null
                   && objInsertOtherDetailsResponseType.InformationArea != null && objInsertOtherDetailsResponseType.InformationArea.Length > 0)
                 {
                     // Only messages of type E count as errors. Each one is appended with a
