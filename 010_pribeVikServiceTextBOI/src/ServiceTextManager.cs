@@ -885,7 +885,7 @@ namespace pribeVik.ServiceTextBOI
                             result = proxyManager.GetMiscellaneousDetailsFromBDE(Company, ServiceorderNo, segmentNo, Language, Convert.ToInt32(SegmentType), employeeNo);
                         }
 
-                        switch (Convert.ToInt32(SegmentType))
+                        switch (string.IsNullOrEmpty(SegmentType) ? 0 : Convert.ToInt32(SegmentType))
                         {
                             case 1:
                                 // Only the field matching the requested type is taken from each
