@@ -2084,20 +2084,9 @@ namespace pribeVik.Settings
                     objCompanyParameters.SO_JobCodeUniqueID = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["SO_JobCodeUniqueID"].ToString());
                     objCompanyParameters.SO_AutoReleaseON = Convert.ToBoolean(Convert.ToInt32(objDataSet.Tables[0].Rows[0]["SO_AutoReleaseON"]) == 1 ? 1 : 0);
 
-                    if (ServiceSettings.CompanySettings == null)
-                    {
-                        ServiceSettings.CompanySettings = new Dictionary<string, CompanyParameters>();
-                    }
                     // Adds or replaces the shared company rules, so the latest bind for a company
                     // wins for all users.
-                    if (!ServiceSettings.CompanySettings.ContainsKey(objSettings.CompanyName))
-                    {
-                        ServiceSettings.CompanySettings.Add(objSettings.CompanyName, objCompanyParameters);
-                    }
-                    else
-                    {
-                        ServiceSettings.CompanySettings[objSettings.CompanyName] = objCompanyParameters;
-                    }
+                    pribeVik.Common.Core.ApplicationParameters.Instance.SetCompanyParameters(objSettings.CompanyName, objCompanyParameters);
 
                     // These reads sit outside the configsetup null check. An empty configuration
                     // table leaves configsetup null, and these lines then throw.
@@ -2136,15 +2125,16 @@ namespace pribeVik.Settings
                 DataSet dscntmap = objSettingsDAL.GetContentMappings(ServiceSettings.AppSettings[objSettings.CompanyName].Culture);
                 // The shared content-mapping cache is replaced for every user, with the culture of
                 // the company just bound.
-                ServiceSettings.cntMapp = new Dictionary<string, string>();
+                Dictionary<string, string> cntMapp = new Dictionary<string, string>();
                 foreach (DataRow dr in dscntmap.Tables[0].Rows)
                 {
                     // When a resource key repeats, the first value read is kept.
-                    if (!ServiceSettings.cntMapp.ContainsKey(dr["ResourceKey"].ToString()))
+                    if (!cntMapp.ContainsKey(dr["ResourceKey"].ToString()))
                     {
-                        ServiceSettings.cntMapp.Add(dr["ResourceKey"].ToString(), dr["ResourceValue"].ToString());
+                        cntMapp.Add(dr["ResourceKey"].ToString(), dr["ResourceValue"].ToString());
                     }
                 }
+                ServiceSettings.cntMapp = cntMapp;
 
                 try
                 {
@@ -2437,19 +2427,8 @@ namespace pribeVik.Settings
                     companyParameters.EmployeeShiftType = drCompany["EmployeeShiftType"].ToString();
                     companyParameters.EmployeeShiftHrs = Convert.ToInt32(drCompany["EmployeeShiftHrs"]);
 
-                    if (ServiceSettings.AppSettings == null)
-                    {
-                        ServiceSettings.AppSettings = new Dictionary<string, CompanyParameters>();
-                    }
                     // An existing entry is replaced, so a reload overwrites the earlier values.
-                    if (ServiceSettings.AppSettings != null && ServiceSettings.AppSettings.ContainsKey(company))
-                    {
-                        ServiceSettings.AppSettings[company] = companyParameters;
-                    }
-                    else
-                    {
-                        ServiceSettings.AppSettings.Add(company, companyParameters);
-                    }
+                    pribeVik.Common.Core.ApplicationParameters.Instance.SetCompanyParameters(company, companyParameters);
 
                     // Each company's centre parameters load right after its entry. A failure stops
                     // companies later in the table from being loaded.
