@@ -759,9 +759,8 @@ namespace pribeVik.LaborManager
                 {
                     case "Weekly":
 
-                        // Sunday gives -1, so the week taken is the one beginning the next Monday,
-                        // and every other day goes back to the Monday of its own week.
-                        var result = ((int)starttime.DayOfWeek - 1);
+                        // Every day, Sunday included, goes back to the Monday of its own week.
+                        var result = (((int)starttime.DayOfWeek + 6) % 7);
 
                         var _empWeekStartDate = starttime.AddDays(-1 * result);
 
