@@ -386,9 +386,8 @@ namespace pribeVik.LaborManager
             try
             {
                 // Seconds are dropped so records within the same minute share one key, e.g.
-                // 09:15:42 becomes 09:15:00. Milliseconds are kept, so two times can still differ
-                // below a second.
-                key = key.AddSeconds(-key.Second);
+                // 09:15:42 becomes 09:15:00. Milliseconds and smaller parts are dropped as well.
+                key = new DateTime(key.Ticks - (key.Ticks % TimeSpan.TicksPerMinute), key.Kind);
                 if (labortimeFinal.ContainsKey(key))
                 {
 
