@@ -17,7 +17,6 @@ namespace pribeVik.LaborManager
     {
         private LaborCalculation laborcalchelper;
         static string className = "LaborCalculator";
-        List<DataContracts.TaskLaborHour> totaltaskLaborHours = new List<DataContracts.TaskLaborHour>();
         public LaborCalculator(LaborCalculation laborcalc)
         {
             laborcalchelper = laborcalc;
@@ -30,6 +29,7 @@ namespace pribeVik.LaborManager
         {
             String methodName = className +".GetLaborRecords";
             String methodparams = string.Empty;            
+            List<DataContracts.TaskLaborHour> totaltaskLaborHours = new List<DataContracts.TaskLaborHour>();
             try
             {
                 Boolean isEmpLogEnabled = (LoggingConstants.EnableLog) && (LogUtility.GetEmpForTraceLog(employee.EmployeeNo));
@@ -49,10 +49,6 @@ namespace pribeVik.LaborManager
                 }
                 DateTime taskStart = TaskStart;
                 DateTime taskEnd = TaskEnd;
-                // The list is a field reused across calls, so it is cleared here; a caller that
-                // keeps the returned list will see it emptied by the next call on the same
-                // instance.
-                totaltaskLaborHours.Clear();
                 // An overlap check runs only when an existing record id is given; a result of 1 or
                 // 2 returns the list empty, meaning no records are produced.
                 if (labortimerecordid != 0)
