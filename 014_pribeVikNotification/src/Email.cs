@@ -196,10 +196,10 @@ namespace pribeVik.Notification
 
                         };
 
-                        // PostAsync is not awaited, so a Graph failure does not reach the catch
-                        // block below, and this method returns before the mail is sent. The mail
+                        // PostAsync is waited on, so a Graph failure reaches the catch block
+                        // below, and this method returns only after the mail is sent. The mail
                         // is sent as the AdminEmailID mailbox.
-                        graphServiceClient.Users[smtpdic["AdminEmailID"].ToString().Trim()].SendMail.PostAsync(sendMailpostRequestBody);
+                        graphServiceClient.Users[smtpdic["AdminEmailID"].ToString().Trim()].SendMail.PostAsync(sendMailpostRequestBody).GetAwaiter().GetResult();
                     }
                 }
                 else
