@@ -154,7 +154,7 @@ namespace ReportManager.ReportManager
                 Cell cell;
                 Image logo;
                 // When the image file is missing, logo is null and the two-column, three-row logo
-                // area is built from a null image.
+                // area is left empty.
                 if (System.IO.File.Exists(REPORTHEADER_IMAGE))
                 {
                     logo = Image.GetInstance(REPORTHEADER_IMAGE);
@@ -163,7 +163,7 @@ namespace ReportManager.ReportManager
                     logo = null;
                 // The logo takes rows 0-2 and columns 0-1. The title takes columns 2-5, and the
                 // Date, Employee# and EmployeeName label/value pairs fill columns 6-7 of rows 0-2.
-                cell = new Cell(logo);
+                cell = logo != null ? new Cell(logo) : new Cell(new Phrase("", FONT_LABELS));
                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                 cell.Rowspan = 3;
