@@ -776,10 +776,8 @@ namespace ReportManager.ReportManager
             catch (Exception)
             {
                 string keyValue = "Parameters -tagFilePath" + tagFilePath + Environment.NewLine + "configFilePath" + Environment.NewLine;
+                throw;
             }
-            // Any exception caught in this method ends up here, so callers receive null instead of
-            // an exception.
-            return null;
         }
 
     }
