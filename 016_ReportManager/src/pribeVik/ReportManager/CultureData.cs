@@ -94,8 +94,12 @@ namespace pribeVik.ReportManager
             string returnResourceValue = resorucekey; //default set as resourcekey
             try
             {
-                // GetCultureInfo must have created the table before this runs, or the lock throws
-                // ArgumentNullException.
+                // The table is created here if no culture load has created it yet.
+                if (I18NResourceHashTable == null)
+                {
+                    I18NResourceHashTable = new Hashtable();
+                }
+
                 lock (I18NResourceHashTable)
                 {
                     if (I18NResourceHashTable.ContainsKey(culture + resorucekey))
