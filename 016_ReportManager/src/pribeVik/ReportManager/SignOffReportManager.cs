@@ -251,7 +251,7 @@ namespace pribeVik.ReportManager
 
                 if (configurationSetUp != null && configurationSetUp.Count > 0)
                 {
-                    if (configurationSetUp["HideCompletedOrders"] != null)
+                    if (configurationSetUp.ContainsKey("HideCompletedOrders"))
                     {
                         sHideCompletedOrder = configurationSetUp["HideCompletedOrders"] ?? "false";
                     }
@@ -570,8 +570,8 @@ namespace pribeVik.ReportManager
                 if (isCustomerSigned && customerSign.Count() != 0)
                 {
                     cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, customerName, Customer_Location[1].X + 88, Customer_Location[1].Y, 0);
-                    cb.EndText();
                 }
+                cb.EndText();
 
                 // The stamper has to be closed before the merge or read below, because only then
                 // is the stamped file complete on disk.
@@ -769,8 +769,7 @@ namespace pribeVik.ReportManager
 
 
         /// <summary>
-        /// Builds the single-segment report and returns its bytes. Errors are logged and null is
-        /// returned instead of throwing.
+        /// Builds the single-segment report and returns its bytes. Errors are logged and rethrown.
         /// </summary>
         public byte[] getPDFReport(SignOffDetails objSignOffDetails, string tagFilePath, string configFilePath, string reportFileName, string technicianName, string cultureName, string reportHeaderImageFile, string employeeNo)
         {
@@ -889,10 +888,9 @@ namespace pribeVik.ReportManager
                 }
 
                 LogUtility.AddLogDetails(employeeNo, strMethodName, LoggingConstants.MSG_METHOD_EXCEPTION, strInputParam, "", ex.Message, ex.StackTrace);
+                throw;
             }
             #endregion            
-
-            return null;
         }
 
         public byte[] getPDFReportWithFilter(SignOffDetails[] objSignOff, string tagFilePath, string configFilePath, string reportFileName, string technicianName, string cultureName, string reportHeaderImageFile, string employeeNo)
@@ -1073,10 +1071,9 @@ namespace pribeVik.ReportManager
                 }
 
                 LogUtility.AddLogDetails(employeeNo, strMethodName, LoggingConstants.MSG_METHOD_EXCEPTION, strInputParam, "", ex.Message, ex.StackTrace);
-
+                throw;
             }
             #endregion
-            return null;
         }
 
         /// <summary>
