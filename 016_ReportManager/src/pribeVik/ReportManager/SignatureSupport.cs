@@ -53,6 +53,7 @@ namespace pribeVik.ReportManager
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
