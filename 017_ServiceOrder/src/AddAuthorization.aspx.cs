@@ -218,8 +218,9 @@ namespace ServiceOrder
                             ServiceClose("PartService");
                             ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "Success", "<script>jAlert('" + I18NResources.GetContMappByKey("_SaveAuthorizationMessage_") + "','" + I18NResources.GetContMappByKey("_Hdr_Succ_") + "');</script>", false);
                             // Only the warehouse box is cleared, so the next entry keeps the same
-                            // technician. The hidden warehouse id keeps its old value.
+                            // technician. The hidden warehouse id is cleared as well.
                             txtWarehouse.Text = "";
+                            hdnAddAuthWarehouseId.Value = "";
                         }
                     }
                     else
