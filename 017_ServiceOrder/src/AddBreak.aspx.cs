@@ -317,6 +317,11 @@ namespace ServiceOrder
                 @break.BreakName = txtBreakName.Text.Trim();
                 // Without a breakId the id keeps its default value on the object.
                 if (Request.QueryString["breakId"] != null) @break.BreakID = Convert.ToInt32(Request.QueryString["breakId"]);
+                if (selectedShift == null)
+                {
+                    ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "InvalidBreakTime", "jAlert('" + I18NResources.GetContMappByKey("Admin_ManageBreaks.btn_save_click.InvalidBreakTimeMsg") + "','" + I18NResources.GetContMappByKey("Admin_ManageBreaks.btn_save_click.InvalidBreakTimeHdr") + "');", true);
+                    return;
+                }
                
                 // A shift whose end date falls after its start date crosses midnight, but the time
                 // controls give only a clock time on the current date. Any break time before noon
@@ -424,6 +429,10 @@ namespace ServiceOrder
                 {
                     throw;
                 }
+            }
+            finally
+            {
+                this.ServiceAbort("BreakService");
             }
         }
 
@@ -564,6 +573,10 @@ namespace ServiceOrder
                 {
                     proxyShift.Close();
                 }
+                if (servicesname.Contains("BreakService") && proxyBreak != null && (proxyBreak.State != System.ServiceModel.CommunicationState.Closed))
+                {
+                    proxyBreak.Close();
+                }
             }
             catch
             {
@@ -588,6 +601,8 @@ namespace ServiceOrder
                     proxyEmployee.Abort();
                 if (servicesname.Contains("ShiftService") && proxyShift != null)
                     proxyShift.Abort();
+                if (servicesname.Contains("BreakService") && proxyBreak != null)
+                    proxyBreak.Abort();
 
             }
             catch
