@@ -273,6 +273,11 @@ namespace ServiceOrder
                     return;
                 }
 
+                if (TechAuth == null)
+                {
+                    ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey("EnterTechnicianMsg").Replace("'", "\\'") + "' , '" + I18NResources.GetContMappByKey("AlertHdr").Replace("'", "\\'") + "');</script>", false);
+                    return;
+                }
                 var techDetails = TechAuth.DeepClone();
 
                 if (showSC.Visible && techDetails != null)
@@ -307,7 +312,7 @@ namespace ServiceOrder
                     {
                         localTech = (Employee)Session["TechDetails"];
                     }
-                    ScriptManager.RegisterStartupScript(this, GetType(), "ClosePopUp", "parent.closeLoadPath('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["indx"]) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["SelectedDate"]) + "','" + localTech.EmployeeID.ToString().Trim() + "');", true);
+                    ScriptManager.RegisterStartupScript(this, GetType(), "ClosePopUp", "parent.closeLoadPath('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["indx"]) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["SelectedDate"]) + "','" + (localTech ?? TechAuth).EmployeeID.ToString().Trim() + "');", true);
                 }
                 else
                 {
