@@ -194,6 +194,10 @@ namespace ServiceOrder
                     string fulmsg = HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(ex.Message.Split(new[] { '^' })[1].Replace("'", "")).Replace("|", "<br/>"));
                     ScriptManager.RegisterClientScriptBlock(this, GetType(), I18NResources.GetContMappByKey("_Warning_"), "<script>jAlert('" + fulmsg + "','" + I18NResources.GetContMappByKey("_AddEquipFail_") + "');</script>", false);
                 }
+                else
+                {
+                    ScriptManager.RegisterClientScriptBlock(this, GetType(), I18NResources.GetContMappByKey("_Warning_"), "<script>jAlert('" + HttpUtility.JavaScriptStringEncode(I18NResources.GetContMappByKey("_AddEquipFail_")) + "','" + I18NResources.GetContMappByKey("_Warning_") + "');</script>", false);
+                }
             }
 
 
