@@ -46,10 +46,10 @@ namespace ServiceOrder
                 txtCostComponent.Focus();
             }
 
-            // Unlike the checks above, this line requires so, sos and customer to be present; if
-            // any is missing, ToString on null throws. The values are concatenated without
+            // Like the checks above, this line treats so, sos and customer as optional; a missing
+            // value becomes empty text. The values are concatenated without
             // encoding.
-            hdnQueryString.Value= "?so=" + Request.QueryString["so"].ToString() + "&sos=" + Request.QueryString["sos"].ToString() + "&company=" + Authentication.CurrentUser.Company + "&customer=" + Request.QueryString["customer"].ToString();
+            hdnQueryString.Value= "?so=" + Convert.ToString(Request.QueryString["so"]) + "&sos=" + Convert.ToString(Request.QueryString["sos"]) + "&company=" + Authentication.CurrentUser.Company + "&customer=" + Convert.ToString(Request.QueryString["customer"]);
           
         }
 
