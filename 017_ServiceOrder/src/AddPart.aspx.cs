@@ -365,7 +365,6 @@ namespace ServiceOrder
                                                       HttpUtility.JavaScriptStringEncode(strHeader) + "');</script>", false);
                 }
 
-                throw;
             }
 
 
@@ -541,7 +540,6 @@ namespace ServiceOrder
                                                       HttpUtility.JavaScriptStringEncode(strHeader) + "');</script>", false);
                 }
 
-                throw;
             }
         }
 
