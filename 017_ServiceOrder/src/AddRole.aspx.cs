@@ -61,8 +61,8 @@ namespace ServiceOrder
 
         #region Page_PreRender
         /// <summary>
-        /// Runs after the control events of the request, so btnSave_Click has already read the
-        /// posted checkboxes before the grid is reloaded and rebound here.
+        /// Runs after the control events of the request. The grid is loaded and bound here only
+        /// on the first request, so posted checkboxes are kept across postbacks.
         /// </summary>
         protected void Page_PreRender(object sender, EventArgs e)
         {
@@ -70,15 +70,22 @@ namespace ServiceOrder
             {
                 bool hasHeader = false;
 
-                // Reloads the rights from the employee service on every request and stores them in
-                // Session["Menu"], which the next lines bind. The grid therefore always shows the
-                // stored rights for the role, not the ticks posted on this request.
-                this.BindAccessRights();
-
-                if (Session["Menu"] != null)
+                // Loads the rights from the employee service on the first request and stores them in
+                // Session["Menu"], which the next lines bind. On postbacks the grid keeps the
+                // ticks posted by the user.
+                if (!IsPostBack)
                 {
-                    gvFeatureAccess.DataSource = (AccessRights[])Session["Menu"];
-                    gvFeatureAccess.DataBind();
+                    this.BindAccessRights();
+
+                    if (Session["Menu"] != null)
+                    {
+                        gvFeatureAccess.DataSource = (AccessRights[])Session["Menu"];
+                        gvFeatureAccess.DataBind();
+                    }
+                }
+                else if (Request.QueryString["Type"].ToLower().ToString() != "addrole")
+                {
+                    lblHeader.Text = I18NResources.GetContMappByKey("Admin_EditRole");
                 }
 
                 // Upper-cased so the standard role names below match in any letter case.
@@ -104,6 +111,12 @@ namespace ServiceOrder
                     if (hasHeader)
                     {
                         string txt = Convert.ToString(hiddenMenuValue.Value);
+                        // On a postback the replaced header row comes back without its fields, so
+                        // the name is taken from the rights bound on the first request.
+                        if (txt == string.Empty && Session["Menu"] != null)
+                        {
+                            txt = ((AccessRights[])Session["Menu"])[row.RowIndex].Menu;
+                        }
 
                         // The index comes from the inner table, not from the GridView row index,
                         // because the table also holds the grid's header row.
