@@ -745,7 +745,10 @@ namespace ServiceOrder
                             hdnEquipType.Value = objEquipmentInfo.EquipmentType;
                             lblProductCategoryValue.Text = objEquipmentInfo.ProductCategory;
                             hdnProductCategoryValue.Value = objEquipmentInfo.ProductCategory;
-                            hdnJobCodeUniqueID.Value = sODefaultParameters.JobCodeUniqueID.ToString();
+                            if (sODefaultParameters != null)
+                            {
+                                hdnJobCodeUniqueID.Value = sODefaultParameters.JobCodeUniqueID.ToString();
+                            }
                             lblPhysicalStatusValue.Text = objEquipmentInfo.PhysicalStatus;
                             hdnPhysicalStatusValue.Value = objEquipmentInfo.PhysicalStatus;
                             lblOwnershipStatusValue.Text = objEquipmentInfo.OwnershipStatus;
@@ -767,7 +770,7 @@ namespace ServiceOrder
                         }
                         else
                         {
-                            lblModelCodeValue.Text = SelectedOrder.ModelNo.Replace(SelectedOrder.ManufacturerCode, "").Trim();
+                            lblModelCodeValue.Text = string.IsNullOrEmpty(SelectedOrder.ManufacturerCode) ? SelectedOrder.ModelNo.Trim() : SelectedOrder.ModelNo.Replace(SelectedOrder.ManufacturerCode, "").Trim();
                             hdnModelCodeValue.Value = lblModelCodeValue.Text;
                             lblManufacturerValue.Text = SelectedOrder.ManufacturerCode;
                             hdnManufacturerCodeValue.Value = SelectedOrder.ManufacturerCode;
