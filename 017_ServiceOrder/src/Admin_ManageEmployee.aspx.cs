@@ -181,6 +181,7 @@ namespace ServiceOrder
                     }
                     ServiceOpen("EmployeeService");
                     emp = proxyEmployee.GetNonImportedEmployees(Authentication.CurrentUser.AccessToken, lstCompany.SelectedValue, lstServiceCenter.SelectedValue, searchtext, Authentication.CurrentUser.EmployeeNo, strTypeFilter, Authentication.CurrentUser.ERPDataLang);
+                    ServiceClose("EmployeeService");
                     if (emp != null && emp.Length > 0)
                     {
                         gvImportEmployees.DataSource = (emp.ToList()).OrderBy(SortingColumnName + " " + dir.ToString()).ToList();
@@ -248,9 +249,9 @@ namespace ServiceOrder
                 }
                 else
                 {
-                    gvImportEmployees.DataSource = ((List<pribeVik.OrganisationManager.DataContracts.Employee>)Session["NonImportedEmployee"]).OrderBy(SortingColumnName + " " + dir.ToString()).ToList();
+                    gvImportEmployees.DataSource = ((List<pribeVik.OrganisationManager.DataContracts.Employee>)Session["NonImportedEmployee"] ?? new List<pribeVik.OrganisationManager.DataContracts.Employee>()).OrderBy(SortingColumnName + " " + dir.ToString()).ToList();
                     gvImportEmployees.DataBind();
-                    recordcount = (((List<pribeVik.OrganisationManager.DataContracts.Employee>)Session["NonImportedEmployee"]).ToList()).Count();
+                    recordcount = (((List<pribeVik.OrganisationManager.DataContracts.Employee>)Session["NonImportedEmployee"] ?? new List<pribeVik.OrganisationManager.DataContracts.Employee>()).ToList()).Count();
                 }
                 if (gvImportEmployees != null)
                 {
@@ -268,6 +269,7 @@ namespace ServiceOrder
             }
             catch
             {
+                ServiceAbort("EmployeeService");
                 throw;
             }
         }
