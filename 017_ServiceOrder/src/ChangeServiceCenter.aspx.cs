@@ -31,11 +31,12 @@ namespace ServiceOrder
                     else
                     {
                         ServiceOpen("SettingsService");
-                        lstboxServiceCenter.DataSource = proxySettings.GetServiceCenters(pribeVik.UserAuthentication.Authentication.CurrentUser.Company);
+                        lstboxServiceCenter.DataSource = proxySettings.GetServiceCenters(null);
                         lstboxServiceCenter.DataBind();
                         ServiceClose("SettingsService");
                     }                    
-                    lstboxServiceCenter.SelectedValue = pribeVik.UserAuthentication.Authentication.CurrentUser.ServiceCenter;
+                    if (pribeVik.UserAuthentication.Authentication.CurrentUser != null)
+                        lstboxServiceCenter.SelectedValue = pribeVik.UserAuthentication.Authentication.CurrentUser.ServiceCenter;
                 }                                            
             }
             catch 
