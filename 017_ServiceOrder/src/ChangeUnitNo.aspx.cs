@@ -383,7 +383,7 @@ namespace ServiceOrder
                 {
                     headingMsg = I18NResources.GetContMappByKey("_Hdr_Succ_");
                     successMsg = string.Format(I18NResources.GetContMappByKey("_ChangeUnitSuccessMsg_"), strEquipmentNo);
-                    ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "Warning", "<script>closeWindow('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["so"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["sos"].ToString()) + "','" + Authentication.CurrentUser.Company + "','" + strEquipmentNo + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["status"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercode"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customer"].ToString()) + "','" + successMsg.Replace("\r\n", "").Replace("'", "\\'") + "','" + headingMsg + "');</script>", false);
+                    ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "Warning", "<script>closeWindow('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["so"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["sos"].ToString()) + "','" + Authentication.CurrentUser.Company + "','" + HttpUtility.JavaScriptStringEncode(strEquipmentNo) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["status"]) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercode"]) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customer"]) + "','" + HttpUtility.JavaScriptStringEncode(successMsg.Replace("\r\n", "")) + "','" + headingMsg + "');</script>", false);
                 }
                 ServiceClose("ServiceOrderService");
             }
@@ -401,7 +401,7 @@ namespace ServiceOrder
                 }
                 else
                 {
-                    ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "Alert", "<script>jAlert('" + ex.Message.Replace("'", @"\'") + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
+                    ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "Alert", "<script>jAlert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
                 }
             }
         }
