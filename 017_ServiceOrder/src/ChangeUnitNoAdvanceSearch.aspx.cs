@@ -46,10 +46,10 @@ namespace ServiceOrder
             ucPaging.PageIndexChanged = new System.EventHandler<PageChangedEventArgs>(this.SegmentGrid_PageIndexChanging);
             if (!IsPostBack)
             {
-                lblSerOrdV.Text = Request.QueryString["so"] + " - " + Request.QueryString["sos"];
+                lblSerOrdV.Text = HttpUtility.HtmlEncode(Request.QueryString["so"] + " - " + Request.QueryString["sos"]);
                 if (Request.QueryString["customer"] != null && Request.QueryString["customer"].ToString() != string.Empty)
                 {
-                    lblCustomerV.Text = Server.UrlDecode(Request.QueryString["customer"]);
+                    lblCustomerV.Text = HttpUtility.HtmlEncode(Server.UrlDecode(Request.QueryString["customer"]));
                 }
                 if (Request.QueryString["so"] != null && Request.QueryString["so"].ToString() != string.Empty)
                 {
@@ -341,9 +341,9 @@ namespace ServiceOrder
                             + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["sos"].ToString())
                             + "','" + HttpUtility.JavaScriptStringEncode(Authentication.CurrentUser.Company)
                             + "','" + HttpUtility.JavaScriptStringEncode(serialNoSelected)
-                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["status"].ToString())
-                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercode"].ToString())
-                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customer"].ToString())
+                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["status"])
+                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercode"])
+                            + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customer"])
                             + "','" + HttpUtility.JavaScriptStringEncode(successMsg.Replace(System.Environment.NewLine, ""))
                             + "','" + HttpUtility.JavaScriptStringEncode(successTitle)
                         + "');</script>", false);
