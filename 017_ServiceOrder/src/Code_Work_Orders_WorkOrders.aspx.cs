@@ -677,8 +677,8 @@ namespace ServiceOrder
 
                 // Stop the segment or Task 
                 if (Authentication.CurrentCompanyParameters(activeorder.Company).AllowStartOtherServiceCenterOrder == true ||
-                    (Authentication.CurrentCompanyParameters(activeorder.Company).AllowStartOtherServiceCenterOrder == false && activetask.TaskStartedServiceCenter.Trim() == Authentication.CurrentUser.ServiceCenter.Trim()) ||
-                     (activetask.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim()))
+                    (Authentication.CurrentCompanyParameters(activeorder.Company).AllowStartOtherServiceCenterOrder == false && (activetask != null ? activetask.TaskStartedServiceCenter : activeorder.TaskStartedServiceCenter).Trim() == Authentication.CurrentUser.ServiceCenter.Trim()) ||
+                     (activetask != null && activetask.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim()))
                 {
                     // shouldEnd records the outcome for the caller side; it is set to false on the
                     // refusal path and in the catch block, so it is only true when the end call
@@ -715,8 +715,8 @@ namespace ServiceOrder
                         bool tasksEnded = false;
                         // Matching tasks are only searched when the task grid shows rows;
                         // objectOrder comes from the selected segment row and is null when no row
-                        // is selected, which would throw here.
-                        if (TaskGrid.Rows.Count > 0)
+                        // is selected, in which case the search is skipped.
+                        if (TaskGrid.Rows.Count > 0 && objectOrder != null)
                         {
                             this.ServiceOpen("TaskService");
 
