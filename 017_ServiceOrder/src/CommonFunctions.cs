@@ -23,6 +23,7 @@ public static class CommonFunctions
     /// </summary>
     public static string TwelveHr = DateFormat + " hh:mm tt";
     public static string TwentyFourHr = DateFormat + " HH:mm";
+    private static readonly object logLock = new object();
 
     /// <summary>
     /// Opens a settings proxy, reads the settings once and closes the proxy again. The date format
@@ -132,10 +133,9 @@ public static class CommonFunctions
                 if (Authentication.CurrentSettings.DisplayDateTimeFormat.Contains("12 hr"))
                 {
                     dateFormat += " hh:mm tt";
-                    // The input is first parsed with Convert.ToDateTime using the current culture,
-                    // then reformatted and parsed back with the configured format. So the input
-                    // must be readable in the server culture, not in the configured format.
-                    rDate = DateTime.ParseExact(Convert.ToDateTime(inputDate).ToString(dateFormat), dateFormat, null);
+                    // The input is parsed with the configured format using the invariant culture,
+                    // matching the output of convertDateToString.
+                    rDate = DateTime.ParseExact(inputDate, dateFormat, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -147,7 +147,12 @@ public static class CommonFunctions
             }
             else
             {
-                rDate = DateTime.ParseExact(Convert.ToDateTime(inputDate).ToString(dateFormat), dateFormat, null);
+                // A text in the configured format is read as such; any other (ApproveLabors passes
+                // the server culture's date and time) is read in the server culture as before.
+                if (!DateTime.TryParseExact(inputDate, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out rDate))
+                {
+                    rDate = DateTime.ParseExact(Convert.ToDateTime(inputDate).ToString(dateFormat), dateFormat, null);
+                }
             }
 
         }
@@ -299,6 +304,8 @@ public static class CommonFunctions
         {
             if (Convert.ToBoolean(Authentication.CurrentSettings.EnableLog.ToString()))
             {
+                lock (logLock)
+                {
                 string strFile = Authentication.CurrentSettings.LogPath;
                 StreamWriter sw = null;
                 if (!Directory.Exists(strFile.Substring(0, strFile.LastIndexOf("\\"))))
@@ -319,6 +326,7 @@ public static class CommonFunctions
                 // The writer is not disposed if WriteLine throws, which leaves the file handle
                 // open until finalization.
                 sw.Close();
+                }
             }
         }
         catch (Exception)
