@@ -128,7 +128,7 @@ namespace ServiceOrder
                         {
                             file = failedFile.ToString();
                         }
-                        imgList.Add(file.Replace("display:none", "").Replace("{url}", a.FileUrl).Replace("{thumbnailurl}", fileType.Equals(DescriptionAttr(DocumentsTab.Videos)) ? a.FileUrl : a.ThumbnailUrl).Replace("{yyyy-MM-dd}", a.DateUploaded.ToString(Authentication.CurrentSettings.DateFormat)).Replace("{tt:mm}", a.DateUploaded.ToString(timeFormat)).Replace("{fileName}", a.FileName));
+                        imgList.Add(file.Replace("display:none", "").Replace("{url}", HttpUtility.HtmlEncode(a.FileUrl)).Replace("{thumbnailurl}", HttpUtility.HtmlEncode(fileType.Equals(DescriptionAttr(DocumentsTab.Videos)) ? a.FileUrl : a.ThumbnailUrl)).Replace("{yyyy-MM-dd}", a.DateUploaded.ToString(Authentication.CurrentSettings.DateFormat)).Replace("{tt:mm}", a.DateUploaded.ToString(timeFormat)).Replace("{fileName}", HttpUtility.HtmlEncode(a.FileName)));
                     });
                     dateList.ForEach(a =>
                     {
@@ -263,6 +263,7 @@ namespace ServiceOrder
                             }
                         }
 
+                        ServiceClose("DocumentService");
                         if (actualFileUploadCount == fileNameAppendCnt)
                         {
                             string key = Authentication.CurrentSettings.IsStagingUpload ? (fileType.Equals(DescriptionAttr(DocumentsTab.Images)) ? "_StagingUploadSuccMsg_" : (fileType.Equals(DescriptionAttr(DocumentsTab.Videos)) ? "_StagingVidUploadSuccMsg_" : "_StagingDocUploadSuccMsg_")) : (fileType.Equals(DescriptionAttr(DocumentsTab.Images)) ? "_UploadSuccMsg_" : (fileType.Equals(DescriptionAttr(DocumentsTab.Videos)) ? "_VidUploadSuccMsg_" : "_DocUploadSuccMsg_"));
@@ -275,6 +276,7 @@ namespace ServiceOrder
                     }
                     catch (Exception ex)
                     {
+                        ServiceAbort("DocumentService");
                         ShowErrorBlock(I18NResources.GetContMappByKey("_GenericFailMsg_"));
                     }
                     return actualFileUploadCount;
@@ -708,6 +710,10 @@ namespace ServiceOrder
             bool status = true;
             try
             {
+                bool isImages = hdnCallFor.Value.Equals(DescriptionAttr(DocumentsTab.Images)), isVideos = hdnCallFor.Value.Equals(DescriptionAttr(DocumentsTab.Videos));
+                hdnFileExt.Value = isImages ? Authentication.CurrentSettings.ImagesExt : (isVideos ? Authentication.CurrentSettings.VideosExt : Authentication.CurrentSettings.OthersExt);
+                hdnMaxUploadCount.Value = isImages ? Authentication.CurrentSettings.MaxImageSelectionWeb : (isVideos ? Authentication.CurrentSettings.MaxVideoSelectionWeb : Authentication.CurrentSettings.MaxDocumentSelectionWeb);
+                hdnMaxFileSize.Value = isImages ? Authentication.CurrentSettings.MaxSizeOfImageWeb : (isVideos ? Authentication.CurrentSettings.MaxSizeOfVideoWeb : Authentication.CurrentSettings.MaxSizeOfDocumentWeb);
                 if (fu_images.PostedFiles.Count == 0)
                 {
                     msg = "_errNoFileSelected_";
