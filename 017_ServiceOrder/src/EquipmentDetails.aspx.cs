@@ -1288,8 +1288,11 @@ namespace ServiceOrder
             lblCurrentLocAddHdr.Text = I18NResources.GetContMappByKey("_CurrentLocationAddress_");
             lblProductHdr.Text = I18NResources.GetContMappByKey("_ProductCategory_");
             lblLastudateddateHdr.Text = I18NResources.GetContMappByKey("Lastupdatedlbl");
-            lblMeterType1Hdr1.Text = I18NResources.GetContMappByKey("_MeterTypeHour_");
-            lblMeterType1Hdr2.Text = I18NResources.GetContMappByKey("_MeterTypeKms_");
+            if (!IsPostBack)
+            {
+                lblMeterType1Hdr1.Text = I18NResources.GetContMappByKey("_MeterTypeHour_");
+                lblMeterType1Hdr2.Text = I18NResources.GetContMappByKey("_MeterTypeKms_");
+            }
             // Both meter blocks share the same localized caption, so one assignment feeds both
             // labels.
             lblMeterSequenceHdr2.Text = lblMeterSequenceHdr1.Text = I18NResources.GetContMappByKey("_SequenceNumber_");
