@@ -77,6 +77,8 @@ namespace ServiceOrder
         {
             try
             {
+                gvEquipments.PageIndex = 0;
+                ucPaging.ResetPaging();
                 BindEquipments();
                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "disableSearchFields", "disableSearchFields(" + ToScriptArgument(modelSearch) + ");", true);
             }
