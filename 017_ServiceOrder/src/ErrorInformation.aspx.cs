@@ -12,8 +12,8 @@ namespace ServiceOrder
     public partial class ErrorInformation : System.Web.UI.Page
     {
         CommonComponentsClient proxyCommonComponent;
-        static Exception ex = null;
-        static String rawUrl;
+        Exception ex { get { return Session["ErrorInformation.ex"] as Exception; } set { Session["ErrorInformation.ex"] = value; } }
+        String rawUrl { get { return ViewState["rawUrl"] as String; } set { ViewState["rawUrl"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -25,7 +25,7 @@ namespace ServiceOrder
                 ex = lastError != null && lastError.InnerException != null ? lastError.InnerException : lastError;
                 if (ex != null)
                 {
-                    lblErrorMessage.Text = ex.Message;
+                    lblErrorMessage.Text = HttpUtility.HtmlEncode(ex.Message);
                     LogException();
                 }
             }
