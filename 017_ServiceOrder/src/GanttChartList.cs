@@ -281,7 +281,7 @@ public class GanttChartList
         return gantitems;
     }
     /// <summary>
-    /// Fetches labor records for today's date, not the selected date, then builds the chart from
+    /// Fetches labor records for the selected date, then builds the chart from
     /// them.
     /// </summary>
     public List<GanttItem> GetGanttChartItems(DateTime selecteddate)
@@ -291,7 +291,7 @@ public class GanttChartList
         {
             pribeVik.ServiceTechManager.DataContracts.LaborTimeRecord[] labors = null;
             ServiceOpen("LaborTimeRecordsService");
-            labors = proxyLaborTimeRecords.GetLaborTimeRecords(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser, Authentication.CurrentTime.Date, Authentication.CurrentSettings.CompanyName, Authentication.CurrentSettings.ApplicationServiceCenter);
+            labors = proxyLaborTimeRecords.GetLaborTimeRecords(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser, selecteddate.Date, Authentication.CurrentSettings.CompanyName, Authentication.CurrentSettings.ApplicationServiceCenter);
             ServiceClose("LaborTimeRecordsService");
             gantitems = GetGanttChartItems(selecteddate,labors);
         }
