@@ -7,8 +7,7 @@ using pribeVik.UserAuthentication;
 namespace ServiceOrder
 {
     /// <summary>
-    /// Translated text is cached per session in a Hashtable, keyed only by the key string, not by
-    /// culture.
+    /// Translated text is cached per session in a Hashtable, keyed by culture and key string.
     /// </summary>
     public class I18NResources
     {
@@ -73,9 +72,10 @@ namespace ServiceOrder
         {
             try
             {
-                if (I18NResourceHashTable.ContainsKey(key))
+                string cacheKey = culture + "|" + key;
+                if (I18NResourceHashTable.ContainsKey(cacheKey))
                 {
-                    return I18NResourceHashTable[key].ToString();
+                    return I18NResourceHashTable[cacheKey].ToString();
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace ServiceOrder
                     }
                     // Add throws if another request of the same session stored the key meanwhile;
                     // the catch then returns the exception message as the text.
-                    I18NResourceHashTable.Add(key, val);
+                    I18NResourceHashTable.Add(cacheKey, val);
                     return val;
                 }
             }
@@ -141,9 +141,10 @@ namespace ServiceOrder
                 culture = 5;
             try
             {
-                if (I18NResourceHashTable.ContainsKey(key))
+                string cacheKey = culture + "|" + key;
+                if (I18NResourceHashTable.ContainsKey(cacheKey))
                 {
-                    return I18NResourceHashTable[key].ToString();
+                    return I18NResourceHashTable[cacheKey].ToString();
                 }
                 else
                 {
@@ -161,7 +162,7 @@ namespace ServiceOrder
                             proxySettings.Close();
                         }
                     }
-                    I18NResourceHashTable.Add(key, val);
+                    I18NResourceHashTable.Add(cacheKey, val);
                     return val;
                 }
             }
