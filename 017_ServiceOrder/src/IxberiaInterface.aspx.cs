@@ -71,7 +71,11 @@ namespace ServiceOrder
                         Label lblQuantity = (Label)gvRow.FindControl("lblQuantity");
 
                         ServiceOpen("PartService");
-                        strMessage = proxyPartService.AddPart(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser.Company, Request.QueryString["so"].ToString(), Request.QueryString["sos"].ToString(), lblPartCode.Text.Trim(), Convert.ToDecimal(lblQuantity.Text), string.Empty, Authentication.CurrentUser.EmployeeNo);
+                        string strPartMessage = proxyPartService.AddPart(Authentication.CurrentUser.AccessToken, Authentication.CurrentUser.Company, Request.QueryString["so"].ToString(), Request.QueryString["sos"].ToString(), lblPartCode.Text.Trim(), Convert.ToDecimal(lblQuantity.Text), string.Empty, Authentication.CurrentUser.EmployeeNo);
+                        if (!string.IsNullOrEmpty(strPartMessage))
+                        {
+                            strMessage += (strMessage.Length > 0 ? " " : string.Empty) + strPartMessage;
+                        }
                         ServiceClose("PartService");
 
                     }
