@@ -157,6 +157,8 @@ namespace ServiceOrder
         {
 
             Items[] itemarray = null;
+            statuscode = "";
+            statusmessage = "";
             try
             {
 
@@ -251,14 +253,14 @@ namespace ServiceOrder
                     }
 
                 }
+                statuscode = "200";
+                statusmessage = "OK";
 
             }
             catch (Exception ex)
             {
 
             }
-            statuscode = "200";
-            statusmessage = "OK";
             return itemarray;
         }
 
