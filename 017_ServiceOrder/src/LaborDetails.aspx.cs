@@ -680,8 +680,8 @@ namespace ServiceOrder
                 pribeVik.ServiceTechManager.DataContracts.Task t = StartedSegmentTask.Task;
                 SegmentTask curr = null;
                 if (Authentication.CurrentCompanyParameters(so.Company).AllowStartOtherServiceCenterOrder ||
-                          (!Authentication.CurrentCompanyParameters(so.Company).AllowStartOtherServiceCenterOrder && (t.TaskStartedServiceCenter.Trim() == Authentication.CurrentUser.ServiceCenter.Trim()
-                          || t.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim())))
+                          (!Authentication.CurrentCompanyParameters(so.Company).AllowStartOtherServiceCenterOrder && ((t != null ? t.TaskStartedServiceCenter : so.TaskStartedServiceCenter).Trim() == Authentication.CurrentUser.ServiceCenter.Trim()
+                          || (t != null && t.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim()))))
                 {
 
 
@@ -945,7 +945,7 @@ namespace ServiceOrder
                     ServiceClose("AuthenticationService");
                 }
 
-                if (pribeVik.Settings.Settings.ADUserDetails.ADCheck == "azuread")
+                if (pribeVik.Settings.Settings.ADUserDetails.ADCheck == "azuread" && clockOutEmployee.EmployeeNo == pribeVik.UserAuthentication.Authentication.CurrentUser.EmployeeNo)
                 {
                     HttpContext.Current.Response.AppendHeader("Access-Control-Allow-Origin", "*");
                     HttpContext.Current.Response.AppendHeader("Access-Control-Allow-Methods", "Get");
