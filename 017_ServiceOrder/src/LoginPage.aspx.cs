@@ -292,8 +292,8 @@ namespace ServiceOrder
                             {
                                 foreach (CustomeCultureInfo resources in customeCultureInfo)
                                 {
-                                    if (!I18NResources.I18NResourceHashTable.ContainsKey(resources.ResourceKey))
-                                        I18NResources.I18NResourceHashTable.Add(resources.ResourceKey, resources.ResourceValue);
+                                    if (!I18NResources.I18NResourceHashTable.ContainsKey(Authentication.CurrentUser.CultureID + "|" + resources.ResourceKey))
+                                        I18NResources.I18NResourceHashTable.Add(Authentication.CurrentUser.CultureID + "|" + resources.ResourceKey, resources.ResourceValue);
                                 }
                             }
                         }
@@ -347,7 +347,7 @@ namespace ServiceOrder
 
                                 string pdfRoot = Server.MapPath("~/PDF/");
                                 string path = Server.MapPath("~/PDF/" + txtEmpno.Text.Trim());
-                                string path1 = Path.GetDirectoryName(path);
+                                string path1 = path;
 
                                 if (IsWithinFolder(path1, pdfRoot) && Directory.Exists(path1))
                                 {
@@ -417,7 +417,7 @@ namespace ServiceOrder
                     eRPDataLang = Authentication.CurrentUser.ERPDataLang;
                 }
                 Login_page.ServiceOpen("EmployeeService");
-                strDefServiceCenter = Login_page.proxyEmployee.GetDefaultServiceCenterForEmployeeFromExtend(Authentication.CurrentUser.AccessToken, Company, EmpNo, ADCheckStatus, eRPDataLang);
+                strDefServiceCenter = Login_page.proxyEmployee.GetDefaultServiceCenterForEmployeeFromExtend(Authentication.CurrentUser != null ? Authentication.CurrentUser.AccessToken : null, Company, EmpNo, ADCheckStatus, eRPDataLang);
             }
             catch (Exception)
             {
@@ -480,7 +480,7 @@ namespace ServiceOrder
         {
             try
             {
-                Employee user = new Employee();
+                Employee user = null;
 
                 if (password.Trim() != string.Empty)
                 {
@@ -525,8 +525,8 @@ namespace ServiceOrder
                         {
                             foreach (CustomeCultureInfo resources in customeCultureInfo)
                             {
-                                if (!I18NResources.I18NResourceHashTable.ContainsKey(resources.ResourceKey))
-                                    I18NResources.I18NResourceHashTable.Add(resources.ResourceKey, resources.ResourceValue);
+                                if (!I18NResources.I18NResourceHashTable.ContainsKey(Authentication.CurrentUser.CultureID + "|" + resources.ResourceKey))
+                                    I18NResources.I18NResourceHashTable.Add(Authentication.CurrentUser.CultureID + "|" + resources.ResourceKey, resources.ResourceValue);
                             }
                         }
                     }
