@@ -30,11 +30,11 @@ namespace ServiceOrder
 
                 if (Request.QueryString["so"] != null && Request.QueryString["sos"] != null)
                 {
-                    lblSOSegment.Text = Request.QueryString["so"].ToString() + " - " + Request.QueryString["sos"].ToString();
+                    lblSOSegment.Text = HttpUtility.HtmlEncode(Request.QueryString["so"].ToString() + " - " + Request.QueryString["sos"].ToString());
                 }
                 if (Request.QueryString["customer"] != null)
                 {
-                    lblCustomerName.Text = Request.QueryString["customer"].ToString();
+                    lblCustomerName.Text = HttpUtility.HtmlEncode(Request.QueryString["customer"].ToString());
                 }
                 hdnSO.Value = Convert.ToString(Session["SO"]);
                 hdnSOS.Value = Convert.ToString(Session["SOS"]);
