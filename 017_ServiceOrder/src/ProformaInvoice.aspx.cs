@@ -163,7 +163,7 @@ namespace ServiceOrder
 
                         btnDownload.CssClass = "buttonStyle medium btnCommonStyle";
                     }
-                    pdfFrame.Attributes.Add("src", "ProformaInvoicePDFFile.aspx" + "?SO=" + SO + "&&FromSOS=" + FromSOS + "&&ToSOS" + ToSOS + "&&Parts" + Parts + "&&Labor" + Labor + "&&Other" + Other);
+                    pdfFrame.Attributes.Add("src", "ProformaInvoicePDFFile.aspx" + "?SO=" + SO + "&&FromSOS=" + FromSOS + "&&ToSOS=" + ToSOS + "&&Parts=" + Parts + "&&Labor=" + Labor + "&&Other=" + Other);
 
                 }
 
