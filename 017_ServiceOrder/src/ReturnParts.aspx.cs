@@ -386,7 +386,8 @@ namespace ServiceOrder
                         }
                     }
                 }
-                strHeader = I18NResources.GetContMappByKey("_Warning_");
+                if (string.IsNullOrEmpty(strHeader))
+                    strHeader = I18NResources.GetContMappByKey("_Warning_");
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "Warning", "<script>closeWindow('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["so"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["sos"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Convert.ToString(pribeVik.UserAuthentication.Authentication.CurrentUser.Company)) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customer"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercode"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["customercurrency"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(Request.QueryString["status"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(strMsg.Replace("\r\n", "")) + "','" + HttpUtility.JavaScriptStringEncode(strHeader) + "');</script>", false);
             }
             catch (Exception ex)
