@@ -259,8 +259,8 @@ namespace ServiceOrder
                     serviceOrderID = Request.QueryString["so"];
                 }
                 serviceOrderSegmentID = Request.QueryString["sos"];
-                lblSerOrdV.Text = Request.QueryString["so"] + " - " + Request.QueryString["sos"];
-                lblCustomerV.Text = Server.UrlDecode(Request.QueryString["customer"]);
+                lblSerOrdV.Text = Server.HtmlEncode(Request.QueryString["so"] + " - " + Request.QueryString["sos"]);
+                lblCustomerV.Text = Server.HtmlEncode(Server.UrlDecode(Request.QueryString["customer"]));
 
                 hdnServiceOrder.Value = Request.QueryString["so"];
                 hdnServiceOrderSegment.Value = Request.QueryString["sos"];
