@@ -147,7 +147,7 @@ namespace ServiceOrder
                         BindCompanies();
                         BindForeman();
                         BindTechnicianFilterStatus();
-                        ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedTechStatusSC"]).Replace("'", "") + "');", true);
+                        ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedTechStatusSC"]).Replace("'", "")) + "');", true);
                     }
                     catch
                     {
@@ -246,12 +246,12 @@ namespace ServiceOrder
                         UpdateOrders(StartedSegmentTask.ServiceOrder);
                         ClockOut(clockOutEmp, SC);
                         StringBuilder sb = new StringBuilder();
-                        sb.AppendLine(I18NResources.GetContMappByKey("CostedorCancelledMsg"));
+                        sb.Append(I18NResources.GetContMappByKey("CostedorCancelledMsg"));
                         sb.Replace("<%SERVICE_ORDER%>", StartedSegmentTask.ServiceOrder.ServiceOrderNo.ToString());
                         sb.Replace("<%EXTEND_STATUS%>", StartedSegmentTask.ServiceOrder.ServiceOrderStatus.ToString());
                         ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "Alert", "<script>jAlert('" + sb.ToString() + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
                     }
-                    else if (StartedSegmentTask.Task.SegmentID == "-2")
+                    else if (StartedSegmentTask.Task != null && StartedSegmentTask.Task.SegmentID == "-2")
                     {
                         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "Confirm", "<script>DisplayClockOutConfirmMessage('" + I18NResources.GetContMappByKey("MainScreen.btn_ClockOut_Click.ActiveMealTaskMessage").Replace("'", "\\'") + "','" + I18NResources.GetContMappByKey("_ActiveTask_") + "','ClockOutConfirm');</script>", false);
                     }
@@ -367,7 +367,7 @@ namespace ServiceOrder
                         if (!string.IsNullOrEmpty(StartedSegmentTask.ServiceOrder.Errormessage))
                         {
                             StringBuilder sb = new StringBuilder();
-                            sb.AppendLine(I18NResources.GetContMappByKey("CostedorCancelledMsg"));
+                            sb.Append(I18NResources.GetContMappByKey("CostedorCancelledMsg"));
                             sb.Replace("<%SERVICE_ORDER%>", StartedSegmentTask.ServiceOrder.ServiceOrderNo.ToString());
                             sb.Replace("<%EXTEND_STATUS%>", StartedSegmentTask.ServiceOrder.ServiceOrderStatus.ToString());
                             ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "Alert", "<script>jAlert('" + sb.ToString() + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
@@ -516,7 +516,7 @@ namespace ServiceOrder
                     proxyAuthentication.Logout(clockOutEmployee.EmployeeNo, clockOutEmployee.Company, clockOutEmployee.ServiceCenter, "Web");
                     ServiceClose("AuthenticationService");
                 }
-                if (pribeVik.Settings.Settings.ADUserDetails.ADCheck == "azuread")
+                if (pribeVik.Settings.Settings.ADUserDetails.ADCheck == "azuread" && clockOutEmployee.EmployeeNo == pribeVik.UserAuthentication.Authentication.CurrentUser.EmployeeNo)
                 {
                     HttpContext.Current.Response.AppendHeader("Access-Control-Allow-Origin", "*");
                     HttpContext.Current.Response.AppendHeader("Access-Control-Allow-Methods", "Get");
@@ -541,7 +541,7 @@ namespace ServiceOrder
                 pribeVik.ServiceTechManager.DataContracts.Task tasks = StartedSegmentTask.Task;
                 pribeVik.ServiceTechManager.DataContracts.SegmentTask result = null;
                 if ((Authentication.CurrentCompanyParameters(serviceorder.Company).AllowStartOtherServiceCenterOrder)
-                    || (!Authentication.CurrentCompanyParameters(serviceorder.Company).AllowStartOtherServiceCenterOrder && ((StartedSegmentTask.Task.TaskStartedServiceCenter.Trim() == SC.Trim()) || (tasks.SegmentID.Trim() == pribeVik.UserAuthentication.Authentication.CurrentSettings.LunchSegmentID.Trim()))))
+                    || (!Authentication.CurrentCompanyParameters(serviceorder.Company).AllowStartOtherServiceCenterOrder && ((((tasks == null) ? serviceorder.TaskStartedServiceCenter : StartedSegmentTask.Task.TaskStartedServiceCenter).Trim() == SC.Trim()) || ((tasks != null) && (tasks.SegmentID.Trim() == pribeVik.UserAuthentication.Authentication.CurrentSettings.LunchSegmentID.Trim())))))
                 {
                     if ((tasks == null) || tasks.SegmentID.Trim() == pribeVik.UserAuthentication.Authentication.CurrentSettings.GeneralSegmentID)
                     {
@@ -880,8 +880,8 @@ namespace ServiceOrder
                 }
                 Session["selectedTechStatusSC"] = selectedSC;
                 Session["selectedTechStatusForeman"] = selectedForeman;
-                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedTechStatusSC"]).Replace("'", "") + "');", true);
-                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "MaintainCheckboxStateForeman", "MaintainCheckboxStateForeman('" + Convert.ToString(Session["selectedTechStatusForeman"]).Replace("'", "") + "');", true);
+                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedTechStatusSC"]).Replace("'", "")) + "');", true);
+                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "MaintainCheckboxStateForeman", "MaintainCheckboxStateForeman('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedTechStatusForeman"]).Replace("'", "")) + "');", true);
             }
             catch (Exception)
             {
@@ -962,6 +962,10 @@ namespace ServiceOrder
                 {
                     proxyEmployee.Open();
                 }
+                if (servicesname.Contains("ServiceOrderService") && proxyServiceOrder.State == System.ServiceModel.CommunicationState.Closed)
+                {
+                    proxyServiceOrder = new ServiceOrderService.ServiceOrderClient();
+                }
 
             }
             catch
@@ -982,6 +986,27 @@ namespace ServiceOrder
                         {
                             proxyEmployee.Close();
                         }
+                    }
+                }
+                if (servicesname.Contains("SettingsService"))
+                {
+                    if (proxySettings != null && proxySettings.State != System.ServiceModel.CommunicationState.Closed)
+                    {
+                        proxySettings.Close();
+                    }
+                }
+                if (servicesname.Contains("AuthenticationService"))
+                {
+                    if (proxyAuthentication != null && proxyAuthentication.State != System.ServiceModel.CommunicationState.Closed)
+                    {
+                        proxyAuthentication.Close();
+                    }
+                }
+                if (servicesname.Contains("ServiceOrderService"))
+                {
+                    if (proxyServiceOrder != null && proxyServiceOrder.State != System.ServiceModel.CommunicationState.Closed)
+                    {
+                        proxyServiceOrder.Close();
                     }
                 }
             }
