@@ -180,8 +180,8 @@ namespace ServiceOrder
                             {
                                 Session["sonew"] = Request.QueryString["so"];
                                 Session["sosnew"] = Request.QueryString["sos"];
-                                Session["estStartTimenew"] = Convert.ToDateTime(Request.QueryString["eststrtime"]);
-                                Session["estEndTimenew"] = Convert.ToDateTime(Request.QueryString["estendtime"]);
+                                Session["estStartTimenew"] = Session["TravelestStartTime"];
+                                Session["estEndTimenew"] = Session["TravelestEndTime"];
                                 ScriptManager.RegisterClientScriptBlock(this, GetType(), "Warning", "<script>jAlert('" + I18NResources.GetContMappByKey("EquipmentNotmappedMsg") + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
                                 txtDestination.Value = "";
                                 ScriptManager.RegisterStartupScript(this, GetType(), "Bindmap", "Mapinitialize();", true);
@@ -224,8 +224,8 @@ namespace ServiceOrder
                     {
                         Session["sonew"] = Request.QueryString["so"];
                         Session["sosnew"] = Request.QueryString["sos"];
-                        Session["estStartTimenew"] = Convert.ToDateTime(Request.QueryString["eststrtime"]);
-                        Session["estEndTimenew"] = Convert.ToDateTime(Request.QueryString["estendtime"]);
+                        Session["estStartTimenew"] = Session["TravelestStartTime"];
+                        Session["estEndTimenew"] = Session["TravelestEndTime"];
                     }
                 }
                 GetWorkSiteAddress();
@@ -532,8 +532,9 @@ namespace ServiceOrder
                     StringBuilder stringmessage = new StringBuilder();
                     stringmessage.AppendLine(I18NResources.GetContMappByKey("Costed&CancelledMsg"));
                     stringmessage.Replace("<%SERVICE_ORDER%>", selectedServiceOrder.ServiceOrderNo.Trim());
-                    stringmessage.Replace("<%SERVICE_ORDER_STATUS%>", selectedServiceOrder.ServiceOrderStatus.ToString().Trim());
+                    stringmessage.Replace("<%SERVICE_ORDER_STATUS%>", serviceOrderStatus.Trim());
                     ScriptManager.RegisterClientScriptBlock(this, GetType(), "Alert", "<script>jAlert('" + stringmessage.ToString().Trim() + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
+                    return 1;
                 }
                 string errorMessage = string.Empty;
 
@@ -1285,7 +1286,7 @@ namespace ServiceOrder
                 //Check Admin settings allow to end active segment or not  && Check If task agaisnt Active Segment task is started from same servicecenter
                 if (Authentication.CurrentCompanyParameters(serviceOrder.Company).AllowStartOtherServiceCenterOrder ||
                     (!Authentication.CurrentCompanyParameters(serviceOrder.Company).AllowStartOtherServiceCenterOrder &&
-                    task.TaskStartedServiceCenter.Trim() == Authentication.CurrentUser.ServiceCenter.Trim() || task.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim()))
+                    ((task != null ? task.TaskStartedServiceCenter : serviceOrder.TaskStartedServiceCenter).Trim() == Authentication.CurrentUser.ServiceCenter.Trim() || (task != null && task.SegmentID.Trim() == Authentication.CurrentSettings.LunchSegmentID.Trim()))))
                 {
                     //Check if Task is null
                     if (task == null || task.SegmentID == Authentication.CurrentSettings.GeneralSegmentID)
