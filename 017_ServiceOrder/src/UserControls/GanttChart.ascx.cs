@@ -71,15 +71,15 @@ namespace ServiceOrder.UserControls
             int daySpan = (endDate - curDate).Days;
             // Indent is a percentage of the span: with a one-day span, a bar starting one day
             // after dtMin gets 100%; starts on or before dtMin get 0.
-            int indent = (curDate - dtMin).Days > 0 ? ((curDate - dtMin).Days * 100) / dateSpan : 0;
+            int indent = (curDate - dtMin).TotalDays > 0 ? (int)(((curDate - dtMin).TotalDays * 100) / dateSpan) : 0;
             int width;
 
-            // Width uses only the Minutes component (0-59), not total minutes, so a 2h15m item
-            // counts as 15; bars not ending at dtMax get one extra minute.
+            // Width uses the total minutes of the item; bars not ending at dtMax get one extra
+            // minute.
             if (endDate != dtMax)
-                width = ((((endDate - curDate).Minutes) + 1) * 30) / dateSpan;
+                width = ((((int)(endDate - curDate).TotalMinutes) + 1) * 30) / dateSpan;
             else
-                width = (((endDate - curDate).Minutes) * 30) / dateSpan;
+                width = (((int)(endDate - curDate).TotalMinutes) * 30) / dateSpan;
             // Static counter shared by all requests and instances; it only grows.
             count = count + 1;
             // Pixel width is the computed width divided by 5, so with a one-day span 15 minutes
