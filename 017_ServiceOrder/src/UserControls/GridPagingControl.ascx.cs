@@ -263,8 +263,9 @@ namespace ServiceOrder.UserControls
                 if (PageIndexChanged != null)
                     PageIndexChanged(this, index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
@@ -287,8 +288,9 @@ namespace ServiceOrder.UserControls
                 if (PageIndexChanged != null)
                     PageIndexChanged(this, index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
@@ -315,8 +317,9 @@ namespace ServiceOrder.UserControls
                 if (PageIndexChanged != null)
                     PageIndexChanged(this, index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
@@ -340,8 +343,9 @@ namespace ServiceOrder.UserControls
                 if (PageIndexChanged != null)
                     PageIndexChanged(this, index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
