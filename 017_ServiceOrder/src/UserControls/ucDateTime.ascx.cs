@@ -122,19 +122,18 @@ namespace ServiceOrder.UserControls
         {
             get
             {
-                // txtMinute.Text is never null for a TextBox, so this always parses and empty text
-                // throws rather than returning null.
-                return (txtHour.Text != String.Empty || txtMinute.Text != null || this.TimeVisible == true) ? Convert.ToDateTime(DateTime.Today.ToShortDateString() + " " + txtHour.Text + ":" + txtMinute.Text + " " + ddlAMPM.SelectedValue) : new DateTime?();
+                // Returns null when both hour and minute are empty.
+                return (txtHour.Text != String.Empty || txtMinute.Text != String.Empty) ? Convert.ToDateTime(DateTime.Today.ToShortDateString() + " " + txtHour.Text + ":" + txtMinute.Text + " " + ddlAMPM.SelectedValue) : new DateTime?();
             }
             set
             {
                 if (value.HasValue)
                 {
-                    // 12-hour fields; AM/PM text depends on the current culture, so the list must
-                    // contain that designator.
+                    // 12-hour fields; AM/PM text uses the invariant designators, matching the
+                    // list items.
                     txtHour.Text = value.Value.ToString("hh");
                     txtMinute.Text = value.Value.ToString("mm");
-                    ddlAMPM.SelectedValue = value.Value.ToString("tt");
+                    ddlAMPM.SelectedValue = value.Value.ToString("tt", CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -148,7 +147,7 @@ namespace ServiceOrder.UserControls
             {
 
                 // Hour and minute without a designator parse as 24-hour, so 13:05 is 1:05 PM.
-                return (txtHour.Text != String.Empty || txtMinute.Text != null || this.TimeVisible == true) ? Convert.ToDateTime(DateTime.Today.ToShortDateString() + " " + txtHour.Text + ":" + txtMinute.Text) : new DateTime?();
+                return (txtHour.Text != String.Empty || txtMinute.Text != String.Empty) ? Convert.ToDateTime(DateTime.Today.ToShortDateString() + " " + txtHour.Text + ":" + txtMinute.Text + (is12hr ? " " + ddlAMPM.SelectedValue : "")) : new DateTime?();
             }
             set
             {
@@ -182,10 +181,10 @@ namespace ServiceOrder.UserControls
 
             get
             {
-                if (txtDate.Text != String.Empty || txtHour.Text != String.Empty || txtMinute.Text != null || this.TimeVisible == true || this.DateVisible == true)
+                if (txtDate.Text != String.Empty && txtHour.Text != String.Empty && txtMinute.Text != String.Empty)
                 {
-                    // Parse and reformat normalises the date text before the time is appended; an
-                    // empty date throws here.
+                    // Parse and reformat normalises the date text before the time is appended; the
+                    // date text is non-empty here.
                     string s_dtour = DateTime.ParseExact(txtDate.Text, dateFormat, null).ToString(dateFormat);
 
                     string s_dt = s_dtour + " " + txtHour.Text + ":" + txtMinute.Text + " " + ddlAMPM.SelectedValue;
@@ -207,7 +206,7 @@ namespace ServiceOrder.UserControls
                     this.txtDate.Text = Convert.ToDateTime(((DateTime)value)).ToString(dateFormat, CultureInfo.InvariantCulture);
                     txtHour.Text = value.Value.ToString("hh");
                     txtMinute.Text = value.Value.ToString("mm");
-                    ddlAMPM.SelectedValue = value.Value.ToString("tt");
+                    ddlAMPM.SelectedValue = value.Value.ToString("tt", CultureInfo.InvariantCulture);
                 }
             }
 
@@ -220,7 +219,7 @@ namespace ServiceOrder.UserControls
         {
             get
             {
-                if (txtDate.Text != String.Empty || txtHour.Text != String.Empty || txtMinute.Text != null || this.TimeVisible == true || this.DateVisible == true)
+                if (txtDate.Text != String.Empty && txtHour.Text != String.Empty && txtMinute.Text != String.Empty)
                 {
                     DateTime d_resultdate;
 
@@ -328,9 +327,9 @@ namespace ServiceOrder.UserControls
 
         protected void txtDate_TextChanged(object sender, EventArgs e)
         {
-            if (txtDate.AutoPostBack)
+            if (txtDate.AutoPostBack && DateChanged != null)
             {
-                // Throws when no handler is attached to DateChanged.
+                // Raised only when a handler is attached to DateChanged.
                 DateChanged(sender, e);
             }
         }
@@ -342,9 +341,8 @@ namespace ServiceOrder.UserControls
             DateTime d_resultdate;
             if (DateVisible && TimeVisible)
             {
-                // An unparseable date throws here instead of returning false; only the time part
-                // is validated softly.
-                string s_dt = DateTime.ParseExact(txtDate.Text, dateFormat, null).ToString(dateFormat) + " " + txtHour.Text + ":" + txtMinute.Text + " " + ddlAMPM.SelectedValue;
+                // An unparseable date leaves the text empty, so the check below returns false.
+                string s_dt = DateTime.TryParseExact(txtDate.Text, dateFormat, null, DateTimeStyles.None, out d_resultdate) ? d_resultdate.ToString(dateFormat) + " " + txtHour.Text + ":" + txtMinute.Text + " " + ddlAMPM.SelectedValue : String.Empty;
                 if (!DateTime.TryParseExact(s_dt, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d_resultdate))
                 {
                     valid = false;
@@ -354,7 +352,7 @@ namespace ServiceOrder.UserControls
             {
                 // The raw text is used without reformatting, with the current time appended so
                 // only the date decides.
-                string s_dt = (this.txtDate.Text + " " + DateTime.Now.ToString("hh:mm tt"));
+                string s_dt = (this.txtDate.Text + " " + DateTime.Now.ToString("hh:mm tt", CultureInfo.InvariantCulture));
                 if (!DateTime.TryParseExact(s_dt, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d_resultdate))
                 {
                     valid = false;
@@ -384,7 +382,7 @@ namespace ServiceOrder.UserControls
 
             if (DateVisible && TimeVisible)
             {
-                var StrDate = DateTime.ParseExact(txtDate.Text, dateFormat,null).ToString(dateFormat) ;
+                var StrDate = DateTime.TryParseExact(txtDate.Text, dateFormat, null, DateTimeStyles.None, out d_resultdate) ? d_resultdate.ToString(dateFormat) : String.Empty;
                 string s_dt = StrDate + " " + txtHour.Text + ":" + txtMinute.Text;
 
                 if (!DateTime.TryParseExact(s_dt, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d_resultdate))
