@@ -178,7 +178,7 @@ namespace ServiceOrder
                 }
                 // The raw service result is stored, which is null when nothing came back; the
                 // search then does nothing until a non-empty result is stored.
-                Session["WareHouseForFilter"] = listWarehouse;
+                Session[WareHouseFilterKey()] = listWarehouse;
             }
             catch (Exception)
             {
@@ -330,9 +330,9 @@ namespace ServiceOrder
         {
             try
             {
-                if (Session["WareHouseForFilter"] != null)
+                if (Session[WareHouseFilterKey()] != null)
                 {
-                    InventoryByWarehouse[] warehouseData = (InventoryByWarehouse[])Session["WareHouseForFilter"];
+                    InventoryByWarehouse[] warehouseData = (InventoryByWarehouse[])Session[WareHouseFilterKey()];
                     // Matches the trimmed search text case-insensitively against both code and
                     // description; a null description throws, and that exception is swallowed by
                     // the empty catch below.
@@ -364,6 +364,11 @@ namespace ServiceOrder
             catch (Exception)
             {
             }
+        }
+
+        private string WareHouseFilterKey()
+        {
+            return "WareHouseForFilter" + Request.QueryString["partcode"];
         }
 
         protected void btnClearWareHouse_Click(object sender, EventArgs e)
