@@ -145,6 +145,7 @@ namespace ServiceOrder
                 if (txtCompanyNo.Text.Trim() != hdnOldCompanyName.Value.Trim())
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alertMessage", "alert('Invalid Company');", true);
+                    return;
                 }
                 var values = Request.Form["confirm_value"];
                 if (values == "Yes")
