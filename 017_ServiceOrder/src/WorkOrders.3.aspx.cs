@@ -689,7 +689,8 @@ namespace ServiceOrder
                             SiteMaster master = null;
                             master = Master as SiteMaster;
                             master.ShowButtons();
-                            complete = true;
+                            complete = (type == "start" && !SelectedTask.IsCompleted && !SelectedTask.IsStarted)
+                                || (type == "end" && !SelectedTask.IsCompleted && SelectedTask.IsStarted);
                         }
                         else
                         {
