@@ -416,8 +416,8 @@ namespace ServiceOrder
                         Authentication.CurrentUser.EmployeeNo);
                     ServiceClose("ServiceOrderService");
 
-                    // A costed or cancelled order only triggers the alert here. Execution
-                    // continues to the travel start below.
+                    // A costed or cancelled order triggers the alert here, and nothing is ended or
+                    // started.
                     if (EventAllowedResult.ToLower() == "costed" || EventAllowedResult.ToLower() == "cancelled")
                     {
                         StringBuilder msgDuringStart = new StringBuilder();
@@ -427,6 +427,7 @@ namespace ServiceOrder
                         ScriptManager.RegisterClientScriptBlock(this.Page, this.GetType(),
                                                                     "Alert", "<script>jAlert('" + msgDuringStart.ToString().Trim() + "','" +
                                                I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
+                        return;
                     }
                 }
 
