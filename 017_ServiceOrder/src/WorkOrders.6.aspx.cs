@@ -94,12 +94,12 @@ namespace ServiceOrder
                         {
                             // An outbound order shows the release image and any other order shows
                             // the complete image. Each falls back to its disabled image for mobile
-                            // view, when segment status is not enabled, or when the lower-cased
-                            // action name equals "rejected".
+                            // view, when segment status is not enabled, or when the action is
+                            // pending rejected.
                             if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.OUTBOUND)
-                                imgSOStatus.ImageUrl = (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled) || order.Action.ToString().ToLower() == "rejected" ? @"~/Images/ReleaseDisabled.png" : @"~/Images/release.png";
+                                imgSOStatus.ImageUrl = (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled) || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED ? @"~/Images/ReleaseDisabled.png" : @"~/Images/release.png";
                             else
-                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action.ToString().ToLower() == "rejected" ? @"~/Images/CompleteDisabled.png" : @"~/Images/complete.png";
+                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED ? @"~/Images/CompleteDisabled.png" : @"~/Images/complete.png";
 
                         }
 
@@ -109,7 +109,7 @@ namespace ServiceOrder
 
                         // This uses the same three conditions as the image choice above, so the
                         // button is clickable exactly when its enabled image is shown.
-                        if (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action.ToString().ToLower() == "rejected")
+                        if (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED)
                         {
                             imgSOStatus.Enabled = false;
                         }
@@ -157,14 +157,14 @@ namespace ServiceOrder
                         if (imgSOStatus != null)
                         {
                             if (order.ServiceOrderStatus != null && order.ServiceOrderStatus.Value == OrderStatus.OUTBOUND)
-                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action.ToString().ToLower() == "rejected" ? @"~/Images/ReleaseDisabled.png" : @"~/Images/release.png";
+                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED ? @"~/Images/ReleaseDisabled.png" : @"~/Images/release.png";
                             else
-                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action.ToString().ToLower() == "rejected" ? @"~/Images/CompleteDisabled.png" : @"~/Images/complete.png";
+                                imgSOStatus.ImageUrl = UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED ? @"~/Images/CompleteDisabled.png" : @"~/Images/complete.png";
                         }
 
                         SegmentGrid.Rows[rowIndex].ToolTip = I18NResources.GetContMappByKey("_" + order.Action.ToString() + "_");
 
-                        if (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action.ToString().ToLower() == "rejected")
+                        if (UserAuthentication.Authentication.CurrentUser.MobileView || !this.IsSegmentStatusEnabled || order.Action == DataContracts.EmployeeAction.SAP_PENDING_REJECTED)
                         {
                             imgSOStatus.Enabled = false;
                         }
