@@ -94,12 +94,17 @@ namespace ServiceOrder
 					// ContentLength must equal the UTF-8 byte count, not the string length, or
 					// non-ASCII characters would truncate the body.
 					request.ContentLength = byteArray.Length;
-					Stream dataStream = request.GetRequestStream();
-					dataStream.Write(byteArray, 0, byteArray.Length);
-					WebResponse response = request.GetResponse();
-					Stream stream = response.GetResponseStream();
-					StreamReader reader = new StreamReader(stream);
-					string readResponse = reader.ReadToEnd();
+					using (Stream dataStream = request.GetRequestStream())
+					{
+						dataStream.Write(byteArray, 0, byteArray.Length);
+					}
+					string readResponse;
+					using (WebResponse response = request.GetResponse())
+					using (Stream stream = response.GetResponseStream())
+					using (StreamReader reader = new StreamReader(stream))
+					{
+						readResponse = reader.ReadToEnd();
+					}
 					string authenticationStatusCode = "";
 					string authenticationStatusMsg = "";
 					string callBackURL = "";
@@ -389,8 +394,8 @@ namespace ServiceOrder
                         }
                         if (isSuccess)
                         {
-                            // The success call is emitted without script tags by passing true,
-                            // while the failure call below passes false with no tags of its own.
+                            // The success call passes true so the script tags are added, and the
+                            // failure call below does the same.
                             ScriptManager.RegisterClientScriptBlock(
                             this, this.GetType(),
                             "Error",
@@ -404,7 +409,7 @@ namespace ServiceOrder
                            this, this.GetType(),
                            "Error",
                           "orderFailureAlert('" + HttpUtility.JavaScriptStringEncode(overlappingServices + assignmentUnsuccessMessage) + "' , '" + HttpUtility.JavaScriptStringEncode(allMessage) + "');",
-                           false);
+                           true);
                         }
                     }
                     else if (ordeCretionActionAssignVsRelease.Contains("Release"))
@@ -466,7 +471,7 @@ namespace ServiceOrder
                            this, this.GetType(),
                            "Error",
                           "orderFailureAlert('" + HttpUtility.JavaScriptStringEncode(overlappingServices + assignmentUnsuccessMessage) + "' , '" + HttpUtility.JavaScriptStringEncode(allMessage) + "');",
-                           false);
+                           true);
                         }
                         ServiceClose("ServiceOrderService");
                     }
