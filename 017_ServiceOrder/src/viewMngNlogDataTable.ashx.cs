@@ -34,6 +34,7 @@ namespace ServiceOrder
             }
             catch (Exception ex)
             {
+                context.Response.StatusCode = 500;
             }
         }
 
