@@ -473,7 +473,7 @@ namespace pribeVik.OrganisationManagerDAL
                             // inserted, so 800 becomes "08:00". They are parsed as times on
                             // today's date with no midnight adjustment.
                             employee.CurrentShift.ShiftStart = Convert.ToDateTime(dr["ShiftStartTime"].ToString().Trim().PadLeft(4, '0').Insert(2, ":"));
-                            employee.CurrentShift.ShiftEnd = Convert.ToDateTime(dr["ShiftEndTime"].ToString().Trim().PadLeft(4, '0').Insert(2, ":"));
+                            employee.CurrentShift.ShiftEnd = Convert.ToDateTime(Convert.ToInt32(dr["ShiftEndTime"].ToString().Trim().PadLeft(4, '0').Substring(0, 2)) >= 24 ? "23:59" : dr["ShiftEndTime"].ToString().Trim().PadLeft(4, '0').Insert(2, ":"));
                             employee.CurrentShift.ShiftName = dr["ExtendShiftName"].ToString().Trim();
                         }
 
