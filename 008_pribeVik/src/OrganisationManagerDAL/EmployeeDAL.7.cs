@@ -204,7 +204,6 @@ namespace pribeVik.OrganisationManagerDAL
             string parameters = string.Empty;
             string methodName = strClassName + ".GetCompanyDetails";
             CompanyConfig[] lstCompConf = null;
-            strEmployee = string.Empty;
             try
             {
                 SqlParameter[] parameters1 = null;
