@@ -164,7 +164,7 @@ namespace pribeVik.ServiceTechManager
 							var NotHiddenFiles = query.Where(f => (f.Attributes & FileAttributes.Hidden) == 0);
 							foreach (FileInfo f in NotHiddenFiles)
 							{
-								fileExtension = Path.GetExtension(f.FullName).Replace(".", "");
+								fileExtension = Path.GetExtension(f.FullName).Replace(".", "").ToLower();
 								if (extArray.Contains(fileExtension))
 								{
 									lstfile.Add(f.FullName);
