@@ -397,12 +397,12 @@ namespace pribeVik.ServiceTechManager
                                     {
                                         if (clkLabors.SegmentID == ServiceSettings.ClockInOutSegmentID)
                                         {
-                                            // The seconds component is dropped before comparing,
+                                            // Seconds and smaller parts are dropped before comparing,
                                             // so end times of 10:15:42 and 10:15:07 both compare
                                             // as 10:15. An idle gap ending where a running
                                             // clock-in ends counts as that clock-in's open period.
-                                            var dbEndTime = clkLabors.EndTime.AddSeconds(-1 * clkLabors.EndTime.Second);
-                                            if (dbEndTime.CompareTo(idlelaborTime.EndTime.AddSeconds(-1 * idlelaborTime.EndTime.Second)) == 0)
+                                            var dbEndTime = new DateTime(clkLabors.EndTime.Ticks - (clkLabors.EndTime.Ticks % TimeSpan.TicksPerMinute));
+                                            if (dbEndTime.CompareTo(new DateTime(idlelaborTime.EndTime.Ticks - (idlelaborTime.EndTime.Ticks % TimeSpan.TicksPerMinute))) == 0)
                                                 return clkLabors.IsStarted;
                                         }
                                         return false;
