@@ -75,8 +75,12 @@ namespace ReportManager.ReportManager
             string textValue = resorucekey;
             try
             {
-                // The lock object is the table, so GetCultureInfo or some other call must have
-                // assigned it first, or lock(null) throws.
+                // The table is created here if no culture load has created it yet.
+                if (I18NResourceHashTable == null)
+                {
+                    I18NResourceHashTable = new Hashtable();
+                }
+
                 lock (I18NResourceHashTable)
                 {
                     if (I18NResourceHashTable.ContainsKey(culture + resorucekey))
