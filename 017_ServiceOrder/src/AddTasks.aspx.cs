@@ -31,7 +31,7 @@ namespace ServiceOrder
 
                 if (Request.QueryString["so"] != null && Request.QueryString["sos"] != null)
                 {
-                    lblSOSegment.Text = Request.QueryString["so"].ToString() + " - " + Request.QueryString["sos"].ToString();
+                    lblSOSegment.Text = Server.HtmlEncode(Request.QueryString["so"].ToString() + " - " + Request.QueryString["sos"].ToString());
 
                     hdnServiceOrder.Value = Request.QueryString["so"].ToString();
                     hdnServiceOrderSegment.Value = Request.QueryString["sos"].ToString();
@@ -39,7 +39,7 @@ namespace ServiceOrder
 
                 if (Request.QueryString["customer"] != null)
                 {
-                    lblCustomerName.Text = Request.QueryString["customer"].ToString();
+                    lblCustomerName.Text = Server.HtmlEncode(Request.QueryString["customer"].ToString());
                 }
 
                 if (!IsPostBack)
