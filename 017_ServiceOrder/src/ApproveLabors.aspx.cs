@@ -112,11 +112,11 @@ namespace ServiceOrder
                 {
                     // If Called from dummyTimer_Tick() than ClientScriptBlock else StartupScript to maintain the UpdatePanel functionality and 'ctl00$MainContent$dummyTimer'
                     // FOR FROZEN SCREEN ISSUE: StartupScript works before UpdatePanel partialPageLoad is Load so if we call 'MaintainCheckboxState()' method in StartupScript then frozen occurred.
-                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
                 }
                 else
                 {
-                    System.Web.UI.ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+                    System.Web.UI.ScriptManager.RegisterStartupScript(Page, Page.GetType(), "MaintainCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
                 }
                 if (hdnAccessViewAllTech.Value.ToLower().Trim() == "true" && hdnViewAllTech.Value == "true")
                     chkViewAllTech.Attributes.Add("checked", "true");
@@ -200,8 +200,8 @@ namespace ServiceOrder
 
                 #endregion
                 CheckRights();
-                ucToDate.SelectedDate = CommonFunctions.convertStringToDate(Authentication.CurrentTime.ToShortDateString(), false);
-                ucFromDate.SelectedDate = CommonFunctions.convertStringToDate(Authentication.CurrentTime.AddDays(-Convert.ToInt32(Authentication.CurrentCompanyParameters(lstCompany.SelectedValue).WorkDays)).ToShortDateString(), false);
+                ucToDate.SelectedDate = CommonFunctions.convertStringToDate(CommonFunctions.convertDateToString(Authentication.CurrentTime, false), false);
+                ucFromDate.SelectedDate = CommonFunctions.convertStringToDate(CommonFunctions.convertDateToString(Authentication.CurrentTime.AddDays(-Convert.ToInt32(Authentication.CurrentCompanyParameters(lstCompany.SelectedValue).WorkDays)), false), false);
 
                 hdnFromDate.Value = CommonFunctions.convertDateToString(Authentication.CurrentTime.AddDays(-Convert.ToInt32(Authentication.CurrentCompanyParameters(lstCompany.SelectedValue).WorkDays)), false);
                 hdnToDate.Value = CommonFunctions.convertDateToString(Authentication.CurrentTime, false);
@@ -221,7 +221,7 @@ namespace ServiceOrder
                 chkViewAllSC.Attributes.Remove("checked");
                 divFilter.Attributes.Add("disabled", "false");
                 hdnViewAllSC.Value = "false";
-                System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+                System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
 
                 btnAddClock.Attributes.Add("onClick", "return AddClockPopup();");
                 btnAddLabor.Attributes.Add("onClick", "return AddLaborPopup();");
@@ -239,7 +239,7 @@ namespace ServiceOrder
                     if (lstSearch != null && lstSearch.Count > 0)
                     {
                         lstCompany.SelectedValue = lstSearch["Selectedcompany"];
-                        System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "SetCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+                        System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "SetCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
                         string selectedScrvalue = lstSearch["SelectedSc"];
                         string selectedTechvalue = lstSearch["SelectedTech"];
                         ddlStatus.SelectedValue = lstSearch["Selectedstatus"];
@@ -512,7 +512,7 @@ namespace ServiceOrder
                 if (lstSearch != null && lstSearch.Count > 0)
                 {
                     lstCompany.SelectedValue = lstSearch["Selectedcompany"];
-                    System.Web.UI.ScriptManager.RegisterStartupScript(Page, Page.GetType(), "PageChangedCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+                    System.Web.UI.ScriptManager.RegisterStartupScript(Page, Page.GetType(), "PageChangedCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
                     string selectedScrvalue = lstSearch["SelectedSc"];
                     string selectedTechvalue = lstSearch["SelectedTech"];
                     ddlStatus.SelectedValue = lstSearch["Selectedstatus"];
@@ -1100,7 +1100,7 @@ namespace ServiceOrder
             divFilter.Attributes.Add("disabled", "false");
             hdnViewAllSC.Value = "false";
 
-            System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + Convert.ToString(Session["selectedSC"]).Replace("'", "") + "');", true);
+            System.Web.UI.ScriptManager.RegisterClientScriptBlock(Page, Page.GetType(), "ResetCheckboxState", "MaintainCheckboxState('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["selectedSC"]).Replace("'", "")) + "');", true);
 
             txtTechnician.Attributes.Add("disabled", "true");
             if (hdnAccessViewAllTech.Value.ToLower().Trim() == "true")
