@@ -520,9 +520,9 @@ namespace ServiceOrder
                     {
                         foreach (CustomeCultureInfo oCustomeCultureInfo in lstCulture)
                         {
-                            if (!I18NResources.I18NResourceHashTable.ContainsKey(oCustomeCultureInfo.ResourceKey))
+                            if (!I18NResources.I18NResourceHashTable.ContainsKey(Authentication.CurrentUser.CultureID + "|" + oCustomeCultureInfo.ResourceKey))
                             {
-                                I18NResources.I18NResourceHashTable.Add(oCustomeCultureInfo.ResourceKey, oCustomeCultureInfo.ResourceValue);
+                                I18NResources.I18NResourceHashTable.Add(Authentication.CurrentUser.CultureID + "|" + oCustomeCultureInfo.ResourceKey, oCustomeCultureInfo.ResourceValue);
                             }
 
                         }
@@ -668,9 +668,9 @@ namespace ServiceOrder
                         {
                             foreach (CustomeCultureInfo oCustomeCultureInfo in lstCulture)
                             {
-                                if (!I18NResources.I18NResourceHashTable.ContainsKey(oCustomeCultureInfo.ResourceKey))
+                                if (!I18NResources.I18NResourceHashTable.ContainsKey(Authentication.CurrentUser.CultureID + "|" + oCustomeCultureInfo.ResourceKey))
                                 {
-                                    I18NResources.I18NResourceHashTable.Add(oCustomeCultureInfo.ResourceKey, oCustomeCultureInfo.ResourceValue);
+                                    I18NResources.I18NResourceHashTable.Add(Authentication.CurrentUser.CultureID + "|" + oCustomeCultureInfo.ResourceKey, oCustomeCultureInfo.ResourceValue);
                                 }
 
                             }
