@@ -110,5 +110,23 @@ namespace Tests.LaborManager
             List<IdleTaskLabor> idle = Calculator().GetIdleTimeRecords(records, Technician, Company);
             Assert.Equal("08:00-09:00/NT 12:30-13:00/NT 16:30-17:00/NT", string.Join(" ", idle.Select(i => $"{i.Start:HH:mm}-{i.End:HH:mm}/{i.HLT}")));
         }
+
+        [Fact]
+        public void TasksMeetingInTheSameMinuteLeaveNoIdleTimeWhateverTheirMilliseconds()
+        {
+            LaborTimeRecord Record(string segment, DateTime start, DateTime end) => new LaborTimeRecord
+            {
+                SegmentID = segment, ServiceCenter = "SC1", Company = Company, StartTime = start, EndTime = end,
+            };
+            var records = new List<LaborTimeRecord>
+            {
+                Record("-3", Monday.AddHours(8), Monday.AddHours(17)),
+                // Stored times carry milliseconds: the next task's start reads a little before this one's end.
+                Record("5", Monday.AddHours(9), Monday.AddHours(12).AddMilliseconds(300)),
+                Record("6", Monday.AddHours(12).AddMilliseconds(100), Monday.AddHours(16).AddMinutes(30)),
+            };
+            List<IdleTaskLabor> idle = Calculator().GetIdleTimeRecords(records, Technician, Company);
+            Assert.Equal("08:00-09:00/NT 16:30-17:00/NT", string.Join(" ", idle.Select(i => $"{i.Start:HH:mm}-{i.End:HH:mm}/{i.HLT}")));
+        }
     }
 }

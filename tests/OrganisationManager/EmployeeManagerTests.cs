@@ -29,5 +29,28 @@ namespace Tests.OrganisationManager
                 Assert.Equal("You have reached the Maximum Licenses for the Web license type.", refusal.Message);
             }
         }
+
+        [Fact]
+        public void AnErpNightShiftEndsOnTheNextDay()
+        {
+            ApplicationParameters.Instance.eXtendConnectionString = TestProcedures.Connection;
+            bool maintain = ApplicationParameters.Instance.AppConfigs.MaintainExtendShift;
+            ApplicationParameters.Instance.AppConfigs.MaintainExtendShift = true;
+            try
+            {
+                using (TestProcedures.Replace(LocalDBProperties.EMPLOYEE_SHIFT_GET,
+                    "(IN servicecenter VARCHAR(20), IN companyname VARCHAR(20), IN employeeno VARCHAR(50), IN currentdate DATETIME) "
+                    + "SELECT 3 AS ShiftId, 'Night' AS ShiftName, 2200 AS StartTime, 600 AS EndTime, 'SC1' AS ServiceCenter"))
+                {
+                    Shift night = EmployeeManager.GetEmployeeShift(new DateTime(2024, 3, 1), new Employee { EmployeeNo = "E1" }, "SC1", "C1");
+                    Assert.Equal(new DateTime(2024, 3, 1, 22, 0, 0), night.ShiftStart);
+                    Assert.Equal(new DateTime(2024, 3, 2, 6, 0, 0), night.ShiftEnd);
+                }
+            }
+            finally
+            {
+                ApplicationParameters.Instance.AppConfigs.MaintainExtendShift = maintain;
+            }
+        }
     }
 }

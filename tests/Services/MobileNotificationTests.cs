@@ -114,5 +114,29 @@ namespace Tests.Services
                 Sql("DELETE i FROM ServiceQuoteItem i JOIN ServiceQuote q ON q.SQRID = i.SQRID WHERE q.Notes = 'Quote test'; DELETE FROM ServiceQuote WHERE Notes = 'Quote test'");
             }
         }
+
+        [Fact]
+        public void AServiceQuoteRequestTakesAddressesWrittenWithCommaAndSpace()
+        {
+            Employee technician = new AuthenticationService().Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            string smsUrl = configs.IdmTokenAttributeService;
+            try
+            {
+                using (var sms = new OneRequestServer("http://127.0.0.1:47343/", "application/json", "{\"messageStatus\":[{\"receiverNumber\":\"5551234\",\"message\":\"\"}]}"))
+                {
+                    configs.IdmTokenAttributeService = "http://127.0.0.1:47343";
+                    var unit = new UnitDetails { UnitNo = "U-1002", SerialNo = "AF75-21-0007", ModelCode = "AF-75", Manufacturer = "Atlas", ManufacturerCode = "AT" };
+                    var customer = new CustomerDetails { CustomerID = "C1001", CustomerName = "Acme Manufacturing" };
+                    var items = new[] { new ItemDetails { ItemCode = "P-BELT-75", ItemDescription = "Belt", ItemType = "parts", Quantity = 2 } };
+                    new ServiceOrderService().SaveServiceQuoteRequest(technician.AccessToken, unit, customer, "5551234", "buyer@example.com, sales@example.com", "Quote test", technician, true, items, null);
+                    Assert.Contains("Quote request from Tom Technician for Acme Manufacturing", sms.RequestBody);
+                }
+            }
+            finally
+            {
+                configs.IdmTokenAttributeService = smsUrl;
+                Sql("DELETE i FROM ServiceQuoteItem i JOIN ServiceQuote q ON q.SQRID = i.SQRID WHERE q.Notes = 'Quote test'; DELETE FROM ServiceQuote WHERE Notes = 'Quote test'");
+            }
+        }
     }
 }

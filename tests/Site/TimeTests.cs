@@ -95,7 +95,23 @@ namespace Tests.Site
 
                 Authentication.CurrentSettings.DisplayDateTimeFormat = "12 hr";
                 Assert.Equal("01/03/2024 02:05 PM", CommonFunctions.convertDateToString(time, true));
+                Assert.Equal(time, CommonFunctions.convertStringToDate(CommonFunctions.convertDateToString(time, true), true));
+                Assert.Equal(time.Date, CommonFunctions.convertStringToDate("01/03/2024", false));
                 Assert.Equal("2024-03-01", CommonFunctions.convertDateToString(time, "yyyy-MM-dd"));
+            }
+        }
+
+        [Fact]
+        public void AGanttBarStartsAtItsTimeOfDayAndSpansItsWholeLength()
+        {
+            using (SiteContext.Start())
+            {
+                Authentication.CurrentTime = new DateTime(2024, 3, 1, 12, 0, 0);
+                var chart = new ServiceOrder.UserControls.GanttChart();
+                chart.dateSpan = (chart.dtMax - chart.dtMin).Days;
+                string bar = chart.doGantt("Task", new DateTime(2024, 3, 1, 6, 0, 0), new DateTime(2024, 3, 1, 8, 30, 0), "#0000ff");
+                Assert.Contains("margin-left:25%", bar);
+                Assert.Contains("width:906px", bar);
             }
         }
     }
