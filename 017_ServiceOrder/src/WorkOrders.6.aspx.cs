@@ -5,8 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml.XPath;
 using pribeVik.ServiceTechManager.DataContracts;
-using PageIndexChangingEventArgs = System.Web.UI.WebControls.GridViewPageEventArgs;
-using Encryption = System.Text.Encoding;
 using UserAuthentication = pribeVik.UserAuthentication;
 namespace ServiceOrder
 {

@@ -14,7 +14,6 @@ using Twilio.Jwt.AccessToken;
 using Twilio.Rest.Video.V1;
 using Twilio.TwiML;
 using Twilio.Types;
-using TwilioRestClient = Twilio.TwilioClient;
 using CommunicationOM = pribeVik.ServiceTechManager.DataContracts.VideoChatUserDetails;
 using CommonCore = pribeVik.Common.Core;
 using Logging = pribeVik.Logging;
