@@ -133,13 +133,13 @@ namespace pribeVik.ServiceTechManager
 
                 if (apitravel.IsTravelinMiles && apitravel.IsHoursMOS && apitravel.IsMilesWOS)
                 {
-                    // Action 80 is recorded against the monthly work order when the segment was
+                    // TravelStopped is recorded against the monthly work order when the segment was
                     // swapped above, and against the passed order otherwise.
-                    objServiceOrderDAL.SaveEmployeeAction(company, employee.EmployeeNo, GetTravelOrder.ServiceOrderNo, GetTravelOrder.ServiceOrderSegmentNo, GetTravelOrder.LineNo.ToString(), 80);
+                    objServiceOrderDAL.SaveEmployeeAction(company, employee.EmployeeNo, GetTravelOrder.ServiceOrderNo, GetTravelOrder.ServiceOrderSegmentNo, GetTravelOrder.LineNo.ToString(), (int)EmployeeAction.TravelStopped);
                 }
                 else
                 {
-                    objServiceOrderDAL.SaveEmployeeAction(company, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), 80);
+                    objServiceOrderDAL.SaveEmployeeAction(company, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), (int)EmployeeAction.TravelStopped);
                 }
                 // Any approvedfrom value containing "addlabor" suppresses the monthly work-order
                 // notification. A null approvedfrom would throw here.
@@ -360,15 +360,15 @@ namespace pribeVik.ServiceTechManager
                     // Travel tasks, segment "-5", never record an assumed start or end action.
                     if (assumedtaskstart && endtask.SegmentID != "-5")
                     {
-                        // Action code 60 is recorded for orders still in Estimated status, and 50
+                        // Completed is recorded for orders still in Estimated status, and Stopped
                         // for all others.
                         if (objServiceOrder.ServiceOrderStatus == OrderStatus.Estimated)
                         {
-                            objServiceOrderDAL.SaveEmployeeAction(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), 60);
+                            objServiceOrderDAL.SaveEmployeeAction(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), (int)EmployeeAction.Completed);
                         }
                         else
                         {
-                            objServiceOrderDAL.SaveEmployeeAction(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), 50);
+                            objServiceOrderDAL.SaveEmployeeAction(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(), (int)EmployeeAction.Stopped);
                         }
                     }
                 }
