@@ -1066,7 +1066,7 @@ namespace ServiceOrder
                 // With no text and no date, the unfiltered list is bound.
                 if ((searchtext == "" || searchtext == string.Empty) && orderDate == "")
                 {
-                    gvServiceHistory.DataSource = (ServiceOrderHeader[])objServiceOrderHeader;
+                    gvServiceHistory.DataSource = objServiceOrderHeader;
                 }
                 else
                 {

@@ -93,7 +93,7 @@ namespace pribeVik.OrganisationManagerDAL
                 string strBrineFenConn = ApplicationParameters.Instance.pribeVikConnectionString;
                 string SPToExecute = LocalDBProperties.EMPLOYEE_IMPORT;
                 DataSet ds;
-                ds = (DataSet)SqlHelper.ExecuteDataset(strBrineFenConn, SPToExecute, sqlParams);
+                ds = SqlHelper.ExecuteDataset(strBrineFenConn, SPToExecute, sqlParams);
                 // Only the null check guards the result; when the procedure returns no tables,
                 // Tables[0] throws IndexOutOfRangeException, which the first catch turns into a
                 // fetch error.

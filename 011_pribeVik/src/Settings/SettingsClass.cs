@@ -199,7 +199,7 @@ namespace pribeVik.Settings
                 objSettings.LoadImageCountMobile = ConfigurationManager.AppSettings["LoadImageCountMobile"] != null ? Convert.ToBoolean(ConfigurationManager.AppSettings["LoadImageCountMobile"].ToString()) : false;
                 objSettings.LoadTPOCountMobile = ConfigurationManager.AppSettings["LoadTPOCountMobile"] != null ? Convert.ToBoolean(ConfigurationManager.AppSettings["LoadTPOCountMobile"].ToString()) : true;
                 // Optional, and the text "none" when absent.
-                objSettings.LoadImageCount = (ConfigurationManager.AppSettings["LoadImageCount"] != null ? Convert.ToString(ConfigurationManager.AppSettings["LoadImageCount"].ToString()) : "none");
+                objSettings.LoadImageCount = (ConfigurationManager.AppSettings["LoadImageCount"] != null ? ConfigurationManager.AppSettings["LoadImageCount"].ToString() : "none");
                 // Same order as in the public setter: the company cache first, then binding, which
                 // reads that cache.
                 InitializeApplicationConfigParameters();
@@ -2643,12 +2643,12 @@ namespace pribeVik.Settings
                         }
                         else if (dr["MasterKey"].ToString().ToLower() == "dealercode")
                         {
-                            appConfig.TenantCode = Convert.ToString(dr["Attrib1"].ToString());
+                            appConfig.TenantCode = dr["Attrib1"].ToString();
                             isTenantConfigExtracted = true;
                         }
                         else if (dr["MasterKey"].ToString().ToLower() == "ldapvalidateby")
                         {
-                            appConfig.ValidateBy = Convert.ToString(dr["Attrib1"].ToString());
+                            appConfig.ValidateBy = dr["Attrib1"].ToString();
                             isLDAPConfigExtracted = true;
                         }
                         else if (isTenantConfigExtracted && isRequiredConfigExtracted && isLDAPConfigExtracted)

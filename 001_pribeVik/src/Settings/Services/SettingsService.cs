@@ -141,7 +141,7 @@ namespace pribeVik.Settings.Services
                         resultCultures[index] = new ERPCultureInfo();
                         resultCultures[index].CultureID = Convert.ToInt32(row["CultureID"].ToString());
                         resultCultures[index].CultureDescription = row["CultureDescription"].ToString();
-                        resultCultures[index].ERPCultureID = Convert.ToString(row["ERPCultureID"].ToString());
+                        resultCultures[index].ERPCultureID = row["ERPCultureID"].ToString();
                         index++;
                     }
                 }
