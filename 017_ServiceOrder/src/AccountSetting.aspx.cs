@@ -52,7 +52,7 @@ namespace ServiceOrder
                     txtRNewPwd.Enabled = false;
                 }
                 (this.Master as SiteMaster).setStopEndBreak = Convert.ToBoolean(Authentication.CurrentSettings.ShowStopButton); 
-                            //2020.05.18 Bug fix ServiceOrder showing stop and end button disabled intermediatly even though it is actually enabled.
+                            //ServiceOrder showing stop and end button disabled intermediatly even though it is actually enabled.
                 (this.Master as SiteMaster).ShowButtons();
             }
             catch

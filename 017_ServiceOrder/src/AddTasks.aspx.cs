@@ -49,7 +49,7 @@ namespace ServiceOrder
                     if (Convert.ToBoolean(searchSeparate))
                         txtDescription.Enabled = true;
 
-                    //Bug-id:2828--Segment Task Rights
+                    //Segment Task Rights
                     CheckRights();
 
                     hdnInterfaceID.Value = Request.QueryString["interfaceID"];
@@ -57,7 +57,7 @@ namespace ServiceOrder
                     hdnModelCode.Value = Request.QueryString["modelCode"];
                     hdnservicecenter.Value = Request.QueryString["servicecenter"];
 
-                    //Bug-id: MLPDPTSK00027750-Legacy- Oilfield- Parameter for ERP integration is not available in Back Office for all product lines.
+                    //Legacy- Oilfield- Parameter for ERP integration is not available in Back Office for all product lines.
                     hdnIsSRTImplemented.Value = Convert.ToString(Authentication.CurrentCompanyParameters(Authentication.CurrentSettings.CompanyName).IsSRTImplemented);
 
                     if (Session["isShowAll"] != null)

@@ -134,7 +134,7 @@ namespace ServiceOrder
             }
             else
             {
-                //Bug FIX: Page is not working properly while scrolling around, due to that reset and paging is included.
+                //Page is not working properly while scrolling around, due to that reset and paging is included.
                 ucPaging.ResetPaging();
                 ucPaging.CurrentPage = 1;
             }
@@ -657,7 +657,7 @@ namespace ServiceOrder
         /// <param name="e"></param>
         protected void btnReset_Click(object sender, EventArgs e)
         {
-            //Bug FIX: Paging worked fine if resetting the grid.
+            //Paging worked fine if resetting the grid.
             if (!Authentication.CurrentSettings.ApproveLaborPageSize.Equals("0"))
             {
                 ucPaging.ResetPaging();

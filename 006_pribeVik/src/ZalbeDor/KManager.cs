@@ -344,7 +344,7 @@ namespace pribeVik.ZalbeDor
                                                   select myRow;
                                 if (filteredRow.Count() > 0)
                                 {
-                                    // The first matching row is read itself: Mono has no DataView over a row query (AsDataView).
+                                    // The price is read from the first matching row.
                                     serviceOrderPartDetails[index].SalesPrice = Convert.ToDecimal(filteredRow.First()["YourPrice"].ToString());
                                 }
                             }

@@ -16,7 +16,7 @@ namespace pribeVik.ServiceTechManager
 
     public partial class ServiceOrderManager
     {
-		#region Manual labor #31994
+		#region Manual labor
         public static void AddLaborManual(
             Employee objEmployee,
             ServiceOrder objServiceOrder,
@@ -400,7 +400,6 @@ namespace pribeVik.ServiceTechManager
                     // Substitute values are used when the order or task is null. The estimated
                     // times still read objServiceOrder directly.
                     objServiceorderDAL.ManageTask(objEmployee, objServiceOrder != null ? objServiceOrder.ServiceOrderNo : "", objServiceOrder != null ? objServiceOrder.ServiceOrderSegmentNo : "", objTask != null ? objTask.SegmentID : "", (int)TimeSlotEvents.TaskFinished, objTask != null ? objTask.TaskStart : new DateTime(1970, 1, 1), endTime, "delete_bdefailed", "BDEFailed_" + erroCode, objServiceOrder.EstimatedStartTime, objServiceOrder.EstimatedEndTime, objTask != null ? objTask.TaskStartedServiceCenter : "", objTask != null ? objTask.TimeLogID : 0, companyName, 0);
-                    // start SC-8817
                     if (objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objTask.SegmentID != "-5")
                     {
                         ServiceOrderDAL myServiceOrderDAL = new ServiceOrderDAL();
@@ -408,7 +407,6 @@ namespace pribeVik.ServiceTechManager
                                                             objServiceOrder.ServiceOrderSegmentNo, objServiceOrder.LineNo.ToString(),
                                                             EmployeeActivityTypes.FromTimeSlot);
                     }
-                    // end SC-8817
                 }
                 // Any message containing "cancelled", in any case, also removes the started task.
                 // The exception is rethrown afterwards either way.
@@ -422,7 +420,7 @@ namespace pribeVik.ServiceTechManager
         }
         #endregion
 
-		#region #53336 
+		#region Idle task list
         /// <summary>
         /// Collects idle gaps between an employee's labor records for each distinct mapped company
         /// and extend service center, combined into one list. Returns null when the employee has no

@@ -43,7 +43,7 @@ namespace pribeVik.ServiceTechManagerDAL
                     // the exception entry takes its place.
                     LogUtility.AddLogDetails(employeeNo, methodName, LoggingConstants.MSG_METHOD_START, strParams, "", "", "");
                 }
-                //EMEA-93466 - Multilanguage support changed
+                //Multilanguage support changed
                 string dataLang = (string.IsNullOrEmpty(dataLanguage) ? "en_US" : dataLanguage);
                 // Null or empty dataLanguage falls back to en_US. Any other code, including a
                 // variant spelling of English, goes to the multilanguage procedure, and that same

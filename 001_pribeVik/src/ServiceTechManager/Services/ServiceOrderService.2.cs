@@ -133,7 +133,7 @@ namespace pribeVik.ServiceTechManager.Services
                         LoggingConstants.MSG_METHOD_START, logentries, "", "", "");
                 }
 
-                /*US661094 - To resume partially completed mPad TPO*/
+                /*To resume partially completed mPad TPO*/
                 if (accesstoken != "accesstoken")
                 {
                     if (!pribeVik.Common.Security.ValidateAccessToken(employee.EmployeeNo, accesstoken))
@@ -209,7 +209,7 @@ namespace pribeVik.ServiceTechManager.Services
                         LoggingConstants.MSG_METHOD_START, logentries, "", "", "");
                 }
 
-                /*US661094 - To resume partially completed mPad TPO*/
+                /*To resume partially completed mPad TPO*/
                 if (accesstoken != "accesstoken")
                 {
                     if (!pribeVik.Common.Security.ValidateAccessToken(employee.EmployeeNo, accesstoken))

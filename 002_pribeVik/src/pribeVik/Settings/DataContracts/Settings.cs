@@ -177,7 +177,7 @@ namespace pribeVik.Settings.DataContracts
         [DataMember]
         public string ImageCountWarning { get; set; }
 
-        [DataMember]//DBG0000157144
+        [DataMember]
         public string DisplayDateTimeFormat { get; set; }
 
 
@@ -347,7 +347,7 @@ namespace pribeVik.Settings.DataContracts
         [DataMember]
         public Boolean ShowAlarmCodes { get; set; }
 
-        [DataMember]//DBG0000156979
+        [DataMember]
         public Boolean LoadImageCountMobile { get; set; }
 
         [DataMember]
@@ -358,7 +358,7 @@ namespace pribeVik.Settings.DataContracts
         /// <summary>
         /// The three map flags are independent bools. Each one is false unless the sender sets it.
         /// </summary>
-        [DataMember]// DBG0000157353  Hide map by company
+        [DataMember]// Hide map by company
         public bool HideTravelMap { get; set; }
         [DataMember]
         public bool HideEquipmentMap { get; set; }
@@ -475,7 +475,7 @@ namespace pribeVik.Settings.DataContracts
         public String DefaultImgScalingFactor { get; set; }
         [DataMember]
         public String BundleId { get; set; }
-        [DataMember]//DBG0000158830
+        [DataMember]
         public String TeamId { get; set; }
         [DataMember]
         public String OfflineDownloadSegmentOtherLines { get; set; }
@@ -514,7 +514,7 @@ namespace pribeVik.Settings.DataContracts
         /// </summary>
         [DataMember]
         public String ManageLaborDaysForOfflineDownload { get; set; }
-        //DBG0000159121 this is added for PartInventory WareHouse Flag.
+        //this is added for PartInventory WareHouse Flag.
         [DataMember]
         public String PartInventoryWarehouseForOfflineDownload { get; set; } 
 
@@ -788,7 +788,7 @@ namespace pribeVik.Settings.DataContracts
         /// </summary>
         [DataMember]
         public String BDETimeout { get; set; } 
-        [DataMember]//DBG0000158069
+        [DataMember]
         public String EnableNlog { get; set; }
 
         /// <summary>
@@ -821,7 +821,7 @@ namespace pribeVik.Settings.DataContracts
         [DataMember]
         public String XAPPSInterfaceID { get; set; }
 
-        [DataMember]//DBG0000156903, DBG0000156900
+        [DataMember]
         public String SegComComplainText { get; set; }
         [DataMember]
         public String SegComCauseText { get; set; }
@@ -835,22 +835,22 @@ namespace pribeVik.Settings.DataContracts
         public String SegComMeterReading { get; set; }
         [DataMember]
         public String SegComSignOffReport { get; set; }
-        [DataMember]//DBG0000156899
+        [DataMember]
         public String SegComPicture { get; set; }
         /// <summary>
         /// This bool is paired with SegComImgsCount below, which is a string.
         /// </summary>
-        [DataMember]//NKC0000156732
+        [DataMember]
         public bool SegComIncludeERPImages { get; set; }
-        [DataMember]//NKC0000156732
+        [DataMember]
         public string SegComImgsCount { get; set; }
         /// <summary>
         /// This defaults to false when it is not sent.
         /// </summary>
-        [DataMember]//NKC0000156808
+        [DataMember]
         public bool EnableIDM { get; set; }
 
-        #region DBG0000156882 - Security Key
+        #region Security Key
         /// <summary>
         /// Settings to use Azure key vault.
         /// </summary>
