@@ -1119,8 +1119,6 @@ namespace pribeVik.OrganisationManager
                 // The issuer is built in the sts.windows.net form, which is the form found in
                 // version 1 Azure AD tokens. A token whose iss claim differs does not validate.
                 string issuer = string.Format("https://sts.windows.net/{0:D}/", Convert.ToString(ApplicationParameters.Instance.AppConfigs.AzTenantId));
-                string clientSecret = Convert.ToString(ApplicationParameters.Instance.AppConfigs.AzClientSecretValue);
-                var signingKey = new SymmetricSecurityKey(Encoding.ASCII.GetBytes(clientSecret));
                 // The signing keys come from the tenant's published OpenID Connect metadata.
                 string trustedDomain = string.Format(CultureInfo.InvariantCulture, "https://login.microsoftonline.com/{0}/.well-known/openid-configuration", tenant);
                 ConfigurationManager<OpenIdConnectConfiguration> configurationManager = new ConfigurationManager<OpenIdConnectConfiguration>(trustedDomain, new OpenIdConnectConfigurationRetriever());
