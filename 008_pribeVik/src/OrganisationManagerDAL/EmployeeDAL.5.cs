@@ -438,16 +438,16 @@ namespace pribeVik.OrganisationManagerDAL
                 objParams[2] = new SqlParameter(LocalDBProperties.Param_ADUser, ADuser);
                 objParams[3] = new SqlParameter(LocalDBProperties.Param_ADCheck, ADCheck);
 
-                DataSet dempres;
-                dempres = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString,
+                DataSet employeeDataSet;
+                employeeDataSet = SqlHelper.ExecuteDataset(ApplicationParameters.Instance.pribeVikConnectionString,
                     LocalDBProperties.EMPLOYEE_AD, objParams);
                 // Tables[0] is read without checking Tables.Count; a DataSet with no tables goes
                 // to the IndexOutOfRangeException handler.
-                if (dempres != null && dempres.Tables[0].Rows.Count > 0)
+                if (employeeDataSet != null && employeeDataSet.Tables[0].Rows.Count > 0)
                 {
                     // Only the first matching row is used. When nothing matches, the result is an
                     // empty string, not null.
-                    EmployeeID = dempres.Tables[0].Rows[0]["EmployeeNo"].ToString();
+                    EmployeeID = employeeDataSet.Tables[0].Rows[0]["EmployeeNo"].ToString();
                 }
             }
             catch (IndexOutOfRangeException ioexp)

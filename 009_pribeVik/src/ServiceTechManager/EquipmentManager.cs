@@ -1057,20 +1057,20 @@ namespace pribeVik.ServiceTechManager
                         {
                             foreach (UnitDetails untextend in UnitDetails)
                             {
-                                var unineXtend = from uni in UnitDetailss where uni.ModelCode.Trim().ToLower() == untextend.ModelCode.Trim().ToLower() select untextend;
+                                var matchingUnits = from uni in UnitDetailss where uni.ModelCode.Trim().ToLower() == untextend.ModelCode.Trim().ToLower() select untextend;
 
-                                if (unineXtend.Count() == 1)
+                                if (matchingUnits.Count() == 1)
                                 {
-                                    UnitDetails separaunineXtend = UnitDetailss[UnitDetailss.FindIndex(s => s.ModelCode.Trim().ToLower() == unineXtend.ElementAt(0).ModelCode.Trim().ToLower())];
-                                    separaunineXtend.ModelCode = untextend.ModelCode;
-                                    separaunineXtend.ModelCode = untextend.ModelCode;
-                                    separaunineXtend.Description = untextend.Description;
-                                    separaunineXtend.SerialNo = untextend.SerialNo;
-                                    separaunineXtend.UnitNo = untextend.UnitNo;
-                                    separaunineXtend.CustomerID = untextend.CustomerID;
-                                    separaunineXtend.CustomerName = untextend.CustomerName;
-                                    separaunineXtend.ManufacturerCode = untextend.ManufacturerCode;
-                                    separaunineXtend.Manufacturer = untextend.Manufacturer;
+                                    UnitDetails matchingUnit = UnitDetailss[UnitDetailss.FindIndex(s => s.ModelCode.Trim().ToLower() == matchingUnits.ElementAt(0).ModelCode.Trim().ToLower())];
+                                    matchingUnit.ModelCode = untextend.ModelCode;
+                                    matchingUnit.ModelCode = untextend.ModelCode;
+                                    matchingUnit.Description = untextend.Description;
+                                    matchingUnit.SerialNo = untextend.SerialNo;
+                                    matchingUnit.UnitNo = untextend.UnitNo;
+                                    matchingUnit.CustomerID = untextend.CustomerID;
+                                    matchingUnit.CustomerName = untextend.CustomerName;
+                                    matchingUnit.ManufacturerCode = untextend.ManufacturerCode;
+                                    matchingUnit.Manufacturer = untextend.Manufacturer;
                                 }
                             }
                         }

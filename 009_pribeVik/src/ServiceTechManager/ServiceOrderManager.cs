@@ -167,26 +167,26 @@ namespace pribeVik.ServiceTechManager
                                                         // Only the first returned segment is used. Its times
                                                         // and miles come from travelinfo, not from the
                                                         // started task's own estimates.
-                                                        ServiceOrder[] _aServicholdeOrders = GetServiceOrdersFromDS(serviesOrderDAL.GetSOSSegments(record.Company, TravelSos.ToString().Substring(0, TravelSos.Length - 1), employee.EmployeeNo, employee.ERPDataLang), employee, record.Company, serviceCenter, loadImageCount);
-                                                        ServiceOrder _aServicholOrders = new ServiceOrder();
-                                                        if (_aServicholdeOrders != null && _aServicholdeOrders.Length > 0)
+                                                        ServiceOrder[] travelOrders = GetServiceOrdersFromDS(serviesOrderDAL.GetSOSSegments(record.Company, TravelSos.ToString().Substring(0, TravelSos.Length - 1), employee.EmployeeNo, employee.ERPDataLang), employee, record.Company, serviceCenter, loadImageCount);
+                                                        ServiceOrder travelOrder = new ServiceOrder();
+                                                        if (travelOrders != null && travelOrders.Length > 0)
                                                         {
-                                                            _aServicholOrders = _aServicholdeOrders[0];
-                                                            _aServicholOrders.IsPending = true;
-                                                            _aServicholOrders.IsTravelStarted = true;
-                                                            _aServicholOrders.Action = EmployeeAction.ASSIGNEDORDERSEGSTART;
-                                                            _aServicholOrders.issegmentstarted = travelTask.ElementAt(0).IsStarted;
-                                                            _aServicholOrders.issegmentapproved = travelTask.ElementAt(0).IsApproved;
-                                                            _aServicholOrders.issegmentcompleted = travelTask.ElementAt(0).IsCompleted;
-                                                            _aServicholOrders.TaskStartedServiceCenter = travelTask.ElementAt(0).TaskStartedServiceCenter;
-                                                            _aServicholOrders.EstimatedStartTime = travelTask.ElementAt(0).travelinfo.TravelEstimatedStartTime;
-                                                            _aServicholOrders.EstimatedEndTime = travelTask.ElementAt(0).travelinfo.TravelEstimatedEndTime;
-                                                            _aServicholOrders.EstimatedMiles = travelTask.ElementAt(0).EstimatedMiles;
+                                                            travelOrder = travelOrders[0];
+                                                            travelOrder.IsPending = true;
+                                                            travelOrder.IsTravelStarted = true;
+                                                            travelOrder.Action = EmployeeAction.ASSIGNEDORDERSEGSTART;
+                                                            travelOrder.issegmentstarted = travelTask.ElementAt(0).IsStarted;
+                                                            travelOrder.issegmentapproved = travelTask.ElementAt(0).IsApproved;
+                                                            travelOrder.issegmentcompleted = travelTask.ElementAt(0).IsCompleted;
+                                                            travelOrder.TaskStartedServiceCenter = travelTask.ElementAt(0).TaskStartedServiceCenter;
+                                                            travelOrder.EstimatedStartTime = travelTask.ElementAt(0).travelinfo.TravelEstimatedStartTime;
+                                                            travelOrder.EstimatedEndTime = travelTask.ElementAt(0).travelinfo.TravelEstimatedEndTime;
+                                                            travelOrder.EstimatedMiles = travelTask.ElementAt(0).EstimatedMiles;
 
                                                             // The travel order takes the slot at the current
                                                             // index. This happens before index is incremented
                                                             // for this order.
-                                                            serviceorders[index] = _aServicholOrders;
+                                                            serviceorders[index] = travelOrder;
                                                         }
                                                     }
 
