@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the Ixberia distributor's punch-out catalogue (an outside web shop that can't be had):
-# it answers the cXML PunchOutSetupRequest the site posts (WorkOrders.7.aspx.cs) with a start page,
+# it answers the cXML PunchOutSetupRequest the site posts (WorkOrders.Ixberia.aspx.cs) with a start page,
 # whose form sends the catalogue's cart back to the buyer's BrowserFormPost address as a cXML
 # PunchOutOrderMessage in the form field cxml-urlencoded (read by LoginForm, parsed by
 # IxberiaXMLHelper.GetItemsFromCart). Python 3 standard library only; 127.0.0.1:8094 by default.
