@@ -43,8 +43,8 @@ echo $! >"$RUN/sms.pid"
 # The Ixberia distributor's punch-out catalogue (the seed's IxberiaSetup CSSUrl: 127.0.0.1:8094).
 nohup /usr/bin/python3 -u "$ROOT/stubs/Ixberia/catalogue.py" 8094 >"$RUN/catalogue.log" 2>&1 &
 echo $! >"$RUN/catalogue.pid"
-start_app services "$ROOT/001_pribeVik/src" $((SERVICES_PORT + 1000)) ",/c4ws:$ROOT/stubs/ERP" # with the ERP stand-in
-start_app site "$ROOT/017_ServiceOrder/src" $((SITE_PORT + 1000))
+start_app services "$ROOT/pribeVik.Services/src" $((SERVICES_PORT + 1000)) ",/c4ws:$ROOT/stubs/ERP" # with the ERP stand-in
+start_app site "$ROOT/ServiceOrder/src" $((SITE_PORT + 1000))
 
 cat >"$RUN/nginx.conf" <<CONF
 worker_processes 1;
@@ -62,13 +62,13 @@ http {
   fastcgi_read_timeout 600s;
   server {
     listen 127.0.0.1:$SITE_PORT;
-    root $ROOT/017_ServiceOrder/src;
+    root $ROOT/ServiceOrder/src;
     charset utf-8;
     location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$((SITE_PORT + 1000)); }
   }
   server {
     listen 127.0.0.1:$SERVICES_PORT;
-    root $ROOT/001_pribeVik/src;
+    root $ROOT/pribeVik.Services/src;
     location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$((SERVICES_PORT + 1000)); }
   }
 }

@@ -17,11 +17,11 @@ namespace Tests.ReportManager
         public static string HostFile(string folder, string name)
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "001_pribeVik")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "pribeVik.Services")))
             {
                 dir = dir.Parent;
             }
-            return Path.Combine(dir.FullName, "001_pribeVik", "src", folder, name);
+            return Path.Combine(dir.FullName, "pribeVik.Services", "src", folder, name);
         }
 
         public static string ScratchFolder()

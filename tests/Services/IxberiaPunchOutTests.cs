@@ -45,7 +45,7 @@ namespace Tests.Services
         [Fact]
         public void TheCartsPartsAreValidatedIntoTheErpsPartsWithTheirPrices()
         {
-            string dtd = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../017_ServiceOrder/src/cXML/cXML.dtd");
+            string dtd = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../ServiceOrder/src/cXML/cXML.dtd");
             Items[] items = IxberiaXMLHelper.GetItemsFromCart(Cart, dtd, out string status, out string message);
             Assert.Equal(new[] { "P-OF-100", "P-AF-200" }, items.Select(item => item.SupplierPartID));
 
