@@ -329,7 +329,7 @@ namespace pribeVik.ServiceTechManager
                 // Travel rows are saved only for segment "-5" tasks, and only when the overlap
                 // check did not return 2. The other-line number from the mileage save is stored
                 // with the travel row.
-                if (resultCode != 2 && endtask.SegmentID == "-5")
+                if (resultCode != 2 && endtask.SegmentID == ServiceSettings.TravelSegmentID)
                 {
                     objServiceOrderDAL.SaveTravel(traveldata.SourceLatitude, traveldata.SourceLongitude, traveldata.DestinationLatitude, traveldata.DestinationLongitude, traveldata.EstimatedHours, endtask.EstimatedMiles, travelendlock,endtask.TimeLogID, otherlineno, endtask.SONumber,endtask.SOSNumber,endtask.EstimatedStartTime,endtask.EstimatedEndTime, employee);
                 }
@@ -358,7 +358,7 @@ namespace pribeVik.ServiceTechManager
                         }
                     }
                     // Travel tasks, segment "-5", never record an assumed start or end action.
-                    if (assumedtaskstart && endtask.SegmentID != "-5")
+                    if (assumedtaskstart && endtask.SegmentID != ServiceSettings.TravelSegmentID)
                     {
                         // Completed is recorded for orders still in Estimated status, and Stopped
                         // for all others.
@@ -378,7 +378,7 @@ namespace pribeVik.ServiceTechManager
 
                 // The segment is locked with the task code and segment ID after approval and
                 // actions have been handled.
-                if ((endtask.SegmentID != "-2" && endtask.SegmentID != "-3"))
+                if ((endtask.SegmentID != ServiceSettings.LunchSegmentID && endtask.SegmentID != ServiceSettings.ClockInOutSegmentID))
                 {
                     objServiceOrderDAL.LockSOS(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo, endtask.TaskCode, "0", Convert.ToString(endtask.SegmentID));
                 }

@@ -277,7 +277,7 @@ namespace pribeVik.ServiceTechManager
                 #region validate for Travel Task
                 // Segment "-5" marks a travel task. It needs a travel record saved first, because
                 // StartTask receives that record's line number.
-                if (objTask.SegmentID == "-5")
+                if (objTask.SegmentID == ServiceSettings.TravelSegmentID)
                 {
                     int Lastinsln = 0;
                     ServiceOrderDAL myServiceOrderDAL = new ServiceOrderDAL();
@@ -400,7 +400,7 @@ namespace pribeVik.ServiceTechManager
                     // Substitute values are used when the order or task is null. The estimated
                     // times still read objServiceOrder directly.
                     objServiceorderDAL.ManageTask(objEmployee, objServiceOrder != null ? objServiceOrder.ServiceOrderNo : "", objServiceOrder != null ? objServiceOrder.ServiceOrderSegmentNo : "", objTask != null ? objTask.SegmentID : "", (int)TimeSlotEvents.TaskFinished, objTask != null ? objTask.TaskStart : new DateTime(1970, 1, 1), endTime, "delete_bdefailed", "BDEFailed_" + erroCode, objServiceOrder.EstimatedStartTime, objServiceOrder.EstimatedEndTime, objTask != null ? objTask.TaskStartedServiceCenter : "", objTask != null ? objTask.TimeLogID : 0, companyName, 0);
-                    if (objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objTask.SegmentID != "-5")
+                    if (objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objServiceOrder.EstimatedStartTime > Convert.ToDateTime("1/2/1970 23:59:59") && objTask.SegmentID != ServiceSettings.TravelSegmentID)
                     {
                         ServiceOrderDAL myServiceOrderDAL = new ServiceOrderDAL();
                         myServiceOrderDAL.SaveEmployeeAction(companyName, objEmployee.EmployeeNo, objServiceOrder.ServiceOrderNo,

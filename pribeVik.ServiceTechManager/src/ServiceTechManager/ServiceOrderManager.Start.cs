@@ -91,7 +91,7 @@ namespace pribeVik.ServiceTechManager
                     // Segments "-1" and "-5" skip the task-exists check. Any other segment must
                     // already have this task code on the order for this employee, or the start is
                     // refused.
-                    if ((starttask.SegmentID != "-1") && (starttask.SegmentID != "-5"))
+                    if ((starttask.SegmentID != ServiceSettings.GeneralSegmentID) && (starttask.SegmentID != ServiceSettings.TravelSegmentID))
                     {
                         if (!objServiceOrderDal.GetIsTaskExists(companyName, objServiceOrder.ServiceOrderNo,
                         objServiceOrder.ServiceOrderSegmentNo, starttask.SegmentID, starttask.TaskCode, employee.EmployeeNo))
@@ -107,14 +107,14 @@ namespace pribeVik.ServiceTechManager
                               starttask.TaskStartedServiceCenter : objServiceOrder.ServiceCenter;
                 // The service order is only reloaded for segments other than "-2" to "-5". For
                 // those four, result stays null and the order is taken as passed in.
-                if ((starttask.SegmentID != "-2") && (starttask.SegmentID != "-3") && (starttask.SegmentID != "-4") && (starttask.SegmentID != "-5"))
+                if ((starttask.SegmentID != ServiceSettings.LunchSegmentID) && (starttask.SegmentID != ServiceSettings.ClockInOutSegmentID) && (starttask.SegmentID != ServiceSettings.IdleSegmentID) && (starttask.SegmentID != ServiceSettings.TravelSegmentID))
                 {
                     result = GetServiceOrder(employee, objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo,
                         objServiceOrder.EstimatedStartTime, objServiceOrder.EstimatedEndTime, companyName, SC, loadImageCount, loadTPOCount);
                 }
 
                 //Avoid starting a deallocated SO
-                if ((starttask.SegmentID == "-2") || (starttask.SegmentID == "-3") || (starttask.SegmentID == "-4") || (starttask.SegmentID == "-5") || result != null)
+                if ((starttask.SegmentID == ServiceSettings.LunchSegmentID) || (starttask.SegmentID == ServiceSettings.ClockInOutSegmentID) || (starttask.SegmentID == ServiceSettings.IdleSegmentID) || (starttask.SegmentID == ServiceSettings.TravelSegmentID) || result != null)
                 {
 
                     bool writeAction = true;
@@ -150,14 +150,14 @@ namespace pribeVik.ServiceTechManager
                     {
                         // The travel segment "-5" never writes ServiceStart. StartTravel records
                         // TravelStart itself.
-                        if (writeAction && starttask.SegmentID != "-5")
+                        if (writeAction && starttask.SegmentID != ServiceSettings.TravelSegmentID)
                             objServiceOrderDal.SaveEmployeeAction(companyName, employee.EmployeeNo,
                                 objServiceOrder.ServiceOrderNo, objServiceOrder.ServiceOrderSegmentNo,
                                 objServiceOrder.LineNo.ToString(),
                                 (int)EmployeeAction.Started);
                     }
 
-                    if (starttask.SegmentID != "-2" && starttask.SegmentID != "-3")
+                    if (starttask.SegmentID != ServiceSettings.LunchSegmentID && starttask.SegmentID != ServiceSettings.ClockInOutSegmentID)
                     {
                         objServiceOrderDal.LockSOS(companyName, employee.EmployeeNo, objServiceOrder.ServiceOrderNo,
                             objServiceOrder.ServiceOrderSegmentNo, starttask.TaskCode, "1", Convert.ToString(starttask.SegmentID));
@@ -207,7 +207,7 @@ namespace pribeVik.ServiceTechManager
                     }
                     // Travel starts send the travel-started texts, and any other start sends the
                     // task-started texts. Nothing is sent when Source contains "addlabor".
-                    if (starttask.SegmentID == "-5" && !Source.Contains("addlabor"))
+                    if (starttask.SegmentID == ServiceSettings.TravelSegmentID && !Source.Contains("addlabor"))
                     {
                         if (eServicesendSMS)
                         {
@@ -346,7 +346,7 @@ namespace pribeVik.ServiceTechManager
 
 
 
-                    if (starttask.SegmentID == "-5" && !Source.Contains("addlabor"))
+                    if (starttask.SegmentID == ServiceSettings.TravelSegmentID && !Source.Contains("addlabor"))
                     {
                         // Whether the TravelStarted notification goes against the travel order or
                         // against this order depends on the company's travel settings. If neither

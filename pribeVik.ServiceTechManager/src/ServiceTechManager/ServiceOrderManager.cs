@@ -197,7 +197,7 @@ namespace pribeVik.ServiceTechManager
                                                     // task must also match the order's current estimated
                                                     // start and end exactly. Those values may have just
                                                     // been set from regularTask above.
-                                                    IEnumerable<Task> segmentTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == "-5"
+                                                    IEnumerable<Task> segmentTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == ServiceSettings.TravelSegmentID
                                                                                                      && tasks.EstimatedStartTime == serviceOrder.EstimatedStartTime && tasks.EstimatedEndTime == serviceOrder.EstimatedEndTime);
 
                                                     if (segmentTask.Count() > 0)
@@ -223,7 +223,7 @@ namespace pribeVik.ServiceTechManager
                                             // Segment "-1" is applied after the "-5" segment. When
                                             // both exist for one SO/SOS, this block's values win
                                             // and istravelstarted ends up false.
-                                            IEnumerable<Task> assignedTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == "-1");
+                                            IEnumerable<Task> assignedTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == ServiceSettings.GeneralSegmentID);
 
                                             if (assignedTask.Count() > 0)
                                             {
@@ -311,7 +311,7 @@ namespace pribeVik.ServiceTechManager
                                     }
 
                                     //travel
-                                    IEnumerable<Task> travelTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == "-5");
+                                    IEnumerable<Task> travelTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == ServiceSettings.TravelSegmentID);
 
                                     if (travelTask.Count() > 0)
                                     {
@@ -325,7 +325,7 @@ namespace pribeVik.ServiceTechManager
                                         serviceOrder.istravelstarted = true;
                                     }
 
-                                    IEnumerable<Task> assignedTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == "-1");
+                                    IEnumerable<Task> assignedTask = startedTasks.Where(tasks => tasks.SONumber.Trim() == serviceOrder.ServiceOrderNo && tasks.SOSNumber.Trim() == serviceOrder.ServiceOrderSegmentNo && tasks.SegmentID.Trim() == ServiceSettings.GeneralSegmentID);
 
                                     if (assignedTask.Count() > 0)
                                     {

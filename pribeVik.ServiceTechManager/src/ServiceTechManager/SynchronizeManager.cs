@@ -29,6 +29,7 @@ using System.Diagnostics;
 using pribeVik.ServiceTechManager.ServiceManager;
 using pribeVik.ServiceTextBOI;
 using pribeVik.ServiceText.DataContracts;
+using pribeVik.Settings;
 
 namespace pribeVik.ServiceTechManager
 {
@@ -102,7 +103,7 @@ namespace pribeVik.ServiceTechManager
 
                     //sync clock in
 
-                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "WIP" && ObjOffline_SyncTimeLog[i].Task == "-3")
+                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "WIP" && ObjOffline_SyncTimeLog[i].Task == ServiceSettings.ClockInOutSegmentID)
                         {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeTimeZone, employee.EmployeeNo, employee.Company, employee.ServiceCenter);
                         var clockInTime = ServiceOrderManager.GetCurrentClockInTime(co, employee, sc, Settings.CurrentContext.GetLocaltime(DateTime.UtcNow, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone));
@@ -141,7 +142,7 @@ namespace pribeVik.ServiceTechManager
                     }
                     //sync clock out
 
-                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED" && ObjOffline_SyncTimeLog[i].Task == "-3")
+                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED" && ObjOffline_SyncTimeLog[i].Task == ServiceSettings.ClockInOutSegmentID)
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         employee.ClockInServiceCenter = sc;
@@ -259,7 +260,7 @@ namespace pribeVik.ServiceTechManager
 
                     //sync lunch start
 
-                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "WIP" && ObjOffline_SyncTimeLog[i].Task == "-2")
+                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "WIP" && ObjOffline_SyncTimeLog[i].Task == ServiceSettings.LunchSegmentID)
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         employee.ClockInServiceCenter = sc;
@@ -300,7 +301,7 @@ namespace pribeVik.ServiceTechManager
 
                     //sync lunch end
 
-                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED" && ObjOffline_SyncTimeLog[i].Task == "-2")
+                    if (ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED" && ObjOffline_SyncTimeLog[i].Task == ServiceSettings.LunchSegmentID)
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         employee.ClockInServiceCenter = sc;
@@ -330,7 +331,7 @@ namespace pribeVik.ServiceTechManager
 
                     // Task "-1" marks the general segment. APPROVED either ends the running
                     // segment or adds the whole span as manual labor.
-                    if (ObjOffline_SyncTimeLog[i].Task == "-1" && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
+                    if (ObjOffline_SyncTimeLog[i].Task == ServiceSettings.GeneralSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
 
@@ -359,7 +360,7 @@ namespace pribeVik.ServiceTechManager
                     }
 
                     // Task "-5" marks travel. A missing trip info object counts as zero end miles.
-                    if (ObjOffline_SyncTimeLog[i].Task == "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
+                    if (ObjOffline_SyncTimeLog[i].Task == ServiceSettings.TravelSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
                     {
                         decimal TravelMilesEnd;
                         if (ObjOffline_SyncTimeLog[i].Triinfo != null)
@@ -408,7 +409,7 @@ namespace pribeVik.ServiceTechManager
 
                     // Starting the general segment is skipped when that segment is already running
                     // from the same minute and service center.
-                    if (ObjOffline_SyncTimeLog[i].Task == "-1" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
+                    if (ObjOffline_SyncTimeLog[i].Task == ServiceSettings.GeneralSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         STDataContracts.SegmentTask task8 = null;
@@ -441,7 +442,7 @@ namespace pribeVik.ServiceTechManager
                     }
 
                     // (3) when task checked in Travel
-                    if (ObjOffline_SyncTimeLog[i].Task == "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
+                    if (ObjOffline_SyncTimeLog[i].Task == ServiceSettings.TravelSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         STDataContracts.SegmentTask task8 = null;
@@ -480,7 +481,7 @@ namespace pribeVik.ServiceTechManager
 
 
                     // (1) When task is completed
-                    if (ObjOffline_SyncTimeLog[i].Task != "-1" && ObjOffline_SyncTimeLog[i].Task != "-2" && ObjOffline_SyncTimeLog[i].Task != "-3" && ObjOffline_SyncTimeLog[i].Task != "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
+                    if (ObjOffline_SyncTimeLog[i].Task != ServiceSettings.GeneralSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.LunchSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.ClockInOutSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.TravelSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "APPROVED")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         NewSchedule = ServiceOrderManager.GetServiceOrder(employee, so, sos, Settings.CurrentContext.GetLocaltime(estime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), Settings.CurrentContext.GetLocaltime(eetime, employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone), co, sc, false, false);
@@ -514,15 +515,15 @@ namespace pribeVik.ServiceTechManager
                     }
 
                     // (2) When task started
-                    if (ObjOffline_SyncTimeLog[i].Task != "-1" && ObjOffline_SyncTimeLog[i].Task != "-2" && ObjOffline_SyncTimeLog[i].Task != "-3" && ObjOffline_SyncTimeLog[i].Task != "-5" && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
+                    if (ObjOffline_SyncTimeLog[i].Task != ServiceSettings.GeneralSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.LunchSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.ClockInOutSegmentID && ObjOffline_SyncTimeLog[i].Task != ServiceSettings.TravelSegmentID && ObjOffline_SyncTimeLog[i].TaskStatus == "WIP")
                     {
                         Settings.CurrentContext.SetEmployeeTimeZone(employee.EmployeeNo, employee.Company, employee.ServiceCenter, employee.EmployeeTimeZone);
                         STDataContracts.SegmentTask task22 = null;
                         task22 = ServiceOrderManager.GetStartedSegmentTask(employee, co, sc, false, false);
-                        if (task22 != null && task22.Task.SegmentID.Trim() != "-1" && task22.Task.SegmentID.Trim() != "-2" && task22.Task.SegmentID.Trim() != "-3")
+                        if (task22 != null && task22.Task.SegmentID.Trim() != ServiceSettings.GeneralSegmentID && task22.Task.SegmentID.Trim() != ServiceSettings.LunchSegmentID && task22.Task.SegmentID.Trim() != ServiceSettings.ClockInOutSegmentID)
                         {
                             task22.Task.TaskStart = task22.Task.TaskStart.AddSeconds(-task22.Task.TaskStart.Second);
-                            if (task22.Task.SegmentID.Trim() != "-1" && task22.Task.SegmentID.Trim() != "-2" && task22.Task.SegmentID.Trim() != "-3" && task22.Task.TaskStart == LSTARTTIMEDATE && task22.Task.TaskStartedServiceCenter == sc)
+                            if (task22.Task.SegmentID.Trim() != ServiceSettings.GeneralSegmentID && task22.Task.SegmentID.Trim() != ServiceSettings.LunchSegmentID && task22.Task.SegmentID.Trim() != ServiceSettings.ClockInOutSegmentID && task22.Task.TaskStart == LSTARTTIMEDATE && task22.Task.TaskStartedServiceCenter == sc)
                             {
                                 result[i] = "0";
                             }
