@@ -336,11 +336,8 @@ namespace pribeVik.ServiceTechManager
                 RoomName = RoomIdentity + DateTime.Now.ToString("ddMMyymmhhss");
                 TwilioClient.Init(AccountSID, AuthToken);
 
-                var roomName = RoomName;
-                var createRoomOptions = new RoomResource.RoomTypeEnum();
-                createRoomOptions = RoomResource.RoomTypeEnum.PeerToPeer;
                 var videoService = new Twilio.Clients.TwilioRestClient(AccountSID, AuthToken, httpClient: new SystemNetHttpClient(new System.Net.Http.HttpClient(new VideoServiceHandler(CommonCore.ApplicationParameters.Instance.AppConfigs.VideoServiceURL))));
-                var room = RoomResource.Create(uniqueName: roomName, type: createRoomOptions, client: videoService);
+                var room = RoomResource.Create(uniqueName: RoomName, type: RoomResource.RoomTypeEnum.PeerToPeer, client: videoService);
 
                 var identity = fromEmployeeCode;
                 var grant1 = new VideoGrant();
