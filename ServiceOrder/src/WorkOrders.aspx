@@ -104,7 +104,7 @@
                         <asp:Button ID="btnAddOrder" runat="server" OnClientClick="return AddOrderPopup('order');" />
                         <asp:Button ID="btnAddSegment" runat="server" OnClientClick="return AddOrderPopup('seg');" />
                         <asp:Button ID="btnRetryOrder" runat="server" Text="Retry" OnClick="btnRetryOrder_Click" />
-                        <asp:Button ID="btnProformaInvoice" runat="server" OnClientClick="return SegmentPopup('ProformaInvoice.2.aspx');" />
+                        <asp:Button ID="btnProformaInvoice" runat="server" OnClientClick="return SegmentPopup('ProformaInvoiceOptions.aspx');" />
                         <asp:Button ID="btnAccept" runat="server" OnClientClick="return AcceptReject('Accept');" />
                         <asp:Button ID="btnReject" runat="server" OnClientClick="return AcceptReject('Reject');" />
                         <asp:Button ID="btnIxberia" runat="server" Text="Ixberia" OnClick="btnIxberia_Click" />

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProformaInvoice.2.aspx.cs" Inherits="ServiceOrder.ProformaInvoice" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProformaInvoiceOptions.aspx.cs" Inherits="ServiceOrder.ProformaInvoice" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
