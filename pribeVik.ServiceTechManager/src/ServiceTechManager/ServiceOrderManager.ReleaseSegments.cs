@@ -283,9 +283,7 @@ namespace pribeVik.ServiceTechManager
                     {
                         if (response != null && response.SegmentDetails != null)
                         {
-                            // HeaderDetails is not null-checked here, so a response that has
-                            // segments but no header throws a NullReferenceException.
-                            if (response.HeaderDetails.Status == "Failure" || response.SegmentDetails.First().Status == "Failure")
+                            if ((response.HeaderDetails != null && response.HeaderDetails.Status == "Failure") || response.SegmentDetails.First().Status == "Failure")
                             {
                                 string segErrorMessage = string.Empty;
                                 // Every segment is listed as "no: error" joined by "|", and this
