@@ -123,6 +123,21 @@ namespace Tests.ServiceTechManager
         }
 
         [Fact]
+        public void AnErrorTheLaborEntryServiceAnswersFailsTheEdit()
+        {
+            using (BookedRecord())
+            using (NoTimeLogs())
+            using (ErpCultures())
+            using (new OneRequestServer(LaborEntry, "text/xml", LaborEntryAnswer.Replace("<addEditDeleteLaborEntryResponse/>",
+                "<addEditDeleteLaborEntryResponse><InformationArea><Message><messageText>Order is closed</messageText><messageType>Error</messageType></Message></InformationArea></addEditDeleteLaborEntryResponse>")))
+            {
+                Exception failure = Assert.ThrowsAny<Exception>(() => new LaborTimeRecordManager().Update(Technician(), "EditLabor_aspx",
+                    Edited(new DateTime(2024, 3, 4, 8, 10, 0), new DateTime(2024, 3, 4, 9, 5, 0)), Company, "SC1", "PC1", 0, "Foreman", null, "0"));
+                Assert.Equal("GenericBDEError", failure.Message);
+            }
+        }
+
+        [Fact]
         public void DeletingARecordWorksTheIdleTimeOutAgainUnlessTheDeletedRecordIsIdle()
         {
             // Working the idle time out reads the day's records first; here that read fails loudly.

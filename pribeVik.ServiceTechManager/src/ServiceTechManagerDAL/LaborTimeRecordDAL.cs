@@ -1178,8 +1178,8 @@ namespace pribeVik.ServiceTechManagerDAL
                     if (!ex_Message.Equals(string.Empty))
                     {
                         // Any other error text becomes "GenericBDEError" with Source eXtend. The
-                        // general catch below logs it and does not rethrow it, so the method
-                        // returns normally.
+                        // general catch below logs it and rethrows it, so the caller learns the
+                        // labor entry was not saved.
                         Exception ex = new Exception("GenericBDEError");
                         ex.Source = "eXtend";
                         throw ex;
@@ -1235,12 +1235,9 @@ namespace pribeVik.ServiceTechManagerDAL
                 }
                 LogUtility.AddLogDetails(employee.EmployeeNo, releaseMethod, LoggingConstants.MSG_METHOD_EXCEPTION, Trace, "", ex.Message, ex.StackTrace);
                 ex_Message = ex.Message;
-                // Exceptions with Source eXtend stop here after logging. Everything else,
-                // including CancelledStatusError and the raw cancelled text, is rethrown.
-                if (ex.Source != "eXtend")
-                {
-                    throw;
-                }
+                // Every exception is rethrown after logging, including "GenericBDEError",
+                // CancelledStatusError and the raw cancelled text.
+                throw;
             }
         }
 
