@@ -60,6 +60,22 @@ namespace Tests.ReportManager
         }
 
         [Fact]
+        public void AHeaderThatCannotBeDrawnFailsTheTimeCard()
+        {
+            using (TestProcedures.Replace(LocalDBProperties.GET_CULTURE_INFO_WITH_ALLDATA, "(IN CultureID INT) SELECT '_PageNOfM_' AS ResourceKey, 'Page {0} of {1}' AS ResourceValue"))
+            using (TestProcedures.Replace(LocalDBProperties.GET_CULTURE_INFO, "(IN CultureID INT, IN ResourceKey VARCHAR(100)) SELECT '' AS ResourceValue FROM DUAL WHERE FALSE"))
+            using (TestProcedures.Replace(LocalDBProperties.GET_TIME_CARD_REPORT,
+                "(IN CompanyName VARCHAR(50), IN employeeNo VARCHAR(50), IN startdate DATETIME, IN enddate DATETIME, IN DLCode VARCHAR(10)) BEGIN " +
+                string.Format(Detail, 1, "4.25") + "; SELECT 'NT' AS HLT, 4.25 AS Duration; END"))
+            {
+                // The header image file is there but holds no image.
+                string folder = ReportFiles.ScratchFolder();
+                Assert.ThrowsAny<Exception>(() => new TimeCardReportManager().getTimeCardReport("RPT", "RE1", new DateTime(2024, 3, 1), "91", "2",
+                    ReportFiles.HostFile("XMLFiles", "PdfTag.xml"), ReportFiles.HostFile("XMLFiles", "PdfConfig.xml"), ReportFiles.HostFile("XMLFiles", "PdfTag.xml"), folder + "/TimeCard/01-Mar-2024.pdf", "en_US"));
+            }
+        }
+
+        [Fact]
         public void NoTimeCardRowsGiveNoReport()
         {
             using (TestProcedures.Replace(LocalDBProperties.GET_CULTURE_INFO_WITH_ALLDATA, "(IN CultureID INT) SELECT '_PageNOfM_' AS ResourceKey, 'Page {0} of {1}' AS ResourceValue"))

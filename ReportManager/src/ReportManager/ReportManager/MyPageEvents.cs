@@ -287,12 +287,12 @@ namespace ReportManager.ReportManager
                 }
 
                 // The table is added from inside OnStartPage, so it flows into the page body ahead
-                // of the content. Any exception here is swallowed, and the page is then left
-                // without a header.
+                // of the content. Any exception here reaches the report's caller.
                 document.Add(table);
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

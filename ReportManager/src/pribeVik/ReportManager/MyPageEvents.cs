@@ -138,11 +138,12 @@ namespace pribeVik.ReportManager
                 table.AddCell(cell, 3, 2);
 
                 // Like the time card's header, the table flows into the page body ahead of the
-                // content; an error leaves the page without a header.
+                // content; an error reaches the report's caller.
                 document.Add(table);
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
