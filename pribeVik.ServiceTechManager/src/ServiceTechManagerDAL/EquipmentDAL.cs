@@ -558,11 +558,12 @@ namespace pribeVik.ServiceTechManagerDAL
                pribeVik.ServiceTechManager.ServiceOrderHeaderService.GetAllOpenServiceOrdersRequestTypeControlArea controlArea = new ServiceOrderHeaderService.GetAllOpenServiceOrdersRequestTypeControlArea();
                pribeVik.ServiceTechManager.ServiceOrderHeaderService.GetAllOpenServiceOrdersRequestTypeESTOpenServiceOrders[] dataArea = new ServiceOrderHeaderService.GetAllOpenServiceOrdersRequestTypeESTOpenServiceOrders[1];
                controlArea.processingScope = ServiceOrderHeaderService.processingScope.request;
-               // Each pass of this loop overwrites the request and the response, so only the reply
-               // for the last company is returned. The activation company always comes from
-               // companylist[0], and an empty list throws before the first call.
+               // Each pass asks the next company (the activation company) and adds its orders and
+               // total to those of the companies before it. An empty list throws before the first
+               // call.
                for (int count = 0; count < companylist.Count; count++)
                {
+                   ActivationType.company = Convert.ToInt32(companylist[count]);
                    dataArea[0] = new ServiceOrderHeaderService.GetAllOpenServiceOrdersRequestTypeESTOpenServiceOrders();
                    dataArea[0].UnitNumber = unitnumber;
                    dataArea[0].pageStart = pagestart;
@@ -579,7 +580,16 @@ namespace pribeVik.ServiceTechManagerDAL
                    request.ControlArea = controlArea;
                    request.DataArea = dataArea;
 
-                   response = serviceOrder.GetAllOpenServiceOrders(request);
+                   pribeVik.ServiceTechManager.ServiceOrderHeaderService.GetAllOpenServiceOrdersResponseType answer = serviceOrder.GetAllOpenServiceOrders(request);
+                   if (response == null || response.DataArea == null || response.DataArea.Length == 0)
+                   {
+                       response = answer;
+                   }
+                   else if (answer != null && answer.DataArea != null && answer.DataArea.Length > 0)
+                   {
+                       response.DataArea[0].ServiceOrder = Append(response.DataArea[0].ServiceOrder, answer.DataArea[0].ServiceOrder);
+                       response.DataArea[0].totalRecords += answer.DataArea[0].totalRecords;
+                   }
                }
 
            }
@@ -623,8 +633,8 @@ namespace pribeVik.ServiceTechManagerDAL
                pribeVik.ServiceTechManager.ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesRequestTypeControlArea controlArea = new ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesRequestTypeControlArea();
                pribeVik.ServiceTechManager.ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesRequestTypeESTOrderLines[] dataArea = new ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesRequestTypeESTOrderLines[1];
                controlArea.processingScope = ServiceOrderHistorySegmentService.processingScope.request;
-               // Each company in the list gets its own request, but the response is overwritten
-               // every time, so only the last company's order lines are returned.
+               // Each company in the list gets its own request, and its part, labor and other lines
+               // are added to those of the companies before it.
                for (int count = 0; count < companylist.Count; count++)
                {
                    dataArea[0] = new ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesRequestTypeESTOrderLines();
@@ -648,7 +658,18 @@ namespace pribeVik.ServiceTechManagerDAL
                    request.ControlArea = controlArea;
                    request.DataArea = dataArea;
 
-                   response = serviceOrder.FetchAllServiceOrderLines(request);
+                   ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesResponseType answer = serviceOrder.FetchAllServiceOrderLines(request);
+                   if (response == null || response.DataArea == null || response.DataArea.Length == 0 || response.DataArea[0].serviceOrderLine == null || response.DataArea[0].serviceOrderLine.Length == 0)
+                   {
+                       response = answer;
+                   }
+                   else if (answer != null && answer.DataArea != null && answer.DataArea.Length > 0 && answer.DataArea[0].serviceOrderLine != null && answer.DataArea[0].serviceOrderLine.Length > 0)
+                   {
+                       ServiceOrderHistorySegmentService.FetchAllServiceOrderLinesResponseTypeESTOrderLinesServiceOrderLine lines = response.DataArea[0].serviceOrderLine[0], more = answer.DataArea[0].serviceOrderLine[0];
+                       lines.partsLine = Append(lines.partsLine, more.partsLine);
+                       lines.laborLine = Append(lines.laborLine, more.laborLine);
+                       lines.otherLine = Append(lines.otherLine, more.otherLine);
+                   }
                }
            }
            catch (Exception ex)
@@ -657,6 +678,14 @@ namespace pribeVik.ServiceTechManagerDAL
                throw;
            }
            return response;
+       }
+
+       /// <summary>
+       /// The items of both arrays, those of first before those of more; null when both are null.
+       /// </summary>
+       private static T[] Append<T>(T[] first, T[] more)
+       {
+           return first == null ? more : more == null ? first : first.Concat(more).ToArray();
        }
 
        /// <summary>
