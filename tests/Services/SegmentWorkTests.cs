@@ -1,9 +1,14 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
+using MySqlConnector;
 using pribeVik.Common.Core;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.OrganisationManager.Services.ServiceManager;
+using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
 using pribeVik.ServiceTechManager.Services.ServiceManager;
 using Tests.ServiceTextBOI;
@@ -125,6 +130,51 @@ namespace Tests.Services
             {
                 Assert.Equal(30, service.SaveOtherlines(technician.AccessToken, "100", "SO100002", "1", "MILES", 10, 12, "TECH01"));
                 Assert.Contains("<serviceCostComponent>MILES</serviceCostComponent>", erp.RequestBody);
+            }
+        }
+
+        [Fact]
+        public void AnAnnotatedImageIsListedWithItsAnnotationAndItsOriginal()
+        {
+            byte[] jpeg;
+            using (var bitmap = new Bitmap(16, 12))
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                jpeg = stream.ToArray();
+            }
+            var documents = new DocumentService();
+            var image = new FilesUserData
+            {
+                Company = "100", EmployeeNo = "TECH01", EmployeeName = "Tom Technician", UnitNo = "U-1002", ServiceOrderNumber = "SO100002", ServiceOrderSegment = "1",
+                FileName = "belt.jpg", FileType = "images", FileData = jpeg, DateUploaded = DateTime.UtcNow,
+                objAnnotationDetails = new[] { new AnnotationDetails { Points = new byte[] { 1, 2 }, Comments = "Worn belt", AnnotationsDetailId = "0" } }
+            };
+            var company = ApplicationParameters.Instance.CompanySettings["100"];
+            Func<string, string> folder = setting => setting.Replace("{UnitNo}", "U-1002").Replace("{SO}", "SO100002").Replace("{SOS}", "1");
+            string images = folder(company.ImageFolderPath), originals = folder(company.OriginalFolderPath);
+            try
+            {
+                Assert.True(documents.SaveAllFiles(technician.AccessToken, new[] { image }) > 0);
+                // The original of the annotated image, kept in the company's folder of originals.
+                Directory.CreateDirectory(originals);
+                File.WriteAllBytes(Path.Combine(originals, "belt.jpg"), jpeg);
+
+                FilesUserData listed = Assert.Single(documents.GetAllFiles(technician.AccessToken, "100", "SO100002", "1", "U-1002", false, "images", "TECH01"), f => f.FileName == "belt.jpg");
+                Assert.Equal("Worn belt", listed.objAnnotationDetails.Single().Comments);
+                Assert.Contains(Path.GetFullPath(Path.Combine(originals, "belt.jpg")), listed.OriginalUrl);
+            }
+            finally
+            {
+                foreach (string file in new[] { Path.Combine(images, "belt.jpg"), Path.Combine(images, "Thumbnails", "belt.jpg"), Path.Combine(originals, "belt.jpg") })
+                {
+                    File.Delete(file);
+                }
+                using (var connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+                {
+                    connection.Open();
+                    new MySqlCommand("DELETE a FROM Annotation a JOIN FileDetail f ON f.FileId = a.FileId WHERE f.FileName = 'belt.jpg'; DELETE FROM FileDetail WHERE FileName = 'belt.jpg'", connection).ExecuteNonQuery();
+                }
             }
         }
     }

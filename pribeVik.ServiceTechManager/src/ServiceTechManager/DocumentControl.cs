@@ -135,7 +135,7 @@ namespace pribeVik.ServiceTechManager
 				string[] vid = vidext.Split(',').Select(s => s.ToLower().Trim()).ToArray();
 				string[] oth = othext.Split(',').Select(s => s.ToLower().Trim()).ToArray();
 				string[] signoff = signoffext.Split(',').Select(s => s.ToLower().Trim()).ToArray();
-				if (fileType.ToLower() == "images")
+				if (fileType.ToLower() == "images" || fileType.ToLower() == "originalfiles")
 				{
 					extArray = imgs;
 				}
@@ -543,10 +543,11 @@ namespace pribeVik.ServiceTechManager
 				DocumentDAL objDocumentDAL = new DocumentDAL();
 				if (!Convert.ToBoolean(ApplicationParameters.Instance.AppConfigs.EnableIDM))
 				{
+					string configuredFolder = string.Empty;
 					switch (objUserData.FileType.ToLower())
 					{
 						case "images":
-							var imagedirpath = ApplicationParameters.Instance.CompanySettings[objUserData.Company].ImageFolderPath.ToString();
+							var imagedirpath = configuredFolder = ApplicationParameters.Instance.CompanySettings[objUserData.Company].ImageFolderPath.ToString();
 							if (!string.IsNullOrEmpty(imagedirpath))
 							{
 								imagedirpath = imagedirpath.Replace("{UnitNo}", objUserData.UnitNo).Replace("{SO}", objUserData.ServiceOrderNumber).Replace("{SOS}", objUserData.ServiceOrderSegment).ToString();
@@ -555,7 +556,7 @@ namespace pribeVik.ServiceTechManager
 							finalDirPath = imagedirpath;
 							break;
 						case "videos":
-							var videodirpath = ApplicationParameters.Instance.CompanySettings[objUserData.Company].VideoFolderPath.ToString();
+							var videodirpath = configuredFolder = ApplicationParameters.Instance.CompanySettings[objUserData.Company].VideoFolderPath.ToString();
 							if (!string.IsNullOrEmpty(videodirpath))
 							{
 								videodirpath = videodirpath.Replace("{UnitNo}", objUserData.UnitNo).Replace("{SO}", objUserData.ServiceOrderNumber).Replace("{SOS}", objUserData.ServiceOrderSegment).ToString();
@@ -564,7 +565,7 @@ namespace pribeVik.ServiceTechManager
 							finalDirPath = videodirpath;
 							break;
 						case "others":
-							var otherdirpath = ApplicationParameters.Instance.CompanySettings[objUserData.Company].OtherFolderPath.ToString();
+							var otherdirpath = configuredFolder = ApplicationParameters.Instance.CompanySettings[objUserData.Company].OtherFolderPath.ToString();
 							if (!string.IsNullOrEmpty(otherdirpath))
 							{
 								otherdirpath = otherdirpath.Replace("{UnitNo}", objUserData.UnitNo).Replace("{SO}", objUserData.ServiceOrderNumber).Replace("{SOS}", objUserData.ServiceOrderSegment).ToString();
@@ -572,7 +573,7 @@ namespace pribeVik.ServiceTechManager
 							finalDirPath = otherdirpath;
 							break;
 						case "signoff":
-							var signoffPath = ApplicationParameters.Instance.CompanySettings[objUserData.Company].SignOffFolderPath.ToString();
+							var signoffPath = configuredFolder = ApplicationParameters.Instance.CompanySettings[objUserData.Company].SignOffFolderPath.ToString();
 							if (!string.IsNullOrEmpty(signoffPath))
 							{
 								signoffPath = signoffPath.Replace("{UnitNo}", objUserData.UnitNo).Replace("{SO}", objUserData.ServiceOrderNumber).Replace("{SOS}", objUserData.ServiceOrderSegment).ToString();
@@ -580,13 +581,18 @@ namespace pribeVik.ServiceTechManager
 							finalDirPath = signoffPath;
 							break;
 						case "travel":
-							var travelPath = ApplicationParameters.Instance.CompanySettings[objUserData.Company].TravelFolderPath.ToString();
+							var travelPath = configuredFolder = ApplicationParameters.Instance.CompanySettings[objUserData.Company].TravelFolderPath.ToString();
 							if (!string.IsNullOrEmpty(travelPath))
 							{
 								travelPath = travelPath.Replace("{UnitNo}", objUserData.UnitNo).Replace("{SO}", objUserData.ServiceOrderNumber).Replace("{SOS}", objUserData.ServiceOrderSegment).ToString();
 							}
 							finalDirPath = travelPath;
 							break;
+					}
+					// The file stays inside the configured folder: the setting's path before its first placeholder ({UnitNo}, {SO}, {SOS}).
+					if (!IsWithinFolder(Path.GetDirectoryName(configuredFolder.Split('{')[0]), finalDirPath + "\\" + objUserData.FileName))
+					{
+						throw new UnauthorizedAccessException("The file path is outside of the configured folder.");
 					}
 				}
 				filepath = HostingEnvironment.MapPath("~/ChunkFiles/" + objUserData.EmployeeNo.Trim() + "/" + objUserData.ServiceOrderNumber.Trim() + "/" + objUserData.ServiceOrderSegment.Trim() + "/" + objUserData.FileType.ToUpper());
@@ -601,6 +607,10 @@ namespace pribeVik.ServiceTechManager
 				string path = string.Empty;
 				if (!string.IsNullOrEmpty(objUserData.ChunkName))
 				{
+					if (!IsWithinFolder(HostingEnvironment.MapPath("~/ChunkFiles/"), filepath + "\\" + objUserData.ChunkName))
+					{
+						throw new UnauthorizedAccessException("The file path is outside of the configured folder.");
+					}
 					if (!Directory.Exists(filepath))
 					{
 						Directory.CreateDirectory(filepath);
