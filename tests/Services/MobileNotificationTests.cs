@@ -1,6 +1,9 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.ServiceModel;
 using System.Threading;
+using DataContracts.ServiceManager.DataContracts;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
 using pribeVik.Common.Core;
@@ -8,6 +11,8 @@ using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.OrganisationManager.Services;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
+using ServiceOrder.DocumentService;
+using ServiceOrder.SettingsService;
 using Tests.ServiceTextBOI;
 using Xunit;
 
@@ -64,6 +69,41 @@ namespace Tests.Services
                 configs.AndroidNotifyURL = pushUrl;
                 authentication.SaveDeviceDetails(token, "device-7", "TECH01", new[] { "100" }, "iOS", 0, "voip-7", "iPhone", "17", "");
                 Sql("DELETE FROM FileDetail WHERE FileId = " + file);
+            }
+        }
+
+        [Fact]
+        public void AnEFormsReportSentToTheServicesHostIsPushedWithItsDownloadUrl()
+        {
+            string token = ServicesHost.SignInTechnician();
+            string pushLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.run/push.log");
+            long logged = new FileInfo(pushLog).Length;
+            // The site's clients, to the services host that test.sh starts; it pushes through the push service of start.sh.
+            string address = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["ServicesHostAddress"].Value;
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            new SettingsClient(binding, new EndpointAddress(address + "SettingsService.svc")).GetSettings();
+            var client = new DocumentServiceClient(binding, new EndpointAddress(address + "DocumentService.svc"));
+            var authentication = new AuthenticationService();
+            authentication.SaveDeviceDetails(token, "device-8", "TECH01", new[] { "100" }, "iOS", 1, "voip-8", "iPhone", "17", "");
+            try
+            {
+                var report = new DownloadUrl { filename = "inspection.pdf", fileurl = "http://127.0.0.1/reports/inspection.pdf", reportName = "Inspection", reportPid = "PID-8", transactionId = "EF-8" };
+                Assert.Equal("true", client.GetEFromsReportData("TECH01", "100", "SO100002", "1", "EF-8", "Inspection", "Close", new[] { report }));
+                string text = "";
+                for (int wait = 0; wait < 30 && !text.Contains("EF-8"); wait++, Thread.Sleep(500))
+                {
+                    using (var log = new FileStream(pushLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        log.Seek(logged, SeekOrigin.Begin);
+                        text = new StreamReader(log).ReadToEnd();
+                    }
+                }
+                Assert.Contains("\"fileUrls\": \"http://127.0.0.1/reports/inspection.pdf|\"", text);
+            }
+            finally
+            {
+                client.Close();
+                authentication.SaveDeviceDetails(token, "device-8", "TECH01", new[] { "100" }, "iOS", 0, "voip-8", "iPhone", "17", "");
             }
         }
 
