@@ -38,6 +38,18 @@ namespace Tests.Site
         }
 
         [Fact]
+        public void AuthenticationKeepsTheTimeWithoutAZone()
+        {
+            using (SiteContext.Start())
+            {
+                SignIn(string.Empty);
+                DateTime time = new DateTime(2024, 3, 1, 10, 0, 0);
+                Assert.Equal(time, Authentication.GetUtctime(time));
+                Assert.Equal(time, Authentication.GetLocaltime(time));
+            }
+        }
+
+        [Fact]
         public void CommonFunctionsConvertInTheEmployeesZoneAndKeepTheTimeWithoutAZone()
         {
             using (SiteContext.Start())

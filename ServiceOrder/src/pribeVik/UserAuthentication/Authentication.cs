@@ -182,12 +182,12 @@ namespace pribeVik.UserAuthentication
         /// <returns></returns>
         public static DateTime GetUtctime(DateTime dateTime)
         {
-            DateTime utcDateTime = new DateTime();
+            DateTime utcDateTime = dateTime;
             try
             {
 
                 // CurrentUser must be non-null. A null zone id reaches FindSystemTimeZoneById and
-                // throws. An empty zone returns DateTime.MinValue, not the input.
+                // throws. An empty zone returns the input unchanged.
                 if (CurrentUser.EmployeeTimeZone != string.Empty)
                 {
                     utcDateTime = TimeZoneInfo.ConvertTimeToUtc(new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, DateTimeKind.Unspecified), TimeZoneInfo.FindSystemTimeZoneById(CurrentUser.EmployeeTimeZone));
@@ -215,14 +215,14 @@ namespace pribeVik.UserAuthentication
         /// <returns></returns>
         public static DateTime GetLocaltime(DateTime dateTime)
         {
-            DateTime localDateTime = new DateTime();
+            DateTime localDateTime = dateTime;
             try
             {
 
                 if (CurrentUser.EmployeeTimeZone != string.Empty)
                 {
                     // The value is passed as Unspecified and is treated as UTC by
-                    // ConvertTimeFromUtc. An empty zone returns DateTime.MinValue.
+                    // ConvertTimeFromUtc. An empty zone returns the input unchanged.
                     localDateTime = TimeZoneInfo.ConvertTimeFromUtc(new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, DateTimeKind.Unspecified), TimeZoneInfo.FindSystemTimeZoneById(CurrentUser.EmployeeTimeZone));
                 }
 
