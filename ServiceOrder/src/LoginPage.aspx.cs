@@ -73,8 +73,6 @@ namespace ServiceOrder
         {
             try
             {
-                this.txtPassword.Attributes["value"] = this.txtPassword.Text;
-
                 if ((Request["BrowserClosed"] == null ? string.Empty : Request["BrowserClosed"]) == "Y" && Authentication.CurrentUser != null)
                 {
                     ServiceOpen("AuthenticationService");
