@@ -181,11 +181,11 @@ namespace ServiceOrder
                         hdnAddAuthWarehouseId.Value = txtWarehouse.Text.Trim();
                     }
                     ServiceOpen("PartService");
-                    // Existence is judged by the suggestion search, so any partial match counts as
-                    // found; the exact code is not compared.
+                    // The suggestion search also finds partial matches; the warehouse exists only
+                    // when one of them has exactly this code.
                     InventoryByWarehouse[] iv = proxyPartService.GetWarehouseForAutoSuggest(UserAuthentication.Authentication.CurrentUser.AccessToken, UserAuthentication.Authentication.CurrentUser.Company, "", hdnAddAuthWarehouseId.Value, 10, UserAuthentication.Authentication.CurrentUser.ERPDataLang, UserAuthentication.Authentication.CurrentUser.EmployeeNo);
                     ServiceClose("PartService");
-                    if (iv != null && iv.Count<InventoryByWarehouse>() > 0)
+                    if (iv != null && iv.Any(w => w.WarehouseCode.Trim().Equals(hdnAddAuthWarehouseId.Value)))
                     {
                         VanWareHouseDetails[] vdet = null;
                         ServiceOpen("PartService");
@@ -265,7 +265,7 @@ namespace ServiceOrder
                     ServiceOpen("PartService");
                     InventoryByWarehouse[] iv = proxyPartService.GetWarehouseForAutoSuggest(UserAuthentication.Authentication.CurrentUser.AccessToken, UserAuthentication.Authentication.CurrentUser.Company, "", hdnAddAuthWarehouseId.Value, 10, UserAuthentication.Authentication.CurrentUser.ERPDataLang, UserAuthentication.Authentication.CurrentUser.EmployeeNo);
                     ServiceClose("PartService");
-                    if (iv != null && iv.Count<InventoryByWarehouse>() > 0)
+                    if (iv != null && iv.Any(w => w.WarehouseCode.Trim().Equals(hdnAddAuthWarehouseId.Value)))
                     {
                         VanWareHouseDetails[] vdet = null;
                         ServiceOpen("PartService");
