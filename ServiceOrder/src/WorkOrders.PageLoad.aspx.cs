@@ -636,7 +636,6 @@ namespace ServiceOrder
                 {
                     ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "Alert", "<script>jAlert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "','" + I18NResources.GetContMappByKey("AlertHdr") + "');</script>", false);
                 }
-                throw;
             }
             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "setwidth", "SetGridPagerWidth();", true);
         }
