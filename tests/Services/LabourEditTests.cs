@@ -117,5 +117,23 @@ namespace Tests.Services
                 .Single(r => r.SegmentID != "-3" && r.SegmentID != "-4");
             Assert.Equal(new object[] { "SO100002", start, end, false }, new object[] { added.SONum, added.StartTime, added.EndTime, added.Approved });
         }
+
+        [Fact]
+        public void LabourAddedByATechnicianForAnotherEmployeeIsRefused()
+        {
+            Employee signedIn = new AuthenticationService().Authenticate("TECH01", "Tech#2024", Company, Center, "Web", DateTime.UtcNow, false, "quicklms", "Web", "");
+            try
+            {
+                DateTime start = day.AddHours(10), end = day.AddHours(11);
+                ServiceOrderService orders = new ServiceOrderService();
+                var order = orders.GetServiceOrder(signedIn.AccessToken, signedIn, "SO100002", "1", start, end, Company, Center, false, false, "TECH01");
+                Employee manager = new EmployeeService().GetEmployeeByEmployeeCode(signedIn.AccessToken, "MGR01", Company, Center, "TECH01");
+                Assert.Throws<UnauthorizedAccessException>(() => orders.AddLaborManual(signedIn.AccessToken, manager, order, null, start, end, "labordetails_aspx", Center, Company, "127.0.0.1", false, 0, signedIn.EmployeeName, null, "TECH01", "0"));
+            }
+            finally
+            {
+                new AuthenticationService().Logout("TECH01", Company, Center, "Web");
+            }
+        }
     }
 }

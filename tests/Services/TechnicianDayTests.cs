@@ -211,6 +211,17 @@ namespace Tests.Services
             ClockOut(technician, start.AddHours(1));
         }
 
+        [Fact]
+        public void AClockPeriodOrMealAddedByHandForAnotherEmployeeIsRefused()
+        {
+            Employee technician = SignIn();
+            Employee manager = new EmployeeService().GetEmployeeByEmployeeCode(technician.AccessToken, "MGR01", Company, Center, "TECH01");
+            DateTime start = HoursAgo(75);
+
+            Assert.Throws<UnauthorizedAccessException>(() => orders.CreateClockInOutTaskManual(technician.AccessToken, manager, start, start.AddHours(2), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01"));
+            Assert.Throws<UnauthorizedAccessException>(() => orders.CreateMealTaskManual(technician.AccessToken, manager, start.AddMinutes(30), start.AddMinutes(60), "AddClock", Center, Company, "Web", technician.EmployeeName, "TECH01"));
+        }
+
         /// <summary>The status of segment SO100001-2 as the technician's assigned orders give it.</summary>
         private OrderStatus? SegmentStatus(Employee technician)
         {

@@ -7,6 +7,7 @@ using System.Web;
 
 using pribeVik.Common;
 using pribeVik.Common.Core;
+using pribeVik.OrganisationManager;
 using pribeVik.OrganisationManager.DataContracts;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.ServiceContract;
@@ -208,9 +209,31 @@ namespace pribeVik.ServiceTechManager.Services
         }
 
         /// <summary>
+        /// True when loggedInEmployeeNo is objEmployee, or when the role of loggedInEmployeeNo has the
+        /// right to manage labour for technicians (managelaborfortech, Authorize), the right the site
+        /// asks before it offers another technician.
+        /// </summary>
+        private static bool MayManageLaborOf(string loggedInEmployeeNo, Employee objEmployee)
+        {
+            if (loggedInEmployeeNo == objEmployee.EmployeeNo)
+            {
+                return true;
+            }
+            EmployeeManager employeeManager = new EmployeeManager();
+            int employeeId = employeeManager.GetTechnicianID(loggedInEmployeeNo, objEmployee.Company, objEmployee.ServiceCenter);
+            if (employeeId <= 0)
+            {
+                return false;
+            }
+            Employee loggedInEmployee = employeeManager.GetEmployee(employeeId, objEmployee.Company, objEmployee.ServiceCenter, loggedInEmployeeNo);
+            return EmployeeManager.GetAccessRightsByRole(loggedInEmployee.RoleName).Exists(a => a.MenuCode.ToLower() == "managelaborfortech" && a.Authorize);
+        }
+
+        /// <summary>
         /// Records a clock in/out entry for objEmployee on behalf of another user. The token is
         /// checked against loggedInEmployeeNo, not against the employee whose time is recorded, so
-        /// a supervisor can add entries for someone else.
+        /// a supervisor (a role with the right to manage labour for technicians) can add entries
+        /// for someone else.
         /// </summary>
         public void CreateClockInOutTaskManual(string accesstoken, Employee objEmployee, DateTime startTime, DateTime endTime, string addedFrom, string servicecenter, string companyName, string computerName, string createdBy, string loggedInEmployeeNo)
         {
@@ -232,8 +255,8 @@ namespace pribeVik.ServiceTechManager.Services
                     LogUtility.AddLogDetails(objEmployee.EmployeeNo, className + "." + methodName, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
 
-                // validate access token
-                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken))
+                // validate access token, and the right to record time for another employee
+                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken) || !MayManageLaborOf(loggedInEmployeeNo, objEmployee))
                 {
                     throw new System.UnauthorizedAccessException("AUTHORIZATIONFAILED");
                 }
@@ -284,8 +307,8 @@ namespace pribeVik.ServiceTechManager.Services
                     LogUtility.AddLogDetails(objEmployee.EmployeeNo, className + "." + methodName, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
 
-                // validate access token
-                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken))
+                // validate access token, and the right to record time for another employee
+                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken) || !MayManageLaborOf(loggedInEmployeeNo, objEmployee))
                 {
                     throw new System.UnauthorizedAccessException("AUTHORIZATIONFAILED");
                 }
@@ -335,8 +358,8 @@ namespace pribeVik.ServiceTechManager.Services
                     LogUtility.AddLogDetails(objEmployee.EmployeeNo, className + "." + methodName, LoggingConstants.MSG_METHOD_START, parameters, "", "", "");
                 }
 
-                // validate access token
-                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken))
+                // validate access token, and the right to record time for another employee
+                if (!Security.ValidateAccessToken(loggedInEmployeeNo, accesstoken) || !MayManageLaborOf(loggedInEmployeeNo, objEmployee))
                 {
                     throw new System.UnauthorizedAccessException("AUTHORIZATIONFAILED");
                 }
