@@ -37,6 +37,22 @@ namespace Tests.Services
         }
 
         [Fact]
+        public void AnotherEmployeesPasswordIsSetOnlyByARoleThatEditsEmployees()
+        {
+            string technician = service.Authenticate("TECH01", "Tech#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            string manager = service.Authenticate("MGR01", "Manager#2024", "100", "SC01", "Web", DateTime.UtcNow, false, "quicklms", "Web", "").AccessToken;
+            try
+            {
+                Assert.Throws<UnauthorizedAccessException>(() => service.SavePassword(technician, "MGR01", "Manager#2024", "100", "SC01", "TECH01"));
+                Assert.True(service.SavePassword(manager, "TECH01", "Tech#2024", "100", "SC01", "MGR01"));
+            }
+            finally
+            {
+                service.Logout("TECH01", "100", "SC01", "Web");
+            }
+        }
+
+        [Fact]
         public void TheThemesAreOfferedAndTheOneChosenIsSaved()
         {
             Assert.Equal(new[] { "Blue", "Green", "Grey" }, host.Settings.htThemes.Keys.Cast<string>().OrderBy(theme => theme));

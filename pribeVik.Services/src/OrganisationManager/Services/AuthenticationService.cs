@@ -360,6 +360,17 @@ namespace pribeVik.OrganisationManager.Services
                 {
                     throw new UnauthorizedAccessException("AUTHORIZATIONFAILED");
                 }
+                // Another employee's password is set only by a role with the right to edit employees.
+                if (employeeno != loggedInEmployeeNo)
+                {
+                    EmployeeManager employeeManager = new EmployeeManager();
+                    int loggedInEmployeeId = employeeManager.GetTechnicianID(loggedInEmployeeNo, company, servicecenter);
+                    if (loggedInEmployeeId <= 0 || !EmployeeManager.GetAccessRightsByRole(employeeManager.GetEmployee(loggedInEmployeeId, company, servicecenter, loggedInEmployeeNo).RoleName)
+                        .Exists(a => a.MenuCode.ToLower() == "manageemployee" && a.Edit))
+                    {
+                        throw new UnauthorizedAccessException("AUTHORIZATIONFAILED");
+                    }
+                }
                 AuthenticationManager.SavePassword(employeeno, password, company, servicecenter);
                 if (Iflog)
                 {
