@@ -134,6 +134,23 @@ namespace Tests.Services
         }
 
         [Fact]
+        public void AnOtherLineIsDeletedByItsNumberAndTheSegmentsOtherLinesWithoutOne()
+        {
+            using (var erp = new OneRequestServer(Erp + "ESTServiceOrder/", "text/xml; charset=utf-8", SoapAnswer("DeleteOthersLines")))
+            {
+                new pribeVik.ServiceTechManager.ServiceOrderManager().DeleteOtherlines("100", "SO100002", "1", "30", "TECH01");
+                Assert.Contains("DeleteOthersLines", erp.RequestBody);
+                Assert.Contains("<lineNo>30</lineNo>", erp.RequestBody);
+            }
+            using (var erp = new OneRequestServer(Erp + "ESTServiceOrder/", "text/xml; charset=utf-8", SoapAnswer("DeleteOthersLines")))
+            {
+                new pribeVik.ServiceTechManagerDAL.TaskDAL().DeleteOtherLines("100", "SO100002", "1", "TECH01");
+                Assert.Contains("DeleteOthersLines", erp.RequestBody);
+                Assert.DoesNotContain("DeletePartsLines", erp.RequestBody);
+            }
+        }
+
+        [Fact]
         public void AnAnnotatedImageIsListedWithItsAnnotationAndItsOriginal()
         {
             byte[] jpeg;

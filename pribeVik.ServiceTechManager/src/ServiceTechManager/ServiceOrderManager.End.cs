@@ -524,7 +524,7 @@ namespace pribeVik.ServiceTechManager
                 TaskDAL objTaskDAL = new TaskDAL();
 
                 // Only the single line identified by lineno is removed.
-                objTaskDAL.DeleteOtherLines(company, serviceOrder, segmentno, lineno);
+                objTaskDAL.DeleteOtherLines(company, serviceOrder, segmentno, lineno, employeeNo);
 
                 if (getTraceLog)
                 {

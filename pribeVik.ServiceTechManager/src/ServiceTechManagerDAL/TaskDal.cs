@@ -1211,9 +1211,9 @@ namespace pribeVik.ServiceTechManagerDAL
             objESTServiceOrderEndPoint.Activation = objActivationType;
             objESTServiceOrderEndPoint.Url = ApplicationParameters.Instance.AppConfigs.BDEServiceOrderService;
             objESTServiceOrderEndPoint.Timeout = Constants.BDETimeout;
-            DeletePartsLinesRequestTypeESTServiceOrder[] objDeletePartsLinesRequestTypeESTServiceOrder = new DeletePartsLinesRequestTypeESTServiceOrder[1];
-            DeletePartsLinesRequestType objDeletePartsLinesRequestType = new DeletePartsLinesRequestType();
-            DeletePartsLinesResponseType objDeletePartsLinesResponseType = new DeletePartsLinesResponseType();
+            DeleteOthersLinesRequestTypeESTServiceOrder[] objDeleteOthersLinesRequestTypeESTServiceOrder = new DeleteOthersLinesRequestTypeESTServiceOrder[1];
+            DeleteOthersLinesRequestType objDeleteOthersLinesRequestType = new DeleteOthersLinesRequestType();
+            DeleteOthersLinesResponseType objDeleteOthersLinesResponseType = new DeleteOthersLinesResponseType();
             try
             {
 
@@ -1227,17 +1227,17 @@ namespace pribeVik.ServiceTechManagerDAL
                     LogUtility.AddLogDetails(employeeNo, logMethodName, LoggingConstants.MSG_METHOD_START, parameterdetails, "", "", "");
                 }
                 #endregion
-                objDeletePartsLinesRequestTypeESTServiceOrder[0] = new DeletePartsLinesRequestTypeESTServiceOrder();
-                objDeletePartsLinesRequestTypeESTServiceOrder[0].serviceOrderNo = serviceOrder;
-                objDeletePartsLinesRequestTypeESTServiceOrder[0].serviceSegmentNo = segment;
-                objDeletePartsLinesRequestType.DataArea = objDeletePartsLinesRequestTypeESTServiceOrder;
-                // This overload sends DeletePartsLines for the whole segment, without a line
+                objDeleteOthersLinesRequestTypeESTServiceOrder[0] = new DeleteOthersLinesRequestTypeESTServiceOrder();
+                objDeleteOthersLinesRequestTypeESTServiceOrder[0].serviceOrderNo = serviceOrder;
+                objDeleteOthersLinesRequestTypeESTServiceOrder[0].serviceSegmentNo = segment;
+                objDeleteOthersLinesRequestType.DataArea = objDeleteOthersLinesRequestTypeESTServiceOrder;
+                // This overload sends DeleteOthersLines for the whole segment, without a line
                 // number.
-                objDeletePartsLinesResponseType = objESTServiceOrderEndPoint.DeletePartsLines(objDeletePartsLinesRequestType);
-                if (objDeletePartsLinesResponseType != null
-                  && objDeletePartsLinesResponseType.InformationArea != null && objDeletePartsLinesResponseType.InformationArea.Length > 0)
+                objDeleteOthersLinesResponseType = objESTServiceOrderEndPoint.DeleteOthersLines(objDeleteOthersLinesRequestType);
+                if (objDeleteOthersLinesResponseType != null
+                  && objDeleteOthersLinesResponseType.InformationArea != null && objDeleteOthersLinesResponseType.InformationArea.Length > 0)
                 {
-                    foreach (InformationMessage IM in objDeletePartsLinesResponseType.InformationArea)
+                    foreach (InformationMessage IM in objDeleteOthersLinesResponseType.InformationArea)
                     {
                         if (IM.messageType == InformationMessageMessageType.ERROR)
                         {
