@@ -1,8 +1,10 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using MySqlConnector;
 using pribeVik.Common.Core;
 using pribeVik.OrganisationManager.DataContracts;
@@ -11,6 +13,8 @@ using pribeVik.OrganisationManager.Services.ServiceManager;
 using pribeVik.ServiceTechManager.DataContracts;
 using pribeVik.ServiceTechManager.Services;
 using pribeVik.ServiceTechManager.Services.ServiceManager;
+using ServiceOrder.DocumentService;
+using Tests.ReportManager;
 using Tests.ServiceTextBOI;
 using Xunit;
 using Task = pribeVik.ServiceTechManager.DataContracts.Task;
@@ -193,6 +197,94 @@ namespace Tests.Services
                     new MySqlCommand("DELETE a FROM Annotation a JOIN FileDetail f ON f.FileId = a.FileId WHERE f.FileName = 'belt.jpg'; DELETE FROM FileDetail WHERE FileName = 'belt.jpg'", connection).ExecuteNonQuery();
                 }
             }
+        }
+
+        private static byte[] Jpeg()
+        {
+            using (var bitmap = new Bitmap(16, 12))
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>A chunk as the site's DocumentManagement sends it: part i of n of the file.</summary>
+        private FilesUserData Chunk(string fileName, string fileType, byte[] data, int part, int parts) => new FilesUserData
+        {
+            Company = "100", EmployeeNo = "TECH01", EmployeeName = technician.EmployeeName, UnitNo = "U-1002", ServiceOrderNumber = "SO100002", ServiceOrderSegment = "1",
+            FileName = fileName, FileType = fileType, chunkData = data, ChunkName = fileName + ".part_" + part + "." + parts, DateUploaded = DateTime.UtcNow, Source = "pribeVikWeb"
+        };
+
+        /// <summary>
+        /// The documents of the services host that test.sh starts, as the site's client calls them; the host keeps chunks
+        /// under its ~/ChunkFiles and the files in the company's folders under the folder it runs in (the project's).
+        /// </summary>
+        private static void WithHostDocuments(Action<DocumentServiceClient> use, params string[] fileNames)
+        {
+            string address = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["ServicesHostAddress"].Value;
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            var client = new DocumentServiceClient(binding, new EndpointAddress(address + "DocumentService.svc"));
+            try
+            {
+                // The login page's first call: the host loads its settings.
+                new ServiceOrder.SettingsService.SettingsClient(binding, new EndpointAddress(address + "SettingsService.svc")).GetSettings();
+                use(client);
+            }
+            finally
+            {
+                client.Abort();
+                var company = ApplicationParameters.Instance.CompanySettings["100"];
+                string root = Path.GetDirectoryName(Path.GetDirectoryName(ReportFiles.HostFile("", "")));
+                string images = Path.Combine(root, company.ImageFolderPath.Replace("{UnitNo}", "U-1002").Replace("{SO}", "SO100002").Replace("{SOS}", "1"));
+                using (var connection = new MySqlConnection(ApplicationParameters.Instance.pribeVikConnectionString))
+                {
+                    connection.Open();
+                    foreach (string name in fileNames)
+                    {
+                        foreach (string folder in new[] { images, Path.Combine(images, "Thumbnails"), Path.Combine(root, company.SignOffFolderPath) }.Where(Directory.Exists))
+                        {
+                            foreach (string file in Directory.GetFiles(folder, name))
+                            {
+                                File.Delete(file);
+                            }
+                        }
+                        var delete = new MySqlCommand("DELETE FROM FileDetail WHERE FileName LIKE @name", connection);
+                        delete.Parameters.AddWithValue("@name", name.Replace('*', '%'));
+                        delete.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void TheChunksOfSeveralImagesInOneCallAreEachMergedIntoTheirImage()
+        {
+            byte[] jpeg = Jpeg();
+            byte[] first = jpeg.Take(jpeg.Length / 2).ToArray(), second = jpeg.Skip(jpeg.Length / 2).ToArray();
+            WithHostDocuments(documents =>
+            {
+                // A whole image, then the first half of another, then its second half.
+                documents.SaveChunkFiles(technician.AccessToken, new[] { Chunk("pump.jpg", "images", jpeg, 0, 1), Chunk("valve.jpg", "images", first, 0, 2) });
+                Assert.True(documents.SaveChunkFiles(technician.AccessToken, new[] { Chunk("valve.jpg", "images", second, 1, 2) }).Status);
+
+                var listed = documents.GetAllFiles(technician.AccessToken, "100", "SO100002", "1", "U-1002", false, "images", "TECH01");
+                Assert.Contains(listed, f => f.FileName == "pump.jpg");
+                Assert.Contains(listed, f => f.FileName == "valve.jpg");
+            }, "pump.jpg", "valve.jpg");
+        }
+
+        [Fact]
+        public void ASignOffUploadedInChunksIsListedUnderTheNameItIsRecordedWith()
+        {
+            WithHostDocuments(documents =>
+            {
+                Assert.True(documents.SaveChunkFiles(technician.AccessToken, new[] { Chunk("signed.pdf", "signoff", System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"), 0, 1) }).Status);
+
+                // The sign-off takes the name order_segment_technician_date_time.pdf, under which its details are recorded.
+                Assert.Contains(documents.GetAllFiles(technician.AccessToken, "100", "SO100002", "1", "U-1002", false, "signoff", "TECH01"),
+                    f => f.FileName.StartsWith("SO100002_1_TECH01_") && f.EmployeeName == technician.EmployeeName);
+            }, "signed.pdf", "SO100002_1_TECH01_*.pdf");
         }
     }
 }

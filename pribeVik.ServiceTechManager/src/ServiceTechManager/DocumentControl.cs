@@ -531,6 +531,7 @@ namespace pribeVik.ServiceTechManager
 			string paramList = string.Empty;
 			int intStagingFileId = 0;
 			bool boolIsIDMUpload = false;
+			IsfileMerged = false;
 			try
 			{
 				//Checks whether trace log is notified and the employee no for which trace log need to be maintained.
@@ -619,7 +620,7 @@ namespace pribeVik.ServiceTechManager
 					path = filepath + "\\" + objUserData.ChunkName;
 					object lockThisFile = null;
 
-					lockThisFile = path;
+					lockThisFile = string.Intern(path);
 
 					lock (lockThisFile)
 					{
@@ -677,7 +678,7 @@ namespace pribeVik.ServiceTechManager
 						}
 						catch(Exception)
                         {
-
+							throw;
                         }
 					}
 					else
@@ -1806,6 +1807,7 @@ namespace pribeVik.ServiceTechManager
 							}
 							finalDirPath = signoffPath;
 							objUserData.FileName = objUserData.ServiceOrderNumber + "_" + objUserData.ServiceOrderSegment + "_" + objUserData.EmployeeNo.Trim() + "_" + DateTime.Now.ToString("ddMMyyyy") + "_" + DateTime.Now.ToString("HHmmss") + ".pdf";
+							BHLfilepath = finalDirPath + "\\" + objUserData.FileName;
 							break;
 					}
 				}
@@ -1814,6 +1816,7 @@ namespace pribeVik.ServiceTechManager
 					if (objUserData.FileType.ToLower() == "signoff")
                     {
 						objUserData.FileName = objUserData.ServiceOrderNumber + "_" + objUserData.ServiceOrderSegment + "_" + objUserData.EmployeeNo.Trim() + "_" + DateTime.Now.ToString("ddMMyyyy") + "_" + DateTime.Now.ToString("HHmmss") + ".pdf";
+						BHLfilepath = filepath + "\\" + objUserData.FileName;
 					}
 				}
 				chunkFileName = chunkPath + "\\" + objUserData.FileName.Replace(" ", string.Empty);
@@ -1824,7 +1827,7 @@ namespace pribeVik.ServiceTechManager
 					DataSet dstFileData = null;
 					string orgFileName = string.Empty;
 					MergeFileManager.Instance.RemoveFile(chunkFileName);
-					var lockThisFile = Convert.ToString(objUserData.FileId);
+					var lockThisFile = string.Intern(Convert.ToString(objUserData.FileId));
 					lock (lockThisFile)
 					{
 						if (!Convert.ToBoolean(ApplicationParameters.Instance.AppConfigs.EnableIDM))
@@ -2096,9 +2099,11 @@ namespace pribeVik.ServiceTechManager
 				}
 				if (FS != null && FS.Length >= 30000)
 				{
-					img = Image.FromStream(FS);
-					return Compress(img);
-
+					using (FS)
+					using (img = Image.FromStream(FS))
+					{
+						return Compress(img);
+					}
 				}
 			}
 			catch (Exception)
