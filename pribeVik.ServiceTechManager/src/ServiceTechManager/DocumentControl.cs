@@ -620,7 +620,8 @@ namespace pribeVik.ServiceTechManager
 					path = filepath + "\\" + objUserData.ChunkName;
 					object lockThisFile = null;
 
-					lockThisFile = string.Intern(path);
+					// One lock per file, whatever its part, so that only one of its last parts merges it.
+					lockThisFile = string.Intern(path.Substring(0, path.IndexOf(".part_")));
 
 					lock (lockThisFile)
 					{
