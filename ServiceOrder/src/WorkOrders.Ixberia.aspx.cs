@@ -136,14 +136,14 @@ namespace ServiceOrder
 						// is abandoned above; the cookie lasts one day.
 						HttpCookie cookie = new HttpCookie("SODetails");
 						cookie.Expires = DateTime.Now.AddDays(1);
-						// A segment row must be selected here; with none, SelectedRow is null and
-						// this line throws.
-						cookie.Values.Add("so", (SegmentGrid.SelectedRow.FindControl("hdnSO") as HiddenField).Value);
-						cookie.Values.Add("sos", (SegmentGrid.SelectedRow.FindControl("hdnSeg") as HiddenField).Value);
-						cookie.Values.Add("customer", (SegmentGrid.SelectedRow.FindControl("hdnCustomer") as HiddenField).Value);
+						// With no segment row selected, SelectedRow is null and the order values
+						// are left empty.
+						cookie.Values.Add("so", (SegmentGrid.SelectedRow?.FindControl("hdnSO") as HiddenField)?.Value);
+						cookie.Values.Add("sos", (SegmentGrid.SelectedRow?.FindControl("hdnSeg") as HiddenField)?.Value);
+						cookie.Values.Add("customer", (SegmentGrid.SelectedRow?.FindControl("hdnCustomer") as HiddenField)?.Value);
 						cookie.Values.Add("company", Authentication.CurrentSettings.CompanyName);
-						cookie.Values.Add("customercode", (SegmentGrid.SelectedRow.FindControl("hdnCustomerCode") as HiddenField).Value);
-						cookie.Values.Add("customercurrency", (SegmentGrid.SelectedRow.FindControl("hdnCustomerCurrency") as HiddenField).Value);
+						cookie.Values.Add("customercode", (SegmentGrid.SelectedRow?.FindControl("hdnCustomerCode") as HiddenField)?.Value);
+						cookie.Values.Add("customercurrency", (SegmentGrid.SelectedRow?.FindControl("hdnCustomerCurrency") as HiddenField)?.Value);
 						cookie.Values.Add("servicecenter", Authentication.CurrentSettings.ApplicationServiceCenter);
 						cookie.Values.Add("currentPage", ucPaging.CurrentPage.ToString());
 						cookie.Values.Add("pageSize", ucPaging.PageSize.ToString());
