@@ -157,13 +157,7 @@ namespace Tests.Services
         [Fact]
         public void AnAnnotatedImageIsListedWithItsAnnotationAndItsOriginal()
         {
-            byte[] jpeg;
-            using (var bitmap = new Bitmap(16, 12))
-            using (var stream = new MemoryStream())
-            {
-                bitmap.Save(stream, ImageFormat.Jpeg);
-                jpeg = stream.ToArray();
-            }
+            byte[] jpeg = Jpeg();
             var documents = new DocumentService();
             var image = new FilesUserData
             {
